@@ -1,0 +1,9 @@
+namespace Planet.Enums
+{
+    public enum BlockType
+    {
+        Cube,
+        Flat,
+        Stairs,
+    }
+}

@@ -1,0 +1,9 @@
+namespace Planet.Enums
+{
+    public enum CheckChunksAroundResult
+    {
+        Surrounded,
+        SurroundedWithStubs,
+        NotSurrounded,
+    }
+}

@@ -1,0 +1,11 @@
+namespace Planet.Enums
+{
+    public enum CraftGroup
+    {
+        Block,
+        Tool,
+        Armor,
+        Item,
+        None,
+    }
+}

@@ -1,0 +1,8 @@
+namespace Planet.Enums
+{
+    public enum CraftRecipeType
+    {
+        Simple,
+        All,
+    }
+}

@@ -1,0 +1,9 @@
+namespace Planet.Enums
+{
+    public enum CraftingTool
+    {
+        Inventory,
+        Workbench,
+        Furnace
+    }
+}

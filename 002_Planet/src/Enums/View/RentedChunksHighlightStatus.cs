@@ -1,0 +1,9 @@
+namespace Planet.Enums.View {
+    /// <summary>
+    /// HighlightHide is ordinal 0, the default value.
+    /// </summary>
+    public enum RentedChunksHighlightStatus {
+        HighlightHide,
+        HighlightShow
+    }
+}

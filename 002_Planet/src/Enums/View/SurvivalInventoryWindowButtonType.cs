@@ -1,0 +1,9 @@
+namespace Planet.Enums.View {
+    /// <summary>
+    /// Armor is ordinal 0, the default value.
+    /// </summary>
+    public enum SurvivalInventoryWindowButtonType {
+        Armor,
+        Craft
+    }
+}

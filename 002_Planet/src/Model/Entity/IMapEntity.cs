@@ -1,0 +1,5 @@
+namespace Planet.Model.Entity {
+    public interface IMapEntity : IEntity {
+        bool IsVisible { get; set; }
+    }
+}
