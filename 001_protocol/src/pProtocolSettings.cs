@@ -215,6 +215,13 @@ namespace protocol
       get { return _mobs_enabled; }
       set { _mobs_enabled = value; }
     }
+    private int _chunk_height;
+    [global::ProtoBuf.ProtoMember(27, IsRequired = true, Name="chunk_height", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int chunk_height
+    {
+      get { return _chunk_height; }
+      set { _chunk_height = value; }
+    }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

@@ -155,7 +155,7 @@ namespace Planet
 				}
 				else
 				{
-					// Subscribe before sending so the ClientEvent confirmation cannot be missed;
+					// Subscribe before sending so the DISCONNECT_ACTION confirmation cannot be missed;
 					// teardown happens in the ActionSent handler.
 					_connectionService.ActionSent += ConnectionServiceOnActionSent;
 					_processActionService.DisconnectAction();
@@ -326,9 +326,9 @@ namespace Planet
 
 		private void ConnectionServiceOnActionSent(ProtoAction protoAction)
 		{
-			// Only the ClientEvent sent by DisconnectAction ends the graceful quit; other actions
+			// Only the DISCONNECT_ACTION sent by DisconnectAction ends the graceful quit; other actions
 			// are ignored.
-			if (protoAction.ProtoActionType.Equals(pMessage.Type.ClientEvent))
+			if (protoAction.ProtoActionType.Equals(pMessage.Type.DISCONNECT_ACTION))
 			{
 				ConnectionServiceOnSendingFinished();
 			}

@@ -212,7 +212,7 @@ namespace Planet {
             Bind<IAtlasResources>().To<AtlasResources>().InSingletonScope();
             Bind<ISetupProtocolSettings>().To<SetupProtocolSettings>().InSingletonScope();
             Bind<IAccount>().To<Account>().InSingletonScope();
-            Bind<IPlayer>().To<Player>().InSingletonScope();
+            Bind<IPlayer>().To<Model.Entity.Player>().InSingletonScope();
             Bind<IMap>().To<Model.Map.Map>().InSingletonScope();
             Bind<IChunkContentProvider>().To<ChunkContentProvider>().InSingletonScope();
             // Transient: each chunk content and mesh data request yields a fresh object. Only the

@@ -13,27 +13,27 @@ public sealed partial class LorleTix : TypeModel
             TypeModel.ThrowUnexpectedSubtype(typeof(pHandEvent), value.GetType());
         {
             long playerId = value.player_id;
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
             ProtoWriter.WriteInt64(playerId, writer);
         }
         {
             HandGesture gesture = value.gesture;
-            ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
             // Each known gesture is written as its own numeric value; anything else throws, so an
             // out-of-range enum value never reaches the wire.
             switch (gesture)
             {
-                case HandGesture.HOLDING_ITEM_LEFT:
-                    ProtoWriter.WriteInt32((int)HandGesture.HOLDING_ITEM_LEFT, writer);
+                case (HandGesture)0:
+                    ProtoWriter.WriteInt32(0, writer);
                     break;
-                case HandGesture.SWIPE_UP:
-                    ProtoWriter.WriteInt32((int)HandGesture.SWIPE_UP, writer);
+                case (HandGesture)1:
+                    ProtoWriter.WriteInt32(1, writer);
                     break;
-                case HandGesture.POINT_UP:
-                    ProtoWriter.WriteInt32((int)HandGesture.POINT_UP, writer);
+                case (HandGesture)2:
+                    ProtoWriter.WriteInt32(2, writer);
                     break;
-                case HandGesture.PUNCH:
-                    ProtoWriter.WriteInt32((int)HandGesture.PUNCH, writer);
+                case (HandGesture)3:
+                    ProtoWriter.WriteInt32(3, writer);
                     break;
                 default:
                     ProtoWriter.ThrowEnumException(writer, gesture);
@@ -46,7 +46,7 @@ public sealed partial class LorleTix : TypeModel
             // default, so zero round-trips unchanged.
             if (item != 0)
             {
-                ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+                ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
                 ProtoWriter.WriteInt32(item, writer);
             }
         }
@@ -78,17 +78,17 @@ public sealed partial class LorleTix : TypeModel
                 int raw = reader.ReadInt32();
                 switch (raw)
                 {
-                    case (int)HandGesture.HOLDING_ITEM_LEFT:
-                        gesture = HandGesture.HOLDING_ITEM_LEFT;
+                    case 0:
+                        gesture = (HandGesture)0;
                         break;
-                    case (int)HandGesture.SWIPE_UP:
-                        gesture = HandGesture.SWIPE_UP;
+                    case 1:
+                        gesture = (HandGesture)1;
                         break;
-                    case (int)HandGesture.POINT_UP:
-                        gesture = HandGesture.POINT_UP;
+                    case 2:
+                        gesture = (HandGesture)2;
                         break;
-                    case (int)HandGesture.PUNCH:
-                        gesture = HandGesture.PUNCH;
+                    case 3:
+                        gesture = (HandGesture)3;
                         break;
                     default:
                         // An unknown numeric gesture throws instead of being kept, so adding a
@@ -126,7 +126,7 @@ public sealed partial class LorleTix : TypeModel
             TypeModel.ThrowUnexpectedSubtype(typeof(pHitEntityAction), value.GetType());
         {
             long entityId = value.entity_id;
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
             ProtoWriter.WriteInt64(entityId, writer);
         }
         {
@@ -251,7 +251,7 @@ public sealed partial class LorleTix : TypeModel
             {
                 foreach (int slot in slots)
                 {
-                    ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+                    ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
                     ProtoWriter.WriteInt32(slot, writer);
                 }
             }
@@ -273,7 +273,7 @@ public sealed partial class LorleTix : TypeModel
             bool isPlayerInventory = value.is_player_inventory;
             // The flag is written even when false, so a reader always sees field 3 from this
             // writer.
-            ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
             ProtoWriter.WriteBoolean(isPlayerInventory, writer);
         }
         ProtoWriter.AppendExtensionData((IExtensible)value, writer);
@@ -305,7 +305,7 @@ public sealed partial class LorleTix : TypeModel
                     SubItemToken token = ProtoReader.StartSubItem(reader);
                     // Inside a packed block, varints are read until the sub-item length is used
                     // up; an empty block adds nothing.
-                    while (ProtoReader.HasSubValue(WireType.Varint, reader))
+                    while (ProtoReader.HasSubValue(WireType.Variant, reader))
                     {
                         slots.Add(reader.ReadInt32());
                     }
@@ -395,12 +395,12 @@ public sealed partial class LorleTix : TypeModel
             TypeModel.ThrowUnexpectedSubtype(typeof(pItemStack), value.GetType());
         {
             int itemType = value.item_type;
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
             ProtoWriter.WriteInt32(itemType, writer);
         }
         {
             int size = value.size;
-            ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
             ProtoWriter.WriteInt32(size, writer);
         }
         {
@@ -409,7 +409,7 @@ public sealed partial class LorleTix : TypeModel
             int metadata = value.metadata;
             if (metadata != 0)
             {
-                ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+                ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
                 ProtoWriter.WriteInt32(metadata, writer);
             }
         }
@@ -460,7 +460,7 @@ public sealed partial class LorleTix : TypeModel
             // The flag is always written, so field 1 appears in every message from this writer
             // even when it is false.
             bool shouldRestoreLastPosition = value.should_restore_last_position;
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
             ProtoWriter.WriteBoolean(shouldRestoreLastPosition, writer);
         }
         {

@@ -30,250 +30,250 @@ public sealed partial class LorleTix : TypeModel
       // what Read expects and what the peer sends, so changing one breaks existing messages. The
       // mapping is not contiguous: no wire value 6, 24 or 50 is ever written, and Read rejects
       // those same numbers.
-      case ActionError.ACTIONERROR_TIMEOUT_MAP_NOT_FOUND:
+      case (ActionError)1:
         ProtoWriter.WriteInt32(1, writer);
         break;
-      case ActionError.ACTIONERROR_TIMEOUT_MAP_PHASE_WAITING_FOR_HOST:
+      case (ActionError)2:
         ProtoWriter.WriteInt32(2, writer);
         break;
-      case ActionError.ACTIONERROR_TIMEOUT_MAP_MAX_PLAYERS_REACHED:
+      case (ActionError)3:
         ProtoWriter.WriteInt32(3, writer);
         break;
-      case ActionError.ACTIONERROR_QUIT_LOBBY:
+      case (ActionError)4:
         ProtoWriter.WriteInt32(4, writer);
         break;
-      case ActionError.ACTIONERROR_QUARANTINED:
+      case (ActionError)5:
         ProtoWriter.WriteInt32(5, writer);
         break;
-      case ActionError.ACTIONERROR_MAP_NOT_ENOUGH_PLAYERS:
+      case (ActionError)7:
         ProtoWriter.WriteInt32(7, writer);
         break;
-      case ActionError.ACTIONERROR_MAP_MAX_PLAYERS_AFTER_COUNTDOWN:
+      case (ActionError)8:
         ProtoWriter.WriteInt32(8, writer);
         break;
-      case ActionError.ACTIONERROR_MAP_FAILED_TO_CREATE_ISLAND:
+      case (ActionError)9:
         ProtoWriter.WriteInt32(9, writer);
         break;
-      case ActionError.ACTIONERROR_MAP_SESSION_FULL:
+      case (ActionError)10:
         ProtoWriter.WriteInt32(10, writer);
         break;
-      case ActionError.ACTIONERROR_BUY_ITEM_REJECTED_BROKEN_REQUIREMENTS:
+      case (ActionError)11:
         ProtoWriter.WriteInt32(11, writer);
         break;
-      case ActionError.ACTIONERROR_BUY_ITEM_NOT_ENOUGH_CURRENCIES:
+      case (ActionError)12:
         ProtoWriter.WriteInt32(12, writer);
         break;
-      case ActionError.ACTIONERROR_BUY_PET_REJECTED_BROKEN_REQUIREMENTS:
+      case (ActionError)13:
         ProtoWriter.WriteInt32(13, writer);
         break;
-      case ActionError.ACTIONERROR_BUY_PET_NOT_ENOUGH_CURRENCIES:
+      case (ActionError)14:
         ProtoWriter.WriteInt32(14, writer);
         break;
-      case ActionError.ACTIONERROR_INVITE_PLAYER_CREDITS_MAX_EXCEEDED:
+      case (ActionError)15:
         ProtoWriter.WriteInt32(15, writer);
         break;
-      case ActionError.ACTIONERROR_INVITE_PLAYER_NOT_ELIGIBLE:
+      case (ActionError)16:
         ProtoWriter.WriteInt32(16, writer);
         break;
-      case ActionError.ACTIONERROR_CHANGE_AVATAR_ACCESSORY_REJECTED_BROKEN_REQUIREMENTS:
+      case (ActionError)17:
         ProtoWriter.WriteInt32(17, writer);
         break;
-      case ActionError.ACTIONERROR_CHANGE_ACCESSORY_ACCESSORY_NOT_OWNED:
+      case (ActionError)18:
         ProtoWriter.WriteInt32(18, writer);
         break;
-      case ActionError.ACTIONERROR_PERMISSION_DENIED:
+      case (ActionError)19:
         ProtoWriter.WriteInt32(19, writer);
         break;
-      case ActionError.ACTIONERROR_MUST_BE_HOST:
+      case (ActionError)20:
         ProtoWriter.WriteInt32(20, writer);
         break;
-      case ActionError.ACTIONERROR_MAP_NOT_CREATOR:
+      case (ActionError)21:
         ProtoWriter.WriteInt32(21, writer);
         break;
-      case ActionError.ACTIONERROR_MAP_NOT_EDITABLE:
+      case (ActionError)22:
         ProtoWriter.WriteInt32(22, writer);
         break;
-      case ActionError.ACTIONERROR_MAP_NOT_EXISTS:
+      case (ActionError)23:
         ProtoWriter.WriteInt32(23, writer);
         break;
-      case ActionError.ACTIONERROR_MAP_SEARCH:
+      case (ActionError)25:
         ProtoWriter.WriteInt32(25, writer);
         break;
-      case ActionError.ACTIONERROR_ITEM_NOT_BOUGHT:
+      case (ActionError)26:
         ProtoWriter.WriteInt32(26, writer);
         break;
-      case ActionError.ACTIONERROR_REMOVE_ITEM_ALREAD_IN_USE:
+      case (ActionError)27:
         ProtoWriter.WriteInt32(27, writer);
         break;
-      case ActionError.ACTIONERROR_ITEM_ALREADY_BOUGHT:
+      case (ActionError)28:
         ProtoWriter.WriteInt32(28, writer);
         break;
-      case ActionError.ACTIONERROR_INVITE_PLAYER_TARGET_AVATAR_NOT_FOUND:
+      case (ActionError)29:
         ProtoWriter.WriteInt32(29, writer);
         break;
-      case ActionError.ACTIONERROR_INVITE_PLAYER_TARGET_INVITATIONS_MAXED:
+      case (ActionError)30:
         ProtoWriter.WriteInt32(30, writer);
         break;
-      case ActionError.ACTIONERROR_PET_ALREADY_BOUGHT:
+      case (ActionError)31:
         ProtoWriter.WriteInt32(31, writer);
         break;
-      case ActionError.ACTIONERROR_PET_NOT_BOUGHT:
+      case (ActionError)32:
         ProtoWriter.WriteInt32(32, writer);
         break;
-      case ActionError.ACTIONERROR_INVITE_PLAYER_CANT_JOIN_INVITERS_SESSION:
+      case (ActionError)33:
         ProtoWriter.WriteInt32(33, writer);
         break;
-      case ActionError.ACTIONERROR_INVITE_PLAYER_INVITED_USER_NOT_ONLINE:
+      case (ActionError)34:
         ProtoWriter.WriteInt32(34, writer);
         break;
-      case ActionError.ACTIONERROR_QUEUE_MAP_USER_HASNT_COMPLETEED_TUTORIAL:
+      case (ActionError)35:
         ProtoWriter.WriteInt32(35, writer);
         break;
-      case ActionError.ACTIONERROR_MAP_RATING_USER_ALREADY_RATED:
+      case (ActionError)36:
         ProtoWriter.WriteInt32(36, writer);
         break;
-      case ActionError.ACTIONERROR_MAP_RATING_USER_NOT_OWNER:
+      case (ActionError)37:
         ProtoWriter.WriteInt32(37, writer);
         break;
-      case ActionError.ACTIONERROR_MAP_RATING_OUT_OF_RANGE:
+      case (ActionError)38:
         ProtoWriter.WriteInt32(38, writer);
         break;
-      case ActionError.ACTIONERROR_QUEST_ALREADY_COMPLETED:
+      case (ActionError)39:
         ProtoWriter.WriteInt32(39, writer);
         break;
-      case ActionError.ACTIONERROR_QUEST_NOT_ELIGIBLE:
+      case (ActionError)40:
         ProtoWriter.WriteInt32(40, writer);
         break;
-      case ActionError.ACTIONERROR_QUEST_NOT_STARTED:
+      case (ActionError)41:
         ProtoWriter.WriteInt32(41, writer);
         break;
-      case ActionError.ACTIONERROR_INVALID_INVITATION:
+      case (ActionError)42:
         ProtoWriter.WriteInt32(42, writer);
         break;
-      case ActionError.ACTIONERROR_FRIENDSHIP_ALREADY_EXISTS:
+      case (ActionError)43:
         ProtoWriter.WriteInt32(43, writer);
         break;
-      case ActionError.ACTIONERROR_FRIENDSHIP_MAXED:
+      case (ActionError)44:
         ProtoWriter.WriteInt32(44, writer);
         break;
-      case ActionError.ACTIONERROR_FRIENDSHIP_NOT_FOUND:
+      case (ActionError)45:
         ProtoWriter.WriteInt32(45, writer);
         break;
-      case ActionError.ACTIONERROR_BUY_OUTFIT_NOT_ENOUGH_CURRENCIES:
+      case (ActionError)46:
         ProtoWriter.WriteInt32(46, writer);
         break;
-      case ActionError.ACTIONERROR_OUTFIT_NOT_BOUGHT:
+      case (ActionError)47:
         ProtoWriter.WriteInt32(47, writer);
         break;
-      case ActionError.ACTIONERROR_CANT_EQUIP_MULTIPLE_OUTFITS_WITH_SAME_LOCATION:
+      case (ActionError)48:
         ProtoWriter.WriteInt32(48, writer);
         break;
-      case ActionError.ACTIONERROR_OUTFIT_ALREADY_BOUGHT:
+      case (ActionError)49:
         ProtoWriter.WriteInt32(49, writer);
         break;
-      case ActionError.ACTIONERROR_OUTFIT_BOUGHT_REQUIREMENTS_NOT_MEET:
+      case (ActionError)51:
         ProtoWriter.WriteInt32(51, writer);
         break;
-      case ActionError.ACTIONERROR_CHANGE_OUTFIT_OUTFIT_ALREADY_EQUIPPED:
+      case (ActionError)52:
         ProtoWriter.WriteInt32(52, writer);
         break;
-      case ActionError.ACTIONERROR_INVITE_PLAYER_SENDER_MUST_BE_HOST:
+      case (ActionError)53:
         ProtoWriter.WriteInt32(53, writer);
         break;
-      case ActionError.ACTIONERROR_PROVIDED_VERSION_OUT_OF_DATE:
+      case (ActionError)54:
         ProtoWriter.WriteInt32(54, writer);
         break;
-      case ActionError.ACTIONERROR_BLOCK_USER_NOT_FOUND:
+      case (ActionError)55:
         ProtoWriter.WriteInt32(55, writer);
         break;
-      case ActionError.ACTIONERROR_CHAT_USER_REPORTED_ALREADY:
+      case (ActionError)56:
         ProtoWriter.WriteInt32(56, writer);
         break;
-      case ActionError.ACTIONERROR_CHAT_INSUFFICIENT_PERMISSIONS:
+      case (ActionError)57:
         ProtoWriter.WriteInt32(57, writer);
         break;
-      case ActionError.ACTIONERROR_CHAT_DESTINATION_NOT_FOUND:
+      case (ActionError)58:
         ProtoWriter.WriteInt32(58, writer);
         break;
-      case ActionError.ACTIONERROR_CHAT_SOURCE_IS_BLOCKED_BY_RECEIVERS:
+      case (ActionError)59:
         ProtoWriter.WriteInt32(59, writer);
         break;
-      case ActionError.ACTIONERROR_CHAT_DESTINATION_IS_BLOCKED_BY_SENDER:
+      case (ActionError)60:
         ProtoWriter.WriteInt32(60, writer);
         break;
-      case ActionError.ACTIONERROR_VIRTUAL_CURRENCY_MAX_EXCEEDED:
+      case (ActionError)61:
         ProtoWriter.WriteInt32(61, writer);
         break;
-      case ActionError.ACTIONERROR_VIRTUAL_CURRENCY_INSUFFICIENT:
+      case (ActionError)62:
         ProtoWriter.WriteInt32(62, writer);
         break;
-      case ActionError.ACTIONERROR_BADGE_ALREADY_EARNED:
+      case (ActionError)63:
         ProtoWriter.WriteInt32(63, writer);
         break;
-      case ActionError.ACTIONERROR_BADGE_NOT_EARNED:
+      case (ActionError)64:
         ProtoWriter.WriteInt32(64, writer);
         break;
-      case ActionError.ACTIONERROR_BADGE_NOT_ACTIVATED:
+      case (ActionError)65:
         ProtoWriter.WriteInt32(65, writer);
         break;
-      case ActionError.ACTIONERROR_BADGE_ALREADY_ACTIVATED:
+      case (ActionError)66:
         ProtoWriter.WriteInt32(66, writer);
         break;
-      case ActionError.ACTIONERROR_QUEUE_MAP_SENDER_BANNED_CONTENT:
+      case (ActionError)67:
         ProtoWriter.WriteInt32(67, writer);
         break;
-      case ActionError.ACTIONERROR_OUTFIT_INSUFFICIENT_QUANTITY_IN_INVENTORY:
+      case (ActionError)68:
         ProtoWriter.WriteInt32(68, writer);
         break;
-      case ActionError.ACTIONERROR_OUTFIT_SLOT_OCCUPIED:
+      case (ActionError)69:
         ProtoWriter.WriteInt32(69, writer);
         break;
-      case ActionError.ACTIONERROR_QUEUE_MAP_REMOTE_INSTANCE_LIMIT:
+      case (ActionError)70:
         ProtoWriter.WriteInt32(70, writer);
         break;
-      case ActionError.ACTIONERROR_CANT_ADD_AVY_TO_POST:
+      case (ActionError)71:
         ProtoWriter.WriteInt32(71, writer);
         break;
-      case ActionError.ACTIONERROR_CANT_ADD_AVY_TO_LEADER_BOARD_SCORE:
+      case (ActionError)72:
         ProtoWriter.WriteInt32(72, writer);
         break;
-      case ActionError.ACTIONERROR_TRADE_INITIATOR_ALREADY_TRADING:
+      case (ActionError)73:
         ProtoWriter.WriteInt32(73, writer);
         break;
-      case ActionError.ACTIONERROR_TRADE_RECIPIENT_CAN_NOT_TRADE:
+      case (ActionError)74:
         ProtoWriter.WriteInt32(74, writer);
         break;
-      case ActionError.ACTIONERROR_TRADE_YES_LOCKED:
+      case (ActionError)75:
         ProtoWriter.WriteInt32(75, writer);
         break;
-      case ActionError.ACTIONERROR_BLOCK_USER_IS_FRIEND:
+      case (ActionError)76:
         ProtoWriter.WriteInt32(76, writer);
         break;
-      case ActionError.ACTIONERROR_ACTIONERROR_NOT_HAVE_ENOUGH_QUANTITY:
+      case (ActionError)77:
         ProtoWriter.WriteInt32(77, writer);
         break;
-      case ActionError.ACTIONERROR_ACTIONERROR_MISSING_ITEM:
+      case (ActionError)78:
         ProtoWriter.WriteInt32(78, writer);
         break;
-      case ActionError.ACTIONERROR_ACTIONERROR_ALREADY_ADDED:
+      case (ActionError)79:
         ProtoWriter.WriteInt32(79, writer);
         break;
-      case ActionError.ACTIONERROR_ACTIONERROR_ITEM_IS_BOUND:
+      case (ActionError)80:
         ProtoWriter.WriteInt32(80, writer);
         break;
-      case ActionError.ACTIONERROR_ACTIONERROR_NO_MORE_TRADE_SLOTS:
+      case (ActionError)81:
         ProtoWriter.WriteInt32(81, writer);
         break;
-      case ActionError.ACTIONERROR_ACTIONERROR_THIS_IS_NOT_YOURS:
+      case (ActionError)82:
         ProtoWriter.WriteInt32(82, writer);
         break;
-      case ActionError.ACTIONERROR_ACTIONERROR_YOU_ARE_NOT_TRADING:
+      case (ActionError)83:
         ProtoWriter.WriteInt32(83, writer);
         break;
-      case ActionError.ACTIONERROR_ACTIONERROR_THEY_DECLINED_TRADE:
+      case (ActionError)84:
         ProtoWriter.WriteInt32(84, writer);
         break;
-      case ActionError.ACTIONERROR_ACTIONERROR_TRADE_SLOT_ALREADY_USED:
+      case (ActionError)85:
         ProtoWriter.WriteInt32(85, writer);
         break;
       // Any ActionError value with no listed wire number (including a default of 0 if it is not a
@@ -316,250 +316,250 @@ public sealed partial class LorleTix : TypeModel
         switch (num1)
         {
           case 1:
-            errorCode = ActionError.ACTIONERROR_TIMEOUT_MAP_NOT_FOUND;
+            errorCode = (ActionError)1;
             break;
           case 2:
-            errorCode = ActionError.ACTIONERROR_TIMEOUT_MAP_PHASE_WAITING_FOR_HOST;
+            errorCode = (ActionError)2;
             break;
           case 3:
-            errorCode = ActionError.ACTIONERROR_TIMEOUT_MAP_MAX_PLAYERS_REACHED;
+            errorCode = (ActionError)3;
             break;
           case 4:
-            errorCode = ActionError.ACTIONERROR_QUIT_LOBBY;
+            errorCode = (ActionError)4;
             break;
           case 5:
-            errorCode = ActionError.ACTIONERROR_QUARANTINED;
+            errorCode = (ActionError)5;
             break;
           case 7:
-            errorCode = ActionError.ACTIONERROR_MAP_NOT_ENOUGH_PLAYERS;
+            errorCode = (ActionError)7;
             break;
           case 8:
-            errorCode = ActionError.ACTIONERROR_MAP_MAX_PLAYERS_AFTER_COUNTDOWN;
+            errorCode = (ActionError)8;
             break;
           case 9:
-            errorCode = ActionError.ACTIONERROR_MAP_FAILED_TO_CREATE_ISLAND;
+            errorCode = (ActionError)9;
             break;
           case 10:
-            errorCode = ActionError.ACTIONERROR_MAP_SESSION_FULL;
+            errorCode = (ActionError)10;
             break;
           case 11:
-            errorCode = ActionError.ACTIONERROR_BUY_ITEM_REJECTED_BROKEN_REQUIREMENTS;
+            errorCode = (ActionError)11;
             break;
           case 12:
-            errorCode = ActionError.ACTIONERROR_BUY_ITEM_NOT_ENOUGH_CURRENCIES;
+            errorCode = (ActionError)12;
             break;
           case 13:
-            errorCode = ActionError.ACTIONERROR_BUY_PET_REJECTED_BROKEN_REQUIREMENTS;
+            errorCode = (ActionError)13;
             break;
           case 14:
-            errorCode = ActionError.ACTIONERROR_BUY_PET_NOT_ENOUGH_CURRENCIES;
+            errorCode = (ActionError)14;
             break;
           case 15:
-            errorCode = ActionError.ACTIONERROR_INVITE_PLAYER_CREDITS_MAX_EXCEEDED;
+            errorCode = (ActionError)15;
             break;
           case 16:
-            errorCode = ActionError.ACTIONERROR_INVITE_PLAYER_NOT_ELIGIBLE;
+            errorCode = (ActionError)16;
             break;
           case 17:
-            errorCode = ActionError.ACTIONERROR_CHANGE_AVATAR_ACCESSORY_REJECTED_BROKEN_REQUIREMENTS;
+            errorCode = (ActionError)17;
             break;
           case 18:
-            errorCode = ActionError.ACTIONERROR_CHANGE_ACCESSORY_ACCESSORY_NOT_OWNED;
+            errorCode = (ActionError)18;
             break;
           case 19:
-            errorCode = ActionError.ACTIONERROR_PERMISSION_DENIED;
+            errorCode = (ActionError)19;
             break;
           case 20:
-            errorCode = ActionError.ACTIONERROR_MUST_BE_HOST;
+            errorCode = (ActionError)20;
             break;
           case 21:
-            errorCode = ActionError.ACTIONERROR_MAP_NOT_CREATOR;
+            errorCode = (ActionError)21;
             break;
           case 22:
-            errorCode = ActionError.ACTIONERROR_MAP_NOT_EDITABLE;
+            errorCode = (ActionError)22;
             break;
           case 23:
-            errorCode = ActionError.ACTIONERROR_MAP_NOT_EXISTS;
+            errorCode = (ActionError)23;
             break;
           case 25:
-            errorCode = ActionError.ACTIONERROR_MAP_SEARCH;
+            errorCode = (ActionError)25;
             break;
           case 26:
-            errorCode = ActionError.ACTIONERROR_ITEM_NOT_BOUGHT;
+            errorCode = (ActionError)26;
             break;
           case 27:
-            errorCode = ActionError.ACTIONERROR_REMOVE_ITEM_ALREAD_IN_USE;
+            errorCode = (ActionError)27;
             break;
           case 28:
-            errorCode = ActionError.ACTIONERROR_ITEM_ALREADY_BOUGHT;
+            errorCode = (ActionError)28;
             break;
           case 29:
-            errorCode = ActionError.ACTIONERROR_INVITE_PLAYER_TARGET_AVATAR_NOT_FOUND;
+            errorCode = (ActionError)29;
             break;
           case 30:
-            errorCode = ActionError.ACTIONERROR_INVITE_PLAYER_TARGET_INVITATIONS_MAXED;
+            errorCode = (ActionError)30;
             break;
           case 31:
-            errorCode = ActionError.ACTIONERROR_PET_ALREADY_BOUGHT;
+            errorCode = (ActionError)31;
             break;
           case 32:
-            errorCode = ActionError.ACTIONERROR_PET_NOT_BOUGHT;
+            errorCode = (ActionError)32;
             break;
           case 33:
-            errorCode = ActionError.ACTIONERROR_INVITE_PLAYER_CANT_JOIN_INVITERS_SESSION;
+            errorCode = (ActionError)33;
             break;
           case 34:
-            errorCode = ActionError.ACTIONERROR_INVITE_PLAYER_INVITED_USER_NOT_ONLINE;
+            errorCode = (ActionError)34;
             break;
           case 35:
-            errorCode = ActionError.ACTIONERROR_QUEUE_MAP_USER_HASNT_COMPLETEED_TUTORIAL;
+            errorCode = (ActionError)35;
             break;
           case 36:
-            errorCode = ActionError.ACTIONERROR_MAP_RATING_USER_ALREADY_RATED;
+            errorCode = (ActionError)36;
             break;
           case 37:
-            errorCode = ActionError.ACTIONERROR_MAP_RATING_USER_NOT_OWNER;
+            errorCode = (ActionError)37;
             break;
           case 38:
-            errorCode = ActionError.ACTIONERROR_MAP_RATING_OUT_OF_RANGE;
+            errorCode = (ActionError)38;
             break;
           case 39:
-            errorCode = ActionError.ACTIONERROR_QUEST_ALREADY_COMPLETED;
+            errorCode = (ActionError)39;
             break;
           case 40:
-            errorCode = ActionError.ACTIONERROR_QUEST_NOT_ELIGIBLE;
+            errorCode = (ActionError)40;
             break;
           case 41:
-            errorCode = ActionError.ACTIONERROR_QUEST_NOT_STARTED;
+            errorCode = (ActionError)41;
             break;
           case 42:
-            errorCode = ActionError.ACTIONERROR_INVALID_INVITATION;
+            errorCode = (ActionError)42;
             break;
           case 43:
-            errorCode = ActionError.ACTIONERROR_FRIENDSHIP_ALREADY_EXISTS;
+            errorCode = (ActionError)43;
             break;
           case 44:
-            errorCode = ActionError.ACTIONERROR_FRIENDSHIP_MAXED;
+            errorCode = (ActionError)44;
             break;
           case 45:
-            errorCode = ActionError.ACTIONERROR_FRIENDSHIP_NOT_FOUND;
+            errorCode = (ActionError)45;
             break;
           case 46:
-            errorCode = ActionError.ACTIONERROR_BUY_OUTFIT_NOT_ENOUGH_CURRENCIES;
+            errorCode = (ActionError)46;
             break;
           case 47:
-            errorCode = ActionError.ACTIONERROR_OUTFIT_NOT_BOUGHT;
+            errorCode = (ActionError)47;
             break;
           case 48:
-            errorCode = ActionError.ACTIONERROR_CANT_EQUIP_MULTIPLE_OUTFITS_WITH_SAME_LOCATION;
+            errorCode = (ActionError)48;
             break;
           case 49:
-            errorCode = ActionError.ACTIONERROR_OUTFIT_ALREADY_BOUGHT;
+            errorCode = (ActionError)49;
             break;
           case 51:
-            errorCode = ActionError.ACTIONERROR_OUTFIT_BOUGHT_REQUIREMENTS_NOT_MEET;
+            errorCode = (ActionError)51;
             break;
           case 52:
-            errorCode = ActionError.ACTIONERROR_CHANGE_OUTFIT_OUTFIT_ALREADY_EQUIPPED;
+            errorCode = (ActionError)52;
             break;
           case 53:
-            errorCode = ActionError.ACTIONERROR_INVITE_PLAYER_SENDER_MUST_BE_HOST;
+            errorCode = (ActionError)53;
             break;
           case 54:
-            errorCode = ActionError.ACTIONERROR_PROVIDED_VERSION_OUT_OF_DATE;
+            errorCode = (ActionError)54;
             break;
           case 55:
-            errorCode = ActionError.ACTIONERROR_BLOCK_USER_NOT_FOUND;
+            errorCode = (ActionError)55;
             break;
           case 56:
-            errorCode = ActionError.ACTIONERROR_CHAT_USER_REPORTED_ALREADY;
+            errorCode = (ActionError)56;
             break;
           case 57:
-            errorCode = ActionError.ACTIONERROR_CHAT_INSUFFICIENT_PERMISSIONS;
+            errorCode = (ActionError)57;
             break;
           case 58:
-            errorCode = ActionError.ACTIONERROR_CHAT_DESTINATION_NOT_FOUND;
+            errorCode = (ActionError)58;
             break;
           case 59:
-            errorCode = ActionError.ACTIONERROR_CHAT_SOURCE_IS_BLOCKED_BY_RECEIVERS;
+            errorCode = (ActionError)59;
             break;
           case 60:
-            errorCode = ActionError.ACTIONERROR_CHAT_DESTINATION_IS_BLOCKED_BY_SENDER;
+            errorCode = (ActionError)60;
             break;
           case 61:
-            errorCode = ActionError.ACTIONERROR_VIRTUAL_CURRENCY_MAX_EXCEEDED;
+            errorCode = (ActionError)61;
             break;
           case 62:
-            errorCode = ActionError.ACTIONERROR_VIRTUAL_CURRENCY_INSUFFICIENT;
+            errorCode = (ActionError)62;
             break;
           case 63:
-            errorCode = ActionError.ACTIONERROR_BADGE_ALREADY_EARNED;
+            errorCode = (ActionError)63;
             break;
           case 64:
-            errorCode = ActionError.ACTIONERROR_BADGE_NOT_EARNED;
+            errorCode = (ActionError)64;
             break;
           case 65:
-            errorCode = ActionError.ACTIONERROR_BADGE_NOT_ACTIVATED;
+            errorCode = (ActionError)65;
             break;
           case 66:
-            errorCode = ActionError.ACTIONERROR_BADGE_ALREADY_ACTIVATED;
+            errorCode = (ActionError)66;
             break;
           case 67:
-            errorCode = ActionError.ACTIONERROR_QUEUE_MAP_SENDER_BANNED_CONTENT;
+            errorCode = (ActionError)67;
             break;
           case 68:
-            errorCode = ActionError.ACTIONERROR_OUTFIT_INSUFFICIENT_QUANTITY_IN_INVENTORY;
+            errorCode = (ActionError)68;
             break;
           case 69:
-            errorCode = ActionError.ACTIONERROR_OUTFIT_SLOT_OCCUPIED;
+            errorCode = (ActionError)69;
             break;
           case 70:
-            errorCode = ActionError.ACTIONERROR_QUEUE_MAP_REMOTE_INSTANCE_LIMIT;
+            errorCode = (ActionError)70;
             break;
           case 71:
-            errorCode = ActionError.ACTIONERROR_CANT_ADD_AVY_TO_POST;
+            errorCode = (ActionError)71;
             break;
           case 72:
-            errorCode = ActionError.ACTIONERROR_CANT_ADD_AVY_TO_LEADER_BOARD_SCORE;
+            errorCode = (ActionError)72;
             break;
           case 73:
-            errorCode = ActionError.ACTIONERROR_TRADE_INITIATOR_ALREADY_TRADING;
+            errorCode = (ActionError)73;
             break;
           case 74:
-            errorCode = ActionError.ACTIONERROR_TRADE_RECIPIENT_CAN_NOT_TRADE;
+            errorCode = (ActionError)74;
             break;
           case 75:
-            errorCode = ActionError.ACTIONERROR_TRADE_YES_LOCKED;
+            errorCode = (ActionError)75;
             break;
           case 76:
-            errorCode = ActionError.ACTIONERROR_BLOCK_USER_IS_FRIEND;
+            errorCode = (ActionError)76;
             break;
           case 77:
-            errorCode = ActionError.ACTIONERROR_ACTIONERROR_NOT_HAVE_ENOUGH_QUANTITY;
+            errorCode = (ActionError)77;
             break;
           case 78:
-            errorCode = ActionError.ACTIONERROR_ACTIONERROR_MISSING_ITEM;
+            errorCode = (ActionError)78;
             break;
           case 79:
-            errorCode = ActionError.ACTIONERROR_ACTIONERROR_ALREADY_ADDED;
+            errorCode = (ActionError)79;
             break;
           case 80:
-            errorCode = ActionError.ACTIONERROR_ACTIONERROR_ITEM_IS_BOUND;
+            errorCode = (ActionError)80;
             break;
           case 81:
-            errorCode = ActionError.ACTIONERROR_ACTIONERROR_NO_MORE_TRADE_SLOTS;
+            errorCode = (ActionError)81;
             break;
           case 82:
-            errorCode = ActionError.ACTIONERROR_ACTIONERROR_THIS_IS_NOT_YOURS;
+            errorCode = (ActionError)82;
             break;
           case 83:
-            errorCode = ActionError.ACTIONERROR_ACTIONERROR_YOU_ARE_NOT_TRADING;
+            errorCode = (ActionError)83;
             break;
           case 84:
-            errorCode = ActionError.ACTIONERROR_ACTIONERROR_THEY_DECLINED_TRADE;
+            errorCode = (ActionError)84;
             break;
           case 85:
-            errorCode = ActionError.ACTIONERROR_ACTIONERROR_TRADE_SLOT_ALREADY_USED;
+            errorCode = (ActionError)85;
             break;
           // An unlisted wire number, such as 6, 24, 50 or anything above 85, throws instead of
           // storing an undefined enum value, so unknown error codes are rejected rather than

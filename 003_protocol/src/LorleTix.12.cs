@@ -18,254 +18,254 @@ public sealed partial class LorleTix : ProtoBuf.Meta.TypeModel
         // peers built against the old table.
         switch (obj.error_code)
         {
-            case protocol.ActionError.MAP_NOT_FOUND:
+            case (protocol.ActionError)1:
                 ProtoBuf.ProtoWriter.WriteInt32(1, writer);
                 break;
-            case protocol.ActionError.JOIN_ON_FULL_MAP:
+            case (protocol.ActionError)2:
                 ProtoBuf.ProtoWriter.WriteInt32(2, writer);
                 break;
-            case protocol.ActionError.INITIAL_JOIN_PASSWORD_INVALID:
+            case (protocol.ActionError)3:
                 ProtoBuf.ProtoWriter.WriteInt32(3, writer);
                 break;
-            case protocol.ActionError.ALREADY_JOINED:
+            case (protocol.ActionError)4:
                 ProtoBuf.ProtoWriter.WriteInt32(4, writer);
                 break;
-            case protocol.ActionError.ALREADY_JOINING:
+            case (protocol.ActionError)5:
                 ProtoBuf.ProtoWriter.WriteInt32(5, writer);
                 break;
             // Wire value 6 is skipped; no member maps to it. The Read table below must skip the
             // same value, or a round trip changes the code.
-            case protocol.ActionError.CHAT_FLOOD_DETECTED:
+            case (protocol.ActionError)7:
                 ProtoBuf.ProtoWriter.WriteInt32(7, writer);
                 break;
-            case protocol.ActionError.CHAT_MUTED:
+            case (protocol.ActionError)8:
                 ProtoBuf.ProtoWriter.WriteInt32(8, writer);
                 break;
-            case protocol.ActionError.CHAT_USER_BLOCKED:
+            case (protocol.ActionError)9:
                 ProtoBuf.ProtoWriter.WriteInt32(9, writer);
                 break;
-            case protocol.ActionError.INVALID_NAME_LENGTH:
+            case (protocol.ActionError)10:
                 ProtoBuf.ProtoWriter.WriteInt32(10, writer);
                 break;
-            case protocol.ActionError.INVALID_NAME_CHARACTERS:
+            case (protocol.ActionError)11:
                 ProtoBuf.ProtoWriter.WriteInt32(11, writer);
                 break;
-            case protocol.ActionError.NAME_EXISTS:
+            case (protocol.ActionError)12:
                 ProtoBuf.ProtoWriter.WriteInt32(12, writer);
                 break;
-            case protocol.ActionError.INVALID_SWEARWORDS:
+            case (protocol.ActionError)13:
                 ProtoBuf.ProtoWriter.WriteInt32(13, writer);
                 break;
-            case protocol.ActionError.INVALID_INTERNAL_NAME:
+            case (protocol.ActionError)14:
                 ProtoBuf.ProtoWriter.WriteInt32(14, writer);
                 break;
-            case protocol.ActionError.INVALID_WORLDDATA:
+            case (protocol.ActionError)15:
                 ProtoBuf.ProtoWriter.WriteInt32(15, writer);
                 break;
-            case protocol.ActionError.UNKNOWN:
+            case (protocol.ActionError)16:
                 ProtoBuf.ProtoWriter.WriteInt32(16, writer);
                 break;
-            case protocol.ActionError.MAX_MAP_OWNERSHIP_REACHED:
+            case (protocol.ActionError)17:
                 ProtoBuf.ProtoWriter.WriteInt32(17, writer);
                 break;
-            case protocol.ActionError.CATEGORY_TABLE_READ_ERROR:
+            case (protocol.ActionError)18:
                 ProtoBuf.ProtoWriter.WriteInt32(18, writer);
                 break;
-            case protocol.ActionError.CATEGORY_INVALID:
+            case (protocol.ActionError)19:
                 ProtoBuf.ProtoWriter.WriteInt32(19, writer);
                 break;
-            case protocol.ActionError.TAG_TABLE_READ_ERROR:
+            case (protocol.ActionError)20:
                 ProtoBuf.ProtoWriter.WriteInt32(20, writer);
                 break;
-            case protocol.ActionError.TOO_MANY_TAGS:
+            case (protocol.ActionError)21:
                 ProtoBuf.ProtoWriter.WriteInt32(21, writer);
                 break;
-            case protocol.ActionError.JOIN_ON_FLOODED_MAP:
+            case (protocol.ActionError)22:
                 ProtoBuf.ProtoWriter.WriteInt32(22, writer);
                 break;
-            case protocol.ActionError.INVALID_SPAWN_POINT_KEY:
+            case (protocol.ActionError)23:
                 ProtoBuf.ProtoWriter.WriteInt32(23, writer);
                 break;
             // Wire value 24 is skipped, matching the Read table.
-            case protocol.ActionError.SPAWN_POINT_DATA_READ_ERROR:
+            case (protocol.ActionError)25:
                 ProtoBuf.ProtoWriter.WriteInt32(25, writer);
                 break;
-            case protocol.ActionError.INCOMPLETE_USERNAME:
+            case (protocol.ActionError)26:
                 ProtoBuf.ProtoWriter.WriteInt32(26, writer);
                 break;
-            case protocol.ActionError.USERNAME_ALREADY_TAKEN:
+            case (protocol.ActionError)27:
                 ProtoBuf.ProtoWriter.WriteInt32(27, writer);
                 break;
-            case protocol.ActionError.INVALID_EMAIL:
+            case (protocol.ActionError)28:
                 ProtoBuf.ProtoWriter.WriteInt32(28, writer);
                 break;
-            case protocol.ActionError.EMAIL_ALREADY_TAKEN:
+            case (protocol.ActionError)29:
                 ProtoBuf.ProtoWriter.WriteInt32(29, writer);
                 break;
-            case protocol.ActionError.INVALID_DATE_OF_BIRTH:
+            case (protocol.ActionError)30:
                 ProtoBuf.ProtoWriter.WriteInt32(30, writer);
                 break;
-            case protocol.ActionError.UNDERAGED:
+            case (protocol.ActionError)31:
                 ProtoBuf.ProtoWriter.WriteInt32(31, writer);
                 break;
-            case protocol.ActionError.DISPLAYNAME_TAKEN:
+            case (protocol.ActionError)32:
                 ProtoBuf.ProtoWriter.WriteInt32(32, writer);
                 break;
-            case protocol.ActionError.DISPLAYNAME_ILLEGAL:
+            case (protocol.ActionError)33:
                 ProtoBuf.ProtoWriter.WriteInt32(33, writer);
                 break;
-            case protocol.ActionError.DISPLAYNAME_INVALID:
+            case (protocol.ActionError)34:
                 ProtoBuf.ProtoWriter.WriteInt32(34, writer);
                 break;
-            case protocol.ActionError.DISPLAYNAME_TOO_LONG:
+            case (protocol.ActionError)35:
                 ProtoBuf.ProtoWriter.WriteInt32(35, writer);
                 break;
-            case protocol.ActionError.DISPLAYNAME_TOO_SHORT:
+            case (protocol.ActionError)36:
                 ProtoBuf.ProtoWriter.WriteInt32(36, writer);
                 break;
-            case protocol.ActionError.EMAIL_TOO_SHORT:
+            case (protocol.ActionError)37:
                 ProtoBuf.ProtoWriter.WriteInt32(37, writer);
                 break;
-            case protocol.ActionError.EMAIL_INVALID:
+            case (protocol.ActionError)38:
                 ProtoBuf.ProtoWriter.WriteInt32(38, writer);
                 break;
-            case protocol.ActionError.EMAIL_DISALLOWED:
+            case (protocol.ActionError)39:
                 ProtoBuf.ProtoWriter.WriteInt32(39, writer);
                 break;
-            case protocol.ActionError.USERNAME_TOO_SHORT:
+            case (protocol.ActionError)40:
                 ProtoBuf.ProtoWriter.WriteInt32(40, writer);
                 break;
-            case protocol.ActionError.USERNAME_ILLEGAL:
+            case (protocol.ActionError)41:
                 ProtoBuf.ProtoWriter.WriteInt32(41, writer);
                 break;
-            case protocol.ActionError.USERNAME_DISALLOWED:
+            case (protocol.ActionError)42:
                 ProtoBuf.ProtoWriter.WriteInt32(42, writer);
                 break;
-            case protocol.ActionError.USERNAME_INVALID:
+            case (protocol.ActionError)43:
                 ProtoBuf.ProtoWriter.WriteInt32(43, writer);
                 break;
-            case protocol.ActionError.USERNAME_TOO_LONG:
+            case (protocol.ActionError)44:
                 ProtoBuf.ProtoWriter.WriteInt32(44, writer);
                 break;
-            case protocol.ActionError.PASSWORD_TOO_LONG:
+            case (protocol.ActionError)45:
                 ProtoBuf.ProtoWriter.WriteInt32(45, writer);
                 break;
-            case protocol.ActionError.PASSWORD_TOO_SHORT:
+            case (protocol.ActionError)46:
                 ProtoBuf.ProtoWriter.WriteInt32(46, writer);
                 break;
-            case protocol.ActionError.PASSWORD_INVALID:
+            case (protocol.ActionError)47:
                 ProtoBuf.ProtoWriter.WriteInt32(47, writer);
                 break;
-            case protocol.ActionError.PASSWORD_ILLEGAL:
+            case (protocol.ActionError)48:
                 ProtoBuf.ProtoWriter.WriteInt32(48, writer);
                 break;
-            case protocol.ActionError.PASSWORD_DISALLOWED:
+            case (protocol.ActionError)49:
                 ProtoBuf.ProtoWriter.WriteInt32(49, writer);
                 break;
             // Wire value 50 is skipped, matching the Read table.
-            case protocol.ActionError.ENTRYKEY_INVALID:
+            case (protocol.ActionError)51:
                 ProtoBuf.ProtoWriter.WriteInt32(51, writer);
                 break;
-            case protocol.ActionError.USER_DOES_NOT_EXIST:
+            case (protocol.ActionError)52:
                 ProtoBuf.ProtoWriter.WriteInt32(52, writer);
                 break;
-            case protocol.ActionError.INVALID_LOCALE:
+            case (protocol.ActionError)53:
                 ProtoBuf.ProtoWriter.WriteInt32(53, writer);
                 break;
-            case protocol.ActionError.INVALID_RESOLUTION:
+            case (protocol.ActionError)54:
                 ProtoBuf.ProtoWriter.WriteInt32(54, writer);
                 break;
-            case protocol.ActionError.ALREADY_IN_PARTY:
+            case (protocol.ActionError)55:
                 ProtoBuf.ProtoWriter.WriteInt32(55, writer);
                 break;
-            case protocol.ActionError.INVALID_PARTY_ID:
+            case (protocol.ActionError)56:
                 ProtoBuf.ProtoWriter.WriteInt32(56, writer);
                 break;
-            case protocol.ActionError.INSUFFICIENT_PARTY_RIGHTS:
+            case (protocol.ActionError)57:
                 ProtoBuf.ProtoWriter.WriteInt32(57, writer);
                 break;
-            case protocol.ActionError.USER_ALREADY_INVITED:
+            case (protocol.ActionError)58:
                 ProtoBuf.ProtoWriter.WriteInt32(58, writer);
                 break;
-            case protocol.ActionError.USER_NOT_IN_PARTY:
+            case (protocol.ActionError)59:
                 ProtoBuf.ProtoWriter.WriteInt32(59, writer);
                 break;
-            case protocol.ActionError.CANT_CHANGE_LEADER_TO_SELF:
+            case (protocol.ActionError)60:
                 ProtoBuf.ProtoWriter.WriteInt32(60, writer);
                 break;
-            case protocol.ActionError.CANT_REMOVE_LEADER_FROM_PARTY:
+            case (protocol.ActionError)61:
                 ProtoBuf.ProtoWriter.WriteInt32(61, writer);
                 break;
-            case protocol.ActionError.USER_NOT_FRIENDED:
+            case (protocol.ActionError)62:
                 ProtoBuf.ProtoWriter.WriteInt32(62, writer);
                 break;
-            case protocol.ActionError.ALREADY_FRIENDED:
+            case (protocol.ActionError)63:
                 ProtoBuf.ProtoWriter.WriteInt32(63, writer);
                 break;
-            case protocol.ActionError.FRIEND_REQUEST_ALREADY_PENDING:
+            case (protocol.ActionError)64:
                 ProtoBuf.ProtoWriter.WriteInt32(64, writer);
                 break;
-            case protocol.ActionError.FRIED_INVITE_TO_SELF:
+            case (protocol.ActionError)65:
                 ProtoBuf.ProtoWriter.WriteInt32(65, writer);
                 break;
-            case protocol.ActionError.USER_ALREADY_IGNORED:
+            case (protocol.ActionError)66:
                 ProtoBuf.ProtoWriter.WriteInt32(66, writer);
                 break;
-            case protocol.ActionError.MAXIMUM_PARTY_SIZE_REACHED:
+            case (protocol.ActionError)67:
                 ProtoBuf.ProtoWriter.WriteInt32(67, writer);
                 break;
-            case protocol.ActionError.INVALID_STORY_CURRENCY_NAME:
+            case (protocol.ActionError)68:
                 ProtoBuf.ProtoWriter.WriteInt32(68, writer);
                 break;
-            case protocol.ActionError.INVALID_STORY_CURRENCY_AMOUNT:
+            case (protocol.ActionError)69:
                 ProtoBuf.ProtoWriter.WriteInt32(69, writer);
                 break;
-            case protocol.ActionError.USER_OFFLINE:
+            case (protocol.ActionError)70:
                 ProtoBuf.ProtoWriter.WriteInt32(70, writer);
                 break;
-            case protocol.ActionError.INVITE_TO_SELF:
+            case (protocol.ActionError)71:
                 ProtoBuf.ProtoWriter.WriteInt32(71, writer);
                 break;
-            case protocol.ActionError.PARTY_INVITE_ALREADY_PENDING:
+            case (protocol.ActionError)72:
                 ProtoBuf.ProtoWriter.WriteInt32(72, writer);
                 break;
-            case protocol.ActionError.USER_NOT_PARTY_INVITED:
+            case (protocol.ActionError)73:
                 ProtoBuf.ProtoWriter.WriteInt32(73, writer);
                 break;
-            case protocol.ActionError.USER_NOT_IGNORED:
+            case (protocol.ActionError)74:
                 ProtoBuf.ProtoWriter.WriteInt32(74, writer);
                 break;
-            case protocol.ActionError.INVALID_CONTENT_TYPE:
+            case (protocol.ActionError)75:
                 ProtoBuf.ProtoWriter.WriteInt32(75, writer);
                 break;
-            case protocol.ActionError.INVALID_MATURITY_RATING:
+            case (protocol.ActionError)76:
                 ProtoBuf.ProtoWriter.WriteInt32(76, writer);
                 break;
-            case protocol.ActionError.INVALID_MAP_FILE:
+            case (protocol.ActionError)77:
                 ProtoBuf.ProtoWriter.WriteInt32(77, writer);
                 break;
-            case protocol.ActionError.SHUTTING_DOWN:
+            case (protocol.ActionError)78:
                 ProtoBuf.ProtoWriter.WriteInt32(78, writer);
                 break;
-            case protocol.ActionError.MAXIMUM_PARTY_REACHED:
+            case (protocol.ActionError)79:
                 ProtoBuf.ProtoWriter.WriteInt32(79, writer);
                 break;
-            case protocol.ActionError.MAXIMUM_FRIENDS_REACHED:
+            case (protocol.ActionError)80:
                 ProtoBuf.ProtoWriter.WriteInt32(80, writer);
                 break;
-            case protocol.ActionError.MAXIMUM_FRIENDS_OTHER_REACHED:
+            case (protocol.ActionError)81:
                 ProtoBuf.ProtoWriter.WriteInt32(81, writer);
                 break;
-            case protocol.ActionError.MAXIMUM_PARTY_OTHER_REACHED:
+            case (protocol.ActionError)82:
                 ProtoBuf.ProtoWriter.WriteInt32(82, writer);
                 break;
-            case protocol.ActionError.ALREADY_FRIENDS:
+            case (protocol.ActionError)83:
                 ProtoBuf.ProtoWriter.WriteInt32(83, writer);
                 break;
-            case protocol.ActionError.BLOCKED_BY_USER:
+            case (protocol.ActionError)84:
                 ProtoBuf.ProtoWriter.WriteInt32(84, writer);
                 break;
-            case protocol.ActionError.OPERATION_TIMEOUT:
+            case (protocol.ActionError)85:
                 ProtoBuf.ProtoWriter.WriteInt32(85, writer);
                 break;
             // Any enum value not listed above, including a numeric cast that names no member, is
@@ -305,256 +305,256 @@ public sealed partial class LorleTix : ProtoBuf.Meta.TypeModel
                         obj = created;
                     }
                     int rawValue = reader.ReadInt32();
-                    // This is the inverse of the Write table: 1→MAP_NOT_FOUND,
-                    // 85→OPERATION_TIMEOUT. An entry added to one table must be added to the other
+                    // This is the inverse of the Write table: 1→USER_NOT_LOGGED_IN,
+                    // 85→APPLY_ITEM_TO_BLOCK_FAILED. An entry added to one table must be added to the other
                     // with the same number.
                     switch (rawValue)
                     {
                         case 1:
-                            errorCode = protocol.ActionError.MAP_NOT_FOUND;
+                            errorCode = (protocol.ActionError)1;
                             break;
                         case 2:
-                            errorCode = protocol.ActionError.JOIN_ON_FULL_MAP;
+                            errorCode = (protocol.ActionError)2;
                             break;
                         case 3:
-                            errorCode = protocol.ActionError.INITIAL_JOIN_PASSWORD_INVALID;
+                            errorCode = (protocol.ActionError)3;
                             break;
                         case 4:
-                            errorCode = protocol.ActionError.ALREADY_JOINED;
+                            errorCode = (protocol.ActionError)4;
                             break;
                         case 5:
-                            errorCode = protocol.ActionError.ALREADY_JOINING;
+                            errorCode = (protocol.ActionError)5;
                             break;
                         case 7:
-                            errorCode = protocol.ActionError.CHAT_FLOOD_DETECTED;
+                            errorCode = (protocol.ActionError)7;
                             break;
                         case 8:
-                            errorCode = protocol.ActionError.CHAT_MUTED;
+                            errorCode = (protocol.ActionError)8;
                             break;
                         case 9:
-                            errorCode = protocol.ActionError.CHAT_USER_BLOCKED;
+                            errorCode = (protocol.ActionError)9;
                             break;
                         case 10:
-                            errorCode = protocol.ActionError.INVALID_NAME_LENGTH;
+                            errorCode = (protocol.ActionError)10;
                             break;
                         case 11:
-                            errorCode = protocol.ActionError.INVALID_NAME_CHARACTERS;
+                            errorCode = (protocol.ActionError)11;
                             break;
                         case 12:
-                            errorCode = protocol.ActionError.NAME_EXISTS;
+                            errorCode = (protocol.ActionError)12;
                             break;
                         case 13:
-                            errorCode = protocol.ActionError.INVALID_SWEARWORDS;
+                            errorCode = (protocol.ActionError)13;
                             break;
                         case 14:
-                            errorCode = protocol.ActionError.INVALID_INTERNAL_NAME;
+                            errorCode = (protocol.ActionError)14;
                             break;
                         case 15:
-                            errorCode = protocol.ActionError.INVALID_WORLDDATA;
+                            errorCode = (protocol.ActionError)15;
                             break;
                         case 16:
-                            errorCode = protocol.ActionError.UNKNOWN;
+                            errorCode = (protocol.ActionError)16;
                             break;
                         case 17:
-                            errorCode = protocol.ActionError.MAX_MAP_OWNERSHIP_REACHED;
+                            errorCode = (protocol.ActionError)17;
                             break;
                         case 18:
-                            errorCode = protocol.ActionError.CATEGORY_TABLE_READ_ERROR;
+                            errorCode = (protocol.ActionError)18;
                             break;
                         case 19:
-                            errorCode = protocol.ActionError.CATEGORY_INVALID;
+                            errorCode = (protocol.ActionError)19;
                             break;
                         case 20:
-                            errorCode = protocol.ActionError.TAG_TABLE_READ_ERROR;
+                            errorCode = (protocol.ActionError)20;
                             break;
                         case 21:
-                            errorCode = protocol.ActionError.TOO_MANY_TAGS;
+                            errorCode = (protocol.ActionError)21;
                             break;
                         case 22:
-                            errorCode = protocol.ActionError.JOIN_ON_FLOODED_MAP;
+                            errorCode = (protocol.ActionError)22;
                             break;
                         case 23:
-                            errorCode = protocol.ActionError.INVALID_SPAWN_POINT_KEY;
+                            errorCode = (protocol.ActionError)23;
                             break;
                         case 25:
-                            errorCode = protocol.ActionError.SPAWN_POINT_DATA_READ_ERROR;
+                            errorCode = (protocol.ActionError)25;
                             break;
                         case 26:
-                            errorCode = protocol.ActionError.INCOMPLETE_USERNAME;
+                            errorCode = (protocol.ActionError)26;
                             break;
                         case 27:
-                            errorCode = protocol.ActionError.USERNAME_ALREADY_TAKEN;
+                            errorCode = (protocol.ActionError)27;
                             break;
                         case 28:
-                            errorCode = protocol.ActionError.INVALID_EMAIL;
+                            errorCode = (protocol.ActionError)28;
                             break;
                         case 29:
-                            errorCode = protocol.ActionError.EMAIL_ALREADY_TAKEN;
+                            errorCode = (protocol.ActionError)29;
                             break;
                         case 30:
-                            errorCode = protocol.ActionError.INVALID_DATE_OF_BIRTH;
+                            errorCode = (protocol.ActionError)30;
                             break;
                         case 31:
-                            errorCode = protocol.ActionError.UNDERAGED;
+                            errorCode = (protocol.ActionError)31;
                             break;
                         case 32:
-                            errorCode = protocol.ActionError.DISPLAYNAME_TAKEN;
+                            errorCode = (protocol.ActionError)32;
                             break;
                         case 33:
-                            errorCode = protocol.ActionError.DISPLAYNAME_ILLEGAL;
+                            errorCode = (protocol.ActionError)33;
                             break;
                         case 34:
-                            errorCode = protocol.ActionError.DISPLAYNAME_INVALID;
+                            errorCode = (protocol.ActionError)34;
                             break;
                         case 35:
-                            errorCode = protocol.ActionError.DISPLAYNAME_TOO_LONG;
+                            errorCode = (protocol.ActionError)35;
                             break;
                         case 36:
-                            errorCode = protocol.ActionError.DISPLAYNAME_TOO_SHORT;
+                            errorCode = (protocol.ActionError)36;
                             break;
                         case 37:
-                            errorCode = protocol.ActionError.EMAIL_TOO_SHORT;
+                            errorCode = (protocol.ActionError)37;
                             break;
                         case 38:
-                            errorCode = protocol.ActionError.EMAIL_INVALID;
+                            errorCode = (protocol.ActionError)38;
                             break;
                         case 39:
-                            errorCode = protocol.ActionError.EMAIL_DISALLOWED;
+                            errorCode = (protocol.ActionError)39;
                             break;
                         case 40:
-                            errorCode = protocol.ActionError.USERNAME_TOO_SHORT;
+                            errorCode = (protocol.ActionError)40;
                             break;
                         case 41:
-                            errorCode = protocol.ActionError.USERNAME_ILLEGAL;
+                            errorCode = (protocol.ActionError)41;
                             break;
                         case 42:
-                            errorCode = protocol.ActionError.USERNAME_DISALLOWED;
+                            errorCode = (protocol.ActionError)42;
                             break;
                         case 43:
-                            errorCode = protocol.ActionError.USERNAME_INVALID;
+                            errorCode = (protocol.ActionError)43;
                             break;
                         case 44:
-                            errorCode = protocol.ActionError.USERNAME_TOO_LONG;
+                            errorCode = (protocol.ActionError)44;
                             break;
                         case 45:
-                            errorCode = protocol.ActionError.PASSWORD_TOO_LONG;
+                            errorCode = (protocol.ActionError)45;
                             break;
                         case 46:
-                            errorCode = protocol.ActionError.PASSWORD_TOO_SHORT;
+                            errorCode = (protocol.ActionError)46;
                             break;
                         case 47:
-                            errorCode = protocol.ActionError.PASSWORD_INVALID;
+                            errorCode = (protocol.ActionError)47;
                             break;
                         case 48:
-                            errorCode = protocol.ActionError.PASSWORD_ILLEGAL;
+                            errorCode = (protocol.ActionError)48;
                             break;
                         case 49:
-                            errorCode = protocol.ActionError.PASSWORD_DISALLOWED;
+                            errorCode = (protocol.ActionError)49;
                             break;
                         case 51:
-                            errorCode = protocol.ActionError.ENTRYKEY_INVALID;
+                            errorCode = (protocol.ActionError)51;
                             break;
                         case 52:
-                            errorCode = protocol.ActionError.USER_DOES_NOT_EXIST;
+                            errorCode = (protocol.ActionError)52;
                             break;
                         case 53:
-                            errorCode = protocol.ActionError.INVALID_LOCALE;
+                            errorCode = (protocol.ActionError)53;
                             break;
                         case 54:
-                            errorCode = protocol.ActionError.INVALID_RESOLUTION;
+                            errorCode = (protocol.ActionError)54;
                             break;
                         case 55:
-                            errorCode = protocol.ActionError.ALREADY_IN_PARTY;
+                            errorCode = (protocol.ActionError)55;
                             break;
                         case 56:
-                            errorCode = protocol.ActionError.INVALID_PARTY_ID;
+                            errorCode = (protocol.ActionError)56;
                             break;
                         case 57:
-                            errorCode = protocol.ActionError.INSUFFICIENT_PARTY_RIGHTS;
+                            errorCode = (protocol.ActionError)57;
                             break;
                         case 58:
-                            errorCode = protocol.ActionError.USER_ALREADY_INVITED;
+                            errorCode = (protocol.ActionError)58;
                             break;
                         case 59:
-                            errorCode = protocol.ActionError.USER_NOT_IN_PARTY;
+                            errorCode = (protocol.ActionError)59;
                             break;
                         case 60:
-                            errorCode = protocol.ActionError.CANT_CHANGE_LEADER_TO_SELF;
+                            errorCode = (protocol.ActionError)60;
                             break;
                         case 61:
-                            errorCode = protocol.ActionError.CANT_REMOVE_LEADER_FROM_PARTY;
+                            errorCode = (protocol.ActionError)61;
                             break;
                         case 62:
-                            errorCode = protocol.ActionError.USER_NOT_FRIENDED;
+                            errorCode = (protocol.ActionError)62;
                             break;
                         case 63:
-                            errorCode = protocol.ActionError.ALREADY_FRIENDED;
+                            errorCode = (protocol.ActionError)63;
                             break;
                         case 64:
-                            errorCode = protocol.ActionError.FRIEND_REQUEST_ALREADY_PENDING;
+                            errorCode = (protocol.ActionError)64;
                             break;
                         case 65:
-                            errorCode = protocol.ActionError.FRIED_INVITE_TO_SELF;
+                            errorCode = (protocol.ActionError)65;
                             break;
                         case 66:
-                            errorCode = protocol.ActionError.USER_ALREADY_IGNORED;
+                            errorCode = (protocol.ActionError)66;
                             break;
                         case 67:
-                            errorCode = protocol.ActionError.MAXIMUM_PARTY_SIZE_REACHED;
+                            errorCode = (protocol.ActionError)67;
                             break;
                         case 68:
-                            errorCode = protocol.ActionError.INVALID_STORY_CURRENCY_NAME;
+                            errorCode = (protocol.ActionError)68;
                             break;
                         case 69:
-                            errorCode = protocol.ActionError.INVALID_STORY_CURRENCY_AMOUNT;
+                            errorCode = (protocol.ActionError)69;
                             break;
                         case 70:
-                            errorCode = protocol.ActionError.USER_OFFLINE;
+                            errorCode = (protocol.ActionError)70;
                             break;
                         case 71:
-                            errorCode = protocol.ActionError.INVITE_TO_SELF;
+                            errorCode = (protocol.ActionError)71;
                             break;
                         case 72:
-                            errorCode = protocol.ActionError.PARTY_INVITE_ALREADY_PENDING;
+                            errorCode = (protocol.ActionError)72;
                             break;
                         case 73:
-                            errorCode = protocol.ActionError.USER_NOT_PARTY_INVITED;
+                            errorCode = (protocol.ActionError)73;
                             break;
                         case 74:
-                            errorCode = protocol.ActionError.USER_NOT_IGNORED;
+                            errorCode = (protocol.ActionError)74;
                             break;
                         case 75:
-                            errorCode = protocol.ActionError.INVALID_CONTENT_TYPE;
+                            errorCode = (protocol.ActionError)75;
                             break;
                         case 76:
-                            errorCode = protocol.ActionError.INVALID_MATURITY_RATING;
+                            errorCode = (protocol.ActionError)76;
                             break;
                         case 77:
-                            errorCode = protocol.ActionError.INVALID_MAP_FILE;
+                            errorCode = (protocol.ActionError)77;
                             break;
                         case 78:
-                            errorCode = protocol.ActionError.SHUTTING_DOWN;
+                            errorCode = (protocol.ActionError)78;
                             break;
                         case 79:
-                            errorCode = protocol.ActionError.MAXIMUM_PARTY_REACHED;
+                            errorCode = (protocol.ActionError)79;
                             break;
                         case 80:
-                            errorCode = protocol.ActionError.MAXIMUM_FRIENDS_REACHED;
+                            errorCode = (protocol.ActionError)80;
                             break;
                         case 81:
-                            errorCode = protocol.ActionError.MAXIMUM_FRIENDS_OTHER_REACHED;
+                            errorCode = (protocol.ActionError)81;
                             break;
                         case 82:
-                            errorCode = protocol.ActionError.MAXIMUM_PARTY_OTHER_REACHED;
+                            errorCode = (protocol.ActionError)82;
                             break;
                         case 83:
-                            errorCode = protocol.ActionError.ALREADY_FRIENDS;
+                            errorCode = (protocol.ActionError)83;
                             break;
                         case 84:
-                            errorCode = protocol.ActionError.BLOCKED_BY_USER;
+                            errorCode = (protocol.ActionError)84;
                             break;
                         case 85:
-                            errorCode = protocol.ActionError.OPERATION_TIMEOUT;
+                            errorCode = (protocol.ActionError)85;
                             break;
                         // Unmapped numbers throw instead of being stored as an out-of-range enum.
                         // This covers 0, the skipped values 6, 24 and 50, anything above 85, and
@@ -606,10 +606,10 @@ public sealed partial class LorleTix : ProtoBuf.Meta.TypeModel
         // numbers.
         switch (obj.type)
         {
-            case protocol.pCredentialsType.guest:
+            case (protocol.pCredentialsType)1:
                 ProtoBuf.ProtoWriter.WriteInt32(1, writer);
                 break;
-            case protocol.pCredentialsType.facebook:
+            case (protocol.pCredentialsType)2:
                 ProtoBuf.ProtoWriter.WriteInt32(2, writer);
                 break;
             // An unlisted value, including a cast number with no member, throws after the field 1
@@ -670,10 +670,10 @@ public sealed partial class LorleTix : ProtoBuf.Meta.TypeModel
                     switch (rawValue)
                     {
                         case 1:
-                            credentialsType = protocol.pCredentialsType.guest;
+                            credentialsType = (protocol.pCredentialsType)1;
                             break;
                         case 2:
-                            credentialsType = protocol.pCredentialsType.facebook;
+                            credentialsType = (protocol.pCredentialsType)2;
                             break;
                         // Unmapped values, including 0, throw and abort the whole read. An unknown
                         // credential kind is not kept as extension data.

@@ -16,12 +16,12 @@ public sealed partial class LorleTix : global::ProtoBuf.Meta.TypeModel {
         // reader switch, and in both standalone enum methods.
         global::ProtoBuf.ProtoWriter.WriteFieldHeader((int)2, global::ProtoBuf.WireType.Variant, writer);
         switch(obj.type) {
-            case global::protocol.pMapEntityType.PLAYER: global::ProtoBuf.ProtoWriter.WriteInt32((int)1, writer); break;
-            case global::protocol.pMapEntityType.SHEEP: global::ProtoBuf.ProtoWriter.WriteInt32((int)2, writer); break;
-            case global::protocol.pMapEntityType.PIG: global::ProtoBuf.ProtoWriter.WriteInt32((int)3, writer); break;
-            case global::protocol.pMapEntityType.COW: global::ProtoBuf.ProtoWriter.WriteInt32((int)4, writer); break;
-            case global::protocol.pMapEntityType.ZOMBIE: global::ProtoBuf.ProtoWriter.WriteInt32((int)5, writer); break;
-            case global::protocol.pMapEntityType.SPIDER: global::ProtoBuf.ProtoWriter.WriteInt32((int)6, writer); break;
+            case (global::protocol.pMapEntityType)1: global::ProtoBuf.ProtoWriter.WriteInt32((int)1, writer); break;
+            case (global::protocol.pMapEntityType)2: global::ProtoBuf.ProtoWriter.WriteInt32((int)2, writer); break;
+            case (global::protocol.pMapEntityType)3: global::ProtoBuf.ProtoWriter.WriteInt32((int)3, writer); break;
+            case (global::protocol.pMapEntityType)4: global::ProtoBuf.ProtoWriter.WriteInt32((int)4, writer); break;
+            case (global::protocol.pMapEntityType)5: global::ProtoBuf.ProtoWriter.WriteInt32((int)5, writer); break;
+            case (global::protocol.pMapEntityType)6: global::ProtoBuf.ProtoWriter.WriteInt32((int)6, writer); break;
             default: global::ProtoBuf.ProtoWriter.ThrowEnumException(writer, obj.type); break;
         }
         // Zero ids and timestamps are skipped as default values. A reader then sees field 3 or 4
@@ -76,12 +76,12 @@ public sealed partial class LorleTix : global::ProtoBuf.Meta.TypeModel {
                 // This mirrors the writer's mapping. A wire value outside 1 to 6 throws instead of
                 // being stored as an undefined enum member.
                 switch(tmp_type_value) {
-                    case 1: tmp_type = global::protocol.pMapEntityType.PLAYER; break;
-                    case 2: tmp_type = global::protocol.pMapEntityType.SHEEP; break;
-                    case 3: tmp_type = global::protocol.pMapEntityType.PIG; break;
-                    case 4: tmp_type = global::protocol.pMapEntityType.COW; break;
-                    case 5: tmp_type = global::protocol.pMapEntityType.ZOMBIE; break;
-                    case 6: tmp_type = global::protocol.pMapEntityType.SPIDER; break;
+                    case 1: tmp_type = (global::protocol.pMapEntityType)1; break;
+                    case 2: tmp_type = (global::protocol.pMapEntityType)2; break;
+                    case 3: tmp_type = (global::protocol.pMapEntityType)3; break;
+                    case 4: tmp_type = (global::protocol.pMapEntityType)4; break;
+                    case 5: tmp_type = (global::protocol.pMapEntityType)5; break;
+                    case 6: tmp_type = (global::protocol.pMapEntityType)6; break;
                     default: reader.ThrowEnumException(typeof(global::protocol.pMapEntityType), tmp_type_value); break;
                 }
                 obj.type = tmp_type;
@@ -185,12 +185,12 @@ public sealed partial class LorleTix : global::ProtoBuf.Meta.TypeModel {
     private static void Write(global::protocol.pMapEntityType obj, global::ProtoBuf.ProtoWriter writer) {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader((int)1, global::ProtoBuf.WireType.Variant, writer);
         switch(obj) {
-            case global::protocol.pMapEntityType.PLAYER: global::ProtoBuf.ProtoWriter.WriteInt32((int)1, writer); break;
-            case global::protocol.pMapEntityType.SHEEP: global::ProtoBuf.ProtoWriter.WriteInt32((int)2, writer); break;
-            case global::protocol.pMapEntityType.PIG: global::ProtoBuf.ProtoWriter.WriteInt32((int)3, writer); break;
-            case global::protocol.pMapEntityType.COW: global::ProtoBuf.ProtoWriter.WriteInt32((int)4, writer); break;
-            case global::protocol.pMapEntityType.ZOMBIE: global::ProtoBuf.ProtoWriter.WriteInt32((int)5, writer); break;
-            case global::protocol.pMapEntityType.SPIDER: global::ProtoBuf.ProtoWriter.WriteInt32((int)6, writer); break;
+            case (global::protocol.pMapEntityType)1: global::ProtoBuf.ProtoWriter.WriteInt32((int)1, writer); break;
+            case (global::protocol.pMapEntityType)2: global::ProtoBuf.ProtoWriter.WriteInt32((int)2, writer); break;
+            case (global::protocol.pMapEntityType)3: global::ProtoBuf.ProtoWriter.WriteInt32((int)3, writer); break;
+            case (global::protocol.pMapEntityType)4: global::ProtoBuf.ProtoWriter.WriteInt32((int)4, writer); break;
+            case (global::protocol.pMapEntityType)5: global::ProtoBuf.ProtoWriter.WriteInt32((int)5, writer); break;
+            case (global::protocol.pMapEntityType)6: global::ProtoBuf.ProtoWriter.WriteInt32((int)6, writer); break;
             default: global::ProtoBuf.ProtoWriter.ThrowEnumException(writer, obj); break;
         }
     }
@@ -202,12 +202,12 @@ public sealed partial class LorleTix : global::ProtoBuf.Meta.TypeModel {
         global::protocol.pMapEntityType result = default(global::protocol.pMapEntityType);
         int value = reader.ReadInt32();
         switch(value) {
-            case 1: result = global::protocol.pMapEntityType.PLAYER; break;
-            case 2: result = global::protocol.pMapEntityType.SHEEP; break;
-            case 3: result = global::protocol.pMapEntityType.PIG; break;
-            case 4: result = global::protocol.pMapEntityType.COW; break;
-            case 5: result = global::protocol.pMapEntityType.ZOMBIE; break;
-            case 6: result = global::protocol.pMapEntityType.SPIDER; break;
+            case 1: result = (global::protocol.pMapEntityType)1; break;
+            case 2: result = (global::protocol.pMapEntityType)2; break;
+            case 3: result = (global::protocol.pMapEntityType)3; break;
+            case 4: result = (global::protocol.pMapEntityType)4; break;
+            case 5: result = (global::protocol.pMapEntityType)5; break;
+            case 6: result = (global::protocol.pMapEntityType)6; break;
             default: reader.ThrowEnumException(typeof(global::protocol.pMapEntityType), value); break;
         }
         return result;

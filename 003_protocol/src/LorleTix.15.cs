@@ -39,352 +39,352 @@ private static global::protocol.pMessage Read(global::protocol.pMessage instance
 						switch (enumValue)
 						{
 							case 2:
-								value = global::protocol.pMessage.Type.CLIENT_PLAYER_MOVED;
+								value = (global::protocol.pMessage.Type)2;
 								break;
 							case 3:
-								value = global::protocol.pMessage.Type.CLIENT_PUT_BLOCK;
+								value = (global::protocol.pMessage.Type)3;
 								break;
 							case 4:
-								value = global::protocol.pMessage.Type.CLIENT_SUBSCRIBE_CHUNKS;
+								value = (global::protocol.pMessage.Type)4;
 								break;
 							case 5:
-								value = global::protocol.pMessage.Type.CLIENT_LOGIN;
+								value = (global::protocol.pMessage.Type)5;
 								break;
 							case 6:
-								value = global::protocol.pMessage.Type.CLIENT_SETUP_PROTOCOL;
+								value = (global::protocol.pMessage.Type)6;
 								break;
 							case 7:
-								value = global::protocol.pMessage.Type.CLIENT_JOIN_MAP;
+								value = (global::protocol.pMessage.Type)7;
 								break;
 							case 8:
-								value = global::protocol.pMessage.Type.CLIENT_UNSUBSCRIBE_CHUNKS;
+								value = (global::protocol.pMessage.Type)8;
 								break;
 							case 9:
-								value = global::protocol.pMessage.Type.CLIENT_LEAVE_MAP;
+								value = (global::protocol.pMessage.Type)9;
 								break;
 							case 10:
-								value = global::protocol.pMessage.Type.CLIENT_HIT;
+								value = (global::protocol.pMessage.Type)10;
 								break;
 							case 11:
-								value = global::protocol.pMessage.Type.CLIENT_PING;
+								value = (global::protocol.pMessage.Type)11;
 								break;
 							case 12:
-								value = global::protocol.pMessage.Type.CLIENT_REGISTER;
+								value = (global::protocol.pMessage.Type)12;
 								break;
 							case 13:
-								value = global::protocol.pMessage.Type.CLIENT_CHAT;
+								value = (global::protocol.pMessage.Type)13;
 								break;
 							case 14:
-								value = global::protocol.pMessage.Type.CLIENT_LOGOUT;
+								value = (global::protocol.pMessage.Type)14;
 								break;
 							case 15:
-								value = global::protocol.pMessage.Type.CLIENT_RESTORE_USER_SESSION;
+								value = (global::protocol.pMessage.Type)15;
 								break;
 							case 16:
-								value = global::protocol.pMessage.Type.CLIENT_RENT_CHUNKS;
+								value = (global::protocol.pMessage.Type)16;
 								break;
 							case 17:
-								value = global::protocol.pMessage.Type.CLIENT_UPDATE_HOTBAR;
+								value = (global::protocol.pMessage.Type)17;
 								break;
 							case 18:
-								value = global::protocol.pMessage.Type.CLIENT_CHANGE_SKIN;
+								value = (global::protocol.pMessage.Type)18;
 								break;
 							case 19:
-								value = global::protocol.pMessage.Type.CLIENT_CHANGE_NICKNAME;
+								value = (global::protocol.pMessage.Type)19;
 								break;
 							case 20:
-								value = global::protocol.pMessage.Type.CLIENT_USE_BLOCK;
+								value = (global::protocol.pMessage.Type)20;
 								break;
 							case 21:
-								value = global::protocol.pMessage.Type.CLIENT_TELEPORT;
+								value = (global::protocol.pMessage.Type)21;
 								break;
 							case 22:
-								value = global::protocol.pMessage.Type.CLIENT_CLEANUP_RENTED_CHUNKS;
+								value = (global::protocol.pMessage.Type)22;
 								break;
 							case 23:
-								value = global::protocol.pMessage.Type.CLIENT_DISCONNECT;
+								value = (global::protocol.pMessage.Type)23;
 								break;
 							case 24:
-								value = global::protocol.pMessage.Type.CLIENT_OPEN_BLOCK_ENTITY;
+								value = (global::protocol.pMessage.Type)24;
 								break;
 							case 25:
-								value = global::protocol.pMessage.Type.CLIENT_CLOSE_BLOCK_ENTITY;
+								value = (global::protocol.pMessage.Type)25;
 								break;
 							case 26:
-								value = global::protocol.pMessage.Type.CLIENT_MOVE_INVENTORY_ITEM;
+								value = (global::protocol.pMessage.Type)26;
 								break;
 							case 27:
-								value = global::protocol.pMessage.Type.CLIENT_PICK_ITEM;
+								value = (global::protocol.pMessage.Type)27;
 								break;
 							case 28:
-								value = global::protocol.pMessage.Type.CLIENT_DROP_ITEM;
+								value = (global::protocol.pMessage.Type)28;
 								break;
 							case 29:
-								value = global::protocol.pMessage.Type.CLIENT_CRAFT_ITEM;
+								value = (global::protocol.pMessage.Type)29;
 								break;
 							case 30:
-								value = global::protocol.pMessage.Type.CLIENT_CHANGE_ARMOR;
+								value = (global::protocol.pMessage.Type)30;
 								break;
 							case 31:
-								value = global::protocol.pMessage.Type.CLIENT_ADD_TO_INVENTORY;
+								value = (global::protocol.pMessage.Type)31;
 								break;
 							case 32:
-								value = global::protocol.pMessage.Type.CLIENT_HIT_ENTITY;
+								value = (global::protocol.pMessage.Type)32;
 								break;
 							case 33:
-								value = global::protocol.pMessage.Type.CLIENT_RESPAWN;
+								value = (global::protocol.pMessage.Type)33;
 								break;
 							case 34:
-								value = global::protocol.pMessage.Type.CLIENT_FALL_DOWN;
+								value = (global::protocol.pMessage.Type)34;
 								break;
 							case 35:
-								value = global::protocol.pMessage.Type.CLIENT_PLAYER_ACTIVATED;
+								value = (global::protocol.pMessage.Type)35;
 								break;
 							case 36:
-								value = global::protocol.pMessage.Type.CLIENT_GET_PORTAL_STATUS;
+								value = (global::protocol.pMessage.Type)36;
 								break;
 							case 37:
-								value = global::protocol.pMessage.Type.CLIENT_PLAYER_TEST;
+								value = (global::protocol.pMessage.Type)37;
 								break;
 							case 38:
-								value = global::protocol.pMessage.Type.CLIENT_GOOGLE_PLAY_PURCHASE;
+								value = (global::protocol.pMessage.Type)38;
 								break;
 							case 39:
-								value = global::protocol.pMessage.Type.CLIENT_APP_STORE_PURCHASE;
+								value = (global::protocol.pMessage.Type)39;
 								break;
 							case 40:
-								value = global::protocol.pMessage.Type.CLIENT_AMAZON_PURCHASE;
+								value = (global::protocol.pMessage.Type)40;
 								break;
 							case 41:
-								value = global::protocol.pMessage.Type.CLIENT_EXCHANGE;
+								value = (global::protocol.pMessage.Type)41;
 								break;
 							case 42:
-								value = global::protocol.pMessage.Type.CLIENT_SUICIDE;
+								value = (global::protocol.pMessage.Type)42;
 								break;
 							case 43:
-								value = global::protocol.pMessage.Type.CLIENT_SET_CHUNK_TITLE;
+								value = (global::protocol.pMessage.Type)43;
 								break;
 							case 44:
-								value = global::protocol.pMessage.Type.CLIENT_APPLY_ITEM_TO_BLOCK;
+								value = (global::protocol.pMessage.Type)44;
 								break;
 							case 45:
-								value = global::protocol.pMessage.Type.CLIENT_APPLY_ITEM_TO_ENTITY;
+								value = (global::protocol.pMessage.Type)45;
 								break;
 							case 46:
-								value = global::protocol.pMessage.Type.CLIENT_UPDATE_BODY_CONTACTS;
+								value = (global::protocol.pMessage.Type)46;
 								break;
 							case 47:
-								value = global::protocol.pMessage.Type.CLIENT_CONSUME_HAND_ITEM;
+								value = (global::protocol.pMessage.Type)47;
 								break;
 							case 129:
-								value = global::protocol.pMessage.Type.SERVER_PLAYER_MOVE_EVENT;
+								value = (global::protocol.pMessage.Type)129;
 								break;
 							case 130:
-								value = global::protocol.pMessage.Type.SERVER_PUT_BLOCK_EVENT;
+								value = (global::protocol.pMessage.Type)130;
 								break;
 							case 131:
-								value = global::protocol.pMessage.Type.SERVER_CHUNK_DATA_EVENT;
+								value = (global::protocol.pMessage.Type)131;
 								break;
 							case 132:
-								value = global::protocol.pMessage.Type.SERVER_SETUP_PROTOCOL_SUCCEEDED_EVENT;
+								value = (global::protocol.pMessage.Type)132;
 								break;
 							case 133:
-								value = global::protocol.pMessage.Type.SERVER_SETUP_PROTOCOL_FAILED_EVENT;
+								value = (global::protocol.pMessage.Type)133;
 								break;
 							case 134:
-								value = global::protocol.pMessage.Type.SERVER_LOGIN_SUCCEEDED_EVENT;
+								value = (global::protocol.pMessage.Type)134;
 								break;
 							case 135:
-								value = global::protocol.pMessage.Type.SERVER_LOGIN_FAILED_EVENT;
+								value = (global::protocol.pMessage.Type)135;
 								break;
 							case 136:
-								value = global::protocol.pMessage.Type.SERVER_JOIN_MAP_SUCCEEDED_EVENT;
+								value = (global::protocol.pMessage.Type)136;
 								break;
 							case 137:
-								value = global::protocol.pMessage.Type.SERVER_JOIN_MAP_FAILED_EVENT;
+								value = (global::protocol.pMessage.Type)137;
 								break;
 							case 138:
-								value = global::protocol.pMessage.Type.SERVER_ACTION_FAILED_EVENT;
+								value = (global::protocol.pMessage.Type)138;
 								break;
 							case 139:
-								value = global::protocol.pMessage.Type.SERVER_HAND_EVENT;
+								value = (global::protocol.pMessage.Type)139;
 								break;
 							case 140:
-								value = global::protocol.pMessage.Type.SERVER_NEIGHBOUR_ADDED_EVENT;
+								value = (global::protocol.pMessage.Type)140;
 								break;
 							case 141:
-								value = global::protocol.pMessage.Type.SERVER_NEIGHBOUR_REMOVED_EVENT;
+								value = (global::protocol.pMessage.Type)141;
 								break;
 							case 142:
-								value = global::protocol.pMessage.Type.SERVER_PING_EVENT;
+								value = (global::protocol.pMessage.Type)142;
 								break;
 							case 143:
-								value = global::protocol.pMessage.Type.SERVER_REGISTER_SUCCEEDED_EVENT;
+								value = (global::protocol.pMessage.Type)143;
 								break;
 							case 144:
-								value = global::protocol.pMessage.Type.SERVER_REGISTER_FAILED_EVENT;
+								value = (global::protocol.pMessage.Type)144;
 								break;
 							case 145:
-								value = global::protocol.pMessage.Type.SERVER_CHAT_EVENT;
+								value = (global::protocol.pMessage.Type)145;
 								break;
 							case 146:
-								value = global::protocol.pMessage.Type.SERVER_CHAT_FAILED_EVENT;
+								value = (global::protocol.pMessage.Type)146;
 								break;
 							case 147:
-								value = global::protocol.pMessage.Type.SERVER_SUBSCRIBE_CHUNKS_FAILED_EVENT;
+								value = (global::protocol.pMessage.Type)147;
 								break;
 							case 148:
-								value = global::protocol.pMessage.Type.SERVER_HAND_ACTION_FAILED_EVENT;
+								value = (global::protocol.pMessage.Type)148;
 								break;
 							case 149:
-								value = global::protocol.pMessage.Type.SERVER_POSITION_CHANGED_EVENT;
+								value = (global::protocol.pMessage.Type)149;
 								break;
 							case 150:
-								value = global::protocol.pMessage.Type.SERVER_PUT_BLOCK_FAILED_EVENT;
+								value = (global::protocol.pMessage.Type)150;
 								break;
 							case 151:
-								value = global::protocol.pMessage.Type.SERVER_PLAYER_MOVE_FAILED_EVENT;
+								value = (global::protocol.pMessage.Type)151;
 								break;
 							case 152:
-								value = global::protocol.pMessage.Type.SERVER_LOGOUT_SUCCEEDED_EVENT;
+								value = (global::protocol.pMessage.Type)152;
 								break;
 							case 153:
-								value = global::protocol.pMessage.Type.SERVER_REMOTE_LOGOUT_EVENT;
+								value = (global::protocol.pMessage.Type)153;
 								break;
 							case 154:
-								value = global::protocol.pMessage.Type.SERVER_RESTORE_USER_SESSION_SUCCEEDED_EVENT;
+								value = (global::protocol.pMessage.Type)154;
 								break;
 							case 155:
-								value = global::protocol.pMessage.Type.SERVER_RESTORE_USER_SESSION_FAILED_EVENT;
+								value = (global::protocol.pMessage.Type)155;
 								break;
 							case 156:
-								value = global::protocol.pMessage.Type.SERVER_USER_ACCOUNT_UPDATED_EVENT;
+								value = (global::protocol.pMessage.Type)156;
 								break;
 							case 157:
-								value = global::protocol.pMessage.Type.SERVER_MAP_LEFT_EVENT;
+								value = (global::protocol.pMessage.Type)157;
 								break;
 							case 158:
-								value = global::protocol.pMessage.Type.SERVER_RENT_CHUNKS_SUCCEEDED_EVENT;
+								value = (global::protocol.pMessage.Type)158;
 								break;
 							case 159:
-								value = global::protocol.pMessage.Type.SERVER_RENT_CHUNKS_FAILED_EVENT;
+								value = (global::protocol.pMessage.Type)159;
 								break;
 							case 160:
-								value = global::protocol.pMessage.Type.SERVER_NOTIFICATION_MESSAGE_EVENT;
+								value = (global::protocol.pMessage.Type)160;
 								break;
 							case 161:
-								value = global::protocol.pMessage.Type.SERVER_PURCHASE_SUCCEEDED_EVENT;
+								value = (global::protocol.pMessage.Type)161;
 								break;
 							case 162:
-								value = global::protocol.pMessage.Type.SERVER_PURCHASE_FAILED_EVENT;
+								value = (global::protocol.pMessage.Type)162;
 								break;
 							case 163:
-								value = global::protocol.pMessage.Type.SERVER_CHANGE_SKIN_SUCCEEDED_EVENT;
+								value = (global::protocol.pMessage.Type)163;
 								break;
 							case 164:
-								value = global::protocol.pMessage.Type.SERVER_CHANGE_SKIN_FAILED_EVENT;
+								value = (global::protocol.pMessage.Type)164;
 								break;
 							case 165:
-								value = global::protocol.pMessage.Type.SERVER_CHANGE_NICKNAME_SUCCEEDED_EVENT;
+								value = (global::protocol.pMessage.Type)165;
 								break;
 							case 166:
-								value = global::protocol.pMessage.Type.SERVER_CHANGE_NICKNAME_FAILED_EVENT;
+								value = (global::protocol.pMessage.Type)166;
 								break;
 							case 167:
-								value = global::protocol.pMessage.Type.SERVER_USE_BLOCK_FAILED_EVENT;
+								value = (global::protocol.pMessage.Type)167;
 								break;
 							case 168:
-								value = global::protocol.pMessage.Type.SERVER_TELEPORT_SUCCEEDED_EVENT;
+								value = (global::protocol.pMessage.Type)168;
 								break;
 							case 169:
-								value = global::protocol.pMessage.Type.SERVER_TELEPORT_FAILED_EVENT;
+								value = (global::protocol.pMessage.Type)169;
 								break;
 							case 170:
-								value = global::protocol.pMessage.Type.SERVER_UPDATE_TICK_EVENT;
+								value = (global::protocol.pMessage.Type)170;
 								break;
 							case 171:
-								value = global::protocol.pMessage.Type.SERVER_PRODUCTS_UPDATED_EVENT;
+								value = (global::protocol.pMessage.Type)171;
 								break;
 							case 172:
-								value = global::protocol.pMessage.Type.SERVER_CLEANUP_RENTED_CHUNKS_SUCCEEDED_EVENT;
+								value = (global::protocol.pMessage.Type)172;
 								break;
 							case 173:
-								value = global::protocol.pMessage.Type.SERVER_CLEANUP_RENTED_CHUNKS_FAILED_EVENT;
+								value = (global::protocol.pMessage.Type)173;
 								break;
 							case 175:
-								value = global::protocol.pMessage.Type.SERVER_UNSUBSCRIBE_CHUNKS_FAILED_EVENT;
+								value = (global::protocol.pMessage.Type)175;
 								break;
 							case 186:
-								value = global::protocol.pMessage.Type.SERVER_MAP_REJOINED_EVENT;
+								value = (global::protocol.pMessage.Type)186;
 								break;
 							case 187:
-								value = global::protocol.pMessage.Type.SERVER_BLOCK_ENTITY_OPENED_EVENT;
+								value = (global::protocol.pMessage.Type)187;
 								break;
 							case 188:
-								value = global::protocol.pMessage.Type.SERVER_INVENTORY_UPDATED_EVENT;
+								value = (global::protocol.pMessage.Type)188;
 								break;
 							case 189:
-								value = global::protocol.pMessage.Type.SERVER_OPEN_BLOCK_ENTITY_FAILED_EVENT;
+								value = (global::protocol.pMessage.Type)189;
 								break;
 							case 190:
-								value = global::protocol.pMessage.Type.SERVER_BLOCK_ENTITY_CLOSED_EVENT;
+								value = (global::protocol.pMessage.Type)190;
 								break;
 							case 192:
-								value = global::protocol.pMessage.Type.SERVER_MAP_ENTITY_REMOVED_EVENT;
+								value = (global::protocol.pMessage.Type)192;
 								break;
 							case 193:
-								value = global::protocol.pMessage.Type.SERVER_MAP_ENTITY_UPDATED_EVENT;
+								value = (global::protocol.pMessage.Type)193;
 								break;
 							case 194:
-								value = global::protocol.pMessage.Type.SERVER_PLAYER_INFO_UPDATED_EVENT;
+								value = (global::protocol.pMessage.Type)194;
 								break;
 							case 195:
-								value = global::protocol.pMessage.Type.SERVER_ENTITY_DAMAGED_EVENT;
+								value = (global::protocol.pMessage.Type)195;
 								break;
 							case 196:
-								value = global::protocol.pMessage.Type.SERVER_NEIGHBOUR_STATUS_CHANGED_EVENT;
+								value = (global::protocol.pMessage.Type)196;
 								break;
 							case 197:
-								value = global::protocol.pMessage.Type.SERVER_BLOCK_ENTITY_UPDATED_EVENT;
+								value = (global::protocol.pMessage.Type)197;
 								break;
 							case 198:
-								value = global::protocol.pMessage.Type.SERVER_PICK_ITEM_FAILED_EVENT;
+								value = (global::protocol.pMessage.Type)198;
 								break;
 							case 199:
-								value = global::protocol.pMessage.Type.SERVER_PORTAL_STATUS_EVENT;
+								value = (global::protocol.pMessage.Type)199;
 								break;
 							case 200:
-								value = global::protocol.pMessage.Type.SERVER_PLAYER_TEST_EVENT;
+								value = (global::protocol.pMessage.Type)200;
 								break;
 							case 201:
-								value = global::protocol.pMessage.Type.SERVER_CRAFTING_SUCCEEDED_EVENT;
+								value = (global::protocol.pMessage.Type)201;
 								break;
 							case 202:
-								value = global::protocol.pMessage.Type.SERVER_PLAYER_UPDATED_EVENT;
+								value = (global::protocol.pMessage.Type)202;
 								break;
 							case 203:
-								value = global::protocol.pMessage.Type.SERVER_EXCHANGE_SUCCEEDED_EVENT;
+								value = (global::protocol.pMessage.Type)203;
 								break;
 							case 204:
-								value = global::protocol.pMessage.Type.SERVER_EXCHANGE_FAILED_EVENT;
+								value = (global::protocol.pMessage.Type)204;
 								break;
 							case 205:
-								value = global::protocol.pMessage.Type.SERVER_CRAFTING_FAILED_EVENT;
+								value = (global::protocol.pMessage.Type)205;
 								break;
 							case 206:
-								value = global::protocol.pMessage.Type.SERVER_SET_CHUNK_TITLE_SUCCEEDED_EVENT;
+								value = (global::protocol.pMessage.Type)206;
 								break;
 							case 207:
-								value = global::protocol.pMessage.Type.SERVER_SET_CHUNK_TITLE_FAILED_EVENT;
+								value = (global::protocol.pMessage.Type)207;
 								break;
 							case 208:
-								value = global::protocol.pMessage.Type.SERVER_BONUS_GRANTED_EVENT;
+								value = (global::protocol.pMessage.Type)208;
 								break;
 							case 209:
-								value = global::protocol.pMessage.Type.SERVER_LEAVE_MAP_FAILED_EVENT;
+								value = (global::protocol.pMessage.Type)209;
 								break;
 							case 210:
-								value = global::protocol.pMessage.Type.SERVER_MOVE_INVENTORY_ITEM_FAILED_EVENT;
+								value = (global::protocol.pMessage.Type)210;
 								break;
 							// ThrowEnumException raises a protobuf-net exception, so the whole
 							// Read fails. No partially built message is returned for an unknown

@@ -149,252 +149,252 @@ public sealed partial class LorleTix : TypeModel
         ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
         switch (e)
         {
-            case protocol.ActionError.action_error_already_occupied:
+            case (protocol.ActionError)1:
                 ProtoWriter.WriteInt32(1, dest);
                 break;
-            case protocol.ActionError.action_error_already_right_there:
+            case (protocol.ActionError)2:
                 ProtoWriter.WriteInt32(2, dest);
                 break;
-            case protocol.ActionError.action_error_block_too_far_from_target:
+            case (protocol.ActionError)3:
                 ProtoWriter.WriteInt32(3, dest);
                 break;
-            case protocol.ActionError.action_error_button_still_on_cooldown:
+            case (protocol.ActionError)4:
                 ProtoWriter.WriteInt32(4, dest);
                 break;
-            case protocol.ActionError.action_error_cannot_feed_that_animal:
+            case (protocol.ActionError)5:
                 ProtoWriter.WriteInt32(5, dest);
                 break;
-            case protocol.ActionError.action_error_could_not_calculate_velocity:
+            case (protocol.ActionError)7:
                 // Wire numbers 6, 24 and 50 have no enum member in this map, so they are never
                 // written.
                 ProtoWriter.WriteInt32(7, dest);
                 break;
-            case protocol.ActionError.action_error_could_not_spawn_entity:
+            case (protocol.ActionError)8:
                 ProtoWriter.WriteInt32(8, dest);
                 break;
-            case protocol.ActionError.action_error_could_not_teleport_entity:
+            case (protocol.ActionError)9:
                 ProtoWriter.WriteInt32(9, dest);
                 break;
-            case protocol.ActionError.action_error_couldnt_find_chunk:
+            case (protocol.ActionError)10:
                 ProtoWriter.WriteInt32(10, dest);
                 break;
-            case protocol.ActionError.action_error_crafting_incomplete:
+            case (protocol.ActionError)11:
                 ProtoWriter.WriteInt32(11, dest);
                 break;
-            case protocol.ActionError.action_error_cycle_in_recipe:
+            case (protocol.ActionError)12:
                 ProtoWriter.WriteInt32(12, dest);
                 break;
-            case protocol.ActionError.action_error_destination_slot_not_empty:
+            case (protocol.ActionError)13:
                 ProtoWriter.WriteInt32(13, dest);
                 break;
-            case protocol.ActionError.action_error_direction_invalid:
+            case (protocol.ActionError)14:
                 ProtoWriter.WriteInt32(14, dest);
                 break;
-            case protocol.ActionError.action_error_dropping_too_many_items:
+            case (protocol.ActionError)15:
                 ProtoWriter.WriteInt32(15, dest);
                 break;
-            case protocol.ActionError.action_error_entity_not_found:
+            case (protocol.ActionError)16:
                 ProtoWriter.WriteInt32(16, dest);
                 break;
-            case protocol.ActionError.action_error_equipped_item_not_armor:
+            case (protocol.ActionError)17:
                 ProtoWriter.WriteInt32(17, dest);
                 break;
-            case protocol.ActionError.action_error_equipped_item_not_tool:
+            case (protocol.ActionError)18:
                 ProtoWriter.WriteInt32(18, dest);
                 break;
-            case protocol.ActionError.action_error_feeding_entity_cannot_feed_player:
+            case (protocol.ActionError)19:
                 ProtoWriter.WriteInt32(19, dest);
                 break;
-            case protocol.ActionError.action_error_found_surface_block:
+            case (protocol.ActionError)20:
                 ProtoWriter.WriteInt32(20, dest);
                 break;
-            case protocol.ActionError.action_error_furnace_busy:
+            case (protocol.ActionError)21:
                 ProtoWriter.WriteInt32(21, dest);
                 break;
-            case protocol.ActionError.action_error_health_as_given_would_cause_lethal_damage:
+            case (protocol.ActionError)22:
                 ProtoWriter.WriteInt32(22, dest);
                 break;
-            case protocol.ActionError.action_error_hopper_busy:
+            case (protocol.ActionError)23:
                 ProtoWriter.WriteInt32(23, dest);
                 break;
-            case protocol.ActionError.action_error_hopper_busy_delayed:
+            case (protocol.ActionError)25:
                 ProtoWriter.WriteInt32(25, dest);
                 break;
-            case protocol.ActionError.action_error_recipe_does_not_unlock_block_type:
+            case (protocol.ActionError)26:
                 ProtoWriter.WriteInt32(26, dest);
                 break;
-            case protocol.ActionError.action_error_hotbar_slot_always_selected:
+            case (protocol.ActionError)27:
                 ProtoWriter.WriteInt32(27, dest);
                 break;
-            case protocol.ActionError.action_error_immune_entity_type:
+            case (protocol.ActionError)28:
                 ProtoWriter.WriteInt32(28, dest);
                 break;
-            case protocol.ActionError.action_error_inventory_stack_too_big:
+            case (protocol.ActionError)29:
                 ProtoWriter.WriteInt32(29, dest);
                 break;
-            case protocol.ActionError.action_error_invulnerability_status_as_given_is_not_valid:
+            case (protocol.ActionError)30:
                 ProtoWriter.WriteInt32(30, dest);
                 break;
-            case protocol.ActionError.action_error_item_not_found:
+            case (protocol.ActionError)31:
                 ProtoWriter.WriteInt32(31, dest);
                 break;
-            case protocol.ActionError.action_error_item_type_is_not_a_block:
+            case (protocol.ActionError)32:
                 ProtoWriter.WriteInt32(32, dest);
                 break;
-            case protocol.ActionError.action_error_item_type_mismatch:
+            case (protocol.ActionError)33:
                 ProtoWriter.WriteInt32(33, dest);
                 break;
-            case protocol.ActionError.action_error_margin_transaction_amount_must_be_positive:
+            case (protocol.ActionError)34:
                 ProtoWriter.WriteInt32(34, dest);
                 break;
-            case protocol.ActionError.action_error_nothing_to_craft:
+            case (protocol.ActionError)35:
                 ProtoWriter.WriteInt32(35, dest);
                 break;
-            case protocol.ActionError.action_error_player_currently_infected:
+            case (protocol.ActionError)36:
                 ProtoWriter.WriteInt32(36, dest);
                 break;
-            case protocol.ActionError.action_error_player_full_health:
+            case (protocol.ActionError)37:
                 ProtoWriter.WriteInt32(37, dest);
                 break;
-            case protocol.ActionError.action_error_player_has_chosen_archetype:
+            case (protocol.ActionError)38:
                 ProtoWriter.WriteInt32(38, dest);
                 break;
-            case protocol.ActionError.action_error_player_is_dead:
+            case (protocol.ActionError)39:
                 ProtoWriter.WriteInt32(39, dest);
                 break;
-            case protocol.ActionError.action_error_player_not_found:
+            case (protocol.ActionError)40:
                 ProtoWriter.WriteInt32(40, dest);
                 break;
-            case protocol.ActionError.action_error_player_not_sleeping:
+            case (protocol.ActionError)41:
                 ProtoWriter.WriteInt32(41, dest);
                 break;
-            case protocol.ActionError.action_error_player_not_targeting_a_block:
+            case (protocol.ActionError)42:
                 ProtoWriter.WriteInt32(42, dest);
                 break;
-            case protocol.ActionError.action_error_player_use_paint_bucket_failed:
+            case (protocol.ActionError)43:
                 ProtoWriter.WriteInt32(43, dest);
                 break;
-            case protocol.ActionError.action_error_rate_limit_hit:
+            case (protocol.ActionError)44:
                 ProtoWriter.WriteInt32(44, dest);
                 break;
-            case protocol.ActionError.action_error_remove_player_from_preview:
+            case (protocol.ActionError)45:
                 ProtoWriter.WriteInt32(45, dest);
                 break;
-            case protocol.ActionError.action_error_set_player_skin_not_in_set:
+            case (protocol.ActionError)46:
                 ProtoWriter.WriteInt32(46, dest);
                 break;
-            case protocol.ActionError.action_error_set_spawn_fail_no_space:
+            case (protocol.ActionError)47:
                 ProtoWriter.WriteInt32(47, dest);
                 break;
-            case protocol.ActionError.action_error_sleep_fail_was_attacked:
+            case (protocol.ActionError)48:
                 ProtoWriter.WriteInt32(48, dest);
                 break;
-            case protocol.ActionError.action_error_sleep_fail_not_night:
+            case (protocol.ActionError)49:
                 ProtoWriter.WriteInt32(49, dest);
                 break;
-            case protocol.ActionError.action_error_slot_index_out_of_range:
+            case (protocol.ActionError)51:
                 ProtoWriter.WriteInt32(51, dest);
                 break;
-            case protocol.ActionError.action_error_slot_item_count_zero:
+            case (protocol.ActionError)52:
                 ProtoWriter.WriteInt32(52, dest);
                 break;
-            case protocol.ActionError.action_error_slot_item_type_mismatch:
+            case (protocol.ActionError)53:
                 ProtoWriter.WriteInt32(53, dest);
                 break;
-            case protocol.ActionError.action_error_slot_is_empty:
+            case (protocol.ActionError)54:
                 ProtoWriter.WriteInt32(54, dest);
                 break;
-            case protocol.ActionError.action_error_slot_not_edible:
+            case (protocol.ActionError)55:
                 ProtoWriter.WriteInt32(55, dest);
                 break;
-            case protocol.ActionError.action_error_source_and_destination_slots_identical:
+            case (protocol.ActionError)56:
                 ProtoWriter.WriteInt32(56, dest);
                 break;
-            case protocol.ActionError.action_error_source_and_destination_slots_must_be_from_different_inventories:
+            case (protocol.ActionError)57:
                 ProtoWriter.WriteInt32(57, dest);
                 break;
-            case protocol.ActionError.action_error_stack_size_exceeded:
+            case (protocol.ActionError)58:
                 ProtoWriter.WriteInt32(58, dest);
                 break;
-            case protocol.ActionError.action_error_target_not_affected_by_piercing_or_point_blank:
+            case (protocol.ActionError)59:
                 ProtoWriter.WriteInt32(59, dest);
                 break;
-            case protocol.ActionError.action_error_tier_cannot_be_zero:
+            case (protocol.ActionError)60:
                 ProtoWriter.WriteInt32(60, dest);
                 break;
-            case protocol.ActionError.action_error_tool_cannot_gather_player_inventory:
+            case (protocol.ActionError)61:
                 ProtoWriter.WriteInt32(61, dest);
                 break;
-            case protocol.ActionError.action_error_tool_cannot_gather_gatherable:
+            case (protocol.ActionError)62:
                 ProtoWriter.WriteInt32(62, dest);
                 break;
-            case protocol.ActionError.action_error_tool_not_equipped:
+            case (protocol.ActionError)63:
                 ProtoWriter.WriteInt32(63, dest);
                 break;
-            case protocol.ActionError.action_error_tool_tier_not_sufficient:
+            case (protocol.ActionError)64:
                 ProtoWriter.WriteInt32(64, dest);
                 break;
-            case protocol.ActionError.action_error_unable_to_find_valid_spawn:
+            case (protocol.ActionError)65:
                 ProtoWriter.WriteInt32(65, dest);
                 break;
-            case protocol.ActionError.action_error_unable_to_move_crafting_slot:
+            case (protocol.ActionError)66:
                 ProtoWriter.WriteInt32(66, dest);
                 break;
-            case protocol.ActionError.action_error_unknown_action_type:
+            case (protocol.ActionError)67:
                 ProtoWriter.WriteInt32(67, dest);
                 break;
-            case protocol.ActionError.action_error_unknown_blueprint:
+            case (protocol.ActionError)68:
                 ProtoWriter.WriteInt32(68, dest);
                 break;
-            case protocol.ActionError.action_error_unknown_player:
+            case (protocol.ActionError)69:
                 ProtoWriter.WriteInt32(69, dest);
                 break;
-            case protocol.ActionError.action_error_unknown_spawn_type:
+            case (protocol.ActionError)70:
                 ProtoWriter.WriteInt32(70, dest);
                 break;
-            case protocol.ActionError.action_error_unknown_type_of_storage_block:
+            case (protocol.ActionError)71:
                 ProtoWriter.WriteInt32(71, dest);
                 break;
-            case protocol.ActionError.action_error_unmatchable_stipulations:
+            case (protocol.ActionError)72:
                 ProtoWriter.WriteInt32(72, dest);
                 break;
-            case protocol.ActionError.action_error_no_operators_found:
+            case (protocol.ActionError)73:
                 ProtoWriter.WriteInt32(73, dest);
                 break;
-            case protocol.ActionError.action_error_no_operands_found:
+            case (protocol.ActionError)74:
                 ProtoWriter.WriteInt32(74, dest);
                 break;
-            case protocol.ActionError.action_error_must_be_out_of_player_inventory_to_place:
+            case (protocol.ActionError)75:
                 ProtoWriter.WriteInt32(75, dest);
                 break;
-            case protocol.ActionError.action_error_creative_mode_required_to_place_block_type:
+            case (protocol.ActionError)76:
                 ProtoWriter.WriteInt32(76, dest);
                 break;
-            case protocol.ActionError.action_error_cannot_sell_that_item_to_vendor:
+            case (protocol.ActionError)77:
                 ProtoWriter.WriteInt32(77, dest);
                 break;
-            case protocol.ActionError.action_error_cannot_feed_while_infected:
+            case (protocol.ActionError)78:
                 ProtoWriter.WriteInt32(78, dest);
                 break;
-            case protocol.ActionError.action_error_cannot_attack_player_plot_manager_model:
+            case (protocol.ActionError)79:
                 ProtoWriter.WriteInt32(79, dest);
                 break;
-            case protocol.ActionError.action_error_cannot_attack_player_due_to_social_rules:
+            case (protocol.ActionError)80:
                 ProtoWriter.WriteInt32(80, dest);
                 break;
-            case protocol.ActionError.action_error_action_callback_must_be_valid:
+            case (protocol.ActionError)81:
                 ProtoWriter.WriteInt32(81, dest);
                 break;
-            case protocol.ActionError.action_error_failed_action_must_be_valid:
+            case (protocol.ActionError)82:
                 ProtoWriter.WriteInt32(82, dest);
                 break;
-            case protocol.ActionError.action_error_player_currently_injured:
+            case (protocol.ActionError)83:
                 ProtoWriter.WriteInt32(83, dest);
                 break;
-            case protocol.ActionError.action_error_maximum_invulnerability_increment_exceeded:
+            case (protocol.ActionError)84:
                 ProtoWriter.WriteInt32(84, dest);
                 break;
-            case protocol.ActionError.action_error_cannot_eat_while_in_combat:
+            case (protocol.ActionError)85:
                 ProtoWriter.WriteInt32(85, dest);
                 break;
             // Any enum value without a case here, including an undefined cast value, throws
@@ -425,252 +425,252 @@ public sealed partial class LorleTix : TypeModel
                     switch (enumValue)
                     {
                         case 1:
-                            val = protocol.ActionError.action_error_already_occupied;
+                            val = (protocol.ActionError)1;
                             break;
                         case 2:
-                            val = protocol.ActionError.action_error_already_right_there;
+                            val = (protocol.ActionError)2;
                             break;
                         case 3:
-                            val = protocol.ActionError.action_error_block_too_far_from_target;
+                            val = (protocol.ActionError)3;
                             break;
                         case 4:
-                            val = protocol.ActionError.action_error_button_still_on_cooldown;
+                            val = (protocol.ActionError)4;
                             break;
                         case 5:
-                            val = protocol.ActionError.action_error_cannot_feed_that_animal;
+                            val = (protocol.ActionError)5;
                             break;
                         // Wire number 6 is not accepted, nor are 24 and 50 further down; they fall
                         // through to the default case and throw.
                         case 7:
-                            val = protocol.ActionError.action_error_could_not_calculate_velocity;
+                            val = (protocol.ActionError)7;
                             break;
                         case 8:
-                            val = protocol.ActionError.action_error_could_not_spawn_entity;
+                            val = (protocol.ActionError)8;
                             break;
                         case 9:
-                            val = protocol.ActionError.action_error_could_not_teleport_entity;
+                            val = (protocol.ActionError)9;
                             break;
                         case 10:
-                            val = protocol.ActionError.action_error_couldnt_find_chunk;
+                            val = (protocol.ActionError)10;
                             break;
                         case 11:
-                            val = protocol.ActionError.action_error_crafting_incomplete;
+                            val = (protocol.ActionError)11;
                             break;
                         case 12:
-                            val = protocol.ActionError.action_error_cycle_in_recipe;
+                            val = (protocol.ActionError)12;
                             break;
                         case 13:
-                            val = protocol.ActionError.action_error_destination_slot_not_empty;
+                            val = (protocol.ActionError)13;
                             break;
                         case 14:
-                            val = protocol.ActionError.action_error_direction_invalid;
+                            val = (protocol.ActionError)14;
                             break;
                         case 15:
-                            val = protocol.ActionError.action_error_dropping_too_many_items;
+                            val = (protocol.ActionError)15;
                             break;
                         case 16:
-                            val = protocol.ActionError.action_error_entity_not_found;
+                            val = (protocol.ActionError)16;
                             break;
                         case 17:
-                            val = protocol.ActionError.action_error_equipped_item_not_armor;
+                            val = (protocol.ActionError)17;
                             break;
                         case 18:
-                            val = protocol.ActionError.action_error_equipped_item_not_tool;
+                            val = (protocol.ActionError)18;
                             break;
                         case 19:
-                            val = protocol.ActionError.action_error_feeding_entity_cannot_feed_player;
+                            val = (protocol.ActionError)19;
                             break;
                         case 20:
-                            val = protocol.ActionError.action_error_found_surface_block;
+                            val = (protocol.ActionError)20;
                             break;
                         case 21:
-                            val = protocol.ActionError.action_error_furnace_busy;
+                            val = (protocol.ActionError)21;
                             break;
                         case 22:
-                            val = protocol.ActionError.action_error_health_as_given_would_cause_lethal_damage;
+                            val = (protocol.ActionError)22;
                             break;
                         case 23:
-                            val = protocol.ActionError.action_error_hopper_busy;
+                            val = (protocol.ActionError)23;
                             break;
                         case 25:
-                            val = protocol.ActionError.action_error_hopper_busy_delayed;
+                            val = (protocol.ActionError)25;
                             break;
                         case 26:
-                            val = protocol.ActionError.action_error_recipe_does_not_unlock_block_type;
+                            val = (protocol.ActionError)26;
                             break;
                         case 27:
-                            val = protocol.ActionError.action_error_hotbar_slot_always_selected;
+                            val = (protocol.ActionError)27;
                             break;
                         case 28:
-                            val = protocol.ActionError.action_error_immune_entity_type;
+                            val = (protocol.ActionError)28;
                             break;
                         case 29:
-                            val = protocol.ActionError.action_error_inventory_stack_too_big;
+                            val = (protocol.ActionError)29;
                             break;
                         case 30:
-                            val = protocol.ActionError.action_error_invulnerability_status_as_given_is_not_valid;
+                            val = (protocol.ActionError)30;
                             break;
                         case 31:
-                            val = protocol.ActionError.action_error_item_not_found;
+                            val = (protocol.ActionError)31;
                             break;
                         case 32:
-                            val = protocol.ActionError.action_error_item_type_is_not_a_block;
+                            val = (protocol.ActionError)32;
                             break;
                         case 33:
-                            val = protocol.ActionError.action_error_item_type_mismatch;
+                            val = (protocol.ActionError)33;
                             break;
                         case 34:
-                            val = protocol.ActionError.action_error_margin_transaction_amount_must_be_positive;
+                            val = (protocol.ActionError)34;
                             break;
                         case 35:
-                            val = protocol.ActionError.action_error_nothing_to_craft;
+                            val = (protocol.ActionError)35;
                             break;
                         case 36:
-                            val = protocol.ActionError.action_error_player_currently_infected;
+                            val = (protocol.ActionError)36;
                             break;
                         case 37:
-                            val = protocol.ActionError.action_error_player_full_health;
+                            val = (protocol.ActionError)37;
                             break;
                         case 38:
-                            val = protocol.ActionError.action_error_player_has_chosen_archetype;
+                            val = (protocol.ActionError)38;
                             break;
                         case 39:
-                            val = protocol.ActionError.action_error_player_is_dead;
+                            val = (protocol.ActionError)39;
                             break;
                         case 40:
-                            val = protocol.ActionError.action_error_player_not_found;
+                            val = (protocol.ActionError)40;
                             break;
                         case 41:
-                            val = protocol.ActionError.action_error_player_not_sleeping;
+                            val = (protocol.ActionError)41;
                             break;
                         case 42:
-                            val = protocol.ActionError.action_error_player_not_targeting_a_block;
+                            val = (protocol.ActionError)42;
                             break;
                         case 43:
-                            val = protocol.ActionError.action_error_player_use_paint_bucket_failed;
+                            val = (protocol.ActionError)43;
                             break;
                         case 44:
-                            val = protocol.ActionError.action_error_rate_limit_hit;
+                            val = (protocol.ActionError)44;
                             break;
                         case 45:
-                            val = protocol.ActionError.action_error_remove_player_from_preview;
+                            val = (protocol.ActionError)45;
                             break;
                         case 46:
-                            val = protocol.ActionError.action_error_set_player_skin_not_in_set;
+                            val = (protocol.ActionError)46;
                             break;
                         case 47:
-                            val = protocol.ActionError.action_error_set_spawn_fail_no_space;
+                            val = (protocol.ActionError)47;
                             break;
                         case 48:
-                            val = protocol.ActionError.action_error_sleep_fail_was_attacked;
+                            val = (protocol.ActionError)48;
                             break;
                         case 49:
-                            val = protocol.ActionError.action_error_sleep_fail_not_night;
+                            val = (protocol.ActionError)49;
                             break;
                         case 51:
-                            val = protocol.ActionError.action_error_slot_index_out_of_range;
+                            val = (protocol.ActionError)51;
                             break;
                         case 52:
-                            val = protocol.ActionError.action_error_slot_item_count_zero;
+                            val = (protocol.ActionError)52;
                             break;
                         case 53:
-                            val = protocol.ActionError.action_error_slot_item_type_mismatch;
+                            val = (protocol.ActionError)53;
                             break;
                         case 54:
-                            val = protocol.ActionError.action_error_slot_is_empty;
+                            val = (protocol.ActionError)54;
                             break;
                         case 55:
-                            val = protocol.ActionError.action_error_slot_not_edible;
+                            val = (protocol.ActionError)55;
                             break;
                         case 56:
-                            val = protocol.ActionError.action_error_source_and_destination_slots_identical;
+                            val = (protocol.ActionError)56;
                             break;
                         case 57:
-                            val = protocol.ActionError.action_error_source_and_destination_slots_must_be_from_different_inventories;
+                            val = (protocol.ActionError)57;
                             break;
                         case 58:
-                            val = protocol.ActionError.action_error_stack_size_exceeded;
+                            val = (protocol.ActionError)58;
                             break;
                         case 59:
-                            val = protocol.ActionError.action_error_target_not_affected_by_piercing_or_point_blank;
+                            val = (protocol.ActionError)59;
                             break;
                         case 60:
-                            val = protocol.ActionError.action_error_tier_cannot_be_zero;
+                            val = (protocol.ActionError)60;
                             break;
                         case 61:
-                            val = protocol.ActionError.action_error_tool_cannot_gather_player_inventory;
+                            val = (protocol.ActionError)61;
                             break;
                         case 62:
-                            val = protocol.ActionError.action_error_tool_cannot_gather_gatherable;
+                            val = (protocol.ActionError)62;
                             break;
                         case 63:
-                            val = protocol.ActionError.action_error_tool_not_equipped;
+                            val = (protocol.ActionError)63;
                             break;
                         case 64:
-                            val = protocol.ActionError.action_error_tool_tier_not_sufficient;
+                            val = (protocol.ActionError)64;
                             break;
                         case 65:
-                            val = protocol.ActionError.action_error_unable_to_find_valid_spawn;
+                            val = (protocol.ActionError)65;
                             break;
                         case 66:
-                            val = protocol.ActionError.action_error_unable_to_move_crafting_slot;
+                            val = (protocol.ActionError)66;
                             break;
                         case 67:
-                            val = protocol.ActionError.action_error_unknown_action_type;
+                            val = (protocol.ActionError)67;
                             break;
                         case 68:
-                            val = protocol.ActionError.action_error_unknown_blueprint;
+                            val = (protocol.ActionError)68;
                             break;
                         case 69:
-                            val = protocol.ActionError.action_error_unknown_player;
+                            val = (protocol.ActionError)69;
                             break;
                         case 70:
-                            val = protocol.ActionError.action_error_unknown_spawn_type;
+                            val = (protocol.ActionError)70;
                             break;
                         case 71:
-                            val = protocol.ActionError.action_error_unknown_type_of_storage_block;
+                            val = (protocol.ActionError)71;
                             break;
                         case 72:
-                            val = protocol.ActionError.action_error_unmatchable_stipulations;
+                            val = (protocol.ActionError)72;
                             break;
                         case 73:
-                            val = protocol.ActionError.action_error_no_operators_found;
+                            val = (protocol.ActionError)73;
                             break;
                         case 74:
-                            val = protocol.ActionError.action_error_no_operands_found;
+                            val = (protocol.ActionError)74;
                             break;
                         case 75:
-                            val = protocol.ActionError.action_error_must_be_out_of_player_inventory_to_place;
+                            val = (protocol.ActionError)75;
                             break;
                         case 76:
-                            val = protocol.ActionError.action_error_creative_mode_required_to_place_block_type;
+                            val = (protocol.ActionError)76;
                             break;
                         case 77:
-                            val = protocol.ActionError.action_error_cannot_sell_that_item_to_vendor;
+                            val = (protocol.ActionError)77;
                             break;
                         case 78:
-                            val = protocol.ActionError.action_error_cannot_feed_while_infected;
+                            val = (protocol.ActionError)78;
                             break;
                         case 79:
-                            val = protocol.ActionError.action_error_cannot_attack_player_plot_manager_model;
+                            val = (protocol.ActionError)79;
                             break;
                         case 80:
-                            val = protocol.ActionError.action_error_cannot_attack_player_due_to_social_rules;
+                            val = (protocol.ActionError)80;
                             break;
                         case 81:
-                            val = protocol.ActionError.action_error_action_callback_must_be_valid;
+                            val = (protocol.ActionError)81;
                             break;
                         case 82:
-                            val = protocol.ActionError.action_error_failed_action_must_be_valid;
+                            val = (protocol.ActionError)82;
                             break;
                         case 83:
-                            val = protocol.ActionError.action_error_player_currently_injured;
+                            val = (protocol.ActionError)83;
                             break;
                         case 84:
-                            val = protocol.ActionError.action_error_maximum_invulnerability_increment_exceeded;
+                            val = (protocol.ActionError)84;
                             break;
                         case 85:
-                            val = protocol.ActionError.action_error_cannot_eat_while_in_combat;
+                            val = (protocol.ActionError)85;
                             break;
                         // An unknown code from a peer makes decoding throw rather than produce a
                         // placeholder value, so both ends must share the same table.

@@ -43,412 +43,412 @@ public sealed partial class LorleTix : global::ProtoBuf.Meta.TypeModel
                     {
                         case 1:
                         {
-                            error_code = global::protocol.ActionError.NotActiveInventory;
+                            error_code = (global::protocol.ActionError)1;
                             break;
                         }
                         case 2:
                         {
-                            error_code = global::protocol.ActionError.EntityNotFound;
+                            error_code = (global::protocol.ActionError)2;
                             break;
                         }
                         case 3:
                         {
-                            error_code = global::protocol.ActionError.BreakBlockEventFailedPostValidation;
+                            error_code = (global::protocol.ActionError)3;
                             break;
                         }
                         case 4:
                         {
-                            error_code = global::protocol.ActionError.ReasonFull;
+                            error_code = (global::protocol.ActionError)4;
                             break;
                         }
                         case 5:
                         {
-                            error_code = global::protocol.ActionError.ReasonNotFound;
+                            error_code = (global::protocol.ActionError)5;
                             break;
                         }
                         case 7:
                         {
-                            error_code = global::protocol.ActionError.ItemPickupEventFailedSentByServer;
+                            error_code = (global::protocol.ActionError)7;
                             break;
                         }
                         case 8:
                         {
-                            error_code = global::protocol.ActionError.ItemPickupEventFailedSentByClient;
+                            error_code = (global::protocol.ActionError)8;
                             break;
                         }
                         case 9:
                         {
-                            error_code = global::protocol.ActionError.ItemDropEventFailedSentByServer;
+                            error_code = (global::protocol.ActionError)9;
                             break;
                         }
                         case 10:
                         {
-                            error_code = global::protocol.ActionError.ItemDropEventFailedSentByClient;
+                            error_code = (global::protocol.ActionError)10;
                             break;
                         }
                         case 11:
                         {
-                            error_code = global::protocol.ActionError.NotBackpack;
+                            error_code = (global::protocol.ActionError)11;
                             break;
                         }
                         case 12:
                         {
-                            error_code = global::protocol.ActionError.NotPlayerOwnerOfBackpack;
+                            error_code = (global::protocol.ActionError)12;
                             break;
                         }
                         case 13:
                         {
-                            error_code = global::protocol.ActionError.NotPlayerOwnerOfReason;
+                            error_code = (global::protocol.ActionError)13;
                             break;
                         }
                         case 14:
                         {
-                            error_code = global::protocol.ActionError.InventoryMoreThan2Users;
+                            error_code = (global::protocol.ActionError)14;
                             break;
                         }
                         case 15:
                         {
-                            error_code = global::protocol.ActionError.PartialInventory;
+                            error_code = (global::protocol.ActionError)15;
                             break;
                         }
                         case 16:
                         {
-                            error_code = global::protocol.ActionError.NoInventoryIsOpen;
+                            error_code = (global::protocol.ActionError)16;
                             break;
                         }
                         case 17:
                         {
-                            error_code = global::protocol.ActionError.TradeIsNotInsideContainerInven;
+                            error_code = (global::protocol.ActionError)17;
                             break;
                         }
                         case 18:
                         {
-                            error_code = global::protocol.ActionError.CanNotFindEntityFromTrade;
+                            error_code = (global::protocol.ActionError)18;
                             break;
                         }
                         case 19:
                         {
-                            error_code = global::protocol.ActionError.BlockWillBreak;
+                            error_code = (global::protocol.ActionError)19;
                             break;
                         }
                         case 20:
                         {
-                            error_code = global::protocol.ActionError.ForbiddenBlockPlace;
+                            error_code = (global::protocol.ActionError)20;
                             break;
                         }
                         case 21:
                         {
-                            error_code = global::protocol.ActionError.NotEnoughStamina;
+                            error_code = (global::protocol.ActionError)21;
                             break;
                         }
                         case 22:
                         {
-                            error_code = global::protocol.ActionError.MarkedBlockChangedIsntExist;
+                            error_code = (global::protocol.ActionError)22;
                             break;
                         }
                         case 23:
                         {
-                            error_code = global::protocol.ActionError.MarkedOrReadyNotExist;
+                            error_code = (global::protocol.ActionError)23;
                             break;
                         }
                         case 25:
                         {
-                            error_code = global::protocol.ActionError.WMCAuthorizationError;
+                            error_code = (global::protocol.ActionError)25;
                             break;
                         }
                         case 26:
                         {
-                            error_code = global::protocol.ActionError.ItemNotFoundUnboxPakedItem;
+                            error_code = (global::protocol.ActionError)26;
                             break;
                         }
                         case 27:
                         {
-                            error_code = global::protocol.ActionError.GETHSIGNERROR;
+                            error_code = (global::protocol.ActionError)27;
                             break;
                         }
                         case 28:
                         {
-                            error_code = global::protocol.ActionError.BLOCKCHAINDOWN;
+                            error_code = (global::protocol.ActionError)28;
                             break;
                         }
                         case 29:
                         {
-                            error_code = global::protocol.ActionError.MOVE_RANGE_TOO_BIG;
+                            error_code = (global::protocol.ActionError)29;
                             break;
                         }
                         case 30:
                         {
-                            error_code = global::protocol.ActionError.CONTROLLEDDESTVECTOR_TOO_HIGH;
+                            error_code = (global::protocol.ActionError)30;
                             break;
                         }
                         case 31:
                         {
-                            error_code = global::protocol.ActionError.CONTROLLEDDESTVECTOR_TOO_FAR;
+                            error_code = (global::protocol.ActionError)31;
                             break;
                         }
                         case 32:
                         {
-                            error_code = global::protocol.ActionError.MANUALCONTROL_TIMESTEP_TOO_BIG;
+                            error_code = (global::protocol.ActionError)32;
                             break;
                         }
                         case 33:
                         {
-                            error_code = global::protocol.ActionError.MAX_MARKED_BLOCKS_LIMIT;
+                            error_code = (global::protocol.ActionError)33;
                             break;
                         }
                         case 34:
                         {
-                            error_code = global::protocol.ActionError.RESPAWN_INVALID_POSITION;
+                            error_code = (global::protocol.ActionError)34;
                             break;
                         }
                         case 35:
                         {
-                            error_code = global::protocol.ActionError.FAST_MOVING;
+                            error_code = (global::protocol.ActionError)35;
                             break;
                         }
                         case 36:
                         {
-                            error_code = global::protocol.ActionError.CanNotPickupItem;
+                            error_code = (global::protocol.ActionError)36;
                             break;
                         }
                         case 37:
                         {
-                            error_code = global::protocol.ActionError.LIMITED_ECOSYSTEMS_REACHED;
+                            error_code = (global::protocol.ActionError)37;
                             break;
                         }
                         case 38:
                         {
-                            error_code = global::protocol.ActionError.DEVELOPER_NOT_HOST_SIGNER;
+                            error_code = (global::protocol.ActionError)38;
                             break;
                         }
                         case 39:
                         {
-                            error_code = global::protocol.ActionError.INVALID_INPUT_TARGET;
+                            error_code = (global::protocol.ActionError)39;
                             break;
                         }
                         case 40:
                         {
-                            error_code = global::protocol.ActionError.USER_NOT_TARGET;
+                            error_code = (global::protocol.ActionError)40;
                             break;
                         }
                         case 41:
                         {
-                            error_code = global::protocol.ActionError.ENTITY_NOT_USABLE;
+                            error_code = (global::protocol.ActionError)41;
                             break;
                         }
                         case 42:
                         {
-                            error_code = global::protocol.ActionError.SIGNUP_FAILED_BETA_AUTH_FAILED;
+                            error_code = (global::protocol.ActionError)42;
                             break;
                         }
                         case 43:
                         {
-                            error_code = global::protocol.ActionError.RESPAWN_FAILED_USER_NOT_DEAD;
+                            error_code = (global::protocol.ActionError)43;
                             break;
                         }
                         case 44:
                         {
-                            error_code = global::protocol.ActionError.CANNOT_JUMP_WHILE_RESTING;
+                            error_code = (global::protocol.ActionError)44;
                             break;
                         }
                         case 45:
                         {
-                            error_code = global::protocol.ActionError.FAST_BLOCK_CHANGING;
+                            error_code = (global::protocol.ActionError)45;
                             break;
                         }
                         case 46:
                         {
-                            error_code = global::protocol.ActionError.INPUT_ACTOR_NOT_FOUND;
+                            error_code = (global::protocol.ActionError)46;
                             break;
                         }
                         case 47:
                         {
-                            error_code = global::protocol.ActionError.INPUT_ACTOR_TARGET_MUST_BE_FALSE;
+                            error_code = (global::protocol.ActionError)47;
                             break;
                         }
                         case 48:
                         {
-                            error_code = global::protocol.ActionError.CANNOT_CHANGE_TO_CONTROLLED;
+                            error_code = (global::protocol.ActionError)48;
                             break;
                         }
                         case 49:
                         {
-                            error_code = global::protocol.ActionError.NO_AVAILABLE_ECOSYSTEMS;
+                            error_code = (global::protocol.ActionError)49;
                             break;
                         }
                         case 51:
                         {
-                            error_code = global::protocol.ActionError.CHUNK_POSITION_EXCEPTION;
+                            error_code = (global::protocol.ActionError)51;
                             break;
                         }
                         case 52:
                         {
-                            error_code = global::protocol.ActionError.ENTITY_POSITION_EXCEPTION;
+                            error_code = (global::protocol.ActionError)52;
                             break;
                         }
                         case 53:
                         {
-                            error_code = global::protocol.ActionError.ENTITY_VELOCITY_EXCEPTION;
+                            error_code = (global::protocol.ActionError)53;
                             break;
                         }
                         case 54:
                         {
-                            error_code = global::protocol.ActionError.SEND_CONTROLLED_DEST_VECTOR_EXCEPTION;
+                            error_code = (global::protocol.ActionError)54;
                             break;
                         }
                         case 55:
                         {
-                            error_code = global::protocol.ActionError.SEND_CONTROLLED_GROUND_MOVEMENT_EXCEPTION;
+                            error_code = (global::protocol.ActionError)55;
                             break;
                         }
                         case 56:
                         {
-                            error_code = global::protocol.ActionError.SEND_CONTROLLED_HANG_MOVEMENT_EXCEPTION;
+                            error_code = (global::protocol.ActionError)56;
                             break;
                         }
                         case 57:
                         {
-                            error_code = global::protocol.ActionError.SEND_CONTROLLED_LOOK_DIR_EXCEPTION;
+                            error_code = (global::protocol.ActionError)57;
                             break;
                         }
                         case 58:
                         {
-                            error_code = global::protocol.ActionError.CONTROLLED_MOVEMENT_CONFIRM_EXCEPTION;
+                            error_code = (global::protocol.ActionError)58;
                             break;
                         }
                         case 59:
                         {
-                            error_code = global::protocol.ActionError.READY_STATE_CANCEL_EXCEPTION;
+                            error_code = (global::protocol.ActionError)59;
                             break;
                         }
                         case 60:
                         {
-                            error_code = global::protocol.ActionError.KICK_TOPIC_EXCEPTION;
+                            error_code = (global::protocol.ActionError)60;
                             break;
                         }
                         case 61:
                         {
-                            error_code = global::protocol.ActionError.DEFAULT_EXCEPTION;
+                            error_code = (global::protocol.ActionError)61;
                             break;
                         }
                         case 62:
                         {
-                            error_code = global::protocol.ActionError.EMPTY_TOKEN_EXCEPTION;
+                            error_code = (global::protocol.ActionError)62;
                             break;
                         }
                         case 63:
                         {
-                            error_code = global::protocol.ActionError.TIMEOUT;
+                            error_code = (global::protocol.ActionError)63;
                             break;
                         }
                         case 64:
                         {
-                            error_code = global::protocol.ActionError.TOO_MANY_REQUESTS;
+                            error_code = (global::protocol.ActionError)64;
                             break;
                         }
                         case 65:
                         {
-                            error_code = global::protocol.ActionError.PASSWORD_TOO_WEAK;
+                            error_code = (global::protocol.ActionError)65;
                             break;
                         }
                         case 66:
                         {
-                            error_code = global::protocol.ActionError.THIRD_PARTY_AUTH_ERROR;
+                            error_code = (global::protocol.ActionError)66;
                             break;
                         }
                         case 67:
                         {
-                            error_code = global::protocol.ActionError.EXTERNAL_SERVICE_ERROR;
+                            error_code = (global::protocol.ActionError)67;
                             break;
                         }
                         case 68:
                         {
-                            error_code = global::protocol.ActionError.ATTACHMENT_ENTITY_NULL;
+                            error_code = (global::protocol.ActionError)68;
                             break;
                         }
                         case 69:
                         {
-                            error_code = global::protocol.ActionError.IGNORED_ATTACHMENT_REQUEST;
+                            error_code = (global::protocol.ActionError)69;
                             break;
                         }
                         case 70:
                         {
-                            error_code = global::protocol.ActionError.ATTACH_SERVER_DETACH_ERROR;
+                            error_code = (global::protocol.ActionError)70;
                             break;
                         }
                         case 71:
                         {
-                            error_code = global::protocol.ActionError.ATTACH_INVALID;
+                            error_code = (global::protocol.ActionError)71;
                             break;
                         }
                         case 72:
                         {
-                            error_code = global::protocol.ActionError.ATTACH_NOT_ATTACHED;
+                            error_code = (global::protocol.ActionError)72;
                             break;
                         }
                         case 73:
                         {
-                            error_code = global::protocol.ActionError.ATTACH_PLAYER_NOT_SELF_OR_SERVER;
+                            error_code = (global::protocol.ActionError)73;
                             break;
                         }
                         case 74:
                         {
-                            error_code = global::protocol.ActionError.ATTACH_INVALID_HETEROGENOUS_TARGET;
+                            error_code = (global::protocol.ActionError)74;
                             break;
                         }
                         case 75:
                         {
-                            error_code = global::protocol.ActionError.MAX_ATTACH_LIMIT;
+                            error_code = (global::protocol.ActionError)75;
                             break;
                         }
                         case 76:
                         {
-                            error_code = global::protocol.ActionError.NOT_ALLOWED_IN_COMBAT;
+                            error_code = (global::protocol.ActionError)76;
                             break;
                         }
                         case 77:
                         {
-                            error_code = global::protocol.ActionError.ATTACH_FAILED_NO_NOUSER;
+                            error_code = (global::protocol.ActionError)77;
                             break;
                         }
                         case 78:
                         {
-                            error_code = global::protocol.ActionError.TRADE_WITH_NO_USER_NOT_ALLOWED;
+                            error_code = (global::protocol.ActionError)78;
                             break;
                         }
                         case 79:
                         {
-                            error_code = global::protocol.ActionError.USER_IS_NULL_OR_STAFF_USER;
+                            error_code = (global::protocol.ActionError)79;
                             break;
                         }
                         case 80:
                         {
-                            error_code = global::protocol.ActionError.INPUT_BOOTED_DUE_DB_ERROR;
+                            error_code = (global::protocol.ActionError)80;
                             break;
                         }
                         case 81:
                         {
-                            error_code = global::protocol.ActionError.INPUT_BOOTED_DUE_DATA_ERROR;
+                            error_code = (global::protocol.ActionError)81;
                             break;
                         }
                         case 82:
                         {
-                            error_code = global::protocol.ActionError.INPUT_BOOTED_DUE_INTERNAL_ERROR;
+                            error_code = (global::protocol.ActionError)82;
                             break;
                         }
                         case 83:
                         {
-                            error_code = global::protocol.ActionError.PASSWORD_RESET_USER_NOT_FOUND;
+                            error_code = (global::protocol.ActionError)83;
                             break;
                         }
                         case 84:
                         {
-                            error_code = global::protocol.ActionError.PASSWORD_RESET_IF_EMAIL_MATCH;
+                            error_code = (global::protocol.ActionError)84;
                             break;
                         }
                         case 85:
                         {
-                            error_code = global::protocol.ActionError.PASSWORD_RESET_LINK_INVALID;
+                            error_code = (global::protocol.ActionError)85;
                             break;
                         }
                         // An unknown code raises an enum exception from the reader rather than
@@ -505,7 +505,7 @@ public sealed partial class LorleTix : global::ProtoBuf.Meta.TypeModel
 
         // Field 1 is always written, even when the entity id is zero. A reader therefore always
         // sees it, and the message is never empty.
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
         // WriteInt64 encodes the value as a plain varint, not zigzag. A negative id takes ten
         // bytes on the wire.
         global::ProtoBuf.ProtoWriter.WriteInt64(instance.entity_id, dest);
@@ -618,418 +618,418 @@ public sealed partial class LorleTix : global::ProtoBuf.Meta.TypeModel
         // The header is written before the value is validated. If the code is unknown, the throw
         // below leaves a partial header in the stream, so the writer's output should not be used
         // after that failure.
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
         // Each enum member is mapped to a fixed wire number instead of its underlying value.
         // Adding a member to ActionError means adding a case here and in every reader switch.
         // Without both, writing throws, or reading rejects the new number.
         switch (instance.error_code)
         {
-            case global::protocol.ActionError.NotActiveInventory:
+            case (global::protocol.ActionError)1:
             {
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)1, dest);
                 break;
             }
-            case global::protocol.ActionError.EntityNotFound:
+            case (global::protocol.ActionError)2:
             {
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)2, dest);
                 break;
             }
-            case global::protocol.ActionError.BreakBlockEventFailedPostValidation:
+            case (global::protocol.ActionError)3:
             {
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)3, dest);
                 break;
             }
-            case global::protocol.ActionError.ReasonFull:
+            case (global::protocol.ActionError)4:
             {
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)4, dest);
                 break;
             }
-            case global::protocol.ActionError.ReasonNotFound:
+            case (global::protocol.ActionError)5:
             {
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)5, dest);
                 break;
             }
-            case global::protocol.ActionError.ItemPickupEventFailedSentByServer:
+            case (global::protocol.ActionError)7:
             {
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)7, dest);
                 break;
             }
-            case global::protocol.ActionError.ItemPickupEventFailedSentByClient:
+            case (global::protocol.ActionError)8:
             {
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)8, dest);
                 break;
             }
-            case global::protocol.ActionError.ItemDropEventFailedSentByServer:
+            case (global::protocol.ActionError)9:
             {
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)9, dest);
                 break;
             }
-            case global::protocol.ActionError.ItemDropEventFailedSentByClient:
+            case (global::protocol.ActionError)10:
             {
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)10, dest);
                 break;
             }
-            case global::protocol.ActionError.NotBackpack:
+            case (global::protocol.ActionError)11:
             {
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)11, dest);
                 break;
             }
-            case global::protocol.ActionError.NotPlayerOwnerOfBackpack:
+            case (global::protocol.ActionError)12:
             {
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)12, dest);
                 break;
             }
-            case global::protocol.ActionError.NotPlayerOwnerOfReason:
+            case (global::protocol.ActionError)13:
             {
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)13, dest);
                 break;
             }
-            case global::protocol.ActionError.InventoryMoreThan2Users:
+            case (global::protocol.ActionError)14:
             {
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)14, dest);
                 break;
             }
-            case global::protocol.ActionError.PartialInventory:
+            case (global::protocol.ActionError)15:
             {
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)15, dest);
                 break;
             }
-            case global::protocol.ActionError.NoInventoryIsOpen:
+            case (global::protocol.ActionError)16:
             {
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)16, dest);
                 break;
             }
-            case global::protocol.ActionError.TradeIsNotInsideContainerInven:
+            case (global::protocol.ActionError)17:
             {
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)17, dest);
                 break;
             }
-            case global::protocol.ActionError.CanNotFindEntityFromTrade:
+            case (global::protocol.ActionError)18:
             {
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)18, dest);
                 break;
             }
-            case global::protocol.ActionError.BlockWillBreak:
+            case (global::protocol.ActionError)19:
             {
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)19, dest);
                 break;
             }
-            case global::protocol.ActionError.ForbiddenBlockPlace:
+            case (global::protocol.ActionError)20:
             {
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)20, dest);
                 break;
             }
-            case global::protocol.ActionError.NotEnoughStamina:
+            case (global::protocol.ActionError)21:
             {
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)21, dest);
                 break;
             }
-            case global::protocol.ActionError.MarkedBlockChangedIsntExist:
+            case (global::protocol.ActionError)22:
             {
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)22, dest);
                 break;
             }
-            case global::protocol.ActionError.MarkedOrReadyNotExist:
+            case (global::protocol.ActionError)23:
             {
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)23, dest);
                 break;
             }
-            case global::protocol.ActionError.WMCAuthorizationError:
+            case (global::protocol.ActionError)25:
             {
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)25, dest);
                 break;
             }
-            case global::protocol.ActionError.ItemNotFoundUnboxPakedItem:
+            case (global::protocol.ActionError)26:
             {
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)26, dest);
                 break;
             }
-            case global::protocol.ActionError.GETHSIGNERROR:
+            case (global::protocol.ActionError)27:
             {
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)27, dest);
                 break;
             }
-            case global::protocol.ActionError.BLOCKCHAINDOWN:
+            case (global::protocol.ActionError)28:
             {
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)28, dest);
                 break;
             }
-            case global::protocol.ActionError.MOVE_RANGE_TOO_BIG:
+            case (global::protocol.ActionError)29:
             {
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)29, dest);
                 break;
             }
-            case global::protocol.ActionError.CONTROLLEDDESTVECTOR_TOO_HIGH:
+            case (global::protocol.ActionError)30:
             {
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)30, dest);
                 break;
             }
-            case global::protocol.ActionError.CONTROLLEDDESTVECTOR_TOO_FAR:
+            case (global::protocol.ActionError)31:
             {
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)31, dest);
                 break;
             }
-            case global::protocol.ActionError.MANUALCONTROL_TIMESTEP_TOO_BIG:
+            case (global::protocol.ActionError)32:
             {
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)32, dest);
                 break;
             }
-            case global::protocol.ActionError.MAX_MARKED_BLOCKS_LIMIT:
+            case (global::protocol.ActionError)33:
             {
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)33, dest);
                 break;
             }
-            case global::protocol.ActionError.RESPAWN_INVALID_POSITION:
+            case (global::protocol.ActionError)34:
             {
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)34, dest);
                 break;
             }
-            case global::protocol.ActionError.FAST_MOVING:
+            case (global::protocol.ActionError)35:
             {
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)35, dest);
                 break;
             }
-            case global::protocol.ActionError.CanNotPickupItem:
+            case (global::protocol.ActionError)36:
             {
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)36, dest);
                 break;
             }
-            case global::protocol.ActionError.LIMITED_ECOSYSTEMS_REACHED:
+            case (global::protocol.ActionError)37:
             {
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)37, dest);
                 break;
             }
-            case global::protocol.ActionError.DEVELOPER_NOT_HOST_SIGNER:
+            case (global::protocol.ActionError)38:
             {
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)38, dest);
                 break;
             }
-            case global::protocol.ActionError.INVALID_INPUT_TARGET:
+            case (global::protocol.ActionError)39:
             {
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)39, dest);
                 break;
             }
-            case global::protocol.ActionError.USER_NOT_TARGET:
+            case (global::protocol.ActionError)40:
             {
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)40, dest);
                 break;
             }
-            case global::protocol.ActionError.ENTITY_NOT_USABLE:
+            case (global::protocol.ActionError)41:
             {
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)41, dest);
                 break;
             }
-            case global::protocol.ActionError.SIGNUP_FAILED_BETA_AUTH_FAILED:
+            case (global::protocol.ActionError)42:
             {
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)42, dest);
                 break;
             }
-            case global::protocol.ActionError.RESPAWN_FAILED_USER_NOT_DEAD:
+            case (global::protocol.ActionError)43:
             {
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)43, dest);
                 break;
             }
-            case global::protocol.ActionError.CANNOT_JUMP_WHILE_RESTING:
+            case (global::protocol.ActionError)44:
             {
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)44, dest);
                 break;
             }
-            case global::protocol.ActionError.FAST_BLOCK_CHANGING:
+            case (global::protocol.ActionError)45:
             {
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)45, dest);
                 break;
             }
-            case global::protocol.ActionError.INPUT_ACTOR_NOT_FOUND:
+            case (global::protocol.ActionError)46:
             {
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)46, dest);
                 break;
             }
-            case global::protocol.ActionError.INPUT_ACTOR_TARGET_MUST_BE_FALSE:
+            case (global::protocol.ActionError)47:
             {
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)47, dest);
                 break;
             }
-            case global::protocol.ActionError.CANNOT_CHANGE_TO_CONTROLLED:
+            case (global::protocol.ActionError)48:
             {
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)48, dest);
                 break;
             }
-            case global::protocol.ActionError.NO_AVAILABLE_ECOSYSTEMS:
+            case (global::protocol.ActionError)49:
             {
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)49, dest);
                 break;
             }
-            case global::protocol.ActionError.CHUNK_POSITION_EXCEPTION:
+            case (global::protocol.ActionError)51:
             {
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)51, dest);
                 break;
             }
-            case global::protocol.ActionError.ENTITY_POSITION_EXCEPTION:
+            case (global::protocol.ActionError)52:
             {
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)52, dest);
                 break;
             }
-            case global::protocol.ActionError.ENTITY_VELOCITY_EXCEPTION:
+            case (global::protocol.ActionError)53:
             {
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)53, dest);
                 break;
             }
-            case global::protocol.ActionError.SEND_CONTROLLED_DEST_VECTOR_EXCEPTION:
+            case (global::protocol.ActionError)54:
             {
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)54, dest);
                 break;
             }
-            case global::protocol.ActionError.SEND_CONTROLLED_GROUND_MOVEMENT_EXCEPTION:
+            case (global::protocol.ActionError)55:
             {
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)55, dest);
                 break;
             }
-            case global::protocol.ActionError.SEND_CONTROLLED_HANG_MOVEMENT_EXCEPTION:
+            case (global::protocol.ActionError)56:
             {
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)56, dest);
                 break;
             }
-            case global::protocol.ActionError.SEND_CONTROLLED_LOOK_DIR_EXCEPTION:
+            case (global::protocol.ActionError)57:
             {
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)57, dest);
                 break;
             }
-            case global::protocol.ActionError.CONTROLLED_MOVEMENT_CONFIRM_EXCEPTION:
+            case (global::protocol.ActionError)58:
             {
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)58, dest);
                 break;
             }
-            case global::protocol.ActionError.READY_STATE_CANCEL_EXCEPTION:
+            case (global::protocol.ActionError)59:
             {
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)59, dest);
                 break;
             }
-            case global::protocol.ActionError.KICK_TOPIC_EXCEPTION:
+            case (global::protocol.ActionError)60:
             {
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)60, dest);
                 break;
             }
-            case global::protocol.ActionError.DEFAULT_EXCEPTION:
+            case (global::protocol.ActionError)61:
             {
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)61, dest);
                 break;
             }
-            case global::protocol.ActionError.EMPTY_TOKEN_EXCEPTION:
+            case (global::protocol.ActionError)62:
             {
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)62, dest);
                 break;
             }
-            case global::protocol.ActionError.TIMEOUT:
+            case (global::protocol.ActionError)63:
             {
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)63, dest);
                 break;
             }
-            case global::protocol.ActionError.TOO_MANY_REQUESTS:
+            case (global::protocol.ActionError)64:
             {
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)64, dest);
                 break;
             }
-            case global::protocol.ActionError.PASSWORD_TOO_WEAK:
+            case (global::protocol.ActionError)65:
             {
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)65, dest);
                 break;
             }
-            case global::protocol.ActionError.THIRD_PARTY_AUTH_ERROR:
+            case (global::protocol.ActionError)66:
             {
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)66, dest);
                 break;
             }
-            case global::protocol.ActionError.EXTERNAL_SERVICE_ERROR:
+            case (global::protocol.ActionError)67:
             {
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)67, dest);
                 break;
             }
-            case global::protocol.ActionError.ATTACHMENT_ENTITY_NULL:
+            case (global::protocol.ActionError)68:
             {
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)68, dest);
                 break;
             }
-            case global::protocol.ActionError.IGNORED_ATTACHMENT_REQUEST:
+            case (global::protocol.ActionError)69:
             {
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)69, dest);
                 break;
             }
-            case global::protocol.ActionError.ATTACH_SERVER_DETACH_ERROR:
+            case (global::protocol.ActionError)70:
             {
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)70, dest);
                 break;
             }
-            case global::protocol.ActionError.ATTACH_INVALID:
+            case (global::protocol.ActionError)71:
             {
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)71, dest);
                 break;
             }
-            case global::protocol.ActionError.ATTACH_NOT_ATTACHED:
+            case (global::protocol.ActionError)72:
             {
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)72, dest);
                 break;
             }
-            case global::protocol.ActionError.ATTACH_PLAYER_NOT_SELF_OR_SERVER:
+            case (global::protocol.ActionError)73:
             {
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)73, dest);
                 break;
             }
-            case global::protocol.ActionError.ATTACH_INVALID_HETEROGENOUS_TARGET:
+            case (global::protocol.ActionError)74:
             {
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)74, dest);
                 break;
             }
-            case global::protocol.ActionError.MAX_ATTACH_LIMIT:
+            case (global::protocol.ActionError)75:
             {
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)75, dest);
                 break;
             }
-            case global::protocol.ActionError.NOT_ALLOWED_IN_COMBAT:
+            case (global::protocol.ActionError)76:
             {
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)76, dest);
                 break;
             }
-            case global::protocol.ActionError.ATTACH_FAILED_NO_NOUSER:
+            case (global::protocol.ActionError)77:
             {
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)77, dest);
                 break;
             }
-            case global::protocol.ActionError.TRADE_WITH_NO_USER_NOT_ALLOWED:
+            case (global::protocol.ActionError)78:
             {
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)78, dest);
                 break;
             }
-            case global::protocol.ActionError.USER_IS_NULL_OR_STAFF_USER:
+            case (global::protocol.ActionError)79:
             {
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)79, dest);
                 break;
             }
-            case global::protocol.ActionError.INPUT_BOOTED_DUE_DB_ERROR:
+            case (global::protocol.ActionError)80:
             {
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)80, dest);
                 break;
             }
-            case global::protocol.ActionError.INPUT_BOOTED_DUE_DATA_ERROR:
+            case (global::protocol.ActionError)81:
             {
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)81, dest);
                 break;
             }
-            case global::protocol.ActionError.INPUT_BOOTED_DUE_INTERNAL_ERROR:
+            case (global::protocol.ActionError)82:
             {
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)82, dest);
                 break;
             }
-            case global::protocol.ActionError.PASSWORD_RESET_USER_NOT_FOUND:
+            case (global::protocol.ActionError)83:
             {
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)83, dest);
                 break;
             }
-            case global::protocol.ActionError.PASSWORD_RESET_IF_EMAIL_MATCH:
+            case (global::protocol.ActionError)84:
             {
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)84, dest);
                 break;
             }
-            case global::protocol.ActionError.PASSWORD_RESET_LINK_INVALID:
+            case (global::protocol.ActionError)85:
             {
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)85, dest);
                 break;
@@ -1042,7 +1042,7 @@ public sealed partial class LorleTix : global::ProtoBuf.Meta.TypeModel
         }
         // Field 2 is written even when the id is zero, so a reader always sees both fields from
         // this writer.
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, dest);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
         global::ProtoBuf.ProtoWriter.WriteInt64(instance.entity_id, dest);
         global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, dest);
     }

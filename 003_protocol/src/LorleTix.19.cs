@@ -70,7 +70,7 @@ public sealed partial class LorleTix : TypeModel
 		}
 		
 		long @long = obj.player_id;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 		ProtoWriter.WriteInt64(@long, writer);
 		pArmor pArmor = obj.armor;
 
@@ -92,7 +92,7 @@ public sealed partial class LorleTix : TypeModel
 		// defaults to it.
 		if (int2 != -1)
 		{
-			ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(int2, writer);
 		}
         
@@ -184,7 +184,7 @@ public sealed partial class LorleTix : TypeModel
 		// absent.
 		bool @bool = obj.is_available;
 
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 		ProtoWriter.WriteBoolean(@bool, writer);
 		ProtoWriter.AppendExtensionData(obj, writer);
 	}
@@ -300,20 +300,20 @@ public sealed partial class LorleTix : TypeModel
 		}
 		
 		bool @bool = obj.is_active;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 		ProtoWriter.WriteBoolean(@bool, writer);
 
 		long int64 = obj.start_time;
 		if (int64 != 0L)
 		{
-			ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
 			ProtoWriter.WriteInt64(int64, writer);
 		}
 
 		long int2 = obj.end_time;
 		if (int2 != 0L)
 		{
-			ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
 			ProtoWriter.WriteInt64(int2, writer);
 		}
         
@@ -393,7 +393,7 @@ public sealed partial class LorleTix : TypeModel
 		}
 		
 		int @int = obj.id;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(@int, writer);
 
 		string @string = obj.sku;
@@ -419,7 +419,7 @@ public sealed partial class LorleTix : TypeModel
 		long int64 = obj.revenue_amount;
 		if (int64 != 0L)
 		{
-			ProtoWriter.WriteFieldHeader(5, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
 			ProtoWriter.WriteInt64(int64, writer);
 		}
 
@@ -436,7 +436,7 @@ public sealed partial class LorleTix : TypeModel
 		// is_visible is sent only when true. A false value is left to the reader's default.
 		if (@bool)
 		{
-			ProtoWriter.WriteFieldHeader(7, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(7, WireType.Variant, writer);
 			ProtoWriter.WriteBoolean(@bool, writer);
 		}
         
@@ -654,7 +654,7 @@ public sealed partial class LorleTix : TypeModel
 	}
     
 	/// <summary>
-	/// Fields 1 to 10 and 19 are always written, so a receiver can rely on them being present. The
+	/// Fields 1 to 10, 19 and 27 are always written, so a receiver can rely on them being present. The
 	/// rest are written only when non-default.
 	/// </summary>
 	private static void Write(pProtocolSettings obj, ProtoWriter writer)
@@ -665,50 +665,50 @@ public sealed partial class LorleTix : TypeModel
 		}
 		
 		int int2 = obj.ping_interval_in_sec;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(int2, writer);
 
 		bool @bool = obj.is_update_needed;
-		ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
 		ProtoWriter.WriteBoolean(@bool, writer);
 
 		int int3 = obj.max_chat_message_length;
-		ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(int3, writer);
 
 		int int4 = obj.min_nickname_length;
-		ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(int4, writer);
 
 		int int5 = obj.max_nickname_length;
-		ProtoWriter.WriteFieldHeader(5, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(int5, writer);
 
 		int int6 = obj.min_time_between_move_actions_in_millis;
-		ProtoWriter.WriteFieldHeader(6, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(6, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(int6, writer);
 
 		long int64 = obj.daily_chunk_rent_price;
-		ProtoWriter.WriteFieldHeader(7, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(7, WireType.Variant, writer);
 		ProtoWriter.WriteInt64(int64, writer);
 
 		int int7 = obj.max_subscribed_chunks;
-		ProtoWriter.WriteFieldHeader(8, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(8, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(int7, writer);
 
 		int int8 = obj.idle_timeout_in_sec;
-		ProtoWriter.WriteFieldHeader(9, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(9, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(int8, writer);
 
 		int int9 = obj.keep_alive_timeout_in_sec;
-		ProtoWriter.WriteFieldHeader(10, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(10, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(int9, writer);
 
 		// A bonus of 0 is omitted.
 		long int10 = obj.connect_to_facebook_bonus;
 		if (int10 != 0L)
 		{
-			ProtoWriter.WriteFieldHeader(11, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(11, WireType.Variant, writer);
 			ProtoWriter.WriteInt64(int10, writer);
 		}
 
@@ -761,12 +761,12 @@ public sealed partial class LorleTix : TypeModel
 		bool bool2 = obj.minimize_gestures;
 		if (bool2)
 		{
-			ProtoWriter.WriteFieldHeader(18, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(18, WireType.Variant, writer);
 			ProtoWriter.WriteBoolean(bool2, writer);
 		}
 
 		long int11 = obj.purchase_retry_interval;
-		ProtoWriter.WriteFieldHeader(19, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(19, WireType.Variant, writer);
 		ProtoWriter.WriteInt64(int11, writer);
 
 		// Each product is its own field-20 entry. An empty list writes nothing and reads back the
@@ -800,7 +800,7 @@ public sealed partial class LorleTix : TypeModel
 		bool bool3 = obj.purchase_removes_ads;
 		if (bool3)
 		{
-			ProtoWriter.WriteFieldHeader(22, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(22, WireType.Variant, writer);
 			ProtoWriter.WriteBoolean(bool3, writer);
 		}
 
@@ -812,7 +812,7 @@ public sealed partial class LorleTix : TypeModel
             List<int> enumerable3 = validBlockTypes;
             foreach (int current3 in enumerable3)
 			{
-				ProtoWriter.WriteFieldHeader(25, WireType.Varint, writer);
+				ProtoWriter.WriteFieldHeader(25, WireType.Variant, writer);
 				ProtoWriter.WriteInt32(current3, writer);
 			}
 		}
@@ -820,9 +820,13 @@ public sealed partial class LorleTix : TypeModel
 		bool bool4 = obj.mobs_enabled;
 		if (bool4)
 		{
-			ProtoWriter.WriteFieldHeader(26, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(26, WireType.Variant, writer);
 			ProtoWriter.WriteBoolean(bool4, writer);
 		}
+
+		int int12 = obj.chunk_height;
+		ProtoWriter.WriteFieldHeader(27, WireType.Variant, writer);
+		ProtoWriter.WriteInt32(int12, writer);
 		
 		// Unknown fields picked up during Read are appended here, after all the known ones.
 		ProtoWriter.AppendExtensionData(obj, writer);

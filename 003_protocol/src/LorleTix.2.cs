@@ -26,250 +26,250 @@ public sealed partial class LorleTix : TypeModel
 		// both switches. It cannot fall back on its enum value.
 		switch (error_code)
 		{
-		case ActionError.GENERIC_ANTICHEAT:
+		case (ActionError)1:
 			ProtoWriter.WriteInt32(1, b);
 			break;
-		case ActionError.UNKNOWN_ERROR:
+		case (ActionError)2:
 			ProtoWriter.WriteInt32(2, b);
 			break;
-		case ActionError.ACTION_UNKNOWN:
+		case (ActionError)3:
 			ProtoWriter.WriteInt32(3, b);
 			break;
-		case ActionError.ACTION_DESERIALISATION_EXCEPTION:
+		case (ActionError)4:
 			ProtoWriter.WriteInt32(4, b);
 			break;
-		case ActionError.ACTION_GENERAL_SERIALISATION_EXCEPTION:
+		case (ActionError)5:
 			ProtoWriter.WriteInt32(5, b);
 			break;
-		case ActionError.ACTION_INVALID_CHUNK:
+		case (ActionError)7:
 			ProtoWriter.WriteInt32(7, b);
 			break;
-		case ActionError.ACTION_INVALID_INVENTORY_ENTRY:
+		case (ActionError)8:
 			ProtoWriter.WriteInt32(8, b);
 			break;
-		case ActionError.ACTION_INVALID_TARGET:
+		case (ActionError)9:
 			ProtoWriter.WriteInt32(9, b);
 			break;
-		case ActionError.ACTION_TOO_FAR_AWAY:
+		case (ActionError)10:
 			ProtoWriter.WriteInt32(10, b);
 			break;
-		case ActionError.ACTION_OUT_OF_RANGE:
+		case (ActionError)11:
 			ProtoWriter.WriteInt32(11, b);
 			break;
-		case ActionError.ACTION_ITEM_USED_TOO_FAST_FACTOR:
+		case (ActionError)12:
 			ProtoWriter.WriteInt32(12, b);
 			break;
-		case ActionError.ACTION_NOT_ENOUGH_ITEM:
+		case (ActionError)13:
 			ProtoWriter.WriteInt32(13, b);
 			break;
-		case ActionError.ACTION_NOT_ENOUGH_GOODS:
+		case (ActionError)14:
 			ProtoWriter.WriteInt32(14, b);
 			break;
-		case ActionError.ACTION_UNPRICED_INGREDIENT:
+		case (ActionError)15:
 			ProtoWriter.WriteInt32(15, b);
 			break;
-		case ActionError.ACTION_INVALID_REQUEST:
+		case (ActionError)16:
 			ProtoWriter.WriteInt32(16, b);
 			break;
-		case ActionError.ACTION_INVALID_INGREDIENT:
+		case (ActionError)17:
 			ProtoWriter.WriteInt32(17, b);
 			break;
-		case ActionError.ACTION_INVALID_ITEM:
+		case (ActionError)18:
 			ProtoWriter.WriteInt32(18, b);
 			break;
-		case ActionError.ACTION_INVALID_LOCATION:
+		case (ActionError)19:
 			ProtoWriter.WriteInt32(19, b);
 			break;
-		case ActionError.ACTION_INVALID_BLOCK:
+		case (ActionError)20:
 			ProtoWriter.WriteInt32(20, b);
 			break;
-		case ActionError.ACTION_INVALID_RESULT:
+		case (ActionError)21:
 			ProtoWriter.WriteInt32(21, b);
 			break;
-		case ActionError.ACTION_INVALID_POSITION:
+		case (ActionError)22:
 			ProtoWriter.WriteInt32(22, b);
 			break;
-		case ActionError.ACTION_INVALID_ENTITY:
+		case (ActionError)23:
 			ProtoWriter.WriteInt32(23, b);
 			break;
-		case ActionError.ACTION_INVALID_HOUSE:
+		case (ActionError)25:
 			ProtoWriter.WriteInt32(25, b);
 			break;
-		case ActionError.ACTION_INVALID_MOVEMENT:
+		case (ActionError)26:
 			ProtoWriter.WriteInt32(26, b);
 			break;
-		case ActionError.ACTION_INVALID_RECIPE:
+		case (ActionError)27:
 			ProtoWriter.WriteInt32(27, b);
 			break;
-		case ActionError.ACTION_INVALID_BOTTLE:
+		case (ActionError)28:
 			ProtoWriter.WriteInt32(28, b);
 			break;
-		case ActionError.ACTION_INVALID_ACTIONBAR_BINDING:
+		case (ActionError)29:
 			ProtoWriter.WriteInt32(29, b);
 			break;
-		case ActionError.ACTION_INVALID_CONDEMNATION:
+		case (ActionError)30:
 			ProtoWriter.WriteInt32(30, b);
 			break;
-		case ActionError.ACTION_INVALID_COMBAT_STATE:
+		case (ActionError)31:
 			ProtoWriter.WriteInt32(31, b);
 			break;
-		case ActionError.ACTION_INVALID_FRIEND:
+		case (ActionError)32:
 			ProtoWriter.WriteInt32(32, b);
 			break;
-		case ActionError.ACTION_INVALID_CHANNEL:
+		case (ActionError)33:
 			ProtoWriter.WriteInt32(33, b);
 			break;
-		case ActionError.ACTION_PERMISSION_DENIED_NOT_PHEONIX:
+		case (ActionError)34:
 			ProtoWriter.WriteInt32(34, b);
 			break;
-		case ActionError.ACTION_PERMISSION_DENIED_NO_HOUSE_PERMISSION:
+		case (ActionError)35:
 			ProtoWriter.WriteInt32(35, b);
 			break;
-		case ActionError.ACTION_PERMISSION_DENIED_NONEMPTY_CHEST:
+		case (ActionError)36:
 			ProtoWriter.WriteInt32(36, b);
 			break;
-		case ActionError.ACTION_PERMISSION_DENIED_PLAYER_LOCKED:
+		case (ActionError)37:
 			ProtoWriter.WriteInt32(37, b);
 			break;
-		case ActionError.ACTION_PERMISSION_DENIED_OP_ONLY:
+		case (ActionError)38:
 			ProtoWriter.WriteInt32(38, b);
 			break;
-		case ActionError.ACTION_PERMISSION_DENIED_WRONG_OWNER:
+		case (ActionError)39:
 			ProtoWriter.WriteInt32(39, b);
 			break;
-		case ActionError.ACTION_PERMISSION_DENIED_GENERIC:
+		case (ActionError)40:
 			ProtoWriter.WriteInt32(40, b);
 			break;
-		case ActionError.ACTION_PERMISSION_DENIED_INVALID_POSITION:
+		case (ActionError)41:
 			ProtoWriter.WriteInt32(41, b);
 			break;
-		case ActionError.ACTION_PERMISSION_DENIED_REQUIRED_TOOL:
+		case (ActionError)42:
 			ProtoWriter.WriteInt32(42, b);
 			break;
-		case ActionError.ACTION_PERMISSION_DENIED_BLACKLISTED:
+		case (ActionError)43:
 			ProtoWriter.WriteInt32(43, b);
 			break;
-		case ActionError.ACTION_PERMISSION_DENIED_PLAYSHAPED:
+		case (ActionError)44:
 			ProtoWriter.WriteInt32(44, b);
 			break;
-		case ActionError.ACTION_PERMISSION_DENIED_CRAT_UNAVAILABLE:
+		case (ActionError)45:
 			ProtoWriter.WriteInt32(45, b);
 			break;
-		case ActionError.ACTION_CRITICAL_ERROR:
+		case (ActionError)46:
 			ProtoWriter.WriteInt32(46, b);
 			break;
-		case ActionError.ACTION_COMMAND_TIMEOUT:
+		case (ActionError)47:
 			ProtoWriter.WriteInt32(47, b);
 			break;
-		case ActionError.ACTION_MANUAL_FAILURE:
+		case (ActionError)48:
 			ProtoWriter.WriteInt32(48, b);
 			break;
-		case ActionError.ACTION_SERVER_MAINTENANCE:
+		case (ActionError)49:
 			ProtoWriter.WriteInt32(49, b);
 			break;
-		case ActionError.ACTION_NO_CHEST_AT_EXIT:
+		case (ActionError)51:
 			ProtoWriter.WriteInt32(51, b);
 			break;
-		case ActionError.ACTION_ALREADY_INPROGRESS:
+		case (ActionError)52:
 			ProtoWriter.WriteInt32(52, b);
 			break;
-		case ActionError.ACTION_INVALID_SLAB:
+		case (ActionError)53:
 			ProtoWriter.WriteInt32(53, b);
 			break;
-		case ActionError.ACTION_LOCKPICK_FAILURE:
+		case (ActionError)54:
 			ProtoWriter.WriteInt32(54, b);
 			break;
-		case ActionError.ACTION_SLIME_NEARBY:
+		case (ActionError)55:
 			ProtoWriter.WriteInt32(55, b);
 			break;
-		case ActionError.ACTION_INVALID_CONFIDANTE:
+		case (ActionError)56:
 			ProtoWriter.WriteInt32(56, b);
 			break;
-		case ActionError.ACTION_INVALID_REGION:
+		case (ActionError)57:
 			ProtoWriter.WriteInt32(57, b);
 			break;
-		case ActionError.ACTION_RELOADING_GLOBALS:
+		case (ActionError)58:
 			ProtoWriter.WriteInt32(58, b);
 			break;
-		case ActionError.ACTION_OUT_OF_CROP_MOON_NERVES:
+		case (ActionError)59:
 			ProtoWriter.WriteInt32(59, b);
 			break;
-		case ActionError.ACTION_INVALID_COSTUME_DYE:
+		case (ActionError)60:
 			ProtoWriter.WriteInt32(60, b);
 			break;
-		case ActionError.ACTION_INVALID_PLANT:
+		case (ActionError)61:
 			ProtoWriter.WriteInt32(61, b);
 			break;
-		case ActionError.ACTION_NOT_FOR_SALE:
+		case (ActionError)62:
 			ProtoWriter.WriteInt32(62, b);
 			break;
-		case ActionError.ACTION_MIGRATING_CHUNK:
+		case (ActionError)63:
 			ProtoWriter.WriteInt32(63, b);
 			break;
-		case ActionError.ACTION_UNKNOWN_OUTGOING_ADDRESS:
+		case (ActionError)64:
 			ProtoWriter.WriteInt32(64, b);
 			break;
-		case ActionError.ACTION_INVALID_CHUNK_PREFECTH_TIME:
+		case (ActionError)65:
 			ProtoWriter.WriteInt32(65, b);
 			break;
-		case ActionError.ACTION_STATION_BUSY:
+		case (ActionError)66:
 			ProtoWriter.WriteInt32(66, b);
 			break;
-		case ActionError.ACTION_STATION_SERVED_ALL:
+		case (ActionError)67:
 			ProtoWriter.WriteInt32(67, b);
 			break;
-		case ActionError.ACTION_MOVEMENT_UNAWARE_OF_HEISTENING:
+		case (ActionError)68:
 			ProtoWriter.WriteInt32(68, b);
 			break;
-		case ActionError.ACTION_INSUFFICIENT_KEYSTONE_KEYS:
+		case (ActionError)69:
 			ProtoWriter.WriteInt32(69, b);
 			break;
-		case ActionError.ACTION_NEW_CHEST_PERMITS_REQUIRED:
+		case (ActionError)70:
 			ProtoWriter.WriteInt32(70, b);
 			break;
-		case ActionError.ACTION_NO_OPENING_VALUE:
+		case (ActionError)71:
 			ProtoWriter.WriteInt32(71, b);
 			break;
-		case ActionError.ACTION_INVALID_LAWN_DECORATION:
+		case (ActionError)72:
 			ProtoWriter.WriteInt32(72, b);
 			break;
-		case ActionError.ACTION_INVALID_UPGRADE_EVENT:
+		case (ActionError)73:
 			ProtoWriter.WriteInt32(73, b);
 			break;
-		case ActionError.ACTION_TOO_LARGE:
+		case (ActionError)74:
 			ProtoWriter.WriteInt32(74, b);
 			break;
-		case ActionError.ACTION_RECIPE_CURRENTLY_ILL:
+		case (ActionError)75:
 			ProtoWriter.WriteInt32(75, b);
 			break;
-		case ActionError.ACTION_INVALID_FRIUS_PLACEMENT:
+		case (ActionError)76:
 			ProtoWriter.WriteInt32(76, b);
 			break;
-		case ActionError.ACTION_INVALID_SWG_PROGRESSION:
+		case (ActionError)77:
 			ProtoWriter.WriteInt32(77, b);
 			break;
-		case ActionError.ACTION_INVALID_FRIUS_SWG_INTERACTION:
+		case (ActionError)78:
 			ProtoWriter.WriteInt32(78, b);
 			break;
-		case ActionError.ACTION_INVALID_SWG_ACHIEVEMENT_REWARD:
+		case (ActionError)79:
 			ProtoWriter.WriteInt32(79, b);
 			break;
-		case ActionError.ACTION_INVALID_ITEM_OWNER:
+		case (ActionError)80:
 			ProtoWriter.WriteInt32(80, b);
 			break;
-		case ActionError.ACTION_INVALID_AUCTION:
+		case (ActionError)81:
 			ProtoWriter.WriteInt32(81, b);
 			break;
-		case ActionError.ACTION_INVALID_OTHER_STRONGBOX:
+		case (ActionError)82:
 			ProtoWriter.WriteInt32(82, b);
 			break;
-		case ActionError.ACTION_INVALID_NON_MEMBER:
+		case (ActionError)83:
 			ProtoWriter.WriteInt32(83, b);
 			break;
-		case ActionError.ACTION_INVALID_BULK_SIGN_OUT:
+		case (ActionError)84:
 			ProtoWriter.WriteInt32(84, b);
 			break;
-		case ActionError.ACTION_INVALID_MAX_TIME:
+		case (ActionError)85:
 			ProtoWriter.WriteInt32(85, b);
 			break;
 		// Any ActionError value not listed here throws instead of writing. This covers values cast
@@ -349,250 +349,250 @@ public sealed partial class LorleTix : TypeModel
 				switch (num2)
 				{
 				case 1:
-					error_code = ActionError.GENERIC_ANTICHEAT;
+					error_code = (ActionError)1;
 					break;
 				case 2:
-					error_code = ActionError.UNKNOWN_ERROR;
+					error_code = (ActionError)2;
 					break;
 				case 3:
-					error_code = ActionError.ACTION_UNKNOWN;
+					error_code = (ActionError)3;
 					break;
 				case 4:
-					error_code = ActionError.ACTION_DESERIALISATION_EXCEPTION;
+					error_code = (ActionError)4;
 					break;
 				case 5:
-					error_code = ActionError.ACTION_GENERAL_SERIALISATION_EXCEPTION;
+					error_code = (ActionError)5;
 					break;
 				case 7:
-					error_code = ActionError.ACTION_INVALID_CHUNK;
+					error_code = (ActionError)7;
 					break;
 				case 8:
-					error_code = ActionError.ACTION_INVALID_INVENTORY_ENTRY;
+					error_code = (ActionError)8;
 					break;
 				case 9:
-					error_code = ActionError.ACTION_INVALID_TARGET;
+					error_code = (ActionError)9;
 					break;
 				case 10:
-					error_code = ActionError.ACTION_TOO_FAR_AWAY;
+					error_code = (ActionError)10;
 					break;
 				case 11:
-					error_code = ActionError.ACTION_OUT_OF_RANGE;
+					error_code = (ActionError)11;
 					break;
 				case 12:
-					error_code = ActionError.ACTION_ITEM_USED_TOO_FAST_FACTOR;
+					error_code = (ActionError)12;
 					break;
 				case 13:
-					error_code = ActionError.ACTION_NOT_ENOUGH_ITEM;
+					error_code = (ActionError)13;
 					break;
 				case 14:
-					error_code = ActionError.ACTION_NOT_ENOUGH_GOODS;
+					error_code = (ActionError)14;
 					break;
 				case 15:
-					error_code = ActionError.ACTION_UNPRICED_INGREDIENT;
+					error_code = (ActionError)15;
 					break;
 				case 16:
-					error_code = ActionError.ACTION_INVALID_REQUEST;
+					error_code = (ActionError)16;
 					break;
 				case 17:
-					error_code = ActionError.ACTION_INVALID_INGREDIENT;
+					error_code = (ActionError)17;
 					break;
 				case 18:
-					error_code = ActionError.ACTION_INVALID_ITEM;
+					error_code = (ActionError)18;
 					break;
 				case 19:
-					error_code = ActionError.ACTION_INVALID_LOCATION;
+					error_code = (ActionError)19;
 					break;
 				case 20:
-					error_code = ActionError.ACTION_INVALID_BLOCK;
+					error_code = (ActionError)20;
 					break;
 				case 21:
-					error_code = ActionError.ACTION_INVALID_RESULT;
+					error_code = (ActionError)21;
 					break;
 				case 22:
-					error_code = ActionError.ACTION_INVALID_POSITION;
+					error_code = (ActionError)22;
 					break;
 				case 23:
-					error_code = ActionError.ACTION_INVALID_ENTITY;
+					error_code = (ActionError)23;
 					break;
 				case 25:
-					error_code = ActionError.ACTION_INVALID_HOUSE;
+					error_code = (ActionError)25;
 					break;
 				case 26:
-					error_code = ActionError.ACTION_INVALID_MOVEMENT;
+					error_code = (ActionError)26;
 					break;
 				case 27:
-					error_code = ActionError.ACTION_INVALID_RECIPE;
+					error_code = (ActionError)27;
 					break;
 				case 28:
-					error_code = ActionError.ACTION_INVALID_BOTTLE;
+					error_code = (ActionError)28;
 					break;
 				case 29:
-					error_code = ActionError.ACTION_INVALID_ACTIONBAR_BINDING;
+					error_code = (ActionError)29;
 					break;
 				case 30:
-					error_code = ActionError.ACTION_INVALID_CONDEMNATION;
+					error_code = (ActionError)30;
 					break;
 				case 31:
-					error_code = ActionError.ACTION_INVALID_COMBAT_STATE;
+					error_code = (ActionError)31;
 					break;
 				case 32:
-					error_code = ActionError.ACTION_INVALID_FRIEND;
+					error_code = (ActionError)32;
 					break;
 				case 33:
-					error_code = ActionError.ACTION_INVALID_CHANNEL;
+					error_code = (ActionError)33;
 					break;
 				case 34:
-					error_code = ActionError.ACTION_PERMISSION_DENIED_NOT_PHEONIX;
+					error_code = (ActionError)34;
 					break;
 				case 35:
-					error_code = ActionError.ACTION_PERMISSION_DENIED_NO_HOUSE_PERMISSION;
+					error_code = (ActionError)35;
 					break;
 				case 36:
-					error_code = ActionError.ACTION_PERMISSION_DENIED_NONEMPTY_CHEST;
+					error_code = (ActionError)36;
 					break;
 				case 37:
-					error_code = ActionError.ACTION_PERMISSION_DENIED_PLAYER_LOCKED;
+					error_code = (ActionError)37;
 					break;
 				case 38:
-					error_code = ActionError.ACTION_PERMISSION_DENIED_OP_ONLY;
+					error_code = (ActionError)38;
 					break;
 				case 39:
-					error_code = ActionError.ACTION_PERMISSION_DENIED_WRONG_OWNER;
+					error_code = (ActionError)39;
 					break;
 				case 40:
-					error_code = ActionError.ACTION_PERMISSION_DENIED_GENERIC;
+					error_code = (ActionError)40;
 					break;
 				case 41:
-					error_code = ActionError.ACTION_PERMISSION_DENIED_INVALID_POSITION;
+					error_code = (ActionError)41;
 					break;
 				case 42:
-					error_code = ActionError.ACTION_PERMISSION_DENIED_REQUIRED_TOOL;
+					error_code = (ActionError)42;
 					break;
 				case 43:
-					error_code = ActionError.ACTION_PERMISSION_DENIED_BLACKLISTED;
+					error_code = (ActionError)43;
 					break;
 				case 44:
-					error_code = ActionError.ACTION_PERMISSION_DENIED_PLAYSHAPED;
+					error_code = (ActionError)44;
 					break;
 				case 45:
-					error_code = ActionError.ACTION_PERMISSION_DENIED_CRAT_UNAVAILABLE;
+					error_code = (ActionError)45;
 					break;
 				case 46:
-					error_code = ActionError.ACTION_CRITICAL_ERROR;
+					error_code = (ActionError)46;
 					break;
 				case 47:
-					error_code = ActionError.ACTION_COMMAND_TIMEOUT;
+					error_code = (ActionError)47;
 					break;
 				case 48:
-					error_code = ActionError.ACTION_MANUAL_FAILURE;
+					error_code = (ActionError)48;
 					break;
 				case 49:
-					error_code = ActionError.ACTION_SERVER_MAINTENANCE;
+					error_code = (ActionError)49;
 					break;
 				case 51:
-					error_code = ActionError.ACTION_NO_CHEST_AT_EXIT;
+					error_code = (ActionError)51;
 					break;
 				case 52:
-					error_code = ActionError.ACTION_ALREADY_INPROGRESS;
+					error_code = (ActionError)52;
 					break;
 				case 53:
-					error_code = ActionError.ACTION_INVALID_SLAB;
+					error_code = (ActionError)53;
 					break;
 				case 54:
-					error_code = ActionError.ACTION_LOCKPICK_FAILURE;
+					error_code = (ActionError)54;
 					break;
 				case 55:
-					error_code = ActionError.ACTION_SLIME_NEARBY;
+					error_code = (ActionError)55;
 					break;
 				case 56:
-					error_code = ActionError.ACTION_INVALID_CONFIDANTE;
+					error_code = (ActionError)56;
 					break;
 				case 57:
-					error_code = ActionError.ACTION_INVALID_REGION;
+					error_code = (ActionError)57;
 					break;
 				case 58:
-					error_code = ActionError.ACTION_RELOADING_GLOBALS;
+					error_code = (ActionError)58;
 					break;
 				case 59:
-					error_code = ActionError.ACTION_OUT_OF_CROP_MOON_NERVES;
+					error_code = (ActionError)59;
 					break;
 				case 60:
-					error_code = ActionError.ACTION_INVALID_COSTUME_DYE;
+					error_code = (ActionError)60;
 					break;
 				case 61:
-					error_code = ActionError.ACTION_INVALID_PLANT;
+					error_code = (ActionError)61;
 					break;
 				case 62:
-					error_code = ActionError.ACTION_NOT_FOR_SALE;
+					error_code = (ActionError)62;
 					break;
 				case 63:
-					error_code = ActionError.ACTION_MIGRATING_CHUNK;
+					error_code = (ActionError)63;
 					break;
 				case 64:
-					error_code = ActionError.ACTION_UNKNOWN_OUTGOING_ADDRESS;
+					error_code = (ActionError)64;
 					break;
 				case 65:
-					error_code = ActionError.ACTION_INVALID_CHUNK_PREFECTH_TIME;
+					error_code = (ActionError)65;
 					break;
 				case 66:
-					error_code = ActionError.ACTION_STATION_BUSY;
+					error_code = (ActionError)66;
 					break;
 				case 67:
-					error_code = ActionError.ACTION_STATION_SERVED_ALL;
+					error_code = (ActionError)67;
 					break;
 				case 68:
-					error_code = ActionError.ACTION_MOVEMENT_UNAWARE_OF_HEISTENING;
+					error_code = (ActionError)68;
 					break;
 				case 69:
-					error_code = ActionError.ACTION_INSUFFICIENT_KEYSTONE_KEYS;
+					error_code = (ActionError)69;
 					break;
 				case 70:
-					error_code = ActionError.ACTION_NEW_CHEST_PERMITS_REQUIRED;
+					error_code = (ActionError)70;
 					break;
 				case 71:
-					error_code = ActionError.ACTION_NO_OPENING_VALUE;
+					error_code = (ActionError)71;
 					break;
 				case 72:
-					error_code = ActionError.ACTION_INVALID_LAWN_DECORATION;
+					error_code = (ActionError)72;
 					break;
 				case 73:
-					error_code = ActionError.ACTION_INVALID_UPGRADE_EVENT;
+					error_code = (ActionError)73;
 					break;
 				case 74:
-					error_code = ActionError.ACTION_TOO_LARGE;
+					error_code = (ActionError)74;
 					break;
 				case 75:
-					error_code = ActionError.ACTION_RECIPE_CURRENTLY_ILL;
+					error_code = (ActionError)75;
 					break;
 				case 76:
-					error_code = ActionError.ACTION_INVALID_FRIUS_PLACEMENT;
+					error_code = (ActionError)76;
 					break;
 				case 77:
-					error_code = ActionError.ACTION_INVALID_SWG_PROGRESSION;
+					error_code = (ActionError)77;
 					break;
 				case 78:
-					error_code = ActionError.ACTION_INVALID_FRIUS_SWG_INTERACTION;
+					error_code = (ActionError)78;
 					break;
 				case 79:
-					error_code = ActionError.ACTION_INVALID_SWG_ACHIEVEMENT_REWARD;
+					error_code = (ActionError)79;
 					break;
 				case 80:
-					error_code = ActionError.ACTION_INVALID_ITEM_OWNER;
+					error_code = (ActionError)80;
 					break;
 				case 81:
-					error_code = ActionError.ACTION_INVALID_AUCTION;
+					error_code = (ActionError)81;
 					break;
 				case 82:
-					error_code = ActionError.ACTION_INVALID_OTHER_STRONGBOX;
+					error_code = (ActionError)82;
 					break;
 				case 83:
-					error_code = ActionError.ACTION_INVALID_NON_MEMBER;
+					error_code = (ActionError)83;
 					break;
 				case 84:
-					error_code = ActionError.ACTION_INVALID_BULK_SIGN_OUT;
+					error_code = (ActionError)84;
 					break;
 				case 85:
-					error_code = ActionError.ACTION_INVALID_MAX_TIME;
+					error_code = (ActionError)85;
 					break;
 				default:
 					b.ThrowEnumException(typeof(ActionError), num2);

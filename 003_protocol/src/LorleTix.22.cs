@@ -7,7 +7,7 @@ using System.Collections.Generic;
 /// Hand-written protobuf-net model for three event messages. Each Write/Read pair must agree on
 /// field numbers and enum wire values, or peers will misread each other's messages.
 /// </summary>
-public sealed class LorleTix : TypeModel
+public sealed partial class LorleTix : TypeModel
 {
 	/// <summary>
 	/// Writes pRegisterFailedEvent: field 1 holds error_code as a varint, and field 2 holds one
@@ -24,256 +24,256 @@ public sealed class LorleTix : TypeModel
 		protocol.ActionError error_code = obj.error_code;
 		// Field 1 is always written, even when error_code holds its default. The header goes out
 		// before the value is checked, so a bad enum throws with the header already in the stream.
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 		// The wire numbers are an explicit table, not the enum's own numeric values. Gaps at 6, 24
 		// and 50 are never emitted. Any change here must be mirrored in the Read switch, or the
 		// round trip breaks.
 		switch (error_code)
 		{
-		case protocol.ActionError.ANY_ERROR:
+		case (protocol.ActionError)1:
 			ProtoWriter.WriteInt32(1, dest);
 			break;
-		case protocol.ActionError.UNKNOWN_ACTION:
+		case (protocol.ActionError)2:
 			ProtoWriter.WriteInt32(2, dest);
 			break;
-		case protocol.ActionError.ACTION_ONLY_FOR_PLAYER:
+		case (protocol.ActionError)3:
 			ProtoWriter.WriteInt32(3, dest);
 			break;
-		case protocol.ActionError.ACTION_ONLY_FOR_SERVER:
+		case (protocol.ActionError)4:
 			ProtoWriter.WriteInt32(4, dest);
 			break;
-		case protocol.ActionError.INVALID_WORLD:
+		case (protocol.ActionError)5:
 			ProtoWriter.WriteInt32(5, dest);
 			break;
-		case protocol.ActionError.NOT_IN_WORLD:
+		case (protocol.ActionError)7:
 			ProtoWriter.WriteInt32(7, dest);
 			break;
-		case protocol.ActionError.ALREADY_REGISTERED:
+		case (protocol.ActionError)8:
 			ProtoWriter.WriteInt32(8, dest);
 			break;
-		case protocol.ActionError.ALREADY_LOGGED_IN:
+		case (protocol.ActionError)9:
 			ProtoWriter.WriteInt32(9, dest);
 			break;
-		case protocol.ActionError.NOT_REGISTERED:
+		case (protocol.ActionError)10:
 			ProtoWriter.WriteInt32(10, dest);
 			break;
-		case protocol.ActionError.NOT_LOGGED_IN:
+		case (protocol.ActionError)11:
 			ProtoWriter.WriteInt32(11, dest);
 			break;
-		case protocol.ActionError.NO_PERMISSION:
+		case (protocol.ActionError)12:
 			ProtoWriter.WriteInt32(12, dest);
 			break;
-		case protocol.ActionError.NO_PERMISSION_BAN_ADMIN:
+		case (protocol.ActionError)13:
 			ProtoWriter.WriteInt32(13, dest);
 			break;
-		case protocol.ActionError.NO_PERMISSION_CHANGE_NICKNAME:
+		case (protocol.ActionError)14:
 			ProtoWriter.WriteInt32(14, dest);
 			break;
-		case protocol.ActionError.NO_PERMISSION_DENIED:
+		case (protocol.ActionError)15:
 			ProtoWriter.WriteInt32(15, dest);
 			break;
-		case protocol.ActionError.NO_PERMISSION_DESTROY_CLIENT:
+		case (protocol.ActionError)16:
 			ProtoWriter.WriteInt32(16, dest);
 			break;
-		case protocol.ActionError.NO_PERMISSION_IS_GLOBAL_ADMIN:
+		case (protocol.ActionError)17:
 			ProtoWriter.WriteInt32(17, dest);
 			break;
-		case protocol.ActionError.NO_PERMISSION_MUTE_ADMIN:
+		case (protocol.ActionError)18:
 			ProtoWriter.WriteInt32(18, dest);
 			break;
-		case protocol.ActionError.NO_PERMISSION_NO_ACCESS_TO_WORLDS:
+		case (protocol.ActionError)19:
 			ProtoWriter.WriteInt32(19, dest);
 			break;
-		case protocol.ActionError.NO_NICKNAME_CHANGES_LEFT:
+		case (protocol.ActionError)20:
 			ProtoWriter.WriteInt32(20, dest);
 			break;
-		case protocol.ActionError.NICKNAME_NOT_AVAILABLE:
+		case (protocol.ActionError)21:
 			ProtoWriter.WriteInt32(21, dest);
 			break;
-		case protocol.ActionError.NICKNAME_SHORT:
+		case (protocol.ActionError)22:
 			ProtoWriter.WriteInt32(22, dest);
 			break;
-		case protocol.ActionError.NICKNAME_LONG:
+		case (protocol.ActionError)23:
 			ProtoWriter.WriteInt32(23, dest);
 			break;
-		case protocol.ActionError.NICKNAME_OFFENSIVE:
+		case (protocol.ActionError)25:
 			ProtoWriter.WriteInt32(25, dest);
 			break;
-		case protocol.ActionError.NICKNAME_CONTAINS_SPACES:
+		case (protocol.ActionError)26:
 			ProtoWriter.WriteInt32(26, dest);
 			break;
-		case protocol.ActionError.NICKNAME_NO_OUTSIDE_SPACES:
+		case (protocol.ActionError)27:
 			ProtoWriter.WriteInt32(27, dest);
 			break;
-		case protocol.ActionError.NICKNAME_ONE_SPACE_MAX:
+		case (protocol.ActionError)28:
 			ProtoWriter.WriteInt32(28, dest);
 			break;
-		case protocol.ActionError.INVALID_GUEST_LOGIN_CREDENTIALS:
+		case (protocol.ActionError)29:
 			ProtoWriter.WriteInt32(29, dest);
 			break;
-		case protocol.ActionError.INVALID_FACEBOOK_LOGIN_CREDENTIALS:
+		case (protocol.ActionError)30:
 			ProtoWriter.WriteInt32(30, dest);
 			break;
-		case protocol.ActionError.INVALID_REMOTE_ID:
+		case (protocol.ActionError)31:
 			ProtoWriter.WriteInt32(31, dest);
 			break;
-		case protocol.ActionError.INVALID_ENTITY_ID:
+		case (protocol.ActionError)32:
 			ProtoWriter.WriteInt32(32, dest);
 			break;
-		case protocol.ActionError.INVALID_URL:
+		case (protocol.ActionError)33:
 			ProtoWriter.WriteInt32(33, dest);
 			break;
-		case protocol.ActionError.INVALID_MENU_SLOT:
+		case (protocol.ActionError)34:
 			ProtoWriter.WriteInt32(34, dest);
 			break;
-		case protocol.ActionError.INVALID_TARGET:
+		case (protocol.ActionError)35:
 			ProtoWriter.WriteInt32(35, dest);
 			break;
-		case protocol.ActionError.INVALID_NUMBER_OF_FACES:
+		case (protocol.ActionError)36:
 			ProtoWriter.WriteInt32(36, dest);
 			break;
-		case protocol.ActionError.INVALID_FACE_ID:
+		case (protocol.ActionError)37:
 			ProtoWriter.WriteInt32(37, dest);
 			break;
-		case protocol.ActionError.INVALID_TRIANGLE_INDEX:
+		case (protocol.ActionError)38:
 			ProtoWriter.WriteInt32(38, dest);
 			break;
-		case protocol.ActionError.INVALID_PROP_ID:
+		case (protocol.ActionError)39:
 			ProtoWriter.WriteInt32(39, dest);
 			break;
-		case protocol.ActionError.AUTH_FAILED:
+		case (protocol.ActionError)40:
 			ProtoWriter.WriteInt32(40, dest);
 			break;
-		case protocol.ActionError.NICKNAME_IN_USE:
+		case (protocol.ActionError)41:
 			ProtoWriter.WriteInt32(41, dest);
 			break;
-		case protocol.ActionError.FACEBOOK_ACCOUNT_EXISTS:
+		case (protocol.ActionError)42:
 			ProtoWriter.WriteInt32(42, dest);
 			break;
-		case protocol.ActionError.FACEBOOK_ACCOUNT_NEEDS_MERGE:
+		case (protocol.ActionError)43:
 			ProtoWriter.WriteInt32(43, dest);
 			break;
-		case protocol.ActionError.FACEBOOK_ID_IN_USE:
+		case (protocol.ActionError)44:
 			ProtoWriter.WriteInt32(44, dest);
 			break;
-		case protocol.ActionError.GUEST_ACCOUNT_NEEDS_MERGE:
+		case (protocol.ActionError)45:
 			ProtoWriter.WriteInt32(45, dest);
 			break;
-		case protocol.ActionError.INVALID_NICKNAME_CHARS:
+		case (protocol.ActionError)46:
 			ProtoWriter.WriteInt32(46, dest);
 			break;
-		case protocol.ActionError.MERGE_IN_PROGRESS:
+		case (protocol.ActionError)47:
 			ProtoWriter.WriteInt32(47, dest);
 			break;
-		case protocol.ActionError.NAME_CHANGE_COOLDOWN_ACTIVE:
+		case (protocol.ActionError)48:
 			ProtoWriter.WriteInt32(48, dest);
 			break;
-		case protocol.ActionError.OLD_EVENT:
+		case (protocol.ActionError)49:
 			ProtoWriter.WriteInt32(49, dest);
 			break;
-		case protocol.ActionError.SERVER_FULL:
+		case (protocol.ActionError)51:
 			ProtoWriter.WriteInt32(51, dest);
 			break;
-		case protocol.ActionError.SERVER_TOO_FULL:
+		case (protocol.ActionError)52:
 			ProtoWriter.WriteInt32(52, dest);
 			break;
-		case protocol.ActionError.TARGET_NOT_IN_WORLD:
+		case (protocol.ActionError)53:
 			ProtoWriter.WriteInt32(53, dest);
 			break;
-		case protocol.ActionError.TARGET_USER_INDEX_NEGATIVE:
+		case (protocol.ActionError)54:
 			ProtoWriter.WriteInt32(54, dest);
 			break;
-		case protocol.ActionError.TOO_LITTLE_INACTIVITY:
+		case (protocol.ActionError)55:
 			ProtoWriter.WriteInt32(55, dest);
 			break;
-		case protocol.ActionError.TOO_MUCH_ACTIVITY:
+		case (protocol.ActionError)56:
 			ProtoWriter.WriteInt32(56, dest);
 			break;
-		case protocol.ActionError.TOO_MUCH_ACTIVITY_SENDING_ADMIN_MESSAGE:
+		case (protocol.ActionError)57:
 			ProtoWriter.WriteInt32(57, dest);
 			break;
-		case protocol.ActionError.TOO_MUCH_ACTIVITY_SENDING_PRIVATE_MESSAGE:
+		case (protocol.ActionError)58:
 			ProtoWriter.WriteInt32(58, dest);
 			break;
-		case protocol.ActionError.TOO_MUCH_ACTIVITY_SENDING_PUBLIC_MESSAGE:
+		case (protocol.ActionError)59:
 			ProtoWriter.WriteInt32(59, dest);
 			break;
-		case protocol.ActionError.TOO_MUCH_ACTIVITY_SENDING_SHOUT:
+		case (protocol.ActionError)60:
 			ProtoWriter.WriteInt32(60, dest);
 			break;
-		case protocol.ActionError.TOO_MUCH_ACTIVITY_SENDING_UPDATES:
+		case (protocol.ActionError)61:
 			ProtoWriter.WriteInt32(61, dest);
 			break;
-		case protocol.ActionError.TOO_MUCH_ACTIVITY_SENDING_USER_COMMAND:
+		case (protocol.ActionError)62:
 			ProtoWriter.WriteInt32(62, dest);
 			break;
-		case protocol.ActionError.USER_ALREADY_BANNED:
+		case (protocol.ActionError)63:
 			ProtoWriter.WriteInt32(63, dest);
 			break;
-		case protocol.ActionError.USER_NOT_BANNED:
+		case (protocol.ActionError)64:
 			ProtoWriter.WriteInt32(64, dest);
 			break;
-		case protocol.ActionError.USER_TOO_MUCH_PRIVATE_DATA:
+		case (protocol.ActionError)65:
 			ProtoWriter.WriteInt32(65, dest);
 			break;
-		case protocol.ActionError.VERSION_MISMATCH:
+		case (protocol.ActionError)66:
 			ProtoWriter.WriteInt32(66, dest);
 			break;
-		case protocol.ActionError.WORLD_FULL:
+		case (protocol.ActionError)67:
 			ProtoWriter.WriteInt32(67, dest);
 			break;
-		case protocol.ActionError.WORLD_HOLDER_HAS_MERGE_PENDING:
+		case (protocol.ActionError)68:
 			ProtoWriter.WriteInt32(68, dest);
 			break;
-		case protocol.ActionError.WORLD_HOLDER_NOT_ON_CURRENT_SERVER_VERSION:
+		case (protocol.ActionError)69:
 			ProtoWriter.WriteInt32(69, dest);
 			break;
-		case protocol.ActionError.WORLD_HOLDER_NOT_PREMIUM:
+		case (protocol.ActionError)70:
 			ProtoWriter.WriteInt32(70, dest);
 			break;
-		case protocol.ActionError.WORLD_NAME_REQUIRED:
+		case (protocol.ActionError)71:
 			ProtoWriter.WriteInt32(71, dest);
 			break;
-		case protocol.ActionError.WORLD_FULL_CCU_LIMIT:
+		case (protocol.ActionError)72:
 			ProtoWriter.WriteInt32(72, dest);
 			break;
-		case protocol.ActionError.NICKNAME_CONTAINS_RESERVED_WORD:
+		case (protocol.ActionError)73:
 			ProtoWriter.WriteInt32(73, dest);
 			break;
-		case protocol.ActionError.NICKNAME_MADE_UP_OF_RESERVED_WORDS:
+		case (protocol.ActionError)74:
 			ProtoWriter.WriteInt32(74, dest);
 			break;
-		case protocol.ActionError.ARGUMENT_OUT_OF_RANGE:
+		case (protocol.ActionError)75:
 			ProtoWriter.WriteInt32(75, dest);
 			break;
-		case protocol.ActionError.ACTION_ONLY_FOR_WEBAPP_SERVER:
+		case (protocol.ActionError)76:
 			ProtoWriter.WriteInt32(76, dest);
 			break;
-		case protocol.ActionError.ACTION_ONLY_FOR_WEBAPP_PROXY:
+		case (protocol.ActionError)77:
 			ProtoWriter.WriteInt32(77, dest);
 			break;
-		case protocol.ActionError.ACTION_ONLY_WHEN_REMOTE_USER_VERIFIED_AS_WEBAPP_PROXY:
+		case (protocol.ActionError)78:
 			ProtoWriter.WriteInt32(78, dest);
 			break;
-		case protocol.ActionError.USER_INDEX_UNAVAILABLE:
+		case (protocol.ActionError)79:
 			ProtoWriter.WriteInt32(79, dest);
 			break;
-		case protocol.ActionError.INVALID_IDENTITY_VERIFICATION_TOKEN:
+		case (protocol.ActionError)80:
 			ProtoWriter.WriteInt32(80, dest);
 			break;
-		case protocol.ActionError.INVALID_LOGIN_TOKEN:
+		case (protocol.ActionError)81:
 			ProtoWriter.WriteInt32(81, dest);
 			break;
-		case protocol.ActionError.LOGIN_TOKEN_EXPIRED:
+		case (protocol.ActionError)82:
 			ProtoWriter.WriteInt32(82, dest);
 			break;
-		case protocol.ActionError.ALWAYS_407:
+		case (protocol.ActionError)83:
 			ProtoWriter.WriteInt32(83, dest);
 			break;
-		case protocol.ActionError.ALWAYS_408:
+		case (protocol.ActionError)84:
 			ProtoWriter.WriteInt32(84, dest);
 			break;
-		case protocol.ActionError.FEATURE_NOT_AVAILABLE:
+		case (protocol.ActionError)85:
 			ProtoWriter.WriteInt32(85, dest);
 			break;
 		// An ActionError value not listed above cannot be encoded. ThrowEnumException stops the
@@ -332,250 +332,250 @@ public sealed class LorleTix : TypeModel
 				switch (rawValue)
 				{
 				case 1:
-					value = protocol.ActionError.ANY_ERROR;
+					value = (protocol.ActionError)1;
 					break;
 				case 2:
-					value = protocol.ActionError.UNKNOWN_ACTION;
+					value = (protocol.ActionError)2;
 					break;
 				case 3:
-					value = protocol.ActionError.ACTION_ONLY_FOR_PLAYER;
+					value = (protocol.ActionError)3;
 					break;
 				case 4:
-					value = protocol.ActionError.ACTION_ONLY_FOR_SERVER;
+					value = (protocol.ActionError)4;
 					break;
 				case 5:
-					value = protocol.ActionError.INVALID_WORLD;
+					value = (protocol.ActionError)5;
 					break;
 				case 7:
-					value = protocol.ActionError.NOT_IN_WORLD;
+					value = (protocol.ActionError)7;
 					break;
 				case 8:
-					value = protocol.ActionError.ALREADY_REGISTERED;
+					value = (protocol.ActionError)8;
 					break;
 				case 9:
-					value = protocol.ActionError.ALREADY_LOGGED_IN;
+					value = (protocol.ActionError)9;
 					break;
 				case 10:
-					value = protocol.ActionError.NOT_REGISTERED;
+					value = (protocol.ActionError)10;
 					break;
 				case 11:
-					value = protocol.ActionError.NOT_LOGGED_IN;
+					value = (protocol.ActionError)11;
 					break;
 				case 12:
-					value = protocol.ActionError.NO_PERMISSION;
+					value = (protocol.ActionError)12;
 					break;
 				case 13:
-					value = protocol.ActionError.NO_PERMISSION_BAN_ADMIN;
+					value = (protocol.ActionError)13;
 					break;
 				case 14:
-					value = protocol.ActionError.NO_PERMISSION_CHANGE_NICKNAME;
+					value = (protocol.ActionError)14;
 					break;
 				case 15:
-					value = protocol.ActionError.NO_PERMISSION_DENIED;
+					value = (protocol.ActionError)15;
 					break;
 				case 16:
-					value = protocol.ActionError.NO_PERMISSION_DESTROY_CLIENT;
+					value = (protocol.ActionError)16;
 					break;
 				case 17:
-					value = protocol.ActionError.NO_PERMISSION_IS_GLOBAL_ADMIN;
+					value = (protocol.ActionError)17;
 					break;
 				case 18:
-					value = protocol.ActionError.NO_PERMISSION_MUTE_ADMIN;
+					value = (protocol.ActionError)18;
 					break;
 				case 19:
-					value = protocol.ActionError.NO_PERMISSION_NO_ACCESS_TO_WORLDS;
+					value = (protocol.ActionError)19;
 					break;
 				case 20:
-					value = protocol.ActionError.NO_NICKNAME_CHANGES_LEFT;
+					value = (protocol.ActionError)20;
 					break;
 				case 21:
-					value = protocol.ActionError.NICKNAME_NOT_AVAILABLE;
+					value = (protocol.ActionError)21;
 					break;
 				case 22:
-					value = protocol.ActionError.NICKNAME_SHORT;
+					value = (protocol.ActionError)22;
 					break;
 				case 23:
-					value = protocol.ActionError.NICKNAME_LONG;
+					value = (protocol.ActionError)23;
 					break;
 				case 25:
-					value = protocol.ActionError.NICKNAME_OFFENSIVE;
+					value = (protocol.ActionError)25;
 					break;
 				case 26:
-					value = protocol.ActionError.NICKNAME_CONTAINS_SPACES;
+					value = (protocol.ActionError)26;
 					break;
 				case 27:
-					value = protocol.ActionError.NICKNAME_NO_OUTSIDE_SPACES;
+					value = (protocol.ActionError)27;
 					break;
 				case 28:
-					value = protocol.ActionError.NICKNAME_ONE_SPACE_MAX;
+					value = (protocol.ActionError)28;
 					break;
 				case 29:
-					value = protocol.ActionError.INVALID_GUEST_LOGIN_CREDENTIALS;
+					value = (protocol.ActionError)29;
 					break;
 				case 30:
-					value = protocol.ActionError.INVALID_FACEBOOK_LOGIN_CREDENTIALS;
+					value = (protocol.ActionError)30;
 					break;
 				case 31:
-					value = protocol.ActionError.INVALID_REMOTE_ID;
+					value = (protocol.ActionError)31;
 					break;
 				case 32:
-					value = protocol.ActionError.INVALID_ENTITY_ID;
+					value = (protocol.ActionError)32;
 					break;
 				case 33:
-					value = protocol.ActionError.INVALID_URL;
+					value = (protocol.ActionError)33;
 					break;
 				case 34:
-					value = protocol.ActionError.INVALID_MENU_SLOT;
+					value = (protocol.ActionError)34;
 					break;
 				case 35:
-					value = protocol.ActionError.INVALID_TARGET;
+					value = (protocol.ActionError)35;
 					break;
 				case 36:
-					value = protocol.ActionError.INVALID_NUMBER_OF_FACES;
+					value = (protocol.ActionError)36;
 					break;
 				case 37:
-					value = protocol.ActionError.INVALID_FACE_ID;
+					value = (protocol.ActionError)37;
 					break;
 				case 38:
-					value = protocol.ActionError.INVALID_TRIANGLE_INDEX;
+					value = (protocol.ActionError)38;
 					break;
 				case 39:
-					value = protocol.ActionError.INVALID_PROP_ID;
+					value = (protocol.ActionError)39;
 					break;
 				case 40:
-					value = protocol.ActionError.AUTH_FAILED;
+					value = (protocol.ActionError)40;
 					break;
 				case 41:
-					value = protocol.ActionError.NICKNAME_IN_USE;
+					value = (protocol.ActionError)41;
 					break;
 				case 42:
-					value = protocol.ActionError.FACEBOOK_ACCOUNT_EXISTS;
+					value = (protocol.ActionError)42;
 					break;
 				case 43:
-					value = protocol.ActionError.FACEBOOK_ACCOUNT_NEEDS_MERGE;
+					value = (protocol.ActionError)43;
 					break;
 				case 44:
-					value = protocol.ActionError.FACEBOOK_ID_IN_USE;
+					value = (protocol.ActionError)44;
 					break;
 				case 45:
-					value = protocol.ActionError.GUEST_ACCOUNT_NEEDS_MERGE;
+					value = (protocol.ActionError)45;
 					break;
 				case 46:
-					value = protocol.ActionError.INVALID_NICKNAME_CHARS;
+					value = (protocol.ActionError)46;
 					break;
 				case 47:
-					value = protocol.ActionError.MERGE_IN_PROGRESS;
+					value = (protocol.ActionError)47;
 					break;
 				case 48:
-					value = protocol.ActionError.NAME_CHANGE_COOLDOWN_ACTIVE;
+					value = (protocol.ActionError)48;
 					break;
 				case 49:
-					value = protocol.ActionError.OLD_EVENT;
+					value = (protocol.ActionError)49;
 					break;
 				case 51:
-					value = protocol.ActionError.SERVER_FULL;
+					value = (protocol.ActionError)51;
 					break;
 				case 52:
-					value = protocol.ActionError.SERVER_TOO_FULL;
+					value = (protocol.ActionError)52;
 					break;
 				case 53:
-					value = protocol.ActionError.TARGET_NOT_IN_WORLD;
+					value = (protocol.ActionError)53;
 					break;
 				case 54:
-					value = protocol.ActionError.TARGET_USER_INDEX_NEGATIVE;
+					value = (protocol.ActionError)54;
 					break;
 				case 55:
-					value = protocol.ActionError.TOO_LITTLE_INACTIVITY;
+					value = (protocol.ActionError)55;
 					break;
 				case 56:
-					value = protocol.ActionError.TOO_MUCH_ACTIVITY;
+					value = (protocol.ActionError)56;
 					break;
 				case 57:
-					value = protocol.ActionError.TOO_MUCH_ACTIVITY_SENDING_ADMIN_MESSAGE;
+					value = (protocol.ActionError)57;
 					break;
 				case 58:
-					value = protocol.ActionError.TOO_MUCH_ACTIVITY_SENDING_PRIVATE_MESSAGE;
+					value = (protocol.ActionError)58;
 					break;
 				case 59:
-					value = protocol.ActionError.TOO_MUCH_ACTIVITY_SENDING_PUBLIC_MESSAGE;
+					value = (protocol.ActionError)59;
 					break;
 				case 60:
-					value = protocol.ActionError.TOO_MUCH_ACTIVITY_SENDING_SHOUT;
+					value = (protocol.ActionError)60;
 					break;
 				case 61:
-					value = protocol.ActionError.TOO_MUCH_ACTIVITY_SENDING_UPDATES;
+					value = (protocol.ActionError)61;
 					break;
 				case 62:
-					value = protocol.ActionError.TOO_MUCH_ACTIVITY_SENDING_USER_COMMAND;
+					value = (protocol.ActionError)62;
 					break;
 				case 63:
-					value = protocol.ActionError.USER_ALREADY_BANNED;
+					value = (protocol.ActionError)63;
 					break;
 				case 64:
-					value = protocol.ActionError.USER_NOT_BANNED;
+					value = (protocol.ActionError)64;
 					break;
 				case 65:
-					value = protocol.ActionError.USER_TOO_MUCH_PRIVATE_DATA;
+					value = (protocol.ActionError)65;
 					break;
 				case 66:
-					value = protocol.ActionError.VERSION_MISMATCH;
+					value = (protocol.ActionError)66;
 					break;
 				case 67:
-					value = protocol.ActionError.WORLD_FULL;
+					value = (protocol.ActionError)67;
 					break;
 				case 68:
-					value = protocol.ActionError.WORLD_HOLDER_HAS_MERGE_PENDING;
+					value = (protocol.ActionError)68;
 					break;
 				case 69:
-					value = protocol.ActionError.WORLD_HOLDER_NOT_ON_CURRENT_SERVER_VERSION;
+					value = (protocol.ActionError)69;
 					break;
 				case 70:
-					value = protocol.ActionError.WORLD_HOLDER_NOT_PREMIUM;
+					value = (protocol.ActionError)70;
 					break;
 				case 71:
-					value = protocol.ActionError.WORLD_NAME_REQUIRED;
+					value = (protocol.ActionError)71;
 					break;
 				case 72:
-					value = protocol.ActionError.WORLD_FULL_CCU_LIMIT;
+					value = (protocol.ActionError)72;
 					break;
 				case 73:
-					value = protocol.ActionError.NICKNAME_CONTAINS_RESERVED_WORD;
+					value = (protocol.ActionError)73;
 					break;
 				case 74:
-					value = protocol.ActionError.NICKNAME_MADE_UP_OF_RESERVED_WORDS;
+					value = (protocol.ActionError)74;
 					break;
 				case 75:
-					value = protocol.ActionError.ARGUMENT_OUT_OF_RANGE;
+					value = (protocol.ActionError)75;
 					break;
 				case 76:
-					value = protocol.ActionError.ACTION_ONLY_FOR_WEBAPP_SERVER;
+					value = (protocol.ActionError)76;
 					break;
 				case 77:
-					value = protocol.ActionError.ACTION_ONLY_FOR_WEBAPP_PROXY;
+					value = (protocol.ActionError)77;
 					break;
 				case 78:
-					value = protocol.ActionError.ACTION_ONLY_WHEN_REMOTE_USER_VERIFIED_AS_WEBAPP_PROXY;
+					value = (protocol.ActionError)78;
 					break;
 				case 79:
-					value = protocol.ActionError.USER_INDEX_UNAVAILABLE;
+					value = (protocol.ActionError)79;
 					break;
 				case 80:
-					value = protocol.ActionError.INVALID_IDENTITY_VERIFICATION_TOKEN;
+					value = (protocol.ActionError)80;
 					break;
 				case 81:
-					value = protocol.ActionError.INVALID_LOGIN_TOKEN;
+					value = (protocol.ActionError)81;
 					break;
 				case 82:
-					value = protocol.ActionError.LOGIN_TOKEN_EXPIRED;
+					value = (protocol.ActionError)82;
 					break;
 				case 83:
-					value = protocol.ActionError.ALWAYS_407;
+					value = (protocol.ActionError)83;
 					break;
 				case 84:
-					value = protocol.ActionError.ALWAYS_408;
+					value = (protocol.ActionError)84;
 					break;
 				case 85:
-					value = protocol.ActionError.FEATURE_NOT_AVAILABLE;
+					value = (protocol.ActionError)85;
 					break;
 				// An unrecognised error code aborts the whole read instead of being kept as
 				// extension data.
@@ -642,15 +642,15 @@ public sealed class LorleTix : TypeModel
 			TypeModel.ThrowUnexpectedSubtype(typeof(protocol.pRegisterSucceededEvent), ((object)obj).GetType());
 		}
 		protocol.pCredentialsType type = obj.type;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 		// Only GUEST→1 and FACEBOOK→2 are encodable. Any other pCredentialsType value throws after
 		// the field-1 header has been written.
 		switch (type)
 		{
-		case protocol.pCredentialsType.GUEST:
+		case (protocol.pCredentialsType)1:
 			ProtoWriter.WriteInt32(1, dest);
 			break;
-		case protocol.pCredentialsType.FACEBOOK:
+		case (protocol.pCredentialsType)2:
 			ProtoWriter.WriteInt32(2, dest);
 			break;
 		default:
@@ -702,10 +702,10 @@ public sealed class LorleTix : TypeModel
 				switch (rawValue)
 				{
 				case 1:
-					value = protocol.pCredentialsType.GUEST;
+					value = (protocol.pCredentialsType)1;
 					break;
 				case 2:
-					value = protocol.pCredentialsType.FACEBOOK;
+					value = (protocol.pCredentialsType)2;
 					break;
 				default:
 					source.ThrowEnumException(typeof(protocol.pCredentialsType), rawValue);
@@ -789,21 +789,21 @@ public sealed class LorleTix : TypeModel
 			TypeModel.ThrowUnexpectedSubtype(typeof(protocol.pRemoteLogoutEvent), ((object)obj).GetType());
 		}
 		protocol.pRemoteLogoutReason reason = obj.reason;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
-		// The wire values are KICKED=1, OTHER_LOGIN=2, SHUTDOWN=3 and SERVER_CLOSING=4. The Read
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
+		// The wire values are LOGIN_FROM_ANOTHER_CLIENT=1, USER_BANNED=2, USER_REMOVED=3 and IDLE_TIMEOUT=4. The Read
 		// switch must use the same mapping.
 		switch (reason)
 		{
-		case protocol.pRemoteLogoutReason.KICKED:
+		case (protocol.pRemoteLogoutReason)1:
 			ProtoWriter.WriteInt32(1, dest);
 			break;
-		case protocol.pRemoteLogoutReason.OTHER_LOGIN:
+		case (protocol.pRemoteLogoutReason)2:
 			ProtoWriter.WriteInt32(2, dest);
 			break;
-		case protocol.pRemoteLogoutReason.SHUTDOWN:
+		case (protocol.pRemoteLogoutReason)3:
 			ProtoWriter.WriteInt32(3, dest);
 			break;
-		case protocol.pRemoteLogoutReason.SERVER_CLOSING:
+		case (protocol.pRemoteLogoutReason)4:
 			ProtoWriter.WriteInt32(4, dest);
 			break;
 		// An unlisted reason throws after the field-1 header is already written.
@@ -836,16 +836,16 @@ public sealed class LorleTix : TypeModel
 				switch (rawValue)
 				{
 				case 1:
-					value = protocol.pRemoteLogoutReason.KICKED;
+					value = (protocol.pRemoteLogoutReason)1;
 					break;
 				case 2:
-					value = protocol.pRemoteLogoutReason.OTHER_LOGIN;
+					value = (protocol.pRemoteLogoutReason)2;
 					break;
 				case 3:
-					value = protocol.pRemoteLogoutReason.SHUTDOWN;
+					value = (protocol.pRemoteLogoutReason)3;
 					break;
 				case 4:
-					value = protocol.pRemoteLogoutReason.SERVER_CLOSING;
+					value = (protocol.pRemoteLogoutReason)4;
 					break;
 				default:
 					source.ThrowEnumException(typeof(protocol.pRemoteLogoutReason), rawValue);

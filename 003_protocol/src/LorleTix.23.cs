@@ -17,16 +17,16 @@ public sealed partial class LorleTix : TypeModel
         ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         switch (value)
         {
-            case pRemoteLogoutReason.SameLogin:
+            case (pRemoteLogoutReason)1:
                 ProtoWriter.WriteInt32(1, writer);
                 break;
-            case pRemoteLogoutReason.Kicked:
+            case (pRemoteLogoutReason)2:
                 ProtoWriter.WriteInt32(2, writer);
                 break;
-            case pRemoteLogoutReason.AccessDenied:
+            case (pRemoteLogoutReason)3:
                 ProtoWriter.WriteInt32(3, writer);
                 break;
-            case pRemoteLogoutReason.Other:
+            case (pRemoteLogoutReason)4:
                 ProtoWriter.WriteInt32(4, writer);
                 break;
             default:
@@ -48,19 +48,19 @@ public sealed partial class LorleTix : TypeModel
         var rawValue = reader.ReadInt32();
         if (rawValue == 1)
         {
-            result = pRemoteLogoutReason.SameLogin;
+            result = (pRemoteLogoutReason)1;
         }
         else if (rawValue == 2)
         {
-            result = pRemoteLogoutReason.Kicked;
+            result = (pRemoteLogoutReason)2;
         }
         else if (rawValue == 3)
         {
-            result = pRemoteLogoutReason.AccessDenied;
+            result = (pRemoteLogoutReason)3;
         }
         else if (rawValue == 4)
         {
-            result = pRemoteLogoutReason.Other;
+            result = (pRemoteLogoutReason)4;
         }
         else
         {
@@ -215,250 +215,250 @@ public sealed partial class LorleTix : TypeModel
         ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         switch (error_code)
         {
-            case ActionError.NULL:
+            case (ActionError)1:
                 ProtoWriter.WriteInt32(1, writer);
                 break;
-            case ActionError.ARGS_MISSING:
+            case (ActionError)2:
                 ProtoWriter.WriteInt32(2, writer);
                 break;
-            case ActionError.BAD_ARG:
+            case (ActionError)3:
                 ProtoWriter.WriteInt32(3, writer);
                 break;
-            case ActionError.CHAT_ARG_MISSING:
+            case (ActionError)4:
                 ProtoWriter.WriteInt32(4, writer);
                 break;
-            case ActionError.CHAT_PORTAL_LOCK:
+            case (ActionError)5:
                 ProtoWriter.WriteInt32(5, writer);
                 break;
-            case ActionError.TEST_ARG_MISSING:
+            case (ActionError)7:
                 ProtoWriter.WriteInt32(7, writer);
                 break;
-            case ActionError.TEST_BAD_ARG:
+            case (ActionError)8:
                 ProtoWriter.WriteInt32(8, writer);
                 break;
-            case ActionError.RESPAWN_NO_IDLE:
+            case (ActionError)9:
                 ProtoWriter.WriteInt32(9, writer);
                 break;
-            case ActionError.RESPAWN_NO_CLASS:
+            case (ActionError)10:
                 ProtoWriter.WriteInt32(10, writer);
                 break;
-            case ActionError.RESPAWN_NO_INVENTORY:
+            case (ActionError)11:
                 ProtoWriter.WriteInt32(11, writer);
                 break;
-            case ActionError.RESPAWN_NO_TIMER:
+            case (ActionError)12:
                 ProtoWriter.WriteInt32(12, writer);
                 break;
-            case ActionError.WHOIS_TOO_MANY_ARGS:
+            case (ActionError)13:
                 ProtoWriter.WriteInt32(13, writer);
                 break;
-            case ActionError.PVAR_NOT_FOUND:
+            case (ActionError)14:
                 ProtoWriter.WriteInt32(14, writer);
                 break;
-            case ActionError.NO_SPACE:
+            case (ActionError)15:
                 ProtoWriter.WriteInt32(15, writer);
                 break;
-            case ActionError.NOT_STANDING:
+            case (ActionError)16:
                 ProtoWriter.WriteInt32(16, writer);
                 break;
-            case ActionError.BIOME_ARG_MISSING:
+            case (ActionError)17:
                 ProtoWriter.WriteInt32(17, writer);
                 break;
-            case ActionError.BIOME_NO_PERMISSION:
+            case (ActionError)18:
                 ProtoWriter.WriteInt32(18, writer);
                 break;
-            case ActionError.BIOME_NO_PERMISSION_NEARBY:
+            case (ActionError)19:
                 ProtoWriter.WriteInt32(19, writer);
                 break;
-            case ActionError.BIOME_NO_PERMISSION_VOLUME:
+            case (ActionError)20:
                 ProtoWriter.WriteInt32(20, writer);
                 break;
-            case ActionError.BIOME_ALREADY_RENTED:
+            case (ActionError)21:
                 ProtoWriter.WriteInt32(21, writer);
                 break;
-            case ActionError.BIOME_NO_ADMIN:
+            case (ActionError)22:
                 ProtoWriter.WriteInt32(22, writer);
                 break;
-            case ActionError.BIOME_CHUNK_ARG_MISSING:
+            case (ActionError)23:
                 ProtoWriter.WriteInt32(23, writer);
                 break;
-            case ActionError.BIOME_ARG_INVALID:
+            case (ActionError)25:
                 ProtoWriter.WriteInt32(25, writer);
                 break;
-            case ActionError.BIOME_BRUSH_NEW:
+            case (ActionError)26:
                 ProtoWriter.WriteInt32(26, writer);
                 break;
-            case ActionError.BIOME_BRUSH_NO_INIT:
+            case (ActionError)27:
                 ProtoWriter.WriteInt32(27, writer);
                 break;
-            case ActionError.BIOME_NO_CHUNK:
+            case (ActionError)28:
                 ProtoWriter.WriteInt32(28, writer);
                 break;
-            case ActionError.BIOME_RENTED_CHUNK:
+            case (ActionError)29:
                 ProtoWriter.WriteInt32(29, writer);
                 break;
-            case ActionError.BIOME_MULTI_EDITOR_CREATE_CHUNK:
+            case (ActionError)30:
                 ProtoWriter.WriteInt32(30, writer);
                 break;
-            case ActionError.BIOME_MULTI_EDITOR_NO_CHUNK:
+            case (ActionError)31:
                 ProtoWriter.WriteInt32(31, writer);
                 break;
-            case ActionError.BIOME_MULTI_EDITOR_MAX_CHUNKS:
+            case (ActionError)32:
                 ProtoWriter.WriteInt32(32, writer);
                 break;
-            case ActionError.BIOME_MULTI_EDITOR_ALREADY_ON:
+            case (ActionError)33:
                 ProtoWriter.WriteInt32(33, writer);
                 break;
-            case ActionError.CONTAINER_ARG_MISSING:
+            case (ActionError)34:
                 ProtoWriter.WriteInt32(34, writer);
                 break;
-            case ActionError.ARGS_EMPTY:
+            case (ActionError)35:
                 ProtoWriter.WriteInt32(35, writer);
                 break;
-            case ActionError.COMMAND_ALIAS_CREATION_FAILED:
+            case (ActionError)36:
                 ProtoWriter.WriteInt32(36, writer);
                 break;
-            case ActionError.COMMAND_ALIAS_DELETION_FAILED:
+            case (ActionError)37:
                 ProtoWriter.WriteInt32(37, writer);
                 break;
-            case ActionError.BIOME_NOISE_NO_CHUNK:
+            case (ActionError)38:
                 ProtoWriter.WriteInt32(38, writer);
                 break;
-            case ActionError.BIOME_NOISE_RENTED_CHUNK:
+            case (ActionError)39:
                 ProtoWriter.WriteInt32(39, writer);
                 break;
-            case ActionError.RENT_NO_CHUNKS:
+            case (ActionError)40:
                 ProtoWriter.WriteInt32(40, writer);
                 break;
-            case ActionError.RENT_DAYS_OUT_OF_RANGE:
+            case (ActionError)41:
                 ProtoWriter.WriteInt32(41, writer);
                 break;
-            case ActionError.RENT_ALREADY_RENTED:
+            case (ActionError)42:
                 ProtoWriter.WriteInt32(42, writer);
                 break;
-            case ActionError.RENT_NO_PERMISSION:
+            case (ActionError)43:
                 ProtoWriter.WriteInt32(43, writer);
                 break;
-            case ActionError.RENT_BUSY:
+            case (ActionError)44:
                 ProtoWriter.WriteInt32(44, writer);
                 break;
-            case ActionError.BIOME_NOISE_CANT_MODIFY_RENT:
+            case (ActionError)45:
                 ProtoWriter.WriteInt32(45, writer);
                 break;
-            case ActionError.ZONE_NO_PERMISSION:
+            case (ActionError)46:
                 ProtoWriter.WriteInt32(46, writer);
                 break;
-            case ActionError.CHAT_PORTAL_NOT_ADMIN:
+            case (ActionError)47:
                 ProtoWriter.WriteInt32(47, writer);
                 break;
-            case ActionError.PORTAL_NO_PERMISSION:
+            case (ActionError)48:
                 ProtoWriter.WriteInt32(48, writer);
                 break;
-            case ActionError.NO_PERMISSION:
+            case (ActionError)49:
                 ProtoWriter.WriteInt32(49, writer);
                 break;
-            case ActionError.TEST_PVAR_NOT_FOUND:
+            case (ActionError)51:
                 ProtoWriter.WriteInt32(51, writer);
                 break;
-            case ActionError.TEST_ACL_ADD:
+            case (ActionError)52:
                 ProtoWriter.WriteInt32(52, writer);
                 break;
-            case ActionError.TEST_ACL_REMOVE:
+            case (ActionError)53:
                 ProtoWriter.WriteInt32(53, writer);
                 break;
-            case ActionError.TEST_ACL_LOOKUP:
+            case (ActionError)54:
                 ProtoWriter.WriteInt32(54, writer);
                 break;
-            case ActionError.TEST_TELEPORT:
+            case (ActionError)55:
                 ProtoWriter.WriteInt32(55, writer);
                 break;
-            case ActionError.TEST_TELEPORT_OFFLINE:
+            case (ActionError)56:
                 ProtoWriter.WriteInt32(56, writer);
                 break;
-            case ActionError.TEST_TELEPORT_PLAYER_ARG:
+            case (ActionError)57:
                 ProtoWriter.WriteInt32(57, writer);
                 break;
-            case ActionError.ITEM_ENTITY_HANDLER_MISSING_ARG:
+            case (ActionError)58:
                 ProtoWriter.WriteInt32(58, writer);
                 break;
-            case ActionError.ITEM_ENTITY_HANDLER_BAD_TYPE:
+            case (ActionError)59:
                 ProtoWriter.WriteInt32(59, writer);
                 break;
-            case ActionError.TELE_REQUESTS_BAD_TARGET_TYPE:
+            case (ActionError)60:
                 ProtoWriter.WriteInt32(60, writer);
                 break;
-            case ActionError.TELE_REQUESTS_BAD_RESPONSE_TYPE:
+            case (ActionError)61:
                 ProtoWriter.WriteInt32(61, writer);
                 break;
-            case ActionError.TELE_REQUESTS_REQUEST_FULL:
+            case (ActionError)62:
                 ProtoWriter.WriteInt32(62, writer);
                 break;
-            case ActionError.DEATH_MARKER_LACK_OF_BOOLOBERY:
+            case (ActionError)63:
                 ProtoWriter.WriteInt32(63, writer);
                 break;
-            case ActionError.DEATH_MARKER_BAD_USER_DATA:
+            case (ActionError)64:
                 ProtoWriter.WriteInt32(64, writer);
                 break;
-            case ActionError.DEATH_MARKER_0_LIFE:
+            case (ActionError)65:
                 ProtoWriter.WriteInt32(65, writer);
                 break;
-            case ActionError.DEATH_MARKER_MAX_BONKERS:
+            case (ActionError)66:
                 ProtoWriter.WriteInt32(66, writer);
                 break;
-            case ActionError.RETURN_MARKER_MAX_BONKERS:
+            case (ActionError)67:
                 ProtoWriter.WriteInt32(67, writer);
                 break;
-            case ActionError.RETURN_MARKER_BAD_USER_DATA:
+            case (ActionError)68:
                 ProtoWriter.WriteInt32(68, writer);
                 break;
-            case ActionError.DISPLAY_BOARD_MISSING_INFORMATION:
+            case (ActionError)69:
                 ProtoWriter.WriteInt32(69, writer);
                 break;
-            case ActionError.DISPLAY_BOARD_BAD_BOOLOBER:
+            case (ActionError)70:
                 ProtoWriter.WriteInt32(70, writer);
                 break;
-            case ActionError.DISPLAY_BOARD_BAD_VOLUME:
+            case (ActionError)71:
                 ProtoWriter.WriteInt32(71, writer);
                 break;
-            case ActionError.DISPLAY_BOARD_BAD_SURFACE:
+            case (ActionError)72:
                 ProtoWriter.WriteInt32(72, writer);
                 break;
-            case ActionError.INFECTED_PERMISSIONS:
+            case (ActionError)73:
                 ProtoWriter.WriteInt32(73, writer);
                 break;
-            case ActionError.INFECTED_BAD_TYPE:
+            case (ActionError)74:
                 ProtoWriter.WriteInt32(74, writer);
                 break;
-            case ActionError.DELETER_ERROR_LISTING_TARGETS:
+            case (ActionError)75:
                 ProtoWriter.WriteInt32(75, writer);
                 break;
-            case ActionError.DELETER_ERROR_DELETE_TARGET:
+            case (ActionError)76:
                 ProtoWriter.WriteInt32(76, writer);
                 break;
-            case ActionError.DELETER_ERROR_FIND_TARGET:
+            case (ActionError)77:
                 ProtoWriter.WriteInt32(77, writer);
                 break;
-            case ActionError.BOOMEROIDS_BAD_PERMISSIONS:
+            case (ActionError)78:
                 ProtoWriter.WriteInt32(78, writer);
                 break;
-            case ActionError.BOOMEROIDS_BAD_SETTING:
+            case (ActionError)79:
                 ProtoWriter.WriteInt32(79, writer);
                 break;
-            case ActionError.BOOMEROIDS_NO_PLAYER:
+            case (ActionError)80:
                 ProtoWriter.WriteInt32(80, writer);
                 break;
-            case ActionError.PROFILE_LACK_OF_BOOLOBERY:
+            case (ActionError)81:
                 ProtoWriter.WriteInt32(81, writer);
                 break;
-            case ActionError.PROFILE_BAD_USER_DATA:
+            case (ActionError)82:
                 ProtoWriter.WriteInt32(82, writer);
                 break;
-            case ActionError.PROFILE_NOT_ACCESSIBLE:
+            case (ActionError)83:
                 ProtoWriter.WriteInt32(83, writer);
                 break;
-            case ActionError.PROFILE_INVOLVED_BOOLOBERY:
+            case (ActionError)84:
                 ProtoWriter.WriteInt32(84, writer);
                 break;
-            case ActionError.SNAPSHOT_INVALID_STATE:
+            case (ActionError)85:
                 ProtoWriter.WriteInt32(85, writer);
                 break;
             // Members without a mapping throw, instead of falling back to a default code.
@@ -494,250 +494,250 @@ public sealed partial class LorleTix : TypeModel
                 switch (rawValue)
                 {
                     case 1:
-                        errorCode = ActionError.NULL;
+                        errorCode = (ActionError)1;
                         break;
                     case 2:
-                        errorCode = ActionError.ARGS_MISSING;
+                        errorCode = (ActionError)2;
                         break;
                     case 3:
-                        errorCode = ActionError.BAD_ARG;
+                        errorCode = (ActionError)3;
                         break;
                     case 4:
-                        errorCode = ActionError.CHAT_ARG_MISSING;
+                        errorCode = (ActionError)4;
                         break;
                     case 5:
-                        errorCode = ActionError.CHAT_PORTAL_LOCK;
+                        errorCode = (ActionError)5;
                         break;
                     case 7:
-                        errorCode = ActionError.TEST_ARG_MISSING;
+                        errorCode = (ActionError)7;
                         break;
                     case 8:
-                        errorCode = ActionError.TEST_BAD_ARG;
+                        errorCode = (ActionError)8;
                         break;
                     case 9:
-                        errorCode = ActionError.RESPAWN_NO_IDLE;
+                        errorCode = (ActionError)9;
                         break;
                     case 10:
-                        errorCode = ActionError.RESPAWN_NO_CLASS;
+                        errorCode = (ActionError)10;
                         break;
                     case 11:
-                        errorCode = ActionError.RESPAWN_NO_INVENTORY;
+                        errorCode = (ActionError)11;
                         break;
                     case 12:
-                        errorCode = ActionError.RESPAWN_NO_TIMER;
+                        errorCode = (ActionError)12;
                         break;
                     case 13:
-                        errorCode = ActionError.WHOIS_TOO_MANY_ARGS;
+                        errorCode = (ActionError)13;
                         break;
                     case 14:
-                        errorCode = ActionError.PVAR_NOT_FOUND;
+                        errorCode = (ActionError)14;
                         break;
                     case 15:
-                        errorCode = ActionError.NO_SPACE;
+                        errorCode = (ActionError)15;
                         break;
                     case 16:
-                        errorCode = ActionError.NOT_STANDING;
+                        errorCode = (ActionError)16;
                         break;
                     case 17:
-                        errorCode = ActionError.BIOME_ARG_MISSING;
+                        errorCode = (ActionError)17;
                         break;
                     case 18:
-                        errorCode = ActionError.BIOME_NO_PERMISSION;
+                        errorCode = (ActionError)18;
                         break;
                     case 19:
-                        errorCode = ActionError.BIOME_NO_PERMISSION_NEARBY;
+                        errorCode = (ActionError)19;
                         break;
                     case 20:
-                        errorCode = ActionError.BIOME_NO_PERMISSION_VOLUME;
+                        errorCode = (ActionError)20;
                         break;
                     case 21:
-                        errorCode = ActionError.BIOME_ALREADY_RENTED;
+                        errorCode = (ActionError)21;
                         break;
                     case 22:
-                        errorCode = ActionError.BIOME_NO_ADMIN;
+                        errorCode = (ActionError)22;
                         break;
                     case 23:
-                        errorCode = ActionError.BIOME_CHUNK_ARG_MISSING;
+                        errorCode = (ActionError)23;
                         break;
                     case 25:
-                        errorCode = ActionError.BIOME_ARG_INVALID;
+                        errorCode = (ActionError)25;
                         break;
                     case 26:
-                        errorCode = ActionError.BIOME_BRUSH_NEW;
+                        errorCode = (ActionError)26;
                         break;
                     case 27:
-                        errorCode = ActionError.BIOME_BRUSH_NO_INIT;
+                        errorCode = (ActionError)27;
                         break;
                     case 28:
-                        errorCode = ActionError.BIOME_NO_CHUNK;
+                        errorCode = (ActionError)28;
                         break;
                     case 29:
-                        errorCode = ActionError.BIOME_RENTED_CHUNK;
+                        errorCode = (ActionError)29;
                         break;
                     case 30:
-                        errorCode = ActionError.BIOME_MULTI_EDITOR_CREATE_CHUNK;
+                        errorCode = (ActionError)30;
                         break;
                     case 31:
-                        errorCode = ActionError.BIOME_MULTI_EDITOR_NO_CHUNK;
+                        errorCode = (ActionError)31;
                         break;
                     case 32:
-                        errorCode = ActionError.BIOME_MULTI_EDITOR_MAX_CHUNKS;
+                        errorCode = (ActionError)32;
                         break;
                     case 33:
-                        errorCode = ActionError.BIOME_MULTI_EDITOR_ALREADY_ON;
+                        errorCode = (ActionError)33;
                         break;
                     case 34:
-                        errorCode = ActionError.CONTAINER_ARG_MISSING;
+                        errorCode = (ActionError)34;
                         break;
                     case 35:
-                        errorCode = ActionError.ARGS_EMPTY;
+                        errorCode = (ActionError)35;
                         break;
                     case 36:
-                        errorCode = ActionError.COMMAND_ALIAS_CREATION_FAILED;
+                        errorCode = (ActionError)36;
                         break;
                     case 37:
-                        errorCode = ActionError.COMMAND_ALIAS_DELETION_FAILED;
+                        errorCode = (ActionError)37;
                         break;
                     case 38:
-                        errorCode = ActionError.BIOME_NOISE_NO_CHUNK;
+                        errorCode = (ActionError)38;
                         break;
                     case 39:
-                        errorCode = ActionError.BIOME_NOISE_RENTED_CHUNK;
+                        errorCode = (ActionError)39;
                         break;
                     case 40:
-                        errorCode = ActionError.RENT_NO_CHUNKS;
+                        errorCode = (ActionError)40;
                         break;
                     case 41:
-                        errorCode = ActionError.RENT_DAYS_OUT_OF_RANGE;
+                        errorCode = (ActionError)41;
                         break;
                     case 42:
-                        errorCode = ActionError.RENT_ALREADY_RENTED;
+                        errorCode = (ActionError)42;
                         break;
                     case 43:
-                        errorCode = ActionError.RENT_NO_PERMISSION;
+                        errorCode = (ActionError)43;
                         break;
                     case 44:
-                        errorCode = ActionError.RENT_BUSY;
+                        errorCode = (ActionError)44;
                         break;
                     case 45:
-                        errorCode = ActionError.BIOME_NOISE_CANT_MODIFY_RENT;
+                        errorCode = (ActionError)45;
                         break;
                     case 46:
-                        errorCode = ActionError.ZONE_NO_PERMISSION;
+                        errorCode = (ActionError)46;
                         break;
                     case 47:
-                        errorCode = ActionError.CHAT_PORTAL_NOT_ADMIN;
+                        errorCode = (ActionError)47;
                         break;
                     case 48:
-                        errorCode = ActionError.PORTAL_NO_PERMISSION;
+                        errorCode = (ActionError)48;
                         break;
                     case 49:
-                        errorCode = ActionError.NO_PERMISSION;
+                        errorCode = (ActionError)49;
                         break;
                     case 51:
-                        errorCode = ActionError.TEST_PVAR_NOT_FOUND;
+                        errorCode = (ActionError)51;
                         break;
                     case 52:
-                        errorCode = ActionError.TEST_ACL_ADD;
+                        errorCode = (ActionError)52;
                         break;
                     case 53:
-                        errorCode = ActionError.TEST_ACL_REMOVE;
+                        errorCode = (ActionError)53;
                         break;
                     case 54:
-                        errorCode = ActionError.TEST_ACL_LOOKUP;
+                        errorCode = (ActionError)54;
                         break;
                     case 55:
-                        errorCode = ActionError.TEST_TELEPORT;
+                        errorCode = (ActionError)55;
                         break;
                     case 56:
-                        errorCode = ActionError.TEST_TELEPORT_OFFLINE;
+                        errorCode = (ActionError)56;
                         break;
                     case 57:
-                        errorCode = ActionError.TEST_TELEPORT_PLAYER_ARG;
+                        errorCode = (ActionError)57;
                         break;
                     case 58:
-                        errorCode = ActionError.ITEM_ENTITY_HANDLER_MISSING_ARG;
+                        errorCode = (ActionError)58;
                         break;
                     case 59:
-                        errorCode = ActionError.ITEM_ENTITY_HANDLER_BAD_TYPE;
+                        errorCode = (ActionError)59;
                         break;
                     case 60:
-                        errorCode = ActionError.TELE_REQUESTS_BAD_TARGET_TYPE;
+                        errorCode = (ActionError)60;
                         break;
                     case 61:
-                        errorCode = ActionError.TELE_REQUESTS_BAD_RESPONSE_TYPE;
+                        errorCode = (ActionError)61;
                         break;
                     case 62:
-                        errorCode = ActionError.TELE_REQUESTS_REQUEST_FULL;
+                        errorCode = (ActionError)62;
                         break;
                     case 63:
-                        errorCode = ActionError.DEATH_MARKER_LACK_OF_BOOLOBERY;
+                        errorCode = (ActionError)63;
                         break;
                     case 64:
-                        errorCode = ActionError.DEATH_MARKER_BAD_USER_DATA;
+                        errorCode = (ActionError)64;
                         break;
                     case 65:
-                        errorCode = ActionError.DEATH_MARKER_0_LIFE;
+                        errorCode = (ActionError)65;
                         break;
                     case 66:
-                        errorCode = ActionError.DEATH_MARKER_MAX_BONKERS;
+                        errorCode = (ActionError)66;
                         break;
                     case 67:
-                        errorCode = ActionError.RETURN_MARKER_MAX_BONKERS;
+                        errorCode = (ActionError)67;
                         break;
                     case 68:
-                        errorCode = ActionError.RETURN_MARKER_BAD_USER_DATA;
+                        errorCode = (ActionError)68;
                         break;
                     case 69:
-                        errorCode = ActionError.DISPLAY_BOARD_MISSING_INFORMATION;
+                        errorCode = (ActionError)69;
                         break;
                     case 70:
-                        errorCode = ActionError.DISPLAY_BOARD_BAD_BOOLOBER;
+                        errorCode = (ActionError)70;
                         break;
                     case 71:
-                        errorCode = ActionError.DISPLAY_BOARD_BAD_VOLUME;
+                        errorCode = (ActionError)71;
                         break;
                     case 72:
-                        errorCode = ActionError.DISPLAY_BOARD_BAD_SURFACE;
+                        errorCode = (ActionError)72;
                         break;
                     case 73:
-                        errorCode = ActionError.INFECTED_PERMISSIONS;
+                        errorCode = (ActionError)73;
                         break;
                     case 74:
-                        errorCode = ActionError.INFECTED_BAD_TYPE;
+                        errorCode = (ActionError)74;
                         break;
                     case 75:
-                        errorCode = ActionError.DELETER_ERROR_LISTING_TARGETS;
+                        errorCode = (ActionError)75;
                         break;
                     case 76:
-                        errorCode = ActionError.DELETER_ERROR_DELETE_TARGET;
+                        errorCode = (ActionError)76;
                         break;
                     case 77:
-                        errorCode = ActionError.DELETER_ERROR_FIND_TARGET;
+                        errorCode = (ActionError)77;
                         break;
                     case 78:
-                        errorCode = ActionError.BOOMEROIDS_BAD_PERMISSIONS;
+                        errorCode = (ActionError)78;
                         break;
                     case 79:
-                        errorCode = ActionError.BOOMEROIDS_BAD_SETTING;
+                        errorCode = (ActionError)79;
                         break;
                     case 80:
-                        errorCode = ActionError.BOOMEROIDS_NO_PLAYER;
+                        errorCode = (ActionError)80;
                         break;
                     case 81:
-                        errorCode = ActionError.PROFILE_LACK_OF_BOOLOBERY;
+                        errorCode = (ActionError)81;
                         break;
                     case 82:
-                        errorCode = ActionError.PROFILE_BAD_USER_DATA;
+                        errorCode = (ActionError)82;
                         break;
                     case 83:
-                        errorCode = ActionError.PROFILE_NOT_ACCESSIBLE;
+                        errorCode = (ActionError)83;
                         break;
                     case 84:
-                        errorCode = ActionError.PROFILE_INVOLVED_BOOLOBERY;
+                        errorCode = (ActionError)84;
                         break;
                     case 85:
-                        errorCode = ActionError.SNAPSHOT_INVALID_STATE;
+                        errorCode = (ActionError)85;
                         break;
                     default:
                         reader.ThrowEnumException(typeof(ActionError), rawValue);

@@ -208,250 +208,250 @@ public sealed partial class LorleTix : TypeModel
 		// error.
 		switch (error_code)
 		{
-			case global::protocol.ActionError.NONE:
+			case (global::protocol.ActionError)1:
 				ProtoWriter.WriteInt32(1, writer);
 				break;
-			case global::protocol.ActionError.INVALID_CLIENT_VERSION:
+			case (global::protocol.ActionError)2:
 				ProtoWriter.WriteInt32(2, writer);
 				break;
-			case global::protocol.ActionError.NAME_TAKEN:
+			case (global::protocol.ActionError)3:
 				ProtoWriter.WriteInt32(3, writer);
 				break;
-			case global::protocol.ActionError.INVALID_NODE_RELATION:
+			case (global::protocol.ActionError)4:
 				ProtoWriter.WriteInt32(4, writer);
 				break;
-			case global::protocol.ActionError.JOB_CANCELED:
+			case (global::protocol.ActionError)5:
 				ProtoWriter.WriteInt32(5, writer);
 				break;
-			case global::protocol.ActionError.JOB_TERMINATED:
+			case (global::protocol.ActionError)7:
 				ProtoWriter.WriteInt32(7, writer);
 				break;
-			case global::protocol.ActionError.COMMAND_ID_EXPIRED:
+			case (global::protocol.ActionError)8:
 				ProtoWriter.WriteInt32(8, writer);
 				break;
-			case global::protocol.ActionError.INVALID_DO_OPERATION_JOB_ID:
+			case (global::protocol.ActionError)9:
 				ProtoWriter.WriteInt32(9, writer);
 				break;
-			case global::protocol.ActionError.NO_CORRESPONDING_RUNNING_JOB:
+			case (global::protocol.ActionError)10:
 				ProtoWriter.WriteInt32(10, writer);
 				break;
-			case global::protocol.ActionError.MAX_NODES_COUNT_REACHED:
+			case (global::protocol.ActionError)11:
 				ProtoWriter.WriteInt32(11, writer);
 				break;
-			case global::protocol.ActionError.INVALID_COMMAND:
+			case (global::protocol.ActionError)12:
 				ProtoWriter.WriteInt32(12, writer);
 				break;
-			case global::protocol.ActionError.NULL_ARG:
+			case (global::protocol.ActionError)13:
 				ProtoWriter.WriteInt32(13, writer);
 				break;
-			case global::protocol.ActionError.INVALID_DIRECTION_ENUM_VALUE:
+			case (global::protocol.ActionError)14:
 				ProtoWriter.WriteInt32(14, writer);
 				break;
-			case global::protocol.ActionError.AVATAR_UPDATE_FORBIDDEN:
+			case (global::protocol.ActionError)15:
 				ProtoWriter.WriteInt32(15, writer);
 				break;
-			case global::protocol.ActionError.INVALID_ARG:
+			case (global::protocol.ActionError)16:
 				ProtoWriter.WriteInt32(16, writer);
 				break;
-			case global::protocol.ActionError.JOB_TERMINATION_FORBIDDEN:
+			case (global::protocol.ActionError)17:
 				ProtoWriter.WriteInt32(17, writer);
 				break;
-			case global::protocol.ActionError.SERVER_ERROR:
+			case (global::protocol.ActionError)18:
 				ProtoWriter.WriteInt32(18, writer);
 				break;
-			case global::protocol.ActionError.COMMAND_ID_ALREADY_EXISTS:
+			case (global::protocol.ActionError)19:
 				ProtoWriter.WriteInt32(19, writer);
 				break;
-			case global::protocol.ActionError.ARG_SIZE_TOO_LARGE:
+			case (global::protocol.ActionError)20:
 				ProtoWriter.WriteInt32(20, writer);
 				break;
-			case global::protocol.ActionError.INVALID_SIGNATURE:
+			case (global::protocol.ActionError)21:
 				ProtoWriter.WriteInt32(21, writer);
 				break;
-			case global::protocol.ActionError.PUBLIC_ID_TAKEN:
+			case (global::protocol.ActionError)22:
 				ProtoWriter.WriteInt32(22, writer);
 				break;
-			case global::protocol.ActionError.TOO_MANY_USER_TAGS:
+			case (global::protocol.ActionError)23:
 				ProtoWriter.WriteInt32(23, writer);
 				break;
-			case global::protocol.ActionError.USER_TAG_TOO_LONG:
+			case (global::protocol.ActionError)25:
 				ProtoWriter.WriteInt32(25, writer);
 				break;
-			case global::protocol.ActionError.INVALID_USER_PUBLIC_ID:
+			case (global::protocol.ActionError)26:
 				ProtoWriter.WriteInt32(26, writer);
 				break;
-			case global::protocol.ActionError.INVALID_USER_TAG:
+			case (global::protocol.ActionError)27:
 				ProtoWriter.WriteInt32(27, writer);
 				break;
-			case global::protocol.ActionError.DUPLICATE_USER_TAG:
+			case (global::protocol.ActionError)28:
 				ProtoWriter.WriteInt32(28, writer);
 				break;
-			case global::protocol.ActionError.BLECK_LIST_LIMIT_EXCEEDED:
+			case (global::protocol.ActionError)29:
 				ProtoWriter.WriteInt32(29, writer);
 				break;
-			case global::protocol.ActionError.BLECK_LIST_ITEM_TOO_LONG:
+			case (global::protocol.ActionError)30:
 				ProtoWriter.WriteInt32(30, writer);
 				break;
-			case global::protocol.ActionError.INVALID_BLECK_LIST_ITEM:
+			case (global::protocol.ActionError)31:
 				ProtoWriter.WriteInt32(31, writer);
 				break;
-			case global::protocol.ActionError.RATE_EXCEEDED:
+			case (global::protocol.ActionError)32:
 				ProtoWriter.WriteInt32(32, writer);
 				break;
-			case global::protocol.ActionError.CROSS_NODE_TELEPORT_FAILED:
+			case (global::protocol.ActionError)33:
 				ProtoWriter.WriteInt32(33, writer);
 				break;
-			case global::protocol.ActionError.INVALID_INTEREST_POINT_ID:
+			case (global::protocol.ActionError)34:
 				ProtoWriter.WriteInt32(34, writer);
 				break;
-			case global::protocol.ActionError.INVALID_INTEREST_POINT:
+			case (global::protocol.ActionError)35:
 				ProtoWriter.WriteInt32(35, writer);
 				break;
-			case global::protocol.ActionError.INTEREST_POINT_NOT_VISIBLE:
+			case (global::protocol.ActionError)36:
 				ProtoWriter.WriteInt32(36, writer);
 				break;
-			case global::protocol.ActionError.INVALID_INTEREST_POINT_ANGLE:
+			case (global::protocol.ActionError)37:
 				ProtoWriter.WriteInt32(37, writer);
 				break;
-			case global::protocol.ActionError.INVALID_INTEREST_POINT_ATLAS_INDEX:
+			case (global::protocol.ActionError)38:
 				ProtoWriter.WriteInt32(38, writer);
 				break;
-			case global::protocol.ActionError.INVALID_INTEREST_POINT_NODE_ID:
+			case (global::protocol.ActionError)39:
 				ProtoWriter.WriteInt32(39, writer);
 				break;
-			case global::protocol.ActionError.INVALID_INTEREST_POINT_POSITION:
+			case (global::protocol.ActionError)40:
 				ProtoWriter.WriteInt32(40, writer);
 				break;
-			case global::protocol.ActionError.INVALID_INTEREST_POINT_TYPE:
+			case (global::protocol.ActionError)41:
 				ProtoWriter.WriteInt32(41, writer);
 				break;
-			case global::protocol.ActionError.INVALID_INTEREST_POINT_TITLE:
+			case (global::protocol.ActionError)42:
 				ProtoWriter.WriteInt32(42, writer);
 				break;
-			case global::protocol.ActionError.INVALID_INTEREST_POINT_DESCRIPTION:
+			case (global::protocol.ActionError)43:
 				ProtoWriter.WriteInt32(43, writer);
 				break;
-			case global::protocol.ActionError.ATLAS_LIMIT_EXCEEDED:
+			case (global::protocol.ActionError)44:
 				ProtoWriter.WriteInt32(44, writer);
 				break;
-			case global::protocol.ActionError.APPEARANCE_CHANGES_NOT_SUPPORTED:
+			case (global::protocol.ActionError)45:
 				ProtoWriter.WriteInt32(45, writer);
 				break;
-			case global::protocol.ActionError.USER_ID_TOO_LONG:
+			case (global::protocol.ActionError)46:
 				ProtoWriter.WriteInt32(46, writer);
 				break;
-			case global::protocol.ActionError.INVALID_GATEWAY_ID:
+			case (global::protocol.ActionError)47:
 				ProtoWriter.WriteInt32(47, writer);
 				break;
-			case global::protocol.ActionError.INVALID_GATEWAY_NODE_TYPE:
+			case (global::protocol.ActionError)48:
 				ProtoWriter.WriteInt32(48, writer);
 				break;
-			case global::protocol.ActionError.CAN_NOT_UPDATE_GATEWAY:
+			case (global::protocol.ActionError)49:
 				ProtoWriter.WriteInt32(49, writer);
 				break;
-			case global::protocol.ActionError.INVALID_PRIVILEGE_GROUP:
+			case (global::protocol.ActionError)51:
 				ProtoWriter.WriteInt32(51, writer);
 				break;
-			case global::protocol.ActionError.INVALID_PRIVILEGE_GROUP_LEVEL:
+			case (global::protocol.ActionError)52:
 				ProtoWriter.WriteInt32(52, writer);
 				break;
-			case global::protocol.ActionError.ACCESS_DENIED:
+			case (global::protocol.ActionError)53:
 				ProtoWriter.WriteInt32(53, writer);
 				break;
-			case global::protocol.ActionError.INVALID_OPERATION:
+			case (global::protocol.ActionError)54:
 				ProtoWriter.WriteInt32(54, writer);
 				break;
-			case global::protocol.ActionError.SERVICE_PROVIDER_OBJECT_ALREADY_EXISTS:
+			case (global::protocol.ActionError)55:
 				ProtoWriter.WriteInt32(55, writer);
 				break;
-			case global::protocol.ActionError.USER_ACCOUNT_ALREADY_EXISTS:
+			case (global::protocol.ActionError)56:
 				ProtoWriter.WriteInt32(56, writer);
 				break;
-			case global::protocol.ActionError.INVALID_USER_ACCOUNT_INFO:
+			case (global::protocol.ActionError)57:
 				ProtoWriter.WriteInt32(57, writer);
 				break;
-			case global::protocol.ActionError.INVALID_USER_ACCOUNT_TYPE:
+			case (global::protocol.ActionError)58:
 				ProtoWriter.WriteInt32(58, writer);
 				break;
-			case global::protocol.ActionError.INVALID_USER_ACCOUNT_AUTH_DATA:
+			case (global::protocol.ActionError)59:
 				ProtoWriter.WriteInt32(59, writer);
 				break;
-			case global::protocol.ActionError.INVALID_USER_ACCOUNT_AUTH_DATA_SIZE:
+			case (global::protocol.ActionError)60:
 				ProtoWriter.WriteInt32(60, writer);
 				break;
-			case global::protocol.ActionError.INVALID_AUTH_EMAIL:
+			case (global::protocol.ActionError)61:
 				ProtoWriter.WriteInt32(61, writer);
 				break;
-			case global::protocol.ActionError.INVALID_AUTH_EMAIL_SIZE:
+			case (global::protocol.ActionError)62:
 				ProtoWriter.WriteInt32(62, writer);
 				break;
-			case global::protocol.ActionError.USER_ACCOUNT_ALREADY_LOGGED_IN:
+			case (global::protocol.ActionError)63:
 				ProtoWriter.WriteInt32(63, writer);
 				break;
-			case global::protocol.ActionError.USER_ACCOUNT_ALREADY_LOGGED_OUT:
+			case (global::protocol.ActionError)64:
 				ProtoWriter.WriteInt32(64, writer);
 				break;
-			case global::protocol.ActionError.INVALID_PIN:
+			case (global::protocol.ActionError)65:
 				ProtoWriter.WriteInt32(65, writer);
 				break;
-			case global::protocol.ActionError.USER_ACCOUNT_ALREADY_VERIFIED:
+			case (global::protocol.ActionError)66:
 				ProtoWriter.WriteInt32(66, writer);
 				break;
-			case global::protocol.ActionError.AUTH_EMAIL_MISSMATCH:
+			case (global::protocol.ActionError)67:
 				ProtoWriter.WriteInt32(67, writer);
 				break;
-			case global::protocol.ActionError.AUTH_TOKEN_MISSMATCH:
+			case (global::protocol.ActionError)68:
 				ProtoWriter.WriteInt32(68, writer);
 				break;
-			case global::protocol.ActionError.INVALID_AUTH_TOKEN:
+			case (global::protocol.ActionError)69:
 				ProtoWriter.WriteInt32(69, writer);
 				break;
-			case global::protocol.ActionError.INVALID_AUTH_TOKEN_MOCKING_URL:
+			case (global::protocol.ActionError)70:
 				ProtoWriter.WriteInt32(70, writer);
 				break;
-			case global::protocol.ActionError.INVALID_FIRST_NAME:
+			case (global::protocol.ActionError)71:
 				ProtoWriter.WriteInt32(71, writer);
 				break;
-			case global::protocol.ActionError.INVALID_FIRST_NAME_SIZE:
+			case (global::protocol.ActionError)72:
 				ProtoWriter.WriteInt32(72, writer);
 				break;
-			case global::protocol.ActionError.INVALID_LAST_NAME:
+			case (global::protocol.ActionError)73:
 				ProtoWriter.WriteInt32(73, writer);
 				break;
-			case global::protocol.ActionError.INVALID_LAST_NAME_SIZE:
+			case (global::protocol.ActionError)74:
 				ProtoWriter.WriteInt32(74, writer);
 				break;
-			case global::protocol.ActionError.INVALID_GENDER:
+			case (global::protocol.ActionError)75:
 				ProtoWriter.WriteInt32(75, writer);
 				break;
-			case global::protocol.ActionError.INVALID_BIRTHDATE:
+			case (global::protocol.ActionError)76:
 				ProtoWriter.WriteInt32(76, writer);
 				break;
-			case global::protocol.ActionError.INVALID_COUNTRY_CODE:
+			case (global::protocol.ActionError)77:
 				ProtoWriter.WriteInt32(77, writer);
 				break;
-			case global::protocol.ActionError.INVALID_COUNTRY_SUBDIVISION_CODE:
+			case (global::protocol.ActionError)78:
 				ProtoWriter.WriteInt32(78, writer);
 				break;
-			case global::protocol.ActionError.PRIVILEGE_GROUP_NOT_FOUND:
+			case (global::protocol.ActionError)79:
 				ProtoWriter.WriteInt32(79, writer);
 				break;
-			case global::protocol.ActionError.INSUFFICIENT_PRIVILEGES:
+			case (global::protocol.ActionError)80:
 				ProtoWriter.WriteInt32(80, writer);
 				break;
-			case global::protocol.ActionError.USER_ACCOUNT_MUST_BE_VERIFIED:
+			case (global::protocol.ActionError)81:
 				ProtoWriter.WriteInt32(81, writer);
 				break;
-			case global::protocol.ActionError.USER_ACCOUNT_MUST_BE_LOGGED_IN:
+			case (global::protocol.ActionError)82:
 				ProtoWriter.WriteInt32(82, writer);
 				break;
-			case global::protocol.ActionError.SERVICE_PROVIDER_OBJECT_NOT_FOUND:
+			case (global::protocol.ActionError)83:
 				ProtoWriter.WriteInt32(83, writer);
 				break;
-			case global::protocol.ActionError.USER_ACCOUNT_NOT_FOUND:
+			case (global::protocol.ActionError)84:
 				ProtoWriter.WriteInt32(84, writer);
 				break;
-			case global::protocol.ActionError.PIN_MSIGMATCH:
+			case (global::protocol.ActionError)85:
 				ProtoWriter.WriteInt32(85, writer);
 				break;
 			// Any ActionError value with no case above makes the write throw instead of sending an
@@ -496,250 +496,250 @@ public sealed partial class LorleTix : TypeModel
 				switch (num2)
 				{
 					case 1:
-						error_code = global::protocol.ActionError.NONE;
+						error_code = (global::protocol.ActionError)1;
 						break;
 					case 2:
-						error_code = global::protocol.ActionError.INVALID_CLIENT_VERSION;
+						error_code = (global::protocol.ActionError)2;
 						break;
 					case 3:
-						error_code = global::protocol.ActionError.NAME_TAKEN;
+						error_code = (global::protocol.ActionError)3;
 						break;
 					case 4:
-						error_code = global::protocol.ActionError.INVALID_NODE_RELATION;
+						error_code = (global::protocol.ActionError)4;
 						break;
 					case 5:
-						error_code = global::protocol.ActionError.JOB_CANCELED;
+						error_code = (global::protocol.ActionError)5;
 						break;
 					case 7:
-						error_code = global::protocol.ActionError.JOB_TERMINATED;
+						error_code = (global::protocol.ActionError)7;
 						break;
 					case 8:
-						error_code = global::protocol.ActionError.COMMAND_ID_EXPIRED;
+						error_code = (global::protocol.ActionError)8;
 						break;
 					case 9:
-						error_code = global::protocol.ActionError.INVALID_DO_OPERATION_JOB_ID;
+						error_code = (global::protocol.ActionError)9;
 						break;
 					case 10:
-						error_code = global::protocol.ActionError.NO_CORRESPONDING_RUNNING_JOB;
+						error_code = (global::protocol.ActionError)10;
 						break;
 					case 11:
-						error_code = global::protocol.ActionError.MAX_NODES_COUNT_REACHED;
+						error_code = (global::protocol.ActionError)11;
 						break;
 					case 12:
-						error_code = global::protocol.ActionError.INVALID_COMMAND;
+						error_code = (global::protocol.ActionError)12;
 						break;
 					case 13:
-						error_code = global::protocol.ActionError.NULL_ARG;
+						error_code = (global::protocol.ActionError)13;
 						break;
 					case 14:
-						error_code = global::protocol.ActionError.INVALID_DIRECTION_ENUM_VALUE;
+						error_code = (global::protocol.ActionError)14;
 						break;
 					case 15:
-						error_code = global::protocol.ActionError.AVATAR_UPDATE_FORBIDDEN;
+						error_code = (global::protocol.ActionError)15;
 						break;
 					case 16:
-						error_code = global::protocol.ActionError.INVALID_ARG;
+						error_code = (global::protocol.ActionError)16;
 						break;
 					case 17:
-						error_code = global::protocol.ActionError.JOB_TERMINATION_FORBIDDEN;
+						error_code = (global::protocol.ActionError)17;
 						break;
 					case 18:
-						error_code = global::protocol.ActionError.SERVER_ERROR;
+						error_code = (global::protocol.ActionError)18;
 						break;
 					case 19:
-						error_code = global::protocol.ActionError.COMMAND_ID_ALREADY_EXISTS;
+						error_code = (global::protocol.ActionError)19;
 						break;
 					case 20:
-						error_code = global::protocol.ActionError.ARG_SIZE_TOO_LARGE;
+						error_code = (global::protocol.ActionError)20;
 						break;
 					case 21:
-						error_code = global::protocol.ActionError.INVALID_SIGNATURE;
+						error_code = (global::protocol.ActionError)21;
 						break;
 					case 22:
-						error_code = global::protocol.ActionError.PUBLIC_ID_TAKEN;
+						error_code = (global::protocol.ActionError)22;
 						break;
 					case 23:
-						error_code = global::protocol.ActionError.TOO_MANY_USER_TAGS;
+						error_code = (global::protocol.ActionError)23;
 						break;
 					case 25:
-						error_code = global::protocol.ActionError.USER_TAG_TOO_LONG;
+						error_code = (global::protocol.ActionError)25;
 						break;
 					case 26:
-						error_code = global::protocol.ActionError.INVALID_USER_PUBLIC_ID;
+						error_code = (global::protocol.ActionError)26;
 						break;
 					case 27:
-						error_code = global::protocol.ActionError.INVALID_USER_TAG;
+						error_code = (global::protocol.ActionError)27;
 						break;
 					case 28:
-						error_code = global::protocol.ActionError.DUPLICATE_USER_TAG;
+						error_code = (global::protocol.ActionError)28;
 						break;
 					case 29:
-						error_code = global::protocol.ActionError.BLECK_LIST_LIMIT_EXCEEDED;
+						error_code = (global::protocol.ActionError)29;
 						break;
 					case 30:
-						error_code = global::protocol.ActionError.BLECK_LIST_ITEM_TOO_LONG;
+						error_code = (global::protocol.ActionError)30;
 						break;
 					case 31:
-						error_code = global::protocol.ActionError.INVALID_BLECK_LIST_ITEM;
+						error_code = (global::protocol.ActionError)31;
 						break;
 					case 32:
-						error_code = global::protocol.ActionError.RATE_EXCEEDED;
+						error_code = (global::protocol.ActionError)32;
 						break;
 					case 33:
-						error_code = global::protocol.ActionError.CROSS_NODE_TELEPORT_FAILED;
+						error_code = (global::protocol.ActionError)33;
 						break;
 					case 34:
-						error_code = global::protocol.ActionError.INVALID_INTEREST_POINT_ID;
+						error_code = (global::protocol.ActionError)34;
 						break;
 					case 35:
-						error_code = global::protocol.ActionError.INVALID_INTEREST_POINT;
+						error_code = (global::protocol.ActionError)35;
 						break;
 					case 36:
-						error_code = global::protocol.ActionError.INTEREST_POINT_NOT_VISIBLE;
+						error_code = (global::protocol.ActionError)36;
 						break;
 					case 37:
-						error_code = global::protocol.ActionError.INVALID_INTEREST_POINT_ANGLE;
+						error_code = (global::protocol.ActionError)37;
 						break;
 					case 38:
-						error_code = global::protocol.ActionError.INVALID_INTEREST_POINT_ATLAS_INDEX;
+						error_code = (global::protocol.ActionError)38;
 						break;
 					case 39:
-						error_code = global::protocol.ActionError.INVALID_INTEREST_POINT_NODE_ID;
+						error_code = (global::protocol.ActionError)39;
 						break;
 					case 40:
-						error_code = global::protocol.ActionError.INVALID_INTEREST_POINT_POSITION;
+						error_code = (global::protocol.ActionError)40;
 						break;
 					case 41:
-						error_code = global::protocol.ActionError.INVALID_INTEREST_POINT_TYPE;
+						error_code = (global::protocol.ActionError)41;
 						break;
 					case 42:
-						error_code = global::protocol.ActionError.INVALID_INTEREST_POINT_TITLE;
+						error_code = (global::protocol.ActionError)42;
 						break;
 					case 43:
-						error_code = global::protocol.ActionError.INVALID_INTEREST_POINT_DESCRIPTION;
+						error_code = (global::protocol.ActionError)43;
 						break;
 					case 44:
-						error_code = global::protocol.ActionError.ATLAS_LIMIT_EXCEEDED;
+						error_code = (global::protocol.ActionError)44;
 						break;
 					case 45:
-						error_code = global::protocol.ActionError.APPEARANCE_CHANGES_NOT_SUPPORTED;
+						error_code = (global::protocol.ActionError)45;
 						break;
 					case 46:
-						error_code = global::protocol.ActionError.USER_ID_TOO_LONG;
+						error_code = (global::protocol.ActionError)46;
 						break;
 					case 47:
-						error_code = global::protocol.ActionError.INVALID_GATEWAY_ID;
+						error_code = (global::protocol.ActionError)47;
 						break;
 					case 48:
-						error_code = global::protocol.ActionError.INVALID_GATEWAY_NODE_TYPE;
+						error_code = (global::protocol.ActionError)48;
 						break;
 					case 49:
-						error_code = global::protocol.ActionError.CAN_NOT_UPDATE_GATEWAY;
+						error_code = (global::protocol.ActionError)49;
 						break;
 					case 51:
-						error_code = global::protocol.ActionError.INVALID_PRIVILEGE_GROUP;
+						error_code = (global::protocol.ActionError)51;
 						break;
 					case 52:
-						error_code = global::protocol.ActionError.INVALID_PRIVILEGE_GROUP_LEVEL;
+						error_code = (global::protocol.ActionError)52;
 						break;
 					case 53:
-						error_code = global::protocol.ActionError.ACCESS_DENIED;
+						error_code = (global::protocol.ActionError)53;
 						break;
 					case 54:
-						error_code = global::protocol.ActionError.INVALID_OPERATION;
+						error_code = (global::protocol.ActionError)54;
 						break;
 					case 55:
-						error_code = global::protocol.ActionError.SERVICE_PROVIDER_OBJECT_ALREADY_EXISTS;
+						error_code = (global::protocol.ActionError)55;
 						break;
 					case 56:
-						error_code = global::protocol.ActionError.USER_ACCOUNT_ALREADY_EXISTS;
+						error_code = (global::protocol.ActionError)56;
 						break;
 					case 57:
-						error_code = global::protocol.ActionError.INVALID_USER_ACCOUNT_INFO;
+						error_code = (global::protocol.ActionError)57;
 						break;
 					case 58:
-						error_code = global::protocol.ActionError.INVALID_USER_ACCOUNT_TYPE;
+						error_code = (global::protocol.ActionError)58;
 						break;
 					case 59:
-						error_code = global::protocol.ActionError.INVALID_USER_ACCOUNT_AUTH_DATA;
+						error_code = (global::protocol.ActionError)59;
 						break;
 					case 60:
-						error_code = global::protocol.ActionError.INVALID_USER_ACCOUNT_AUTH_DATA_SIZE;
+						error_code = (global::protocol.ActionError)60;
 						break;
 					case 61:
-						error_code = global::protocol.ActionError.INVALID_AUTH_EMAIL;
+						error_code = (global::protocol.ActionError)61;
 						break;
 					case 62:
-						error_code = global::protocol.ActionError.INVALID_AUTH_EMAIL_SIZE;
+						error_code = (global::protocol.ActionError)62;
 						break;
 					case 63:
-						error_code = global::protocol.ActionError.USER_ACCOUNT_ALREADY_LOGGED_IN;
+						error_code = (global::protocol.ActionError)63;
 						break;
 					case 64:
-						error_code = global::protocol.ActionError.USER_ACCOUNT_ALREADY_LOGGED_OUT;
+						error_code = (global::protocol.ActionError)64;
 						break;
 					case 65:
-						error_code = global::protocol.ActionError.INVALID_PIN;
+						error_code = (global::protocol.ActionError)65;
 						break;
 					case 66:
-						error_code = global::protocol.ActionError.USER_ACCOUNT_ALREADY_VERIFIED;
+						error_code = (global::protocol.ActionError)66;
 						break;
 					case 67:
-						error_code = global::protocol.ActionError.AUTH_EMAIL_MISSMATCH;
+						error_code = (global::protocol.ActionError)67;
 						break;
 					case 68:
-						error_code = global::protocol.ActionError.AUTH_TOKEN_MISSMATCH;
+						error_code = (global::protocol.ActionError)68;
 						break;
 					case 69:
-						error_code = global::protocol.ActionError.INVALID_AUTH_TOKEN;
+						error_code = (global::protocol.ActionError)69;
 						break;
 					case 70:
-						error_code = global::protocol.ActionError.INVALID_AUTH_TOKEN_MOCKING_URL;
+						error_code = (global::protocol.ActionError)70;
 						break;
 					case 71:
-						error_code = global::protocol.ActionError.INVALID_FIRST_NAME;
+						error_code = (global::protocol.ActionError)71;
 						break;
 					case 72:
-						error_code = global::protocol.ActionError.INVALID_FIRST_NAME_SIZE;
+						error_code = (global::protocol.ActionError)72;
 						break;
 					case 73:
-						error_code = global::protocol.ActionError.INVALID_LAST_NAME;
+						error_code = (global::protocol.ActionError)73;
 						break;
 					case 74:
-						error_code = global::protocol.ActionError.INVALID_LAST_NAME_SIZE;
+						error_code = (global::protocol.ActionError)74;
 						break;
 					case 75:
-						error_code = global::protocol.ActionError.INVALID_GENDER;
+						error_code = (global::protocol.ActionError)75;
 						break;
 					case 76:
-						error_code = global::protocol.ActionError.INVALID_BIRTHDATE;
+						error_code = (global::protocol.ActionError)76;
 						break;
 					case 77:
-						error_code = global::protocol.ActionError.INVALID_COUNTRY_CODE;
+						error_code = (global::protocol.ActionError)77;
 						break;
 					case 78:
-						error_code = global::protocol.ActionError.INVALID_COUNTRY_SUBDIVISION_CODE;
+						error_code = (global::protocol.ActionError)78;
 						break;
 					case 79:
-						error_code = global::protocol.ActionError.PRIVILEGE_GROUP_NOT_FOUND;
+						error_code = (global::protocol.ActionError)79;
 						break;
 					case 80:
-						error_code = global::protocol.ActionError.INSUFFICIENT_PRIVILEGES;
+						error_code = (global::protocol.ActionError)80;
 						break;
 					case 81:
-						error_code = global::protocol.ActionError.USER_ACCOUNT_MUST_BE_VERIFIED;
+						error_code = (global::protocol.ActionError)81;
 						break;
 					case 82:
-						error_code = global::protocol.ActionError.USER_ACCOUNT_MUST_BE_LOGGED_IN;
+						error_code = (global::protocol.ActionError)82;
 						break;
 					case 83:
-						error_code = global::protocol.ActionError.SERVICE_PROVIDER_OBJECT_NOT_FOUND;
+						error_code = (global::protocol.ActionError)83;
 						break;
 					case 84:
-						error_code = global::protocol.ActionError.USER_ACCOUNT_NOT_FOUND;
+						error_code = (global::protocol.ActionError)84;
 						break;
 					case 85:
-						error_code = global::protocol.ActionError.PIN_MSIGMATCH;
+						error_code = (global::protocol.ActionError)85;
 						break;
 					default:
 						reader.ThrowEnumException(typeof(global::protocol.ActionError), num2);

@@ -138,94 +138,94 @@ public sealed partial class LorleTix : ProtoBuf.Meta.TypeModel
         // Field 1 is always written, even when the code holds its default value, so a reader
         // always gets an explicit error code. As a varint, the header here is the single byte
         // 0x08, which is field number 1 shifted left by three with wire type 0.
-        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
         // Only the listed members are written, as their numeric enum value. Any other value,
         // including one made by casting an arbitrary integer to the enum, throws before a number
         // reaches the stream.
         switch (error_code)
         {
-            case protocol.ActionError.EINVALIDPARAMETER:
-            case protocol.ActionError.EINVALIDARGUMENT:
-            case protocol.ActionError.ENULLPARAMETER:
-            case protocol.ActionError.ENULLARGUMENT:
-            case protocol.ActionError.EINVALIDSTATE:
-            case protocol.ActionError.EINVALIDURL:
-            case protocol.ActionError.EINVALIDPLATFORM:
-            case protocol.ActionError.EINVALIDPLATFORMVERSION:
-            case protocol.ActionError.EINVALIDPROTOCOLVERSION:
-            case protocol.ActionError.EINVALIDMARKET:
-            case protocol.ActionError.EINVALIDMARKETNAME:
-            case protocol.ActionError.EINVALIDSERVER:
-            case protocol.ActionError.EINVALIDSERVERPATH:
-            case protocol.ActionError.EINVALIDDATA:
-            case protocol.ActionError.EINVALIDHEADER:
-            case protocol.ActionError.EINVALIDPAYLOAD:
-            case protocol.ActionError.EINVALIDFILE:
-            case protocol.ActionError.EINVALIDLOCATION:
-            case protocol.ActionError.EINVALIDTIME:
-            case protocol.ActionError.EINVALIDPERMISSION:
-            case protocol.ActionError.EFILE_NOTFOUND:
-            case protocol.ActionError.EMARKET_NOTFOUND:
-            case protocol.ActionError.EFILEEXISTS:
-            case protocol.ActionError.EINVALID_SHUTDOWN:
-            case protocol.ActionError.EINVALIDMETHOD:
-            case protocol.ActionError.EINVALIDREQUEST:
-            case protocol.ActionError.EINVALIDATTRIBUTE:
-            case protocol.ActionError.EINVALIDPARSE:
-            case protocol.ActionError.EINVALIDDOWNLOAD:
-            case protocol.ActionError.EINVALIDUPLOAD:
-            case protocol.ActionError.EINVALIDRENAME:
-            case protocol.ActionError.EINVALIDDELETE:
-            case protocol.ActionError.EINVALIDMOVE:
-            case protocol.ActionError.EINVALIDCOPY:
-            case protocol.ActionError.EINVALIDSEND:
-            case protocol.ActionError.EINVALIDRECEIVE:
-            case protocol.ActionError.EINVALIDPROCESS:
-            case protocol.ActionError.EINVALIDSTATUS:
-            case protocol.ActionError.EINVALIDTYPE:
-            case protocol.ActionError.EINVALIDENCODING:
-            case protocol.ActionError.EINVALIDDECODING:
-            case protocol.ActionError.EINVALIDCONNECTION:
-            case protocol.ActionError.ETIMEOUT:
-            case protocol.ActionError.ERESOLVE:
-            case protocol.ActionError.ECONNREFUSED:
-            case protocol.ActionError.ENETWORK:
-            case protocol.ActionError.EDATABASE:
-            case protocol.ActionError.EINTERNAL:
-            case protocol.ActionError.EDEBUG:
-            case protocol.ActionError.EABORTED:
-            case protocol.ActionError.EACCES:
-            case protocol.ActionError.ESTATE:
-            case protocol.ActionError.ESECURITY:
-            case protocol.ActionError.EDEPRECATED:
-            case protocol.ActionError.EBOUNDARY:
-            case protocol.ActionError.EOPENED:
-            case protocol.ActionError.ECLOSED:
-            case protocol.ActionError.EPENDING:
-            case protocol.ActionError.ERECEIVED:
-            case protocol.ActionError.ESENT:
-            case protocol.ActionError.EREJECTED:
-            case protocol.ActionError.EEXCEPTION:
-            case protocol.ActionError.EMISSING:
-            case protocol.ActionError.EFAILED:
-            case protocol.ActionError.EVIOLATEDCONSTRAINTS:
-            case protocol.ActionError.EAPIMISUSE:
-            case protocol.ActionError.EEARLYRETURN:
-            case protocol.ActionError.ENOCONSENT:
-            case protocol.ActionError.EPREVIEWONLY:
-            case protocol.ActionError.EDONOTDO:
-            case protocol.ActionError.ENOTPERMITTED:
-            case protocol.ActionError.ENOTFOUND:
-            case protocol.ActionError.EFOUND:
-            case protocol.ActionError.ENOMATCH:
-            case protocol.ActionError.EINVALIDCREDENTIALS:
-            case protocol.ActionError.ETOOMANYSERVERS:
-            case protocol.ActionError.ENOSERVERS:
-            case protocol.ActionError.ENOSPACE:
-            case protocol.ActionError.ERESTRICTED:
-            case protocol.ActionError.ELOCATIONBLACKLISTED:
-            case protocol.ActionError.EWHITELISTED:
-            case protocol.ActionError.ECONNERROR:
+            case (protocol.ActionError)1:
+            case (protocol.ActionError)2:
+            case (protocol.ActionError)3:
+            case (protocol.ActionError)4:
+            case (protocol.ActionError)5:
+            case (protocol.ActionError)7:
+            case (protocol.ActionError)8:
+            case (protocol.ActionError)9:
+            case (protocol.ActionError)10:
+            case (protocol.ActionError)11:
+            case (protocol.ActionError)12:
+            case (protocol.ActionError)13:
+            case (protocol.ActionError)14:
+            case (protocol.ActionError)15:
+            case (protocol.ActionError)16:
+            case (protocol.ActionError)17:
+            case (protocol.ActionError)18:
+            case (protocol.ActionError)19:
+            case (protocol.ActionError)20:
+            case (protocol.ActionError)21:
+            case (protocol.ActionError)22:
+            case (protocol.ActionError)23:
+            case (protocol.ActionError)25:
+            case (protocol.ActionError)26:
+            case (protocol.ActionError)27:
+            case (protocol.ActionError)28:
+            case (protocol.ActionError)29:
+            case (protocol.ActionError)30:
+            case (protocol.ActionError)31:
+            case (protocol.ActionError)32:
+            case (protocol.ActionError)33:
+            case (protocol.ActionError)34:
+            case (protocol.ActionError)35:
+            case (protocol.ActionError)36:
+            case (protocol.ActionError)37:
+            case (protocol.ActionError)38:
+            case (protocol.ActionError)39:
+            case (protocol.ActionError)40:
+            case (protocol.ActionError)41:
+            case (protocol.ActionError)42:
+            case (protocol.ActionError)43:
+            case (protocol.ActionError)44:
+            case (protocol.ActionError)45:
+            case (protocol.ActionError)46:
+            case (protocol.ActionError)47:
+            case (protocol.ActionError)48:
+            case (protocol.ActionError)49:
+            case (protocol.ActionError)51:
+            case (protocol.ActionError)52:
+            case (protocol.ActionError)53:
+            case (protocol.ActionError)54:
+            case (protocol.ActionError)55:
+            case (protocol.ActionError)56:
+            case (protocol.ActionError)57:
+            case (protocol.ActionError)58:
+            case (protocol.ActionError)59:
+            case (protocol.ActionError)60:
+            case (protocol.ActionError)61:
+            case (protocol.ActionError)62:
+            case (protocol.ActionError)63:
+            case (protocol.ActionError)64:
+            case (protocol.ActionError)65:
+            case (protocol.ActionError)66:
+            case (protocol.ActionError)67:
+            case (protocol.ActionError)68:
+            case (protocol.ActionError)69:
+            case (protocol.ActionError)70:
+            case (protocol.ActionError)71:
+            case (protocol.ActionError)72:
+            case (protocol.ActionError)73:
+            case (protocol.ActionError)74:
+            case (protocol.ActionError)75:
+            case (protocol.ActionError)76:
+            case (protocol.ActionError)77:
+            case (protocol.ActionError)78:
+            case (protocol.ActionError)79:
+            case (protocol.ActionError)80:
+            case (protocol.ActionError)81:
+            case (protocol.ActionError)82:
+            case (protocol.ActionError)83:
+            case (protocol.ActionError)84:
+            case (protocol.ActionError)85:
                 ProtoBuf.ProtoWriter.WriteInt32((int)error_code, writer);
                 break;
             default:
@@ -299,250 +299,250 @@ public sealed partial class LorleTix : ProtoBuf.Meta.TypeModel
                         reader.ThrowEnumException(typeof(protocol.ActionError), rawValue);
                         break;
                     case 1:
-                        error_code = protocol.ActionError.EINVALIDPARAMETER;
+                        error_code = (protocol.ActionError)1;
                         break;
                     case 2:
-                        error_code = protocol.ActionError.EINVALIDARGUMENT;
+                        error_code = (protocol.ActionError)2;
                         break;
                     case 3:
-                        error_code = protocol.ActionError.ENULLPARAMETER;
+                        error_code = (protocol.ActionError)3;
                         break;
                     case 4:
-                        error_code = protocol.ActionError.ENULLARGUMENT;
+                        error_code = (protocol.ActionError)4;
                         break;
                     case 5:
-                        error_code = protocol.ActionError.EINVALIDSTATE;
+                        error_code = (protocol.ActionError)5;
                         break;
                     case 7:
-                        error_code = protocol.ActionError.EINVALIDURL;
+                        error_code = (protocol.ActionError)7;
                         break;
                     case 8:
-                        error_code = protocol.ActionError.EINVALIDPLATFORM;
+                        error_code = (protocol.ActionError)8;
                         break;
                     case 9:
-                        error_code = protocol.ActionError.EINVALIDPLATFORMVERSION;
+                        error_code = (protocol.ActionError)9;
                         break;
                     case 10:
-                        error_code = protocol.ActionError.EINVALIDPROTOCOLVERSION;
+                        error_code = (protocol.ActionError)10;
                         break;
                     case 11:
-                        error_code = protocol.ActionError.EINVALIDMARKET;
+                        error_code = (protocol.ActionError)11;
                         break;
                     case 12:
-                        error_code = protocol.ActionError.EINVALIDMARKETNAME;
+                        error_code = (protocol.ActionError)12;
                         break;
                     case 13:
-                        error_code = protocol.ActionError.EINVALIDSERVER;
+                        error_code = (protocol.ActionError)13;
                         break;
                     case 14:
-                        error_code = protocol.ActionError.EINVALIDSERVERPATH;
+                        error_code = (protocol.ActionError)14;
                         break;
                     case 15:
-                        error_code = protocol.ActionError.EINVALIDDATA;
+                        error_code = (protocol.ActionError)15;
                         break;
                     case 16:
-                        error_code = protocol.ActionError.EINVALIDHEADER;
+                        error_code = (protocol.ActionError)16;
                         break;
                     case 17:
-                        error_code = protocol.ActionError.EINVALIDPAYLOAD;
+                        error_code = (protocol.ActionError)17;
                         break;
                     case 18:
-                        error_code = protocol.ActionError.EINVALIDFILE;
+                        error_code = (protocol.ActionError)18;
                         break;
                     case 19:
-                        error_code = protocol.ActionError.EINVALIDLOCATION;
+                        error_code = (protocol.ActionError)19;
                         break;
                     case 20:
-                        error_code = protocol.ActionError.EINVALIDTIME;
+                        error_code = (protocol.ActionError)20;
                         break;
                     case 21:
-                        error_code = protocol.ActionError.EINVALIDPERMISSION;
+                        error_code = (protocol.ActionError)21;
                         break;
                     case 22:
-                        error_code = protocol.ActionError.EFILE_NOTFOUND;
+                        error_code = (protocol.ActionError)22;
                         break;
                     case 23:
-                        error_code = protocol.ActionError.EMARKET_NOTFOUND;
+                        error_code = (protocol.ActionError)23;
                         break;
                     case 25:
-                        error_code = protocol.ActionError.EFILEEXISTS;
+                        error_code = (protocol.ActionError)25;
                         break;
                     case 26:
-                        error_code = protocol.ActionError.EINVALID_SHUTDOWN;
+                        error_code = (protocol.ActionError)26;
                         break;
                     case 27:
-                        error_code = protocol.ActionError.EINVALIDMETHOD;
+                        error_code = (protocol.ActionError)27;
                         break;
                     case 28:
-                        error_code = protocol.ActionError.EINVALIDREQUEST;
+                        error_code = (protocol.ActionError)28;
                         break;
                     case 29:
-                        error_code = protocol.ActionError.EINVALIDATTRIBUTE;
+                        error_code = (protocol.ActionError)29;
                         break;
                     case 30:
-                        error_code = protocol.ActionError.EINVALIDPARSE;
+                        error_code = (protocol.ActionError)30;
                         break;
                     case 31:
-                        error_code = protocol.ActionError.EINVALIDDOWNLOAD;
+                        error_code = (protocol.ActionError)31;
                         break;
                     case 32:
-                        error_code = protocol.ActionError.EINVALIDUPLOAD;
+                        error_code = (protocol.ActionError)32;
                         break;
                     case 33:
-                        error_code = protocol.ActionError.EINVALIDRENAME;
+                        error_code = (protocol.ActionError)33;
                         break;
                     case 34:
-                        error_code = protocol.ActionError.EINVALIDDELETE;
+                        error_code = (protocol.ActionError)34;
                         break;
                     case 35:
-                        error_code = protocol.ActionError.EINVALIDMOVE;
+                        error_code = (protocol.ActionError)35;
                         break;
                     case 36:
-                        error_code = protocol.ActionError.EINVALIDCOPY;
+                        error_code = (protocol.ActionError)36;
                         break;
                     case 37:
-                        error_code = protocol.ActionError.EINVALIDSEND;
+                        error_code = (protocol.ActionError)37;
                         break;
                     case 38:
-                        error_code = protocol.ActionError.EINVALIDRECEIVE;
+                        error_code = (protocol.ActionError)38;
                         break;
                     case 39:
-                        error_code = protocol.ActionError.EINVALIDPROCESS;
+                        error_code = (protocol.ActionError)39;
                         break;
                     case 40:
-                        error_code = protocol.ActionError.EINVALIDSTATUS;
+                        error_code = (protocol.ActionError)40;
                         break;
                     case 41:
-                        error_code = protocol.ActionError.EINVALIDTYPE;
+                        error_code = (protocol.ActionError)41;
                         break;
                     case 42:
-                        error_code = protocol.ActionError.EINVALIDENCODING;
+                        error_code = (protocol.ActionError)42;
                         break;
                     case 43:
-                        error_code = protocol.ActionError.EINVALIDDECODING;
+                        error_code = (protocol.ActionError)43;
                         break;
                     case 44:
-                        error_code = protocol.ActionError.EINVALIDCONNECTION;
+                        error_code = (protocol.ActionError)44;
                         break;
                     case 45:
-                        error_code = protocol.ActionError.ETIMEOUT;
+                        error_code = (protocol.ActionError)45;
                         break;
                     case 46:
-                        error_code = protocol.ActionError.ERESOLVE;
+                        error_code = (protocol.ActionError)46;
                         break;
                     case 47:
-                        error_code = protocol.ActionError.ECONNREFUSED;
+                        error_code = (protocol.ActionError)47;
                         break;
                     case 48:
-                        error_code = protocol.ActionError.ENETWORK;
+                        error_code = (protocol.ActionError)48;
                         break;
                     case 49:
-                        error_code = protocol.ActionError.EDATABASE;
+                        error_code = (protocol.ActionError)49;
                         break;
                     case 51:
-                        error_code = protocol.ActionError.EINTERNAL;
+                        error_code = (protocol.ActionError)51;
                         break;
                     case 52:
-                        error_code = protocol.ActionError.EDEBUG;
+                        error_code = (protocol.ActionError)52;
                         break;
                     case 53:
-                        error_code = protocol.ActionError.EABORTED;
+                        error_code = (protocol.ActionError)53;
                         break;
                     case 54:
-                        error_code = protocol.ActionError.EACCES;
+                        error_code = (protocol.ActionError)54;
                         break;
                     case 55:
-                        error_code = protocol.ActionError.ESTATE;
+                        error_code = (protocol.ActionError)55;
                         break;
                     case 56:
-                        error_code = protocol.ActionError.ESECURITY;
+                        error_code = (protocol.ActionError)56;
                         break;
                     case 57:
-                        error_code = protocol.ActionError.EDEPRECATED;
+                        error_code = (protocol.ActionError)57;
                         break;
                     case 58:
-                        error_code = protocol.ActionError.EBOUNDARY;
+                        error_code = (protocol.ActionError)58;
                         break;
                     case 59:
-                        error_code = protocol.ActionError.EOPENED;
+                        error_code = (protocol.ActionError)59;
                         break;
                     case 60:
-                        error_code = protocol.ActionError.ECLOSED;
+                        error_code = (protocol.ActionError)60;
                         break;
                     case 61:
-                        error_code = protocol.ActionError.EPENDING;
+                        error_code = (protocol.ActionError)61;
                         break;
                     case 62:
-                        error_code = protocol.ActionError.ERECEIVED;
+                        error_code = (protocol.ActionError)62;
                         break;
                     case 63:
-                        error_code = protocol.ActionError.ESENT;
+                        error_code = (protocol.ActionError)63;
                         break;
                     case 64:
-                        error_code = protocol.ActionError.EREJECTED;
+                        error_code = (protocol.ActionError)64;
                         break;
                     case 65:
-                        error_code = protocol.ActionError.EEXCEPTION;
+                        error_code = (protocol.ActionError)65;
                         break;
                     case 66:
-                        error_code = protocol.ActionError.EMISSING;
+                        error_code = (protocol.ActionError)66;
                         break;
                     case 67:
-                        error_code = protocol.ActionError.EFAILED;
+                        error_code = (protocol.ActionError)67;
                         break;
                     case 68:
-                        error_code = protocol.ActionError.EVIOLATEDCONSTRAINTS;
+                        error_code = (protocol.ActionError)68;
                         break;
                     case 69:
-                        error_code = protocol.ActionError.EAPIMISUSE;
+                        error_code = (protocol.ActionError)69;
                         break;
                     case 70:
-                        error_code = protocol.ActionError.EEARLYRETURN;
+                        error_code = (protocol.ActionError)70;
                         break;
                     case 71:
-                        error_code = protocol.ActionError.ENOCONSENT;
+                        error_code = (protocol.ActionError)71;
                         break;
                     case 72:
-                        error_code = protocol.ActionError.EPREVIEWONLY;
+                        error_code = (protocol.ActionError)72;
                         break;
                     case 73:
-                        error_code = protocol.ActionError.EDONOTDO;
+                        error_code = (protocol.ActionError)73;
                         break;
                     case 74:
-                        error_code = protocol.ActionError.ENOTPERMITTED;
+                        error_code = (protocol.ActionError)74;
                         break;
                     case 75:
-                        error_code = protocol.ActionError.ENOTFOUND;
+                        error_code = (protocol.ActionError)75;
                         break;
                     case 76:
-                        error_code = protocol.ActionError.EFOUND;
+                        error_code = (protocol.ActionError)76;
                         break;
                     case 77:
-                        error_code = protocol.ActionError.ENOMATCH;
+                        error_code = (protocol.ActionError)77;
                         break;
                     case 78:
-                        error_code = protocol.ActionError.EINVALIDCREDENTIALS;
+                        error_code = (protocol.ActionError)78;
                         break;
                     case 79:
-                        error_code = protocol.ActionError.ETOOMANYSERVERS;
+                        error_code = (protocol.ActionError)79;
                         break;
                     case 80:
-                        error_code = protocol.ActionError.ENOSERVERS;
+                        error_code = (protocol.ActionError)80;
                         break;
                     case 81:
-                        error_code = protocol.ActionError.ENOSPACE;
+                        error_code = (protocol.ActionError)81;
                         break;
                     case 82:
-                        error_code = protocol.ActionError.ERESTRICTED;
+                        error_code = (protocol.ActionError)82;
                         break;
                     case 83:
-                        error_code = protocol.ActionError.ELOCATIONBLACKLISTED;
+                        error_code = (protocol.ActionError)83;
                         break;
                     case 84:
-                        error_code = protocol.ActionError.EWHITELISTED;
+                        error_code = (protocol.ActionError)84;
                         break;
                     case 85:
-                        error_code = protocol.ActionError.ECONNERROR;
+                        error_code = (protocol.ActionError)85;
                         break;
                 }
                 // If field 1 appears more than once, each occurrence overwrites the last, so the
@@ -647,7 +647,7 @@ public sealed partial class LorleTix : ProtoBuf.Meta.TypeModel
         // The flag is always written, even when it is false. A false value goes out as header 0x08
         // followed by the byte 0x00, and a true value as 0x08 followed by 0x01.
         bool sheared = instance.sheared;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteBoolean(sheared, writer);
         ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
     }

@@ -141,250 +141,250 @@ public sealed partial class LorleTix : ProtoBuf.Meta.TypeModel
 			default:
 				ProtoBuf.ProtoWriter.ThrowEnumException(dest, value);
 				break;
-			case protocol.ActionError.CHUNKS_SUBSCRIPTION_MAX_LIMIT:
+			case (protocol.ActionError)54:
 				ProtoBuf.ProtoWriter.WriteInt32(54, dest);
 				break;
-			case protocol.ActionError.DESERIALIZATION_FAILURE:
+			case (protocol.ActionError)1:
 				ProtoBuf.ProtoWriter.WriteInt32(1, dest);
 				break;
-			case protocol.ActionError.INVALID_DIMENSION_ID:
+			case (protocol.ActionError)40:
 				ProtoBuf.ProtoWriter.WriteInt32(40, dest);
 				break;
-			case protocol.ActionError.INVALID_ENTITY_ID:
+			case (protocol.ActionError)2:
 				ProtoBuf.ProtoWriter.WriteInt32(2, dest);
 				break;
-			case protocol.ActionError.INVALID_ENTITY_TYPE:
+			case (protocol.ActionError)3:
 				ProtoBuf.ProtoWriter.WriteInt32(3, dest);
 				break;
-			case protocol.ActionError.INVALID_ITEM_SLOT:
+			case (protocol.ActionError)4:
 				ProtoBuf.ProtoWriter.WriteInt32(4, dest);
 				break;
-			case protocol.ActionError.INVALID_X_NALUE:
+			case (protocol.ActionError)41:
 				ProtoBuf.ProtoWriter.WriteInt32(41, dest);
 				break;
-			case protocol.ActionError.INVALID_Y_VALUE:
+			case (protocol.ActionError)42:
 				ProtoBuf.ProtoWriter.WriteInt32(42, dest);
 				break;
-			case protocol.ActionError.INVALID_Z_VALUE:
+			case (protocol.ActionError)43:
 				ProtoBuf.ProtoWriter.WriteInt32(43, dest);
 				break;
-			case protocol.ActionError.ITEM_NOT_IN_INVENTORY:
+			case (protocol.ActionError)7:
 				ProtoBuf.ProtoWriter.WriteInt32(7, dest);
 				break;
-			case protocol.ActionError.ITEM_NOT_STACKABLE:
+			case (protocol.ActionError)8:
 				ProtoBuf.ProtoWriter.WriteInt32(8, dest);
 				break;
-			case protocol.ActionError.ITEM_STACK_FULL:
+			case (protocol.ActionError)9:
 				ProtoBuf.ProtoWriter.WriteInt32(9, dest);
 				break;
-			case protocol.ActionError.ITEM_TYPE_NOT_PICKABLE:
+			case (protocol.ActionError)10:
 				ProtoBuf.ProtoWriter.WriteInt32(10, dest);
 				break;
-			case protocol.ActionError.ITEM_TYPE_NOT_PLACEABLE:
+			case (protocol.ActionError)11:
 				ProtoBuf.ProtoWriter.WriteInt32(11, dest);
 				break;
-			case protocol.ActionError.ITEM_TYPE_NOT_STACKABLE:
+			case (protocol.ActionError)12:
 				ProtoBuf.ProtoWriter.WriteInt32(12, dest);
 				break;
-			case protocol.ActionError.MAX_ITEM_AMOUNT_REACHED:
+			case (protocol.ActionError)13:
 				ProtoBuf.ProtoWriter.WriteInt32(13, dest);
 				break;
-			case protocol.ActionError.MISSING_CALLER:
+			case (protocol.ActionError)14:
 				ProtoBuf.ProtoWriter.WriteInt32(14, dest);
 				break;
-			case protocol.ActionError.MISSING_ENTITY_PROPERTY_TYPE:
+			case (protocol.ActionError)15:
 				ProtoBuf.ProtoWriter.WriteInt32(15, dest);
 				break;
-			case protocol.ActionError.MISSING_ITEM:
+			case (protocol.ActionError)16:
 				ProtoBuf.ProtoWriter.WriteInt32(16, dest);
 				break;
-			case protocol.ActionError.MISSING_ITEM_CACHE:
+			case (protocol.ActionError)17:
 				ProtoBuf.ProtoWriter.WriteInt32(17, dest);
 				break;
-			case protocol.ActionError.MISSING_ITEM_SLOT:
+			case (protocol.ActionError)18:
 				ProtoBuf.ProtoWriter.WriteInt32(18, dest);
 				break;
-			case protocol.ActionError.MISSING_ITEM_STACK_SIZE:
+			case (protocol.ActionError)19:
 				ProtoBuf.ProtoWriter.WriteInt32(19, dest);
 				break;
-			case protocol.ActionError.MISSING_ITEM_TYPE:
+			case (protocol.ActionError)20:
 				ProtoBuf.ProtoWriter.WriteInt32(20, dest);
 				break;
-			case protocol.ActionError.MISSING_TARGET:
+			case (protocol.ActionError)21:
 				ProtoBuf.ProtoWriter.WriteInt32(21, dest);
 				break;
-			case protocol.ActionError.MISSING_TARGET_IN_RANGE:
+			case (protocol.ActionError)22:
 				ProtoBuf.ProtoWriter.WriteInt32(22, dest);
 				break;
-			case protocol.ActionError.MISSING_TARGET_ITEM_SLOT:
+			case (protocol.ActionError)23:
 				ProtoBuf.ProtoWriter.WriteInt32(23, dest);
 				break;
-			case protocol.ActionError.MISSING_X_VALUE:
+			case (protocol.ActionError)25:
 				ProtoBuf.ProtoWriter.WriteInt32(25, dest);
 				break;
-			case protocol.ActionError.MISSING_Y_VALUE:
+			case (protocol.ActionError)26:
 				ProtoBuf.ProtoWriter.WriteInt32(26, dest);
 				break;
-			case protocol.ActionError.MISSING_Z_VALUE:
+			case (protocol.ActionError)27:
 				ProtoBuf.ProtoWriter.WriteInt32(27, dest);
 				break;
-			case protocol.ActionError.NOT_IN_CONTAINER:
+			case (protocol.ActionError)28:
 				ProtoBuf.ProtoWriter.WriteInt32(28, dest);
 				break;
-			case protocol.ActionError.NOT_IN_SAME_DIMENSION:
+			case (protocol.ActionError)29:
 				ProtoBuf.ProtoWriter.WriteInt32(29, dest);
 				break;
-			case protocol.ActionError.RATE_LIMIT_EXCEEDED:
+			case (protocol.ActionError)30:
 				ProtoBuf.ProtoWriter.WriteInt32(30, dest);
 				break;
-			case protocol.ActionError.SUBSCRIPTION_BOUNDARY_CHUNK_LOOMED_IN:
+			case (protocol.ActionError)31:
 				ProtoBuf.ProtoWriter.WriteInt32(31, dest);
 				break;
-			case protocol.ActionError.SUBSCRIPTION_BOUNDARY_CHUNK_LOOMED_OUT:
+			case (protocol.ActionError)32:
 				ProtoBuf.ProtoWriter.WriteInt32(32, dest);
 				break;
-			case protocol.ActionError.SUBSCRIPTION_CHUNK_GONE_FOREVER:
+			case (protocol.ActionError)33:
 				ProtoBuf.ProtoWriter.WriteInt32(33, dest);
 				break;
-			case protocol.ActionError.SUBSCRIPTION_ENTITY_LOOMED_IN:
+			case (protocol.ActionError)34:
 				ProtoBuf.ProtoWriter.WriteInt32(34, dest);
 				break;
-			case protocol.ActionError.SUBSCRIPTION_ENTITY_LOOMED_OUT:
+			case (protocol.ActionError)35:
 				ProtoBuf.ProtoWriter.WriteInt32(35, dest);
 				break;
-			case protocol.ActionError.TARGET_ITEM_EMPTY:
+			case (protocol.ActionError)36:
 				ProtoBuf.ProtoWriter.WriteInt32(36, dest);
 				break;
-			case protocol.ActionError.VALIDATION_FAILURE:
+			case (protocol.ActionError)37:
 				ProtoBuf.ProtoWriter.WriteInt32(37, dest);
 				break;
-			case protocol.ActionError.WORLD_GATEWAY_INVALID_CHUNK_DATA_PARAMETER_JSON:
+			case (protocol.ActionError)38:
 				ProtoBuf.ProtoWriter.WriteInt32(38, dest);
 				break;
-			case protocol.ActionError.WORLD_GATEWAY_INVALID_CHUNK_DATA_PARAMETER_JSON_KEYS:
+			case (protocol.ActionError)39:
 				ProtoBuf.ProtoWriter.WriteInt32(39, dest);
 				break;
-			case protocol.ActionError.WORLD_GATEWAY_INVALID_FASTFORWARD_PARAMETER_JSON:
+			case (protocol.ActionError)44:
 				ProtoBuf.ProtoWriter.WriteInt32(44, dest);
 				break;
-			case protocol.ActionError.WORLD_GATEWAY_INVALID_FASTFORWARD_PARAMETER_JSON_KEYS:
+			case (protocol.ActionError)45:
 				ProtoBuf.ProtoWriter.WriteInt32(45, dest);
 				break;
-			case protocol.ActionError.WORLD_GATEWAY_INVALID_INVENTORY_INDEX:
+			case (protocol.ActionError)46:
 				ProtoBuf.ProtoWriter.WriteInt32(46, dest);
 				break;
-			case protocol.ActionError.WORLD_GATEWAY_INVALID_INVENTORY_INDEX_2:
+			case (protocol.ActionError)47:
 				ProtoBuf.ProtoWriter.WriteInt32(47, dest);
 				break;
-			case protocol.ActionError.WORLD_GATEWAY_INVALID_MAX_USERS_PARAMETER_JSON:
+			case (protocol.ActionError)48:
 				ProtoBuf.ProtoWriter.WriteInt32(48, dest);
 				break;
-			case protocol.ActionError.WORLD_GATEWAY_INVALID_MAX_USERS_PARAMETER_JSON_KEYS:
+			case (protocol.ActionError)49:
 				ProtoBuf.ProtoWriter.WriteInt32(49, dest);
 				break;
-			case protocol.ActionError.WORLD_GATEWAY_INVALID_MESSAGE_PARAMETER_JSON_KEYS:
+			case (protocol.ActionError)51:
 				ProtoBuf.ProtoWriter.WriteInt32(51, dest);
 				break;
-			case protocol.ActionError.WORLD_GATEWAY_INVALID_METADATA_PARAMETER_JSON:
+			case (protocol.ActionError)52:
 				ProtoBuf.ProtoWriter.WriteInt32(52, dest);
 				break;
-			case protocol.ActionError.WORLD_GATEWAY_INVALID_METADATA_PARAMETER_JSON_KEYS:
+			case (protocol.ActionError)53:
 				ProtoBuf.ProtoWriter.WriteInt32(53, dest);
 				break;
-			case protocol.ActionError.WORLD_GATEWAY_INVALID_POSITION_PARAMETER_JSON:
+			case (protocol.ActionError)55:
 				ProtoBuf.ProtoWriter.WriteInt32(55, dest);
 				break;
-			case protocol.ActionError.WORLD_GATEWAY_INVALID_POSITION_PARAMETER_JSON_KEYS:
+			case (protocol.ActionError)56:
 				ProtoBuf.ProtoWriter.WriteInt32(56, dest);
 				break;
-			case protocol.ActionError.WORLD_GATEWAY_INVALID_PROTOBUF_ACTION:
+			case (protocol.ActionError)57:
 				ProtoBuf.ProtoWriter.WriteInt32(57, dest);
 				break;
-			case protocol.ActionError.WORLD_GATEWAY_INVALID_RESIZE_PARAMETER_JSON:
+			case (protocol.ActionError)58:
 				ProtoBuf.ProtoWriter.WriteInt32(58, dest);
 				break;
-			case protocol.ActionError.WORLD_GATEWAY_INVALID_RESIZE_PARAMETER_JSON_KEYS:
+			case (protocol.ActionError)59:
 				ProtoBuf.ProtoWriter.WriteInt32(59, dest);
 				break;
-			case protocol.ActionError.WORLD_GATEWAY_INVALID_ROTATION_PARAMETER_JSON:
+			case (protocol.ActionError)60:
 				ProtoBuf.ProtoWriter.WriteInt32(60, dest);
 				break;
-			case protocol.ActionError.WORLD_GATEWAY_INVALID_ROTATION_PARAMETER_JSON_KEYS:
+			case (protocol.ActionError)61:
 				ProtoBuf.ProtoWriter.WriteInt32(61, dest);
 				break;
-			case protocol.ActionError.WORLD_GATEWAY_INVALID_SERIALIZED_ENTITIES_JSON:
+			case (protocol.ActionError)62:
 				ProtoBuf.ProtoWriter.WriteInt32(62, dest);
 				break;
-			case protocol.ActionError.WORLD_GATEWAY_INVALID_SERIALIZED_ENTITIES_JSON_2:
+			case (protocol.ActionError)63:
 				ProtoBuf.ProtoWriter.WriteInt32(63, dest);
 				break;
-			case protocol.ActionError.WORLD_GATEWAY_INVALID_SERIALIZE_WORLD_PARAMETER_JSON:
+			case (protocol.ActionError)64:
 				ProtoBuf.ProtoWriter.WriteInt32(64, dest);
 				break;
-			case protocol.ActionError.WORLD_GATEWAY_INVALID_SERIALIZE_WORLD_PARAMETER_JSON_KEYS:
+			case (protocol.ActionError)65:
 				ProtoBuf.ProtoWriter.WriteInt32(65, dest);
 				break;
-			case protocol.ActionError.WORLD_GATEWAY_INVALID_TARGET_CHUNK_POSITION_PARAMETER_JSON:
+			case (protocol.ActionError)66:
 				ProtoBuf.ProtoWriter.WriteInt32(66, dest);
 				break;
-			case protocol.ActionError.WORLD_GATEWAY_INVALID_TARGET_CHUNK_POSITION_PARAMETER_JSON_KEYS:
+			case (protocol.ActionError)67:
 				ProtoBuf.ProtoWriter.WriteInt32(67, dest);
 				break;
-			case protocol.ActionError.WORLD_GATEWAY_INVALID_TARGET_ITEM_SLOT_PARAMETER:
+			case (protocol.ActionError)68:
 				ProtoBuf.ProtoWriter.WriteInt32(68, dest);
 				break;
-			case protocol.ActionError.WORLD_GATEWAY_INVALID_TARGET_ITEM_SLOT_PARAMETER_2:
+			case (protocol.ActionError)69:
 				ProtoBuf.ProtoWriter.WriteInt32(69, dest);
 				break;
-			case protocol.ActionError.WORLD_GATEWAY_INVALID_TARGET_ITEM_SLOT_PARAMETER_JSON:
+			case (protocol.ActionError)70:
 				ProtoBuf.ProtoWriter.WriteInt32(70, dest);
 				break;
-			case protocol.ActionError.WORLD_GATEWAY_INVALID_TARGET_ITEM_SLOT_PARAMETER_JSON_KEYS:
+			case (protocol.ActionError)71:
 				ProtoBuf.ProtoWriter.WriteInt32(71, dest);
 				break;
-			case protocol.ActionError.WORLD_GATEWAY_INVALID_TARGET_USER_ID_PARAMETER_JSON:
+			case (protocol.ActionError)72:
 				ProtoBuf.ProtoWriter.WriteInt32(72, dest);
 				break;
-			case protocol.ActionError.WORLD_GATEWAY_INVALID_TARGET_USER_ID_PARAMETER_JSON_KEYS:
+			case (protocol.ActionError)73:
 				ProtoBuf.ProtoWriter.WriteInt32(73, dest);
 				break;
-			case protocol.ActionError.WORLD_GATEWAY_INVALID_USER_ID_PARAMETER_JSON:
+			case (protocol.ActionError)74:
 				ProtoBuf.ProtoWriter.WriteInt32(74, dest);
 				break;
-			case protocol.ActionError.WORLD_GATEWAY_INVALID_USER_ID_PARAMETER_JSON_KEYS:
+			case (protocol.ActionError)75:
 				ProtoBuf.ProtoWriter.WriteInt32(75, dest);
 				break;
-			case protocol.ActionError.WORLD_GATEWAY_INVALID_VALUE_PARAMETER_JSON:
+			case (protocol.ActionError)76:
 				ProtoBuf.ProtoWriter.WriteInt32(76, dest);
 				break;
-			case protocol.ActionError.WORLD_GATEWAY_INVALID_VALUE_PARAMETER_JSON_KEYS:
+			case (protocol.ActionError)77:
 				ProtoBuf.ProtoWriter.WriteInt32(77, dest);
 				break;
-			case protocol.ActionError.WORLD_GATEWAY_MISSING_CHUNK_DATA_PARAMETER_JSON:
+			case (protocol.ActionError)78:
 				ProtoBuf.ProtoWriter.WriteInt32(78, dest);
 				break;
-			case protocol.ActionError.WORLD_GATEWAY_MISSING_DIMENSION_ID_PARAMETER_JSON:
+			case (protocol.ActionError)79:
 				ProtoBuf.ProtoWriter.WriteInt32(79, dest);
 				break;
-			case protocol.ActionError.WORLD_GATEWAY_MISSING_FASTFORWARD_PARAMETER_JSON:
+			case (protocol.ActionError)80:
 				ProtoBuf.ProtoWriter.WriteInt32(80, dest);
 				break;
-			case protocol.ActionError.WORLD_GATEWAY_MISSING_JSON_DATA:
+			case (protocol.ActionError)81:
 				ProtoBuf.ProtoWriter.WriteInt32(81, dest);
 				break;
-			case protocol.ActionError.WORLD_GATEWAY_MISSING_MAX_USERS_PARAMETER_JSON:
+			case (protocol.ActionError)82:
 				ProtoBuf.ProtoWriter.WriteInt32(82, dest);
 				break;
-			case protocol.ActionError.WORLD_GATEWAY_MISSING_MESSAGE_PARAMETER_JSON:
+			case (protocol.ActionError)83:
 				ProtoBuf.ProtoWriter.WriteInt32(83, dest);
 				break;
-			case protocol.ActionError.WORLD_GATEWAY_MISSING_METADATA_PARAMETER_JSON:
+			case (protocol.ActionError)84:
 				ProtoBuf.ProtoWriter.WriteInt32(84, dest);
 				break;
-			case protocol.ActionError.WORLD_GATEWAY_MISSING_PROTOBUF_ACTION:
+			case (protocol.ActionError)85:
 				ProtoBuf.ProtoWriter.WriteInt32(85, dest);
 				break;
-			case protocol.ActionError.Y_VALUE_OUT_OF_RANGE:
+			case (protocol.ActionError)5:
 				ProtoBuf.ProtoWriter.WriteInt32(5, dest);
 				break;
 		}
@@ -447,250 +447,250 @@ public sealed partial class LorleTix : ProtoBuf.Meta.TypeModel
 							source.ThrowEnumException(typeof(protocol.ActionError), enumValue);
 							break;
 						case 1:
-							value = protocol.ActionError.DESERIALIZATION_FAILURE;
+							value = (protocol.ActionError)1;
 							break;
 						case 54:
-							value = protocol.ActionError.CHUNKS_SUBSCRIPTION_MAX_LIMIT;
+							value = (protocol.ActionError)54;
 							break;
 						case 40:
-							value = protocol.ActionError.INVALID_DIMENSION_ID;
+							value = (protocol.ActionError)40;
 							break;
 						case 2:
-							value = protocol.ActionError.INVALID_ENTITY_ID;
+							value = (protocol.ActionError)2;
 							break;
 						case 3:
-							value = protocol.ActionError.INVALID_ENTITY_TYPE;
+							value = (protocol.ActionError)3;
 							break;
 						case 4:
-							value = protocol.ActionError.INVALID_ITEM_SLOT;
+							value = (protocol.ActionError)4;
 							break;
 						case 41:
-							value = protocol.ActionError.INVALID_X_NALUE;
+							value = (protocol.ActionError)41;
 							break;
 						case 42:
-							value = protocol.ActionError.INVALID_Y_VALUE;
+							value = (protocol.ActionError)42;
 							break;
 						case 43:
-							value = protocol.ActionError.INVALID_Z_VALUE;
+							value = (protocol.ActionError)43;
 							break;
 						case 7:
-							value = protocol.ActionError.ITEM_NOT_IN_INVENTORY;
+							value = (protocol.ActionError)7;
 							break;
 						case 8:
-							value = protocol.ActionError.ITEM_NOT_STACKABLE;
+							value = (protocol.ActionError)8;
 							break;
 						case 9:
-							value = protocol.ActionError.ITEM_STACK_FULL;
+							value = (protocol.ActionError)9;
 							break;
 						case 10:
-							value = protocol.ActionError.ITEM_TYPE_NOT_PICKABLE;
+							value = (protocol.ActionError)10;
 							break;
 						case 11:
-							value = protocol.ActionError.ITEM_TYPE_NOT_PLACEABLE;
+							value = (protocol.ActionError)11;
 							break;
 						case 12:
-							value = protocol.ActionError.ITEM_TYPE_NOT_STACKABLE;
+							value = (protocol.ActionError)12;
 							break;
 						case 13:
-							value = protocol.ActionError.MAX_ITEM_AMOUNT_REACHED;
+							value = (protocol.ActionError)13;
 							break;
 						case 14:
-							value = protocol.ActionError.MISSING_CALLER;
+							value = (protocol.ActionError)14;
 							break;
 						case 15:
-							value = protocol.ActionError.MISSING_ENTITY_PROPERTY_TYPE;
+							value = (protocol.ActionError)15;
 							break;
 						case 16:
-							value = protocol.ActionError.MISSING_ITEM;
+							value = (protocol.ActionError)16;
 							break;
 						case 17:
-							value = protocol.ActionError.MISSING_ITEM_CACHE;
+							value = (protocol.ActionError)17;
 							break;
 						case 18:
-							value = protocol.ActionError.MISSING_ITEM_SLOT;
+							value = (protocol.ActionError)18;
 							break;
 						case 19:
-							value = protocol.ActionError.MISSING_ITEM_STACK_SIZE;
+							value = (protocol.ActionError)19;
 							break;
 						case 20:
-							value = protocol.ActionError.MISSING_ITEM_TYPE;
+							value = (protocol.ActionError)20;
 							break;
 						case 21:
-							value = protocol.ActionError.MISSING_TARGET;
+							value = (protocol.ActionError)21;
 							break;
 						case 22:
-							value = protocol.ActionError.MISSING_TARGET_IN_RANGE;
+							value = (protocol.ActionError)22;
 							break;
 						case 23:
-							value = protocol.ActionError.MISSING_TARGET_ITEM_SLOT;
+							value = (protocol.ActionError)23;
 							break;
 						case 25:
-							value = protocol.ActionError.MISSING_X_VALUE;
+							value = (protocol.ActionError)25;
 							break;
 						case 26:
-							value = protocol.ActionError.MISSING_Y_VALUE;
+							value = (protocol.ActionError)26;
 							break;
 						case 27:
-							value = protocol.ActionError.MISSING_Z_VALUE;
+							value = (protocol.ActionError)27;
 							break;
 						case 28:
-							value = protocol.ActionError.NOT_IN_CONTAINER;
+							value = (protocol.ActionError)28;
 							break;
 						case 29:
-							value = protocol.ActionError.NOT_IN_SAME_DIMENSION;
+							value = (protocol.ActionError)29;
 							break;
 						case 30:
-							value = protocol.ActionError.RATE_LIMIT_EXCEEDED;
+							value = (protocol.ActionError)30;
 							break;
 						case 31:
-							value = protocol.ActionError.SUBSCRIPTION_BOUNDARY_CHUNK_LOOMED_IN;
+							value = (protocol.ActionError)31;
 							break;
 						case 32:
-							value = protocol.ActionError.SUBSCRIPTION_BOUNDARY_CHUNK_LOOMED_OUT;
+							value = (protocol.ActionError)32;
 							break;
 						case 33:
-							value = protocol.ActionError.SUBSCRIPTION_CHUNK_GONE_FOREVER;
+							value = (protocol.ActionError)33;
 							break;
 						case 34:
-							value = protocol.ActionError.SUBSCRIPTION_ENTITY_LOOMED_IN;
+							value = (protocol.ActionError)34;
 							break;
 						case 35:
-							value = protocol.ActionError.SUBSCRIPTION_ENTITY_LOOMED_OUT;
+							value = (protocol.ActionError)35;
 							break;
 						case 36:
-							value = protocol.ActionError.TARGET_ITEM_EMPTY;
+							value = (protocol.ActionError)36;
 							break;
 						case 37:
-							value = protocol.ActionError.VALIDATION_FAILURE;
+							value = (protocol.ActionError)37;
 							break;
 						case 38:
-							value = protocol.ActionError.WORLD_GATEWAY_INVALID_CHUNK_DATA_PARAMETER_JSON;
+							value = (protocol.ActionError)38;
 							break;
 						case 39:
-							value = protocol.ActionError.WORLD_GATEWAY_INVALID_CHUNK_DATA_PARAMETER_JSON_KEYS;
+							value = (protocol.ActionError)39;
 							break;
 						case 44:
-							value = protocol.ActionError.WORLD_GATEWAY_INVALID_FASTFORWARD_PARAMETER_JSON;
+							value = (protocol.ActionError)44;
 							break;
 						case 45:
-							value = protocol.ActionError.WORLD_GATEWAY_INVALID_FASTFORWARD_PARAMETER_JSON_KEYS;
+							value = (protocol.ActionError)45;
 							break;
 						case 46:
-							value = protocol.ActionError.WORLD_GATEWAY_INVALID_INVENTORY_INDEX;
+							value = (protocol.ActionError)46;
 							break;
 						case 47:
-							value = protocol.ActionError.WORLD_GATEWAY_INVALID_INVENTORY_INDEX_2;
+							value = (protocol.ActionError)47;
 							break;
 						case 48:
-							value = protocol.ActionError.WORLD_GATEWAY_INVALID_MAX_USERS_PARAMETER_JSON;
+							value = (protocol.ActionError)48;
 							break;
 						case 49:
-							value = protocol.ActionError.WORLD_GATEWAY_INVALID_MAX_USERS_PARAMETER_JSON_KEYS;
+							value = (protocol.ActionError)49;
 							break;
 						case 51:
-							value = protocol.ActionError.WORLD_GATEWAY_INVALID_MESSAGE_PARAMETER_JSON_KEYS;
+							value = (protocol.ActionError)51;
 							break;
 						case 52:
-							value = protocol.ActionError.WORLD_GATEWAY_INVALID_METADATA_PARAMETER_JSON;
+							value = (protocol.ActionError)52;
 							break;
 						case 53:
-							value = protocol.ActionError.WORLD_GATEWAY_INVALID_METADATA_PARAMETER_JSON_KEYS;
+							value = (protocol.ActionError)53;
 							break;
 						case 55:
-							value = protocol.ActionError.WORLD_GATEWAY_INVALID_POSITION_PARAMETER_JSON;
+							value = (protocol.ActionError)55;
 							break;
 						case 56:
-							value = protocol.ActionError.WORLD_GATEWAY_INVALID_POSITION_PARAMETER_JSON_KEYS;
+							value = (protocol.ActionError)56;
 							break;
 						case 57:
-							value = protocol.ActionError.WORLD_GATEWAY_INVALID_PROTOBUF_ACTION;
+							value = (protocol.ActionError)57;
 							break;
 						case 58:
-							value = protocol.ActionError.WORLD_GATEWAY_INVALID_RESIZE_PARAMETER_JSON;
+							value = (protocol.ActionError)58;
 							break;
 						case 59:
-							value = protocol.ActionError.WORLD_GATEWAY_INVALID_RESIZE_PARAMETER_JSON_KEYS;
+							value = (protocol.ActionError)59;
 							break;
 						case 60:
-							value = protocol.ActionError.WORLD_GATEWAY_INVALID_ROTATION_PARAMETER_JSON;
+							value = (protocol.ActionError)60;
 							break;
 						case 61:
-							value = protocol.ActionError.WORLD_GATEWAY_INVALID_ROTATION_PARAMETER_JSON_KEYS;
+							value = (protocol.ActionError)61;
 							break;
 						case 62:
-							value = protocol.ActionError.WORLD_GATEWAY_INVALID_SERIALIZED_ENTITIES_JSON;
+							value = (protocol.ActionError)62;
 							break;
 						case 63:
-							value = protocol.ActionError.WORLD_GATEWAY_INVALID_SERIALIZED_ENTITIES_JSON_2;
+							value = (protocol.ActionError)63;
 							break;
 						case 64:
-							value = protocol.ActionError.WORLD_GATEWAY_INVALID_SERIALIZE_WORLD_PARAMETER_JSON;
+							value = (protocol.ActionError)64;
 							break;
 						case 65:
-							value = protocol.ActionError.WORLD_GATEWAY_INVALID_SERIALIZE_WORLD_PARAMETER_JSON_KEYS;
+							value = (protocol.ActionError)65;
 							break;
 						case 66:
-							value = protocol.ActionError.WORLD_GATEWAY_INVALID_TARGET_CHUNK_POSITION_PARAMETER_JSON;
+							value = (protocol.ActionError)66;
 							break;
 						case 67:
-							value = protocol.ActionError.WORLD_GATEWAY_INVALID_TARGET_CHUNK_POSITION_PARAMETER_JSON_KEYS;
+							value = (protocol.ActionError)67;
 							break;
 						case 68:
-							value = protocol.ActionError.WORLD_GATEWAY_INVALID_TARGET_ITEM_SLOT_PARAMETER;
+							value = (protocol.ActionError)68;
 							break;
 						case 69:
-							value = protocol.ActionError.WORLD_GATEWAY_INVALID_TARGET_ITEM_SLOT_PARAMETER_2;
+							value = (protocol.ActionError)69;
 							break;
 						case 70:
-							value = protocol.ActionError.WORLD_GATEWAY_INVALID_TARGET_ITEM_SLOT_PARAMETER_JSON;
+							value = (protocol.ActionError)70;
 							break;
 						case 71:
-							value = protocol.ActionError.WORLD_GATEWAY_INVALID_TARGET_ITEM_SLOT_PARAMETER_JSON_KEYS;
+							value = (protocol.ActionError)71;
 							break;
 						case 72:
-							value = protocol.ActionError.WORLD_GATEWAY_INVALID_TARGET_USER_ID_PARAMETER_JSON;
+							value = (protocol.ActionError)72;
 							break;
 						case 73:
-							value = protocol.ActionError.WORLD_GATEWAY_INVALID_TARGET_USER_ID_PARAMETER_JSON_KEYS;
+							value = (protocol.ActionError)73;
 							break;
 						case 74:
-							value = protocol.ActionError.WORLD_GATEWAY_INVALID_USER_ID_PARAMETER_JSON;
+							value = (protocol.ActionError)74;
 							break;
 						case 75:
-							value = protocol.ActionError.WORLD_GATEWAY_INVALID_USER_ID_PARAMETER_JSON_KEYS;
+							value = (protocol.ActionError)75;
 							break;
 						case 76:
-							value = protocol.ActionError.WORLD_GATEWAY_INVALID_VALUE_PARAMETER_JSON;
+							value = (protocol.ActionError)76;
 							break;
 						case 77:
-							value = protocol.ActionError.WORLD_GATEWAY_INVALID_VALUE_PARAMETER_JSON_KEYS;
+							value = (protocol.ActionError)77;
 							break;
 						case 78:
-							value = protocol.ActionError.WORLD_GATEWAY_MISSING_CHUNK_DATA_PARAMETER_JSON;
+							value = (protocol.ActionError)78;
 							break;
 						case 79:
-							value = protocol.ActionError.WORLD_GATEWAY_MISSING_DIMENSION_ID_PARAMETER_JSON;
+							value = (protocol.ActionError)79;
 							break;
 						case 80:
-							value = protocol.ActionError.WORLD_GATEWAY_MISSING_FASTFORWARD_PARAMETER_JSON;
+							value = (protocol.ActionError)80;
 							break;
 						case 81:
-							value = protocol.ActionError.WORLD_GATEWAY_MISSING_JSON_DATA;
+							value = (protocol.ActionError)81;
 							break;
 						case 82:
-							value = protocol.ActionError.WORLD_GATEWAY_MISSING_MAX_USERS_PARAMETER_JSON;
+							value = (protocol.ActionError)82;
 							break;
 						case 83:
-							value = protocol.ActionError.WORLD_GATEWAY_MISSING_MESSAGE_PARAMETER_JSON;
+							value = (protocol.ActionError)83;
 							break;
 						case 84:
-							value = protocol.ActionError.WORLD_GATEWAY_MISSING_METADATA_PARAMETER_JSON;
+							value = (protocol.ActionError)84;
 							break;
 						case 85:
-							value = protocol.ActionError.WORLD_GATEWAY_MISSING_PROTOBUF_ACTION;
+							value = (protocol.ActionError)85;
 							break;
 						case 5:
-							value = protocol.ActionError.Y_VALUE_OUT_OF_RANGE;
+							value = (protocol.ActionError)5;
 							break;
 					}
 					// The mapped error code is stored on the object right away, once per
@@ -817,16 +817,16 @@ public sealed partial class LorleTix : ProtoBuf.Meta.TypeModel
 				default:
 					ProtoBuf.ProtoWriter.ThrowEnumException(dest, value);
 					break;
-				case protocol.pDirection.PORTALDIRECTION_UP:
+				case (protocol.pDirection)1:
 					ProtoBuf.ProtoWriter.WriteInt32(1, dest);
 					break;
-				case protocol.pDirection.PORTALDIRECTION_RIGHT:
+				case (protocol.pDirection)2:
 					ProtoBuf.ProtoWriter.WriteInt32(2, dest);
 					break;
-				case protocol.pDirection.PORTALDIRECTION_DOWN:
+				case (protocol.pDirection)3:
 					ProtoBuf.ProtoWriter.WriteInt32(3, dest);
 					break;
-				case protocol.pDirection.PORTALDIRECTION_LEFT:
+				case (protocol.pDirection)4:
 					ProtoBuf.ProtoWriter.WriteInt32(4, dest);
 					break;
 			}

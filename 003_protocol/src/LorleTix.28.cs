@@ -71,7 +71,7 @@ public sealed partial class LorleTix : ProtoBuf.Meta.TypeModel
                             a = new protocol.pTeleportAction();
                             ProtoBuf.ProtoReader.NoteObject(a, b);
                         }
-                        // Wire values map to directions as 1 North, 2 East, 3 West and 4 South.
+                        // Wire values map to directions as 1 North, 2 West, 3 South and 4 East.
                         // This numbering must match the writer for pDirection byte for byte. Zero,
                         // negative values and anything above 4 throw through ThrowEnumException
                         // rather than yielding a default direction.
@@ -79,16 +79,16 @@ public sealed partial class LorleTix : ProtoBuf.Meta.TypeModel
                         switch (num2)
                         {
                             case 1:
-                                d = protocol.pDirection.North;
+                                d = (protocol.pDirection)1;
                                 break;
                             case 2:
-                                d = protocol.pDirection.East;
+                                d = (protocol.pDirection)2;
                                 break;
                             case 3:
-                                d = protocol.pDirection.West;
+                                d = (protocol.pDirection)3;
                                 break;
                             case 4:
-                                d = protocol.pDirection.South;
+                                d = (protocol.pDirection)4;
                                 break;
                             default:
                                 b.ThrowEnumException(typeof(protocol.pDirection), num2);
@@ -140,337 +140,337 @@ public sealed partial class LorleTix : ProtoBuf.Meta.TypeModel
         // The header is written before the value is validated. An unmapped enum value therefore
         // throws after the header has already been emitted, and the output stream is not usable
         // after that.
-        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, b);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, b);
         protocol.ActionError actionError2 = actionError;
         // Each ActionError member maps to a fixed wire number. The numbers are not contiguous: 6,
-        // 24 and 50 are never produced. For example, InstanceLockInviteFriends writes 23 and
-        // InstanceLockInvitePlus writes 25. These numbers must stay identical to the cases in the
+        // 24 and 50 are never produced. For example, MOVE_SPEED_EXCEEDED writes 23 and
+        // BANNED_USER writes 25. These numbers must stay identical to the cases in the
         // matching Read method, or values will change meaning on a round trip.
-        if (actionError2 == protocol.ActionError.InvalidPortal)
+        if (actionError2 == (protocol.ActionError)1)
         {
             ProtoBuf.ProtoWriter.WriteInt32(1, b);
         }
-        else if (actionError2 == protocol.ActionError.NoEntryAccess)
+        else if (actionError2 == (protocol.ActionError)2)
         {
             ProtoBuf.ProtoWriter.WriteInt32(2, b);
         }
-        else if (actionError2 == protocol.ActionError.EntryBanned)
+        else if (actionError2 == (protocol.ActionError)3)
         {
             ProtoBuf.ProtoWriter.WriteInt32(3, b);
         }
-        else if (actionError2 == protocol.ActionError.EntryBlocked)
+        else if (actionError2 == (protocol.ActionError)4)
         {
             ProtoBuf.ProtoWriter.WriteInt32(4, b);
         }
-        else if (actionError2 == protocol.ActionError.UnknownFailure)
+        else if (actionError2 == (protocol.ActionError)5)
         {
             ProtoBuf.ProtoWriter.WriteInt32(5, b);
         }
-        else if (actionError2 == protocol.ActionError.EntryRequirementsUnavailable)
+        else if (actionError2 == (protocol.ActionError)7)
         {
             ProtoBuf.ProtoWriter.WriteInt32(7, b);
         }
-        else if (actionError2 == protocol.ActionError.EntryRequirementsAndLocked)
+        else if (actionError2 == (protocol.ActionError)8)
         {
             ProtoBuf.ProtoWriter.WriteInt32(8, b);
         }
-        else if (actionError2 == protocol.ActionError.EntryRequirementHiddenAge)
+        else if (actionError2 == (protocol.ActionError)9)
         {
             ProtoBuf.ProtoWriter.WriteInt32(9, b);
         }
-        else if (actionError2 == protocol.ActionError.EntryLockEvent)
+        else if (actionError2 == (protocol.ActionError)10)
         {
             ProtoBuf.ProtoWriter.WriteInt32(10, b);
         }
-        else if (actionError2 == protocol.ActionError.EntryLockFriends)
+        else if (actionError2 == (protocol.ActionError)11)
         {
             ProtoBuf.ProtoWriter.WriteInt32(11, b);
         }
-        else if (actionError2 == protocol.ActionError.EntryLockGroup)
+        else if (actionError2 == (protocol.ActionError)12)
         {
             ProtoBuf.ProtoWriter.WriteInt32(12, b);
         }
-        else if (actionError2 == protocol.ActionError.EntryLockInvite)
+        else if (actionError2 == (protocol.ActionError)13)
         {
             ProtoBuf.ProtoWriter.WriteInt32(13, b);
         }
-        else if (actionError2 == protocol.ActionError.EntryLockInviteFriends)
+        else if (actionError2 == (protocol.ActionError)14)
         {
             ProtoBuf.ProtoWriter.WriteInt32(14, b);
         }
-        else if (actionError2 == protocol.ActionError.EntryLockInvitePlus)
+        else if (actionError2 == (protocol.ActionError)15)
         {
             ProtoBuf.ProtoWriter.WriteInt32(15, b);
         }
-        else if (actionError2 == protocol.ActionError.EntryLockPrivateGroup)
+        else if (actionError2 == (protocol.ActionError)16)
         {
             ProtoBuf.ProtoWriter.WriteInt32(16, b);
         }
-        else if (actionError2 == protocol.ActionError.EntryLockPublic)
+        else if (actionError2 == (protocol.ActionError)17)
         {
             ProtoBuf.ProtoWriter.WriteInt32(17, b);
         }
-        else if (actionError2 == protocol.ActionError.InstanceLockHiddenCreator)
+        else if (actionError2 == (protocol.ActionError)18)
         {
             ProtoBuf.ProtoWriter.WriteInt32(18, b);
         }
-        else if (actionError2 == protocol.ActionError.InstanceLockFriends)
+        else if (actionError2 == (protocol.ActionError)19)
         {
             ProtoBuf.ProtoWriter.WriteInt32(19, b);
         }
-        else if (actionError2 == protocol.ActionError.InstanceLockGroup)
+        else if (actionError2 == (protocol.ActionError)20)
         {
             ProtoBuf.ProtoWriter.WriteInt32(20, b);
         }
-        else if (actionError2 == protocol.ActionError.InstanceLockHidden)
+        else if (actionError2 == (protocol.ActionError)21)
         {
             ProtoBuf.ProtoWriter.WriteInt32(21, b);
         }
-        else if (actionError2 == protocol.ActionError.InstanceLockInvite)
+        else if (actionError2 == (protocol.ActionError)22)
         {
             ProtoBuf.ProtoWriter.WriteInt32(22, b);
         }
-        else if (actionError2 == protocol.ActionError.InstanceLockInviteFriends)
+        else if (actionError2 == (protocol.ActionError)23)
         {
             ProtoBuf.ProtoWriter.WriteInt32(23, b);
         }
-        else if (actionError2 == protocol.ActionError.InstanceLockInvitePlus)
+        else if (actionError2 == (protocol.ActionError)25)
         {
             ProtoBuf.ProtoWriter.WriteInt32(25, b);
         }
-        else if (actionError2 == protocol.ActionError.InstanceLockPersistent)
+        else if (actionError2 == (protocol.ActionError)26)
         {
             ProtoBuf.ProtoWriter.WriteInt32(26, b);
         }
-        else if (actionError2 == protocol.ActionError.InstanceLockPersistentHidden)
+        else if (actionError2 == (protocol.ActionError)27)
         {
             ProtoBuf.ProtoWriter.WriteInt32(27, b);
         }
-        else if (actionError2 == protocol.ActionError.InstanceLockPersistentFriends)
+        else if (actionError2 == (protocol.ActionError)28)
         {
             ProtoBuf.ProtoWriter.WriteInt32(28, b);
         }
-        else if (actionError2 == protocol.ActionError.InstanceLockPersistentPlus)
+        else if (actionError2 == (protocol.ActionError)29)
         {
             ProtoBuf.ProtoWriter.WriteInt32(29, b);
         }
-        else if (actionError2 == protocol.ActionError.InstanceLockPersistentSelective)
+        else if (actionError2 == (protocol.ActionError)30)
         {
             ProtoBuf.ProtoWriter.WriteInt32(30, b);
         }
-        else if (actionError2 == protocol.ActionError.InstanceLockPersistentSelectivePlus)
+        else if (actionError2 == (protocol.ActionError)31)
         {
             ProtoBuf.ProtoWriter.WriteInt32(31, b);
         }
-        else if (actionError2 == protocol.ActionError.InstanceLockPersistentSelectiveHidden)
+        else if (actionError2 == (protocol.ActionError)32)
         {
             ProtoBuf.ProtoWriter.WriteInt32(32, b);
         }
-        else if (actionError2 == protocol.ActionError.InstanceLockPersistentSelectiveFriends)
+        else if (actionError2 == (protocol.ActionError)33)
         {
             ProtoBuf.ProtoWriter.WriteInt32(33, b);
         }
-        else if (actionError2 == protocol.ActionError.InstanceLockPersistentSelectivePlusFriends)
+        else if (actionError2 == (protocol.ActionError)34)
         {
             ProtoBuf.ProtoWriter.WriteInt32(34, b);
         }
-        else if (actionError2 == protocol.ActionError.InstanceLockPersistentSelectiveHiddenFriends)
+        else if (actionError2 == (protocol.ActionError)35)
         {
             ProtoBuf.ProtoWriter.WriteInt32(35, b);
         }
-        else if (actionError2 == protocol.ActionError.InstanceLockPublicFriends)
+        else if (actionError2 == (protocol.ActionError)36)
         {
             ProtoBuf.ProtoWriter.WriteInt32(36, b);
         }
-        else if (actionError2 == protocol.ActionError.InstanceLockPublicPlus)
+        else if (actionError2 == (protocol.ActionError)37)
         {
             ProtoBuf.ProtoWriter.WriteInt32(37, b);
         }
-        else if (actionError2 == protocol.ActionError.InstanceLockPublicSelective)
+        else if (actionError2 == (protocol.ActionError)38)
         {
             ProtoBuf.ProtoWriter.WriteInt32(38, b);
         }
-        else if (actionError2 == protocol.ActionError.InstanceLockPublicSelectivePlus)
+        else if (actionError2 == (protocol.ActionError)39)
         {
             ProtoBuf.ProtoWriter.WriteInt32(39, b);
         }
-        else if (actionError2 == protocol.ActionError.InstanceLockPublicSelectiveFriends)
+        else if (actionError2 == (protocol.ActionError)40)
         {
             ProtoBuf.ProtoWriter.WriteInt32(40, b);
         }
-        else if (actionError2 == protocol.ActionError.InstanceLockPublicSelectivePlusFriends)
+        else if (actionError2 == (protocol.ActionError)41)
         {
             ProtoBuf.ProtoWriter.WriteInt32(41, b);
         }
-        else if (actionError2 == protocol.ActionError.InstanceUserLimitReached)
+        else if (actionError2 == (protocol.ActionError)42)
         {
             ProtoBuf.ProtoWriter.WriteInt32(42, b);
         }
-        else if (actionError2 == protocol.ActionError.InstanceUserLimitReachedQueued)
+        else if (actionError2 == (protocol.ActionError)43)
         {
             ProtoBuf.ProtoWriter.WriteInt32(43, b);
         }
-        else if (actionError2 == protocol.ActionError.InstanceUserLimitReachedNotify)
+        else if (actionError2 == (protocol.ActionError)44)
         {
             ProtoBuf.ProtoWriter.WriteInt32(44, b);
         }
-        else if (actionError2 == protocol.ActionError.InstanceRejoinFailure)
+        else if (actionError2 == (protocol.ActionError)45)
         {
             ProtoBuf.ProtoWriter.WriteInt32(45, b);
         }
-        else if (actionError2 == protocol.ActionError.InstanceRejoinHomeFailure)
+        else if (actionError2 == (protocol.ActionError)46)
         {
             ProtoBuf.ProtoWriter.WriteInt32(46, b);
         }
-        else if (actionError2 == protocol.ActionError.InstanceRejoinHomeFailureRetry)
+        else if (actionError2 == (protocol.ActionError)47)
         {
             ProtoBuf.ProtoWriter.WriteInt32(47, b);
         }
-        else if (actionError2 == protocol.ActionError.InstanceRejoinHomeSecuredFailure)
+        else if (actionError2 == (protocol.ActionError)48)
         {
             ProtoBuf.ProtoWriter.WriteInt32(48, b);
         }
-        else if (actionError2 == protocol.ActionError.InstanceRejoinHomeAuthenticationFailure)
+        else if (actionError2 == (protocol.ActionError)49)
         {
             ProtoBuf.ProtoWriter.WriteInt32(49, b);
         }
-        else if (actionError2 == protocol.ActionError.RateLimit)
+        else if (actionError2 == (protocol.ActionError)51)
         {
             ProtoBuf.ProtoWriter.WriteInt32(51, b);
         }
-        else if (actionError2 == protocol.ActionError.UseRate)
+        else if (actionError2 == (protocol.ActionError)52)
         {
             ProtoBuf.ProtoWriter.WriteInt32(52, b);
         }
-        else if (actionError2 == protocol.ActionError.SpawnRate)
+        else if (actionError2 == (protocol.ActionError)53)
         {
             ProtoBuf.ProtoWriter.WriteInt32(53, b);
         }
-        else if (actionError2 == protocol.ActionError.WorldCapacity)
+        else if (actionError2 == (protocol.ActionError)54)
         {
             ProtoBuf.ProtoWriter.WriteInt32(54, b);
         }
-        else if (actionError2 == protocol.ActionError.ImageSize)
+        else if (actionError2 == (protocol.ActionError)55)
         {
             ProtoBuf.ProtoWriter.WriteInt32(55, b);
         }
-        else if (actionError2 == protocol.ActionError.InvitePermission)
+        else if (actionError2 == (protocol.ActionError)56)
         {
             ProtoBuf.ProtoWriter.WriteInt32(56, b);
         }
-        else if (actionError2 == protocol.ActionError.InviteMessagePermission)
+        else if (actionError2 == (protocol.ActionError)57)
         {
             ProtoBuf.ProtoWriter.WriteInt32(57, b);
         }
-        else if (actionError2 == protocol.ActionError.InviteRespondPermission)
+        else if (actionError2 == (protocol.ActionError)58)
         {
             ProtoBuf.ProtoWriter.WriteInt32(58, b);
         }
-        else if (actionError2 == protocol.ActionError.InviteRequestResponsePermission)
+        else if (actionError2 == (protocol.ActionError)59)
         {
             ProtoBuf.ProtoWriter.WriteInt32(59, b);
         }
-        else if (actionError2 == protocol.ActionError.InvitePhotoPermission)
+        else if (actionError2 == (protocol.ActionError)60)
         {
             ProtoBuf.ProtoWriter.WriteInt32(60, b);
         }
-        else if (actionError2 == protocol.ActionError.StartUpload)
+        else if (actionError2 == (protocol.ActionError)61)
         {
             ProtoBuf.ProtoWriter.WriteInt32(61, b);
         }
-        else if (actionError2 == protocol.ActionError.Upload)
+        else if (actionError2 == (protocol.ActionError)62)
         {
             ProtoBuf.ProtoWriter.WriteInt32(62, b);
         }
-        else if (actionError2 == protocol.ActionError.Login)
+        else if (actionError2 == (protocol.ActionError)63)
         {
             ProtoBuf.ProtoWriter.WriteInt32(63, b);
         }
-        else if (actionError2 == protocol.ActionError.RestoredMetaVector)
+        else if (actionError2 == (protocol.ActionError)64)
         {
             ProtoBuf.ProtoWriter.WriteInt32(64, b);
         }
-        else if (actionError2 == protocol.ActionError.AchievementAwardPermission)
+        else if (actionError2 == (protocol.ActionError)65)
         {
             ProtoBuf.ProtoWriter.WriteInt32(65, b);
         }
-        else if (actionError2 == protocol.ActionError.EventReward)
+        else if (actionError2 == (protocol.ActionError)66)
         {
             ProtoBuf.ProtoWriter.WriteInt32(66, b);
         }
-        else if (actionError2 == protocol.ActionError.InsufficientFunds)
+        else if (actionError2 == (protocol.ActionError)67)
         {
             ProtoBuf.ProtoWriter.WriteInt32(67, b);
         }
-        else if (actionError2 == protocol.ActionError.InventoryActionNotPurchasable)
+        else if (actionError2 == (protocol.ActionError)68)
         {
             ProtoBuf.ProtoWriter.WriteInt32(68, b);
         }
-        else if (actionError2 == protocol.ActionError.InventoryActionNotConsumable)
+        else if (actionError2 == (protocol.ActionError)69)
         {
             ProtoBuf.ProtoWriter.WriteInt32(69, b);
         }
-        else if (actionError2 == protocol.ActionError.InventoryActionNotGiftable)
+        else if (actionError2 == (protocol.ActionError)70)
         {
             ProtoBuf.ProtoWriter.WriteInt32(70, b);
         }
-        else if (actionError2 == protocol.ActionError.InventoryActionNotSellable)
+        else if (actionError2 == (protocol.ActionError)71)
         {
             ProtoBuf.ProtoWriter.WriteInt32(71, b);
         }
-        else if (actionError2 == protocol.ActionError.InventoryActionNotResellable)
+        else if (actionError2 == (protocol.ActionError)72)
         {
             ProtoBuf.ProtoWriter.WriteInt32(72, b);
         }
-        else if (actionError2 == protocol.ActionError.InventoryActionNotDestroyable)
+        else if (actionError2 == (protocol.ActionError)73)
         {
             ProtoBuf.ProtoWriter.WriteInt32(73, b);
         }
-        else if (actionError2 == protocol.ActionError.InventoryActionNotTransferable)
+        else if (actionError2 == (protocol.ActionError)74)
         {
             ProtoBuf.ProtoWriter.WriteInt32(74, b);
         }
-        else if (actionError2 == protocol.ActionError.InventoryActionNotAcquirable)
+        else if (actionError2 == (protocol.ActionError)75)
         {
             ProtoBuf.ProtoWriter.WriteInt32(75, b);
         }
-        else if (actionError2 == protocol.ActionError.InventoryActionNotOfferable)
+        else if (actionError2 == (protocol.ActionError)76)
         {
             ProtoBuf.ProtoWriter.WriteInt32(76, b);
         }
-        else if (actionError2 == protocol.ActionError.InventoryActionNotType)
+        else if (actionError2 == (protocol.ActionError)77)
         {
             ProtoBuf.ProtoWriter.WriteInt32(77, b);
         }
-        else if (actionError2 == protocol.ActionError.GroupPostRoleNoMatch)
+        else if (actionError2 == (protocol.ActionError)78)
         {
             ProtoBuf.ProtoWriter.WriteInt32(78, b);
         }
-        else if (actionError2 == protocol.ActionError.RestoredMetaRole)
+        else if (actionError2 == (protocol.ActionError)79)
         {
             ProtoBuf.ProtoWriter.WriteInt32(79, b);
         }
-        else if (actionError2 == protocol.ActionError.OptionalContent)
+        else if (actionError2 == (protocol.ActionError)80)
         {
             ProtoBuf.ProtoWriter.WriteInt32(80, b);
         }
-        else if (actionError2 == protocol.ActionError.MissingContent)
+        else if (actionError2 == (protocol.ActionError)81)
         {
             ProtoBuf.ProtoWriter.WriteInt32(81, b);
         }
-        else if (actionError2 == protocol.ActionError.UdonGraphContent)
+        else if (actionError2 == (protocol.ActionError)82)
         {
             ProtoBuf.ProtoWriter.WriteInt32(82, b);
         }
-        else if (actionError2 == protocol.ActionError.UdonConstructorContent)
+        else if (actionError2 == (protocol.ActionError)83)
         {
             ProtoBuf.ProtoWriter.WriteInt32(83, b);
         }
-        else if (actionError2 == protocol.ActionError.ReportPermission)
+        else if (actionError2 == (protocol.ActionError)84)
         {
             ProtoBuf.ProtoWriter.WriteInt32(84, b);
         }
-        else if (actionError2 == protocol.ActionError.ReportPermissionImage)
+        else if (actionError2 == (protocol.ActionError)85)
         {
             ProtoBuf.ProtoWriter.WriteInt32(85, b);
         }
@@ -511,88 +511,88 @@ public sealed partial class LorleTix : ProtoBuf.Meta.TypeModel
                 int num2 = b.ReadInt32();
                 switch (num2)
                 {
-                    case 1: error_code = protocol.ActionError.InvalidPortal; break;
-                    case 2: error_code = protocol.ActionError.NoEntryAccess; break;
-                    case 3: error_code = protocol.ActionError.EntryBanned; break;
-                    case 4: error_code = protocol.ActionError.EntryBlocked; break;
-                    case 5: error_code = protocol.ActionError.UnknownFailure; break;
-                    case 7: error_code = protocol.ActionError.EntryRequirementsUnavailable; break;
-                    case 8: error_code = protocol.ActionError.EntryRequirementsAndLocked; break;
-                    case 9: error_code = protocol.ActionError.EntryRequirementHiddenAge; break;
-                    case 10: error_code = protocol.ActionError.EntryLockEvent; break;
-                    case 11: error_code = protocol.ActionError.EntryLockFriends; break;
-                    case 12: error_code = protocol.ActionError.EntryLockGroup; break;
-                    case 13: error_code = protocol.ActionError.EntryLockInvite; break;
-                    case 14: error_code = protocol.ActionError.EntryLockInviteFriends; break;
-                    case 15: error_code = protocol.ActionError.EntryLockInvitePlus; break;
-                    case 16: error_code = protocol.ActionError.EntryLockPrivateGroup; break;
-                    case 17: error_code = protocol.ActionError.EntryLockPublic; break;
-                    case 18: error_code = protocol.ActionError.InstanceLockHiddenCreator; break;
-                    case 19: error_code = protocol.ActionError.InstanceLockFriends; break;
-                    case 20: error_code = protocol.ActionError.InstanceLockGroup; break;
-                    case 21: error_code = protocol.ActionError.InstanceLockHidden; break;
-                    case 22: error_code = protocol.ActionError.InstanceLockInvite; break;
-                    case 23: error_code = protocol.ActionError.InstanceLockInviteFriends; break;
-                    case 25: error_code = protocol.ActionError.InstanceLockInvitePlus; break;
-                    case 26: error_code = protocol.ActionError.InstanceLockPersistent; break;
-                    case 27: error_code = protocol.ActionError.InstanceLockPersistentHidden; break;
-                    case 28: error_code = protocol.ActionError.InstanceLockPersistentFriends; break;
-                    case 29: error_code = protocol.ActionError.InstanceLockPersistentPlus; break;
-                    case 30: error_code = protocol.ActionError.InstanceLockPersistentSelective; break;
-                    case 31: error_code = protocol.ActionError.InstanceLockPersistentSelectivePlus; break;
-                    case 32: error_code = protocol.ActionError.InstanceLockPersistentSelectiveHidden; break;
-                    case 33: error_code = protocol.ActionError.InstanceLockPersistentSelectiveFriends; break;
-                    case 34: error_code = protocol.ActionError.InstanceLockPersistentSelectivePlusFriends; break;
-                    case 35: error_code = protocol.ActionError.InstanceLockPersistentSelectiveHiddenFriends; break;
-                    case 36: error_code = protocol.ActionError.InstanceLockPublicFriends; break;
-                    case 37: error_code = protocol.ActionError.InstanceLockPublicPlus; break;
-                    case 38: error_code = protocol.ActionError.InstanceLockPublicSelective; break;
-                    case 39: error_code = protocol.ActionError.InstanceLockPublicSelectivePlus; break;
-                    case 40: error_code = protocol.ActionError.InstanceLockPublicSelectiveFriends; break;
-                    case 41: error_code = protocol.ActionError.InstanceLockPublicSelectivePlusFriends; break;
-                    case 42: error_code = protocol.ActionError.InstanceUserLimitReached; break;
-                    case 43: error_code = protocol.ActionError.InstanceUserLimitReachedQueued; break;
-                    case 44: error_code = protocol.ActionError.InstanceUserLimitReachedNotify; break;
-                    case 45: error_code = protocol.ActionError.InstanceRejoinFailure; break;
-                    case 46: error_code = protocol.ActionError.InstanceRejoinHomeFailure; break;
-                    case 47: error_code = protocol.ActionError.InstanceRejoinHomeFailureRetry; break;
-                    case 48: error_code = protocol.ActionError.InstanceRejoinHomeSecuredFailure; break;
-                    case 49: error_code = protocol.ActionError.InstanceRejoinHomeAuthenticationFailure; break;
-                    case 51: error_code = protocol.ActionError.RateLimit; break;
-                    case 52: error_code = protocol.ActionError.UseRate; break;
-                    case 53: error_code = protocol.ActionError.SpawnRate; break;
-                    case 54: error_code = protocol.ActionError.WorldCapacity; break;
-                    case 55: error_code = protocol.ActionError.ImageSize; break;
-                    case 56: error_code = protocol.ActionError.InvitePermission; break;
-                    case 57: error_code = protocol.ActionError.InviteMessagePermission; break;
-                    case 58: error_code = protocol.ActionError.InviteRespondPermission; break;
-                    case 59: error_code = protocol.ActionError.InviteRequestResponsePermission; break;
-                    case 60: error_code = protocol.ActionError.InvitePhotoPermission; break;
-                    case 61: error_code = protocol.ActionError.StartUpload; break;
-                    case 62: error_code = protocol.ActionError.Upload; break;
-                    case 63: error_code = protocol.ActionError.Login; break;
-                    case 64: error_code = protocol.ActionError.RestoredMetaVector; break;
-                    case 65: error_code = protocol.ActionError.AchievementAwardPermission; break;
-                    case 66: error_code = protocol.ActionError.EventReward; break;
-                    case 67: error_code = protocol.ActionError.InsufficientFunds; break;
-                    case 68: error_code = protocol.ActionError.InventoryActionNotPurchasable; break;
-                    case 69: error_code = protocol.ActionError.InventoryActionNotConsumable; break;
-                    case 70: error_code = protocol.ActionError.InventoryActionNotGiftable; break;
-                    case 71: error_code = protocol.ActionError.InventoryActionNotSellable; break;
-                    case 72: error_code = protocol.ActionError.InventoryActionNotResellable; break;
-                    case 73: error_code = protocol.ActionError.InventoryActionNotDestroyable; break;
-                    case 74: error_code = protocol.ActionError.InventoryActionNotTransferable; break;
-                    case 75: error_code = protocol.ActionError.InventoryActionNotAcquirable; break;
-                    case 76: error_code = protocol.ActionError.InventoryActionNotOfferable; break;
-                    case 77: error_code = protocol.ActionError.InventoryActionNotType; break;
-                    case 78: error_code = protocol.ActionError.GroupPostRoleNoMatch; break;
-                    case 79: error_code = protocol.ActionError.RestoredMetaRole; break;
-                    case 80: error_code = protocol.ActionError.OptionalContent; break;
-                    case 81: error_code = protocol.ActionError.MissingContent; break;
-                    case 82: error_code = protocol.ActionError.UdonGraphContent; break;
-                    case 83: error_code = protocol.ActionError.UdonConstructorContent; break;
-                    case 84: error_code = protocol.ActionError.ReportPermission; break;
-                    case 85: error_code = protocol.ActionError.ReportPermissionImage; break;
+                    case 1: error_code = (protocol.ActionError)1; break;
+                    case 2: error_code = (protocol.ActionError)2; break;
+                    case 3: error_code = (protocol.ActionError)3; break;
+                    case 4: error_code = (protocol.ActionError)4; break;
+                    case 5: error_code = (protocol.ActionError)5; break;
+                    case 7: error_code = (protocol.ActionError)7; break;
+                    case 8: error_code = (protocol.ActionError)8; break;
+                    case 9: error_code = (protocol.ActionError)9; break;
+                    case 10: error_code = (protocol.ActionError)10; break;
+                    case 11: error_code = (protocol.ActionError)11; break;
+                    case 12: error_code = (protocol.ActionError)12; break;
+                    case 13: error_code = (protocol.ActionError)13; break;
+                    case 14: error_code = (protocol.ActionError)14; break;
+                    case 15: error_code = (protocol.ActionError)15; break;
+                    case 16: error_code = (protocol.ActionError)16; break;
+                    case 17: error_code = (protocol.ActionError)17; break;
+                    case 18: error_code = (protocol.ActionError)18; break;
+                    case 19: error_code = (protocol.ActionError)19; break;
+                    case 20: error_code = (protocol.ActionError)20; break;
+                    case 21: error_code = (protocol.ActionError)21; break;
+                    case 22: error_code = (protocol.ActionError)22; break;
+                    case 23: error_code = (protocol.ActionError)23; break;
+                    case 25: error_code = (protocol.ActionError)25; break;
+                    case 26: error_code = (protocol.ActionError)26; break;
+                    case 27: error_code = (protocol.ActionError)27; break;
+                    case 28: error_code = (protocol.ActionError)28; break;
+                    case 29: error_code = (protocol.ActionError)29; break;
+                    case 30: error_code = (protocol.ActionError)30; break;
+                    case 31: error_code = (protocol.ActionError)31; break;
+                    case 32: error_code = (protocol.ActionError)32; break;
+                    case 33: error_code = (protocol.ActionError)33; break;
+                    case 34: error_code = (protocol.ActionError)34; break;
+                    case 35: error_code = (protocol.ActionError)35; break;
+                    case 36: error_code = (protocol.ActionError)36; break;
+                    case 37: error_code = (protocol.ActionError)37; break;
+                    case 38: error_code = (protocol.ActionError)38; break;
+                    case 39: error_code = (protocol.ActionError)39; break;
+                    case 40: error_code = (protocol.ActionError)40; break;
+                    case 41: error_code = (protocol.ActionError)41; break;
+                    case 42: error_code = (protocol.ActionError)42; break;
+                    case 43: error_code = (protocol.ActionError)43; break;
+                    case 44: error_code = (protocol.ActionError)44; break;
+                    case 45: error_code = (protocol.ActionError)45; break;
+                    case 46: error_code = (protocol.ActionError)46; break;
+                    case 47: error_code = (protocol.ActionError)47; break;
+                    case 48: error_code = (protocol.ActionError)48; break;
+                    case 49: error_code = (protocol.ActionError)49; break;
+                    case 51: error_code = (protocol.ActionError)51; break;
+                    case 52: error_code = (protocol.ActionError)52; break;
+                    case 53: error_code = (protocol.ActionError)53; break;
+                    case 54: error_code = (protocol.ActionError)54; break;
+                    case 55: error_code = (protocol.ActionError)55; break;
+                    case 56: error_code = (protocol.ActionError)56; break;
+                    case 57: error_code = (protocol.ActionError)57; break;
+                    case 58: error_code = (protocol.ActionError)58; break;
+                    case 59: error_code = (protocol.ActionError)59; break;
+                    case 60: error_code = (protocol.ActionError)60; break;
+                    case 61: error_code = (protocol.ActionError)61; break;
+                    case 62: error_code = (protocol.ActionError)62; break;
+                    case 63: error_code = (protocol.ActionError)63; break;
+                    case 64: error_code = (protocol.ActionError)64; break;
+                    case 65: error_code = (protocol.ActionError)65; break;
+                    case 66: error_code = (protocol.ActionError)66; break;
+                    case 67: error_code = (protocol.ActionError)67; break;
+                    case 68: error_code = (protocol.ActionError)68; break;
+                    case 69: error_code = (protocol.ActionError)69; break;
+                    case 70: error_code = (protocol.ActionError)70; break;
+                    case 71: error_code = (protocol.ActionError)71; break;
+                    case 72: error_code = (protocol.ActionError)72; break;
+                    case 73: error_code = (protocol.ActionError)73; break;
+                    case 74: error_code = (protocol.ActionError)74; break;
+                    case 75: error_code = (protocol.ActionError)75; break;
+                    case 76: error_code = (protocol.ActionError)76; break;
+                    case 77: error_code = (protocol.ActionError)77; break;
+                    case 78: error_code = (protocol.ActionError)78; break;
+                    case 79: error_code = (protocol.ActionError)79; break;
+                    case 80: error_code = (protocol.ActionError)80; break;
+                    case 81: error_code = (protocol.ActionError)81; break;
+                    case 82: error_code = (protocol.ActionError)82; break;
+                    case 83: error_code = (protocol.ActionError)83; break;
+                    case 84: error_code = (protocol.ActionError)84; break;
+                    case 85: error_code = (protocol.ActionError)85; break;
                     default:
                         b.ThrowEnumException(typeof(protocol.ActionError), num2);
                         break;

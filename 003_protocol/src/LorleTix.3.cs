@@ -212,19 +212,19 @@ public sealed partial class LorleTix : TypeModel
 			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, b);
 			switch(val)
 			{
-				case protocol.pBlockEntityType.EntityTypeiEnderChestV5:
+				case (protocol.pBlockEntityType)10:
 				{
-					ProtoBuf.ProtoWriter.WriteInt32((Int32)protocol.pBlockEntityType.EntityTypeiEnderChestV5, b);
+					ProtoBuf.ProtoWriter.WriteInt32(10, b);
 					break;
 				}
-				case protocol.pBlockEntityType.EntityTypeiChestV7:
+				case (protocol.pBlockEntityType)11:
 				{
-					ProtoBuf.ProtoWriter.WriteInt32((Int32)protocol.pBlockEntityType.EntityTypeiChestV7, b);
+					ProtoBuf.ProtoWriter.WriteInt32(11, b);
 					break;
 				}
-				case protocol.pBlockEntityType.EntityTypeiFurnace:
+				case (protocol.pBlockEntityType)12:
 				{
-					ProtoBuf.ProtoWriter.WriteInt32((Int32)protocol.pBlockEntityType.EntityTypeiFurnace, b);
+					ProtoBuf.ProtoWriter.WriteInt32(12, b);
 					break;
 				}
 				// Values outside the three defined members throw instead of writing a raw number,
@@ -290,19 +290,19 @@ public sealed partial class LorleTix : TypeModel
 						var num = b.ReadInt32();
 						switch(num)
 						{
-							case (int)protocol.pBlockEntityType.EntityTypeiEnderChestV5:
+							case 10:
 							{
-								val = protocol.pBlockEntityType.EntityTypeiEnderChestV5;
+								val = (protocol.pBlockEntityType)10;
 								break;
 							}
-							case (int)protocol.pBlockEntityType.EntityTypeiChestV7:
+							case 11:
 							{
-								val = protocol.pBlockEntityType.EntityTypeiChestV7;
+								val = (protocol.pBlockEntityType)11;
 								break;
 							}
-							case (int)protocol.pBlockEntityType.EntityTypeiFurnace:
+							case 12:
 							{
-								val = protocol.pBlockEntityType.EntityTypeiFurnace;
+								val = (protocol.pBlockEntityType)12;
 								break;
 							}
 							// An unknown number on the wire aborts the whole read rather than
@@ -452,19 +452,19 @@ public sealed partial class LorleTix : TypeModel
 		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, b);
 		switch(val)
 		{
-			case protocol.pBlockEntityType.EntityTypeiEnderChestV5:
+			case (protocol.pBlockEntityType)10:
 			{
-				ProtoBuf.ProtoWriter.WriteInt32((Int32)protocol.pBlockEntityType.EntityTypeiEnderChestV5, b);
+				ProtoBuf.ProtoWriter.WriteInt32(10, b);
 				break;
 			}
-			case protocol.pBlockEntityType.EntityTypeiChestV7:
+			case (protocol.pBlockEntityType)11:
 			{
-				ProtoBuf.ProtoWriter.WriteInt32((Int32)protocol.pBlockEntityType.EntityTypeiChestV7, b);
+				ProtoBuf.ProtoWriter.WriteInt32(11, b);
 				break;
 			}
-			case protocol.pBlockEntityType.EntityTypeiFurnace:
+			case (protocol.pBlockEntityType)12:
 			{
-				ProtoBuf.ProtoWriter.WriteInt32((Int32)protocol.pBlockEntityType.EntityTypeiFurnace, b);
+				ProtoBuf.ProtoWriter.WriteInt32(12, b);
 				break;
 			}
 			default:
@@ -483,19 +483,19 @@ public sealed partial class LorleTix : TypeModel
 		var num = b.ReadInt32();
 		switch(num)
 		{
-			case (int)protocol.pBlockEntityType.EntityTypeiEnderChestV5:
+			case 10:
 			{
-				val = protocol.pBlockEntityType.EntityTypeiEnderChestV5;
+				val = (protocol.pBlockEntityType)10;
 				break;
 			}
-			case (int)protocol.pBlockEntityType.EntityTypeiChestV7:
+			case 11:
 			{
-				val = protocol.pBlockEntityType.EntityTypeiChestV7;
+				val = (protocol.pBlockEntityType)11;
 				break;
 			}
-			case (int)protocol.pBlockEntityType.EntityTypeiFurnace:
+			case 12:
 			{
-				val = protocol.pBlockEntityType.EntityTypeiFurnace;
+				val = (protocol.pBlockEntityType)12;
 				break;
 			}
 			default:
@@ -563,24 +563,24 @@ public sealed partial class LorleTix : TypeModel
 			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, b);
 			switch(val)
 			{
-				case protocol.pBonusType.EntityTypeiBonusRockPaperScissorsWon:
+				case (protocol.pBonusType)1:
 				{
-					ProtoBuf.ProtoWriter.WriteInt32((Int32)protocol.pBonusType.EntityTypeiBonusRockPaperScissorsWon, b);
+					ProtoBuf.ProtoWriter.WriteInt32(1, b);
 					break;
 				}
-				case protocol.pBonusType.EntityTypeiBonusHistorianV2:
+				case (protocol.pBonusType)2:
 				{
-					ProtoBuf.ProtoWriter.WriteInt32((Int32)protocol.pBonusType.EntityTypeiBonusHistorianV2, b);
+					ProtoBuf.ProtoWriter.WriteInt32(2, b);
 					break;
 				}
-				case protocol.pBonusType.EntityTypeiBonusMemoriesOfSubPrime:
+				case (protocol.pBonusType)3:
 				{
-					ProtoBuf.ProtoWriter.WriteInt32((Int32)protocol.pBonusType.EntityTypeiBonusMemoriesOfSubPrime, b);
+					ProtoBuf.ProtoWriter.WriteInt32(3, b);
 					break;
 				}
-				case protocol.pBonusType.EntityTypeiBonusPvECompleted:
+				case (protocol.pBonusType)4:
 				{
-					ProtoBuf.ProtoWriter.WriteInt32((Int32)protocol.pBonusType.EntityTypeiBonusPvECompleted, b);
+					ProtoBuf.ProtoWriter.WriteInt32(4, b);
 					break;
 				}
 				default:
@@ -612,24 +612,24 @@ public sealed partial class LorleTix : TypeModel
 						var num = b.ReadInt32();
 						switch(num)
 						{
-							case (int)protocol.pBonusType.EntityTypeiBonusRockPaperScissorsWon:
+							case 1:
 							{
-								val = protocol.pBonusType.EntityTypeiBonusRockPaperScissorsWon;
+								val = (protocol.pBonusType)1;
 								break;
 							}
-							case (int)protocol.pBonusType.EntityTypeiBonusHistorianV2:
+							case 2:
 							{
-								val = protocol.pBonusType.EntityTypeiBonusHistorianV2;
+								val = (protocol.pBonusType)2;
 								break;
 							}
-							case (int)protocol.pBonusType.EntityTypeiBonusMemoriesOfSubPrime:
+							case 3:
 							{
-								val = protocol.pBonusType.EntityTypeiBonusMemoriesOfSubPrime;
+								val = (protocol.pBonusType)3;
 								break;
 							}
-							case (int)protocol.pBonusType.EntityTypeiBonusPvECompleted:
+							case 4:
 							{
-								val = protocol.pBonusType.EntityTypeiBonusPvECompleted;
+								val = (protocol.pBonusType)4;
 								break;
 							}
 							default:
@@ -669,24 +669,24 @@ public sealed partial class LorleTix : TypeModel
 		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, b);
 		switch(val)
 		{
-			case protocol.pBonusType.EntityTypeiBonusRockPaperScissorsWon:
+			case (protocol.pBonusType)1:
 			{
-				ProtoBuf.ProtoWriter.WriteInt32((Int32)protocol.pBonusType.EntityTypeiBonusRockPaperScissorsWon, b);
+				ProtoBuf.ProtoWriter.WriteInt32(1, b);
 				break;
 			}
-			case protocol.pBonusType.EntityTypeiBonusHistorianV2:
+			case (protocol.pBonusType)2:
 			{
-				ProtoBuf.ProtoWriter.WriteInt32((Int32)protocol.pBonusType.EntityTypeiBonusHistorianV2, b);
+				ProtoBuf.ProtoWriter.WriteInt32(2, b);
 				break;
 			}
-			case protocol.pBonusType.EntityTypeiBonusMemoriesOfSubPrime:
+			case (protocol.pBonusType)3:
 			{
-				ProtoBuf.ProtoWriter.WriteInt32((Int32)protocol.pBonusType.EntityTypeiBonusMemoriesOfSubPrime, b);
+				ProtoBuf.ProtoWriter.WriteInt32(3, b);
 				break;
 			}
-			case protocol.pBonusType.EntityTypeiBonusPvECompleted:
+			case (protocol.pBonusType)4:
 			{
-				ProtoBuf.ProtoWriter.WriteInt32((Int32)protocol.pBonusType.EntityTypeiBonusPvECompleted, b);
+				ProtoBuf.ProtoWriter.WriteInt32(4, b);
 				break;
 			}
 			default:
@@ -704,24 +704,24 @@ public sealed partial class LorleTix : TypeModel
 		var num = b.ReadInt32();
 		switch(num)
 		{
-			case (int)protocol.pBonusType.EntityTypeiBonusRockPaperScissorsWon:
+			case 1:
 			{
-				val = protocol.pBonusType.EntityTypeiBonusRockPaperScissorsWon;
+				val = (protocol.pBonusType)1;
 				break;
 			}
-			case (int)protocol.pBonusType.EntityTypeiBonusHistorianV2:
+			case 2:
 			{
-				val = protocol.pBonusType.EntityTypeiBonusHistorianV2;
+				val = (protocol.pBonusType)2;
 				break;
 			}
-			case (int)protocol.pBonusType.EntityTypeiBonusMemoriesOfSubPrime:
+			case 3:
 			{
-				val = protocol.pBonusType.EntityTypeiBonusMemoriesOfSubPrime;
+				val = (protocol.pBonusType)3;
 				break;
 			}
-			case (int)protocol.pBonusType.EntityTypeiBonusPvECompleted:
+			case 4:
 			{
-				val = protocol.pBonusType.EntityTypeiBonusPvECompleted;
+				val = (protocol.pBonusType)4;
 				break;
 			}
 			default:

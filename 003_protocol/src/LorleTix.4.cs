@@ -13,255 +13,255 @@ public sealed partial class LorleTix : TypeModel {
             global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::protocol.pChangeSkinFailedEvent), obj.GetType());
         global::protocol.ActionError errorCode = obj.error_code;
         // Field 1 with wire type Variant gives the tag byte (1 << 3) | 0 = 0x08. For example,
-        // SERVER_FULL is written as 0x08 0x04.
+        // INVALID_DEVICE_ID is written as 0x08 0x04.
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
         // Each member maps to a fixed wire number. The numbers skip 6, 24 and 50, and Read must
         // use the same table, or values would decode as a different error.
         switch (errorCode) {
-            case global::protocol.ActionError.NO_PLAYERS_ONLINE:
+            case (global::protocol.ActionError)1:
                 global::ProtoBuf.ProtoWriter.WriteInt32(1, writer);
                 break;
-            case global::protocol.ActionError.ONE_PLAYER_ONLINE:
+            case (global::protocol.ActionError)2:
                 global::ProtoBuf.ProtoWriter.WriteInt32(2, writer);
                 break;
-            case global::protocol.ActionError.VOTING_TIED:
+            case (global::protocol.ActionError)3:
                 global::ProtoBuf.ProtoWriter.WriteInt32(3, writer);
                 break;
-            case global::protocol.ActionError.SERVER_FULL:
+            case (global::protocol.ActionError)4:
                 global::ProtoBuf.ProtoWriter.WriteInt32(4, writer);
                 break;
-            case global::protocol.ActionError.NO_TEAM_SLOTS:
+            case (global::protocol.ActionError)5:
                 global::ProtoBuf.ProtoWriter.WriteInt32(5, writer);
                 break;
-            case global::protocol.ActionError.BALL_NOT_INITIALIZED:
+            case (global::protocol.ActionError)7:
                 global::ProtoBuf.ProtoWriter.WriteInt32(7, writer);
                 break;
-            case global::protocol.ActionError.UNKNOWN_TEAM:
+            case (global::protocol.ActionError)8:
                 global::ProtoBuf.ProtoWriter.WriteInt32(8, writer);
                 break;
-            case global::protocol.ActionError.ALREADY_ON_SPECTATORS:
+            case (global::protocol.ActionError)9:
                 global::ProtoBuf.ProtoWriter.WriteInt32(9, writer);
                 break;
-            case global::protocol.ActionError.ALREADY_ON_TEAM:
+            case (global::protocol.ActionError)10:
                 global::ProtoBuf.ProtoWriter.WriteInt32(10, writer);
                 break;
-            case global::protocol.ActionError.ALREADY_ON_THE_MISSING_TEAM:
+            case (global::protocol.ActionError)11:
                 global::ProtoBuf.ProtoWriter.WriteInt32(11, writer);
                 break;
-            case global::protocol.ActionError.ALREADY_ON_THIS_TEAM:
+            case (global::protocol.ActionError)12:
                 global::ProtoBuf.ProtoWriter.WriteInt32(12, writer);
                 break;
-            case global::protocol.ActionError.NO_SUCH_PLAYER:
+            case (global::protocol.ActionError)13:
                 global::ProtoBuf.ProtoWriter.WriteInt32(13, writer);
                 break;
-            case global::protocol.ActionError.INVALID_PLAYER_ID:
+            case (global::protocol.ActionError)14:
                 global::ProtoBuf.ProtoWriter.WriteInt32(14, writer);
                 break;
-            case global::protocol.ActionError.NO_TEAMS_FOR_MODE:
+            case (global::protocol.ActionError)15:
                 global::ProtoBuf.ProtoWriter.WriteInt32(15, writer);
                 break;
-            case global::protocol.ActionError.NO_SUCH_TEAM:
+            case (global::protocol.ActionError)16:
                 global::ProtoBuf.ProtoWriter.WriteInt32(16, writer);
                 break;
-            case global::protocol.ActionError.NO_MODES_SET:
+            case (global::protocol.ActionError)17:
                 global::ProtoBuf.ProtoWriter.WriteInt32(17, writer);
                 break;
-            case global::protocol.ActionError.GAME_NEVER_STARTED:
+            case (global::protocol.ActionError)18:
                 global::ProtoBuf.ProtoWriter.WriteInt32(18, writer);
                 break;
-            case global::protocol.ActionError.INVALID_SKIN:
+            case (global::protocol.ActionError)19:
                 global::ProtoBuf.ProtoWriter.WriteInt32(19, writer);
                 break;
-            case global::protocol.ActionError.COLOR_NOT_AVAILABLE:
+            case (global::protocol.ActionError)20:
                 global::ProtoBuf.ProtoWriter.WriteInt32(20, writer);
                 break;
-            case global::protocol.ActionError.COLOR_NOT_AVAILABLE_FOR_UNLOCK:
+            case (global::protocol.ActionError)21:
                 global::ProtoBuf.ProtoWriter.WriteInt32(21, writer);
                 break;
-            case global::protocol.ActionError.BANNED_COLOUR:
+            case (global::protocol.ActionError)22:
                 global::ProtoBuf.ProtoWriter.WriteInt32(22, writer);
                 break;
-            case global::protocol.ActionError.ON_SPECTATOR_POSITION:
+            case (global::protocol.ActionError)23:
                 global::ProtoBuf.ProtoWriter.WriteInt32(23, writer);
                 break;
-            case global::protocol.ActionError.COULD_NOT_UNLOCK_ITEM:
+            case (global::protocol.ActionError)25:
                 global::ProtoBuf.ProtoWriter.WriteInt32(25, writer);
                 break;
-            case global::protocol.ActionError.REQUESTOR_NOT_CAPTAIN:
+            case (global::protocol.ActionError)26:
                 global::ProtoBuf.ProtoWriter.WriteInt32(26, writer);
                 break;
-            case global::protocol.ActionError.TARGET_NOT_ON_TEAM:
+            case (global::protocol.ActionError)27:
                 global::ProtoBuf.ProtoWriter.WriteInt32(27, writer);
                 break;
-            case global::protocol.ActionError.MAX_CAPTAINS_POSSIBLE:
+            case (global::protocol.ActionError)28:
                 global::ProtoBuf.ProtoWriter.WriteInt32(28, writer);
                 break;
-            case global::protocol.ActionError.INVALID_STATE:
+            case (global::protocol.ActionError)29:
                 global::ProtoBuf.ProtoWriter.WriteInt32(29, writer);
                 break;
-            case global::protocol.ActionError.NO_PLAYER_IS_CAPTAIN:
+            case (global::protocol.ActionError)30:
                 global::ProtoBuf.ProtoWriter.WriteInt32(30, writer);
                 break;
-            case global::protocol.ActionError.ALREADY_CAPTAIN:
+            case (global::protocol.ActionError)31:
                 global::ProtoBuf.ProtoWriter.WriteInt32(31, writer);
                 break;
-            case global::protocol.ActionError.SKIP_VOTE_NOT_STARTED:
+            case (global::protocol.ActionError)32:
                 global::ProtoBuf.ProtoWriter.WriteInt32(32, writer);
                 break;
-            case global::protocol.ActionError.ALREADY_VOTED_TO_SKIP:
+            case (global::protocol.ActionError)33:
                 global::ProtoBuf.ProtoWriter.WriteInt32(33, writer);
                 break;
-            case global::protocol.ActionError.CANT_CAPTAIN_IN_VOTE:
+            case (global::protocol.ActionError)34:
                 global::ProtoBuf.ProtoWriter.WriteInt32(34, writer);
                 break;
-            case global::protocol.ActionError.INVALID_SETTING:
+            case (global::protocol.ActionError)35:
                 global::ProtoBuf.ProtoWriter.WriteInt32(35, writer);
                 break;
-            case global::protocol.ActionError.INVALID_SERVER_MODE:
+            case (global::protocol.ActionError)36:
                 global::ProtoBuf.ProtoWriter.WriteInt32(36, writer);
                 break;
-            case global::protocol.ActionError.NO_SKIP_VOTE_IN_PROGRESS:
+            case (global::protocol.ActionError)37:
                 global::ProtoBuf.ProtoWriter.WriteInt32(37, writer);
                 break;
-            case global::protocol.ActionError.SKIP_VOTE_ALREADY_IN_PROGRESS:
+            case (global::protocol.ActionError)38:
                 global::ProtoBuf.ProtoWriter.WriteInt32(38, writer);
                 break;
-            case global::protocol.ActionError.UNKNOWN_SKIP_REASON:
+            case (global::protocol.ActionError)39:
                 global::ProtoBuf.ProtoWriter.WriteInt32(39, writer);
                 break;
-            case global::protocol.ActionError.TAG_TOO_LONG:
+            case (global::protocol.ActionError)40:
                 global::ProtoBuf.ProtoWriter.WriteInt32(40, writer);
                 break;
-            case global::protocol.ActionError.PLAYER_IS_LOCKED:
+            case (global::protocol.ActionError)41:
                 global::ProtoBuf.ProtoWriter.WriteInt32(41, writer);
                 break;
-            case global::protocol.ActionError.ALIAS_TOO_LONG:
+            case (global::protocol.ActionError)42:
                 global::ProtoBuf.ProtoWriter.WriteInt32(42, writer);
                 break;
-            case global::protocol.ActionError.VOTE_COOLDOWN_IN_PROGRESS:
+            case (global::protocol.ActionError)43:
                 global::ProtoBuf.ProtoWriter.WriteInt32(43, writer);
                 break;
-            case global::protocol.ActionError.SEND_CHAT_COOLDOWN_IN_PROGRESS:
+            case (global::protocol.ActionError)44:
                 global::ProtoBuf.ProtoWriter.WriteInt32(44, writer);
                 break;
-            case global::protocol.ActionError.PRIVATE_CHAT_TARGET_OFFLINE:
+            case (global::protocol.ActionError)45:
                 global::ProtoBuf.ProtoWriter.WriteInt32(45, writer);
                 break;
-            case global::protocol.ActionError.EMPTY_CHAT_MESSAGES:
+            case (global::protocol.ActionError)46:
                 global::ProtoBuf.ProtoWriter.WriteInt32(46, writer);
                 break;
-            case global::protocol.ActionError.SKIP_VOTE_ALREADY_PASSED:
+            case (global::protocol.ActionError)47:
                 global::ProtoBuf.ProtoWriter.WriteInt32(47, writer);
                 break;
-            case global::protocol.ActionError.TOO_FEW_PLAYERS_FOR_MODE:
+            case (global::protocol.ActionError)48:
                 global::ProtoBuf.ProtoWriter.WriteInt32(48, writer);
                 break;
-            case global::protocol.ActionError.TOO_MANY_PLAYERS_FOR_MODE:
+            case (global::protocol.ActionError)49:
                 global::ProtoBuf.ProtoWriter.WriteInt32(49, writer);
                 break;
-            case global::protocol.ActionError.VOTE_EXPIRED:
+            case (global::protocol.ActionError)51:
                 global::ProtoBuf.ProtoWriter.WriteInt32(51, writer);
                 break;
-            case global::protocol.ActionError.USER_OVERRIDE_IN_PROGRESS:
+            case (global::protocol.ActionError)52:
                 global::ProtoBuf.ProtoWriter.WriteInt32(52, writer);
                 break;
-            case global::protocol.ActionError.HOST_VOTE_OVERRIDE_IN_effect:
+            case (global::protocol.ActionError)53:
                 global::ProtoBuf.ProtoWriter.WriteInt32(53, writer);
                 break;
-            case global::protocol.ActionError.NO_INTEGER_VALUE:
+            case (global::protocol.ActionError)54:
                 global::ProtoBuf.ProtoWriter.WriteInt32(54, writer);
                 break;
-            case global::protocol.ActionError.CONNECT_FAILED:
+            case (global::protocol.ActionError)55:
                 global::ProtoBuf.ProtoWriter.WriteInt32(55, writer);
                 break;
-            case global::protocol.ActionError.CUSTOM_MESSAGE:
+            case (global::protocol.ActionError)56:
                 global::ProtoBuf.ProtoWriter.WriteInt32(56, writer);
                 break;
-            case global::protocol.ActionError.INVALID_USER:
+            case (global::protocol.ActionError)57:
                 global::ProtoBuf.ProtoWriter.WriteInt32(57, writer);
                 break;
-            case global::protocol.ActionError.INVALID_TEAM:
+            case (global::protocol.ActionError)58:
                 global::ProtoBuf.ProtoWriter.WriteInt32(58, writer);
                 break;
-            case global::protocol.ActionError.INVALID_VALUE:
+            case (global::protocol.ActionError)59:
                 global::ProtoBuf.ProtoWriter.WriteInt32(59, writer);
                 break;
-            case global::protocol.ActionError.INVALID_ID:
+            case (global::protocol.ActionError)60:
                 global::ProtoBuf.ProtoWriter.WriteInt32(60, writer);
                 break;
-            case global::protocol.ActionError.INVALID_STATE_ID:
+            case (global::protocol.ActionError)61:
                 global::ProtoBuf.ProtoWriter.WriteInt32(61, writer);
                 break;
-            case global::protocol.ActionError.INVALID_CUSTOM_ITEM:
+            case (global::protocol.ActionError)62:
                 global::ProtoBuf.ProtoWriter.WriteInt32(62, writer);
                 break;
-            case global::protocol.ActionError.ALREADY_ON_QUEUE_LIST:
+            case (global::protocol.ActionError)63:
                 global::ProtoBuf.ProtoWriter.WriteInt32(63, writer);
                 break;
-            case global::protocol.ActionError.NOT_ON_QUEUE_LIST:
+            case (global::protocol.ActionError)64:
                 global::ProtoBuf.ProtoWriter.WriteInt32(64, writer);
                 break;
-            case global::protocol.ActionError.QUEUE_LIST_FULL:
+            case (global::protocol.ActionError)65:
                 global::ProtoBuf.ProtoWriter.WriteInt32(65, writer);
                 break;
-            case global::protocol.ActionError.QUEUE_NOT_PAUSED:
+            case (global::protocol.ActionError)66:
                 global::ProtoBuf.ProtoWriter.WriteInt32(66, writer);
                 break;
-            case global::protocol.ActionError.MODIFY_QUEUE_LIST_FORBIDDEN:
+            case (global::protocol.ActionError)67:
                 global::ProtoBuf.ProtoWriter.WriteInt32(67, writer);
                 break;
-            case global::protocol.ActionError.UNKNOWN_MODE_ID:
+            case (global::protocol.ActionError)68:
                 global::ProtoBuf.ProtoWriter.WriteInt32(68, writer);
                 break;
-            case global::protocol.ActionError.FORCE_FEEDBACK_BLOCKED:
+            case (global::protocol.ActionError)69:
                 global::ProtoBuf.ProtoWriter.WriteInt32(69, writer);
                 break;
-            case global::protocol.ActionError.FAILED_TO_SAVE_DISCARD:
+            case (global::protocol.ActionError)70:
                 global::ProtoBuf.ProtoWriter.WriteInt32(70, writer);
                 break;
-            case global::protocol.ActionError.INVALID_CHANGE_CLASS_PREDICTION:
+            case (global::protocol.ActionError)71:
                 global::ProtoBuf.ProtoWriter.WriteInt32(71, writer);
                 break;
-            case global::protocol.ActionError.INVALID_RECON_STATE:
+            case (global::protocol.ActionError)72:
                 global::ProtoBuf.ProtoWriter.WriteInt32(72, writer);
                 break;
-            case global::protocol.ActionError.END_OF_PROTOCOL:
+            case (global::protocol.ActionError)73:
                 global::ProtoBuf.ProtoWriter.WriteInt32(73, writer);
                 break;
-            case global::protocol.ActionError.PHYSICS_PROP_IS_NOT_AVAILABLE:
+            case (global::protocol.ActionError)74:
                 global::ProtoBuf.ProtoWriter.WriteInt32(74, writer);
                 break;
-            case global::protocol.ActionError.UNKNOWN_EVENT:
+            case (global::protocol.ActionError)75:
                 global::ProtoBuf.ProtoWriter.WriteInt32(75, writer);
                 break;
-            case global::protocol.ActionError.PLAYER_RANKING_IS_NOT_AVAILABLE:
+            case (global::protocol.ActionError)76:
                 global::ProtoBuf.ProtoWriter.WriteInt32(76, writer);
                 break;
-            case global::protocol.ActionError.NOT_ON_SEQUENCE_LIST:
+            case (global::protocol.ActionError)77:
                 global::ProtoBuf.ProtoWriter.WriteInt32(77, writer);
                 break;
-            case global::protocol.ActionError.ALREADY_ON_SEQUENCE_LIST:
+            case (global::protocol.ActionError)78:
                 global::ProtoBuf.ProtoWriter.WriteInt32(78, writer);
                 break;
-            case global::protocol.ActionError.SEQUENCE_LIST_FULL:
+            case (global::protocol.ActionError)79:
                 global::ProtoBuf.ProtoWriter.WriteInt32(79, writer);
                 break;
-            case global::protocol.ActionError.SEQUENCE_LIST_INCLUDES_BOTH_RED_AND_BLUE:
+            case (global::protocol.ActionError)80:
                 global::ProtoBuf.ProtoWriter.WriteInt32(80, writer);
                 break;
-            case global::protocol.ActionError.SEQUENCE_LIST_DOES_NOT_INCLUDE_ENOUGH_RED_AND_BLUE:
+            case (global::protocol.ActionError)81:
                 global::ProtoBuf.ProtoWriter.WriteInt32(81, writer);
                 break;
-            case global::protocol.ActionError.DUPLICATE_SEQUENCE_LIST_ENTRIES:
+            case (global::protocol.ActionError)82:
                 global::ProtoBuf.ProtoWriter.WriteInt32(82, writer);
                 break;
-            case global::protocol.ActionError.ONLY_HOST_CAN_JOIN:
+            case (global::protocol.ActionError)83:
                 global::ProtoBuf.ProtoWriter.WriteInt32(83, writer);
                 break;
-            case global::protocol.ActionError.INVALID_TIMELINE_MODE:
+            case (global::protocol.ActionError)84:
                 global::ProtoBuf.ProtoWriter.WriteInt32(84, writer);
                 break;
-            case global::protocol.ActionError.INVALID_TIMELINE_OPERATION:
+            case (global::protocol.ActionError)85:
                 global::ProtoBuf.ProtoWriter.WriteInt32(85, writer);
                 break;
             // Any ActionError value not listed above throws, including values cast from an
@@ -300,250 +300,250 @@ public sealed partial class LorleTix : TypeModel {
                     // just like any other unlisted number.
                     switch (value) {
                         case 1:
-                            errorCode = global::protocol.ActionError.NO_PLAYERS_ONLINE;
+                            errorCode = (global::protocol.ActionError)1;
                             break;
                         case 2:
-                            errorCode = global::protocol.ActionError.ONE_PLAYER_ONLINE;
+                            errorCode = (global::protocol.ActionError)2;
                             break;
                         case 3:
-                            errorCode = global::protocol.ActionError.VOTING_TIED;
+                            errorCode = (global::protocol.ActionError)3;
                             break;
                         case 4:
-                            errorCode = global::protocol.ActionError.SERVER_FULL;
+                            errorCode = (global::protocol.ActionError)4;
                             break;
                         case 5:
-                            errorCode = global::protocol.ActionError.NO_TEAM_SLOTS;
+                            errorCode = (global::protocol.ActionError)5;
                             break;
                         case 7:
-                            errorCode = global::protocol.ActionError.BALL_NOT_INITIALIZED;
+                            errorCode = (global::protocol.ActionError)7;
                             break;
                         case 8:
-                            errorCode = global::protocol.ActionError.UNKNOWN_TEAM;
+                            errorCode = (global::protocol.ActionError)8;
                             break;
                         case 9:
-                            errorCode = global::protocol.ActionError.ALREADY_ON_SPECTATORS;
+                            errorCode = (global::protocol.ActionError)9;
                             break;
                         case 10:
-                            errorCode = global::protocol.ActionError.ALREADY_ON_TEAM;
+                            errorCode = (global::protocol.ActionError)10;
                             break;
                         case 11:
-                            errorCode = global::protocol.ActionError.ALREADY_ON_THE_MISSING_TEAM;
+                            errorCode = (global::protocol.ActionError)11;
                             break;
                         case 12:
-                            errorCode = global::protocol.ActionError.ALREADY_ON_THIS_TEAM;
+                            errorCode = (global::protocol.ActionError)12;
                             break;
                         case 13:
-                            errorCode = global::protocol.ActionError.NO_SUCH_PLAYER;
+                            errorCode = (global::protocol.ActionError)13;
                             break;
                         case 14:
-                            errorCode = global::protocol.ActionError.INVALID_PLAYER_ID;
+                            errorCode = (global::protocol.ActionError)14;
                             break;
                         case 15:
-                            errorCode = global::protocol.ActionError.NO_TEAMS_FOR_MODE;
+                            errorCode = (global::protocol.ActionError)15;
                             break;
                         case 16:
-                            errorCode = global::protocol.ActionError.NO_SUCH_TEAM;
+                            errorCode = (global::protocol.ActionError)16;
                             break;
                         case 17:
-                            errorCode = global::protocol.ActionError.NO_MODES_SET;
+                            errorCode = (global::protocol.ActionError)17;
                             break;
                         case 18:
-                            errorCode = global::protocol.ActionError.GAME_NEVER_STARTED;
+                            errorCode = (global::protocol.ActionError)18;
                             break;
                         case 19:
-                            errorCode = global::protocol.ActionError.INVALID_SKIN;
+                            errorCode = (global::protocol.ActionError)19;
                             break;
                         case 20:
-                            errorCode = global::protocol.ActionError.COLOR_NOT_AVAILABLE;
+                            errorCode = (global::protocol.ActionError)20;
                             break;
                         case 21:
-                            errorCode = global::protocol.ActionError.COLOR_NOT_AVAILABLE_FOR_UNLOCK;
+                            errorCode = (global::protocol.ActionError)21;
                             break;
                         case 22:
-                            errorCode = global::protocol.ActionError.BANNED_COLOUR;
+                            errorCode = (global::protocol.ActionError)22;
                             break;
                         case 23:
-                            errorCode = global::protocol.ActionError.ON_SPECTATOR_POSITION;
+                            errorCode = (global::protocol.ActionError)23;
                             break;
                         case 25:
-                            errorCode = global::protocol.ActionError.COULD_NOT_UNLOCK_ITEM;
+                            errorCode = (global::protocol.ActionError)25;
                             break;
                         case 26:
-                            errorCode = global::protocol.ActionError.REQUESTOR_NOT_CAPTAIN;
+                            errorCode = (global::protocol.ActionError)26;
                             break;
                         case 27:
-                            errorCode = global::protocol.ActionError.TARGET_NOT_ON_TEAM;
+                            errorCode = (global::protocol.ActionError)27;
                             break;
                         case 28:
-                            errorCode = global::protocol.ActionError.MAX_CAPTAINS_POSSIBLE;
+                            errorCode = (global::protocol.ActionError)28;
                             break;
                         case 29:
-                            errorCode = global::protocol.ActionError.INVALID_STATE;
+                            errorCode = (global::protocol.ActionError)29;
                             break;
                         case 30:
-                            errorCode = global::protocol.ActionError.NO_PLAYER_IS_CAPTAIN;
+                            errorCode = (global::protocol.ActionError)30;
                             break;
                         case 31:
-                            errorCode = global::protocol.ActionError.ALREADY_CAPTAIN;
+                            errorCode = (global::protocol.ActionError)31;
                             break;
                         case 32:
-                            errorCode = global::protocol.ActionError.SKIP_VOTE_NOT_STARTED;
+                            errorCode = (global::protocol.ActionError)32;
                             break;
                         case 33:
-                            errorCode = global::protocol.ActionError.ALREADY_VOTED_TO_SKIP;
+                            errorCode = (global::protocol.ActionError)33;
                             break;
                         case 34:
-                            errorCode = global::protocol.ActionError.CANT_CAPTAIN_IN_VOTE;
+                            errorCode = (global::protocol.ActionError)34;
                             break;
                         case 35:
-                            errorCode = global::protocol.ActionError.INVALID_SETTING;
+                            errorCode = (global::protocol.ActionError)35;
                             break;
                         case 36:
-                            errorCode = global::protocol.ActionError.INVALID_SERVER_MODE;
+                            errorCode = (global::protocol.ActionError)36;
                             break;
                         case 37:
-                            errorCode = global::protocol.ActionError.NO_SKIP_VOTE_IN_PROGRESS;
+                            errorCode = (global::protocol.ActionError)37;
                             break;
                         case 38:
-                            errorCode = global::protocol.ActionError.SKIP_VOTE_ALREADY_IN_PROGRESS;
+                            errorCode = (global::protocol.ActionError)38;
                             break;
                         case 39:
-                            errorCode = global::protocol.ActionError.UNKNOWN_SKIP_REASON;
+                            errorCode = (global::protocol.ActionError)39;
                             break;
                         case 40:
-                            errorCode = global::protocol.ActionError.TAG_TOO_LONG;
+                            errorCode = (global::protocol.ActionError)40;
                             break;
                         case 41:
-                            errorCode = global::protocol.ActionError.PLAYER_IS_LOCKED;
+                            errorCode = (global::protocol.ActionError)41;
                             break;
                         case 42:
-                            errorCode = global::protocol.ActionError.ALIAS_TOO_LONG;
+                            errorCode = (global::protocol.ActionError)42;
                             break;
                         case 43:
-                            errorCode = global::protocol.ActionError.VOTE_COOLDOWN_IN_PROGRESS;
+                            errorCode = (global::protocol.ActionError)43;
                             break;
                         case 44:
-                            errorCode = global::protocol.ActionError.SEND_CHAT_COOLDOWN_IN_PROGRESS;
+                            errorCode = (global::protocol.ActionError)44;
                             break;
                         case 45:
-                            errorCode = global::protocol.ActionError.PRIVATE_CHAT_TARGET_OFFLINE;
+                            errorCode = (global::protocol.ActionError)45;
                             break;
                         case 46:
-                            errorCode = global::protocol.ActionError.EMPTY_CHAT_MESSAGES;
+                            errorCode = (global::protocol.ActionError)46;
                             break;
                         case 47:
-                            errorCode = global::protocol.ActionError.SKIP_VOTE_ALREADY_PASSED;
+                            errorCode = (global::protocol.ActionError)47;
                             break;
                         case 48:
-                            errorCode = global::protocol.ActionError.TOO_FEW_PLAYERS_FOR_MODE;
+                            errorCode = (global::protocol.ActionError)48;
                             break;
                         case 49:
-                            errorCode = global::protocol.ActionError.TOO_MANY_PLAYERS_FOR_MODE;
+                            errorCode = (global::protocol.ActionError)49;
                             break;
                         case 51:
-                            errorCode = global::protocol.ActionError.VOTE_EXPIRED;
+                            errorCode = (global::protocol.ActionError)51;
                             break;
                         case 52:
-                            errorCode = global::protocol.ActionError.USER_OVERRIDE_IN_PROGRESS;
+                            errorCode = (global::protocol.ActionError)52;
                             break;
                         case 53:
-                            errorCode = global::protocol.ActionError.HOST_VOTE_OVERRIDE_IN_effect;
+                            errorCode = (global::protocol.ActionError)53;
                             break;
                         case 54:
-                            errorCode = global::protocol.ActionError.NO_INTEGER_VALUE;
+                            errorCode = (global::protocol.ActionError)54;
                             break;
                         case 55:
-                            errorCode = global::protocol.ActionError.CONNECT_FAILED;
+                            errorCode = (global::protocol.ActionError)55;
                             break;
                         case 56:
-                            errorCode = global::protocol.ActionError.CUSTOM_MESSAGE;
+                            errorCode = (global::protocol.ActionError)56;
                             break;
                         case 57:
-                            errorCode = global::protocol.ActionError.INVALID_USER;
+                            errorCode = (global::protocol.ActionError)57;
                             break;
                         case 58:
-                            errorCode = global::protocol.ActionError.INVALID_TEAM;
+                            errorCode = (global::protocol.ActionError)58;
                             break;
                         case 59:
-                            errorCode = global::protocol.ActionError.INVALID_VALUE;
+                            errorCode = (global::protocol.ActionError)59;
                             break;
                         case 60:
-                            errorCode = global::protocol.ActionError.INVALID_ID;
+                            errorCode = (global::protocol.ActionError)60;
                             break;
                         case 61:
-                            errorCode = global::protocol.ActionError.INVALID_STATE_ID;
+                            errorCode = (global::protocol.ActionError)61;
                             break;
                         case 62:
-                            errorCode = global::protocol.ActionError.INVALID_CUSTOM_ITEM;
+                            errorCode = (global::protocol.ActionError)62;
                             break;
                         case 63:
-                            errorCode = global::protocol.ActionError.ALREADY_ON_QUEUE_LIST;
+                            errorCode = (global::protocol.ActionError)63;
                             break;
                         case 64:
-                            errorCode = global::protocol.ActionError.NOT_ON_QUEUE_LIST;
+                            errorCode = (global::protocol.ActionError)64;
                             break;
                         case 65:
-                            errorCode = global::protocol.ActionError.QUEUE_LIST_FULL;
+                            errorCode = (global::protocol.ActionError)65;
                             break;
                         case 66:
-                            errorCode = global::protocol.ActionError.QUEUE_NOT_PAUSED;
+                            errorCode = (global::protocol.ActionError)66;
                             break;
                         case 67:
-                            errorCode = global::protocol.ActionError.MODIFY_QUEUE_LIST_FORBIDDEN;
+                            errorCode = (global::protocol.ActionError)67;
                             break;
                         case 68:
-                            errorCode = global::protocol.ActionError.UNKNOWN_MODE_ID;
+                            errorCode = (global::protocol.ActionError)68;
                             break;
                         case 69:
-                            errorCode = global::protocol.ActionError.FORCE_FEEDBACK_BLOCKED;
+                            errorCode = (global::protocol.ActionError)69;
                             break;
                         case 70:
-                            errorCode = global::protocol.ActionError.FAILED_TO_SAVE_DISCARD;
+                            errorCode = (global::protocol.ActionError)70;
                             break;
                         case 71:
-                            errorCode = global::protocol.ActionError.INVALID_CHANGE_CLASS_PREDICTION;
+                            errorCode = (global::protocol.ActionError)71;
                             break;
                         case 72:
-                            errorCode = global::protocol.ActionError.INVALID_RECON_STATE;
+                            errorCode = (global::protocol.ActionError)72;
                             break;
                         case 73:
-                            errorCode = global::protocol.ActionError.END_OF_PROTOCOL;
+                            errorCode = (global::protocol.ActionError)73;
                             break;
                         case 74:
-                            errorCode = global::protocol.ActionError.PHYSICS_PROP_IS_NOT_AVAILABLE;
+                            errorCode = (global::protocol.ActionError)74;
                             break;
                         case 75:
-                            errorCode = global::protocol.ActionError.UNKNOWN_EVENT;
+                            errorCode = (global::protocol.ActionError)75;
                             break;
                         case 76:
-                            errorCode = global::protocol.ActionError.PLAYER_RANKING_IS_NOT_AVAILABLE;
+                            errorCode = (global::protocol.ActionError)76;
                             break;
                         case 77:
-                            errorCode = global::protocol.ActionError.NOT_ON_SEQUENCE_LIST;
+                            errorCode = (global::protocol.ActionError)77;
                             break;
                         case 78:
-                            errorCode = global::protocol.ActionError.ALREADY_ON_SEQUENCE_LIST;
+                            errorCode = (global::protocol.ActionError)78;
                             break;
                         case 79:
-                            errorCode = global::protocol.ActionError.SEQUENCE_LIST_FULL;
+                            errorCode = (global::protocol.ActionError)79;
                             break;
                         case 80:
-                            errorCode = global::protocol.ActionError.SEQUENCE_LIST_INCLUDES_BOTH_RED_AND_BLUE;
+                            errorCode = (global::protocol.ActionError)80;
                             break;
                         case 81:
-                            errorCode = global::protocol.ActionError.SEQUENCE_LIST_DOES_NOT_INCLUDE_ENOUGH_RED_AND_BLUE;
+                            errorCode = (global::protocol.ActionError)81;
                             break;
                         case 82:
-                            errorCode = global::protocol.ActionError.DUPLICATE_SEQUENCE_LIST_ENTRIES;
+                            errorCode = (global::protocol.ActionError)82;
                             break;
                         case 83:
-                            errorCode = global::protocol.ActionError.ONLY_HOST_CAN_JOIN;
+                            errorCode = (global::protocol.ActionError)83;
                             break;
                         case 84:
-                            errorCode = global::protocol.ActionError.INVALID_TIMELINE_MODE;
+                            errorCode = (global::protocol.ActionError)84;
                             break;
                         case 85:
-                            errorCode = global::protocol.ActionError.INVALID_TIMELINE_OPERATION;
+                            errorCode = (global::protocol.ActionError)85;
                             break;
                         // Rejects any wire number not listed above, so an unknown error code never
                         // reaches obj. Because this throws, the assignment after the switch is not

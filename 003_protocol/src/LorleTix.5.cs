@@ -23,250 +23,250 @@ public sealed partial class LorleTix:TypeModel {
 	    // produced here. When adding a member, give it a new unused number in both switches.
 	    // Reusing or shifting a number changes the meaning of data already sent.
 	    switch (value) {
-	    case protocol.ActionError.UserErrorTooLarge:
+	    case (protocol.ActionError)1:
 	    	ProtoWriter.WriteInt32((Int32) 1, writer);
 	    	break;
-	    case protocol.ActionError.UserErrorBusy:
+	    case (protocol.ActionError)2:
 	    	ProtoWriter.WriteInt32((Int32) 2, writer);
 	    	break;
-	    case protocol.ActionError.UserErrorDisabled:
+	    case (protocol.ActionError)3:
 	    	ProtoWriter.WriteInt32((Int32) 3, writer);
 	    	break;
-	    case protocol.ActionError.UserErrorSilenced:
+	    case (protocol.ActionError)4:
 	    	ProtoWriter.WriteInt32((Int32) 4, writer);
 	    	break;
-	    case protocol.ActionError.UserErrorUnknown:
+	    case (protocol.ActionError)5:
 	    	ProtoWriter.WriteInt32((Int32) 5, writer);
 	    	break;
-	    case protocol.ActionError.UserErrorCountry:
+	    case (protocol.ActionError)7:
 	    	ProtoWriter.WriteInt32((Int32) 7, writer);
 	    	break;
-	    case protocol.ActionError.ServerErrorDeserialize:
+	    case (protocol.ActionError)8:
 	    	ProtoWriter.WriteInt32((Int32) 8, writer);
 	    	break;
-	    case protocol.ActionError.ServerErrorNoClanEntity:
+	    case (protocol.ActionError)9:
 	    	ProtoWriter.WriteInt32((Int32) 9, writer);
 	    	break;
-	    case protocol.ActionError.ServerErrorCreateClanEntity:
+	    case (protocol.ActionError)10:
 	    	ProtoWriter.WriteInt32((Int32) 10, writer);
 	    	break;
-	    case protocol.ActionError.ServerNoClanMember:
+	    case (protocol.ActionError)11:
 	    	ProtoWriter.WriteInt32((Int32) 11, writer);
 	    	break;
-	    case protocol.ActionError.ServerFailedSendingWhisper:
+	    case (protocol.ActionError)12:
 	    	ProtoWriter.WriteInt32((Int32) 12, writer);
 	    	break;
-	    case protocol.ActionError.UserErrorModeratorAccountFeature:
+	    case (protocol.ActionError)13:
 	    	ProtoWriter.WriteInt32((Int32) 13, writer);
 	    	break;
-	    case protocol.ActionError.UserErrorModeratorSelfWhisper:
+	    case (protocol.ActionError)14:
 	    	ProtoWriter.WriteInt32((Int32) 14, writer);
 	    	break;
-	    case protocol.ActionError.ServerPerformTrustedActionFailed:
+	    case (protocol.ActionError)15:
 	    	ProtoWriter.WriteInt32((Int32) 15, writer);
 	    	break;
-	    case protocol.ActionError.UserErrorSilencedWhisper:
+	    case (protocol.ActionError)16:
 	    	ProtoWriter.WriteInt32((Int32) 16, writer);
 	    	break;
-	    case protocol.ActionError.UserErrorForceFlying:
+	    case (protocol.ActionError)17:
 	    	ProtoWriter.WriteInt32((Int32) 17, writer);
 	    	break;
-	    case protocol.ActionError.UserErrorIpBanned:
+	    case (protocol.ActionError)18:
 	    	ProtoWriter.WriteInt32((Int32) 18, writer);
 	    	break;
-	    case protocol.ActionError.UserErrorModeratorWhisperable:
+	    case (protocol.ActionError)19:
 	    	ProtoWriter.WriteInt32((Int32) 19, writer);
 	    	break;
-	    case protocol.ActionError.LocalizedErrorMuted:
+	    case (protocol.ActionError)20:
 	    	ProtoWriter.WriteInt32((Int32) 20, writer);
 	    	break;
-	    case protocol.ActionError.LocalizedErrorGlobalMuted:
+	    case (protocol.ActionError)21:
 	    	ProtoWriter.WriteInt32((Int32) 21, writer);
 	    	break;
-	    case protocol.ActionError.LocalizedErrorArtist:
+	    case (protocol.ActionError)22:
 	    	ProtoWriter.WriteInt32((Int32) 22, writer);
 	    	break;
-	    case protocol.ActionError.LocalizedErrorNsfw:
+	    case (protocol.ActionError)23:
 	    	ProtoWriter.WriteInt32((Int32) 23, writer);
 	    	break;
-	    case protocol.ActionError.LocalizedErrorServerMaintenance:
+	    case (protocol.ActionError)25:
 	    	ProtoWriter.WriteInt32((Int32) 25, writer);
 	    	break;
-	    case protocol.ActionError.LocalizedErrorRadioVolume:
+	    case (protocol.ActionError)26:
 	    	ProtoWriter.WriteInt32((Int32) 26, writer);
 	    	break;
-	    case protocol.ActionError.LocalizedErrorRadioNotAvailable:
+	    case (protocol.ActionError)27:
 	    	ProtoWriter.WriteInt32((Int32) 27, writer);
 	    	break;
-	    case protocol.ActionError.LocalizedErrorRadioConnection:
+	    case (protocol.ActionError)28:
 	    	ProtoWriter.WriteInt32((Int32) 28, writer);
 	    	break;
-	    case protocol.ActionError.LocalizedErrorRadioEmpty:
+	    case (protocol.ActionError)29:
 	    	ProtoWriter.WriteInt32((Int32) 29, writer);
 	    	break;
-	    case protocol.ActionError.LocalizedErrorMediaPurchase:
+	    case (protocol.ActionError)30:
 	    	ProtoWriter.WriteInt32((Int32) 30, writer);
 	    	break;
-	    case protocol.ActionError.LocalizedErrorMediaLimiterTime:
+	    case (protocol.ActionError)31:
 	    	ProtoWriter.WriteInt32((Int32) 31, writer);
 	    	break;
-	    case protocol.ActionError.LocalizedErrorMediaLimiterTimeMedia:
+	    case (protocol.ActionError)32:
 	    	ProtoWriter.WriteInt32((Int32) 32, writer);
 	    	break;
-	    case protocol.ActionError.LocalizedErrorMediaInvalidUrl:
+	    case (protocol.ActionError)33:
 	    	ProtoWriter.WriteInt32((Int32) 33, writer);
 	    	break;
-	    case protocol.ActionError.LocalizedErrorMediaGateway503:
+	    case (protocol.ActionError)34:
 	    	ProtoWriter.WriteInt32((Int32) 34, writer);
 	    	break;
-	    case protocol.ActionError.LocalizedErrorMediaUnknown:
+	    case (protocol.ActionError)35:
 	    	ProtoWriter.WriteInt32((Int32) 35, writer);
 	    	break;
-	    case protocol.ActionError.LocalizedErrorWelcome:
+	    case (protocol.ActionError)36:
 	    	ProtoWriter.WriteInt32((Int32) 36, writer);
 	    	break;
-	    case protocol.ActionError.LocalizedErrorSlowmodeCooldown:
+	    case (protocol.ActionError)37:
 	    	ProtoWriter.WriteInt32((Int32) 37, writer);
 	    	break;
-	    case protocol.ActionError.LocalizedErrorFavoriteLimit:
+	    case (protocol.ActionError)38:
 	    	ProtoWriter.WriteInt32((Int32) 38, writer);
 	    	break;
-	    case protocol.ActionError.LocalizedErrorMediaSongLengthLimit:
+	    case (protocol.ActionError)39:
 	    	ProtoWriter.WriteInt32((Int32) 39, writer);
 	    	break;
-	    case protocol.ActionError.LocalizedErrorClanInviteAlreadyInvited:
+	    case (protocol.ActionError)40:
 	    	ProtoWriter.WriteInt32((Int32) 40, writer);
 	    	break;
-	    case protocol.ActionError.LocalizedErrorClanInviteRateLimited:
+	    case (protocol.ActionError)41:
 	    	ProtoWriter.WriteInt32((Int32) 41, writer);
 	    	break;
-	    case protocol.ActionError.LocalizedErrorClanInviteFailedSend:
+	    case (protocol.ActionError)42:
 	    	ProtoWriter.WriteInt32((Int32) 42, writer);
 	    	break;
-	    case protocol.ActionError.LocalizedErrorClanInviteFailedCreateInvite:
+	    case (protocol.ActionError)43:
 	    	ProtoWriter.WriteInt32((Int32) 43, writer);
 	    	break;
-	    case protocol.ActionError.LocalizedErrorClanInviteFailedCreateTransaction:
+	    case (protocol.ActionError)44:
 	    	ProtoWriter.WriteInt32((Int32) 44, writer);
 	    	break;
-	    case protocol.ActionError.LocalizedErrorClanInviteFailedCreateClanInvitation:
+	    case (protocol.ActionError)45:
 	    	ProtoWriter.WriteInt32((Int32) 45, writer);
 	    	break;
-	    case protocol.ActionError.LocalizedErrorClanInviteNotFound:
+	    case (protocol.ActionError)46:
 	    	ProtoWriter.WriteInt32((Int32) 46, writer);
 	    	break;
-	    case protocol.ActionError.LocalizedErrorClanInviteNotAuthorized:
+	    case (protocol.ActionError)47:
 	    	ProtoWriter.WriteInt32((Int32) 47, writer);
 	    	break;
-	    case protocol.ActionError.LocalizedErrorClanInviteExpired:
+	    case (protocol.ActionError)48:
 	    	ProtoWriter.WriteInt32((Int32) 48, writer);
 	    	break;
-	    case protocol.ActionError.LocalizedErrorClanInviteFailedUpdate:
+	    case (protocol.ActionError)49:
 	    	ProtoWriter.WriteInt32((Int32) 49, writer);
 	    	break;
-	    case protocol.ActionError.LocalizedErrorClanMembershipExists:
+	    case (protocol.ActionError)51:
 	    	ProtoWriter.WriteInt32((Int32) 51, writer);
 	    	break;
-	    case protocol.ActionError.LocalizedErrorClanMembershipReachedLimit:
+	    case (protocol.ActionError)52:
 	    	ProtoWriter.WriteInt32((Int32) 52, writer);
 	    	break;
-	    case protocol.ActionError.LocalizedErrorClanMembershipInternal:
+	    case (protocol.ActionError)53:
 	    	ProtoWriter.WriteInt32((Int32) 53, writer);
 	    	break;
-	    case protocol.ActionError.LocalizedErrorClanMembershipNotMember:
+	    case (protocol.ActionError)54:
 	    	ProtoWriter.WriteInt32((Int32) 54, writer);
 	    	break;
-	    case protocol.ActionError.LocalizedErrorClanMembershipOtherInternal:
+	    case (protocol.ActionError)55:
 	    	ProtoWriter.WriteInt32((Int32) 55, writer);
 	    	break;
-	    case protocol.ActionError.LocalizedErrorClanMembershipNotFound:
+	    case (protocol.ActionError)56:
 	    	ProtoWriter.WriteInt32((Int32) 56, writer);
 	    	break;
-	    case protocol.ActionError.LocalizedErrorClanGenericServer:
+	    case (protocol.ActionError)57:
 	    	ProtoWriter.WriteInt32((Int32) 57, writer);
 	    	break;
-	    case protocol.ActionError.LocalizedErrorClanNameExists:
+	    case (protocol.ActionError)58:
 	    	ProtoWriter.WriteInt32((Int32) 58, writer);
 	    	break;
-	    case protocol.ActionError.LocalizedErrorClanFailedPersist:
+	    case (protocol.ActionError)59:
 	    	ProtoWriter.WriteInt32((Int32) 59, writer);
 	    	break;
-	    case protocol.ActionError.LocalizedErrorClanNotFound:
+	    case (protocol.ActionError)60:
 	    	ProtoWriter.WriteInt32((Int32) 60, writer);
 	    	break;
-	    case protocol.ActionError.LocalizedErrorClanReachedLimit:
+	    case (protocol.ActionError)61:
 	    	ProtoWriter.WriteInt32((Int32) 61, writer);
 	    	break;
-	    case protocol.ActionError.LocalizedErrorClanNotMember:
+	    case (protocol.ActionError)62:
 	    	ProtoWriter.WriteInt32((Int32) 62, writer);
 	    	break;
-	    case protocol.ActionError.LocalizedErrorClanOtherInternal:
+	    case (protocol.ActionError)63:
 	    	ProtoWriter.WriteInt32((Int32) 63, writer);
 	    	break;
-	    case protocol.ActionError.LocalizedErrorClanUserReachedLimit:
+	    case (protocol.ActionError)64:
 	    	ProtoWriter.WriteInt32((Int32) 64, writer);
 	    	break;
-	    case protocol.ActionError.LocalizedErrorClanDisallowedName:
+	    case (protocol.ActionError)65:
 	    	ProtoWriter.WriteInt32((Int32) 65, writer);
 	    	break;
-	    case protocol.ActionError.ServerProgress:
+	    case (protocol.ActionError)66:
 	    	ProtoWriter.WriteInt32((Int32) 66, writer);
 	    	break;
-	    case protocol.ActionError.LocalizedErrorStaffMessageHasBeenSent:
+	    case (protocol.ActionError)67:
 	    	ProtoWriter.WriteInt32((Int32) 67, writer);
 	    	break;
-	    case protocol.ActionError.LocalizedErrorStaffMessageDisallowedUser:
+	    case (protocol.ActionError)68:
 	    	ProtoWriter.WriteInt32((Int32) 68, writer);
 	    	break;
-	    case protocol.ActionError.LocalizedErrorStaffMessageUnverifiedEmail:
+	    case (protocol.ActionError)69:
 	    	ProtoWriter.WriteInt32((Int32) 69, writer);
 	    	break;
-	    case protocol.ActionError.LocalizedErrorUserDescriptionLength:
+	    case (protocol.ActionError)70:
 	    	ProtoWriter.WriteInt32((Int32) 70, writer);
 	    	break;
-	    case protocol.ActionError.LocalizedErrorUserDescriptionDisabled:
+	    case (protocol.ActionError)71:
 	    	ProtoWriter.WriteInt32((Int32) 71, writer);
 	    	break;
-	    case protocol.ActionError.LocalizedErrorMediaAutoplaysBlocked:
+	    case (protocol.ActionError)72:
 	    	ProtoWriter.WriteInt32((Int32) 72, writer);
 	    	break;
-	    case protocol.ActionError.LocalizedErrorSelectOwnedWorld:
+	    case (protocol.ActionError)73:
 	    	ProtoWriter.WriteInt32((Int32) 73, writer);
 	    	break;
-	    case protocol.ActionError.ServerErrorNetworkTimeout:
+	    case (protocol.ActionError)74:
 	    	ProtoWriter.WriteInt32((Int32) 74, writer);
 	    	break;
-	    case protocol.ActionError.ServerErrorPollExists:
+	    case (protocol.ActionError)75:
 	    	ProtoWriter.WriteInt32((Int32) 75, writer);
 	    	break;
-	    case protocol.ActionError.ServerErrorPollLimitExceeded:
+	    case (protocol.ActionError)76:
 	    	ProtoWriter.WriteInt32((Int32) 76, writer);
 	    	break;
-	    case protocol.ActionError.ServerErrorWorldHasNoCollider:
+	    case (protocol.ActionError)77:
 	    	ProtoWriter.WriteInt32((Int32) 77, writer);
 	    	break;
-	    case protocol.ActionError.ServerErrorCapacityReached:
+	    case (protocol.ActionError)78:
 	    	ProtoWriter.WriteInt32((Int32) 78, writer);
 	    	break;
-	    case protocol.ActionError.UserErrorDisabled_WorldTooLarge:
+	    case (protocol.ActionError)79:
 	    	ProtoWriter.WriteInt32((Int32) 79, writer);
 	    	break;
-	    case protocol.ActionError.ServerErrorOutOfDateEvent:
+	    case (protocol.ActionError)80:
 	    	ProtoWriter.WriteInt32((Int32) 80, writer);
 	    	break;
-	    case protocol.ActionError.LocalizedErrorOutOfDateEvent_Timeslot:
+	    case (protocol.ActionError)81:
 	    	ProtoWriter.WriteInt32((Int32) 81, writer);
 	    	break;
-	    case protocol.ActionError.LocalizedErrorOutOfDateEvent_Deleted:
+	    case (protocol.ActionError)82:
 	    	ProtoWriter.WriteInt32((Int32) 82, writer);
 	    	break;
-	    case protocol.ActionError.LocalizedErrorMessageTooLargeTextMessage:
+	    case (protocol.ActionError)83:
 	    	ProtoWriter.WriteInt32((Int32) 83, writer);
 	    	break;
-	    case protocol.ActionError.LocalizedErrorMessageTooLargeTextMessagePart:
+	    case (protocol.ActionError)84:
 	    	ProtoWriter.WriteInt32((Int32) 84, writer);
 	    	break;
-	    case protocol.ActionError.LocalizedErrorMessageTooLargeMessageParts:
+	    case (protocol.ActionError)85:
 	    	ProtoWriter.WriteInt32((Int32) 85, writer);
 	    	break;
 	    // Any enum value not listed above, including a numeric cast that names no member, throws
@@ -307,250 +307,250 @@ public sealed partial class LorleTix:TypeModel {
 			        protocol.ActionError mappedValue = errorCode;
 			        switch (rawValue) {
 			        case 1:
-			        	mappedValue = protocol.ActionError.UserErrorTooLarge;
+			        	mappedValue = (protocol.ActionError)1;
 			        	break;
 			        case 2:
-			        	mappedValue = protocol.ActionError.UserErrorBusy;
+			        	mappedValue = (protocol.ActionError)2;
 			        	break;
 			        case 3:
-			        	mappedValue = protocol.ActionError.UserErrorDisabled;
+			        	mappedValue = (protocol.ActionError)3;
 			        	break;
 			        case 4:
-			        	mappedValue = protocol.ActionError.UserErrorSilenced;
+			        	mappedValue = (protocol.ActionError)4;
 			        	break;
 			        case 5:
-			        	mappedValue = protocol.ActionError.UserErrorUnknown;
+			        	mappedValue = (protocol.ActionError)5;
 			        	break;
 			        case 7:
-			        	mappedValue = protocol.ActionError.UserErrorCountry;
+			        	mappedValue = (protocol.ActionError)7;
 			        	break;
 			        case 8:
-			        	mappedValue = protocol.ActionError.ServerErrorDeserialize;
+			        	mappedValue = (protocol.ActionError)8;
 			        	break;
 			        case 9:
-			        	mappedValue = protocol.ActionError.ServerErrorNoClanEntity;
+			        	mappedValue = (protocol.ActionError)9;
 			        	break;
 			        case 10:
-			        	mappedValue = protocol.ActionError.ServerErrorCreateClanEntity;
+			        	mappedValue = (protocol.ActionError)10;
 			        	break;
 			        case 11:
-			        	mappedValue = protocol.ActionError.ServerNoClanMember;
+			        	mappedValue = (protocol.ActionError)11;
 			        	break;
 			        case 12:
-			        	mappedValue = protocol.ActionError.ServerFailedSendingWhisper;
+			        	mappedValue = (protocol.ActionError)12;
 			        	break;
 			        case 13:
-			        	mappedValue = protocol.ActionError.UserErrorModeratorAccountFeature;
+			        	mappedValue = (protocol.ActionError)13;
 			        	break;
 			        case 14:
-			        	mappedValue = protocol.ActionError.UserErrorModeratorSelfWhisper;
+			        	mappedValue = (protocol.ActionError)14;
 			        	break;
 			        case 15:
-			        	mappedValue = protocol.ActionError.ServerPerformTrustedActionFailed;
+			        	mappedValue = (protocol.ActionError)15;
 			        	break;
 			        case 16:
-			        	mappedValue = protocol.ActionError.UserErrorSilencedWhisper;
+			        	mappedValue = (protocol.ActionError)16;
 			        	break;
 			        case 17:
-			        	mappedValue = protocol.ActionError.UserErrorForceFlying;
+			        	mappedValue = (protocol.ActionError)17;
 			        	break;
 			        case 18:
-			        	mappedValue = protocol.ActionError.UserErrorIpBanned;
+			        	mappedValue = (protocol.ActionError)18;
 			        	break;
 			        case 19:
-			        	mappedValue = protocol.ActionError.UserErrorModeratorWhisperable;
+			        	mappedValue = (protocol.ActionError)19;
 			        	break;
 			        case 20:
-			        	mappedValue = protocol.ActionError.LocalizedErrorMuted;
+			        	mappedValue = (protocol.ActionError)20;
 			        	break;
 			        case 21:
-			        	mappedValue = protocol.ActionError.LocalizedErrorGlobalMuted;
+			        	mappedValue = (protocol.ActionError)21;
 			        	break;
 			        case 22:
-			        	mappedValue = protocol.ActionError.LocalizedErrorArtist;
+			        	mappedValue = (protocol.ActionError)22;
 			        	break;
 			        case 23:
-			        	mappedValue = protocol.ActionError.LocalizedErrorNsfw;
+			        	mappedValue = (protocol.ActionError)23;
 			        	break;
 			        case 25:
-			        	mappedValue = protocol.ActionError.LocalizedErrorServerMaintenance;
+			        	mappedValue = (protocol.ActionError)25;
 			        	break;
 			        case 26:
-			        	mappedValue = protocol.ActionError.LocalizedErrorRadioVolume;
+			        	mappedValue = (protocol.ActionError)26;
 			        	break;
 			        case 27:
-			        	mappedValue = protocol.ActionError.LocalizedErrorRadioNotAvailable;
+			        	mappedValue = (protocol.ActionError)27;
 			        	break;
 			        case 28:
-			        	mappedValue = protocol.ActionError.LocalizedErrorRadioConnection;
+			        	mappedValue = (protocol.ActionError)28;
 			        	break;
 			        case 29:
-			        	mappedValue = protocol.ActionError.LocalizedErrorRadioEmpty;
+			        	mappedValue = (protocol.ActionError)29;
 			        	break;
 			        case 30:
-			        	mappedValue = protocol.ActionError.LocalizedErrorMediaPurchase;
+			        	mappedValue = (protocol.ActionError)30;
 			        	break;
 			        case 31:
-			        	mappedValue = protocol.ActionError.LocalizedErrorMediaLimiterTime;
+			        	mappedValue = (protocol.ActionError)31;
 			        	break;
 			        case 32:
-			        	mappedValue = protocol.ActionError.LocalizedErrorMediaLimiterTimeMedia;
+			        	mappedValue = (protocol.ActionError)32;
 			        	break;
 			        case 33:
-			        	mappedValue = protocol.ActionError.LocalizedErrorMediaInvalidUrl;
+			        	mappedValue = (protocol.ActionError)33;
 			        	break;
 			        case 34:
-			        	mappedValue = protocol.ActionError.LocalizedErrorMediaGateway503;
+			        	mappedValue = (protocol.ActionError)34;
 			        	break;
 			        case 35:
-			        	mappedValue = protocol.ActionError.LocalizedErrorMediaUnknown;
+			        	mappedValue = (protocol.ActionError)35;
 			        	break;
 			        case 36:
-			        	mappedValue = protocol.ActionError.LocalizedErrorWelcome;
+			        	mappedValue = (protocol.ActionError)36;
 			        	break;
 			        case 37:
-			        	mappedValue = protocol.ActionError.LocalizedErrorSlowmodeCooldown;
+			        	mappedValue = (protocol.ActionError)37;
 			        	break;
 			        case 38:
-			        	mappedValue = protocol.ActionError.LocalizedErrorFavoriteLimit;
+			        	mappedValue = (protocol.ActionError)38;
 			        	break;
 			        case 39:
-			        	mappedValue = protocol.ActionError.LocalizedErrorMediaSongLengthLimit;
+			        	mappedValue = (protocol.ActionError)39;
 			        	break;
 			        case 40:
-			        	mappedValue = protocol.ActionError.LocalizedErrorClanInviteAlreadyInvited;
+			        	mappedValue = (protocol.ActionError)40;
 			        	break;
 			        case 41:
-			        	mappedValue = protocol.ActionError.LocalizedErrorClanInviteRateLimited;
+			        	mappedValue = (protocol.ActionError)41;
 			        	break;
 			        case 42:
-			        	mappedValue = protocol.ActionError.LocalizedErrorClanInviteFailedSend;
+			        	mappedValue = (protocol.ActionError)42;
 			        	break;
 			        case 43:
-			        	mappedValue = protocol.ActionError.LocalizedErrorClanInviteFailedCreateInvite;
+			        	mappedValue = (protocol.ActionError)43;
 			        	break;
 			        case 44:
-			        	mappedValue = protocol.ActionError.LocalizedErrorClanInviteFailedCreateTransaction;
+			        	mappedValue = (protocol.ActionError)44;
 			        	break;
 			        case 45:
-			        	mappedValue = protocol.ActionError.LocalizedErrorClanInviteFailedCreateClanInvitation;
+			        	mappedValue = (protocol.ActionError)45;
 			        	break;
 			        case 46:
-			        	mappedValue = protocol.ActionError.LocalizedErrorClanInviteNotFound;
+			        	mappedValue = (protocol.ActionError)46;
 			        	break;
 			        case 47:
-			        	mappedValue = protocol.ActionError.LocalizedErrorClanInviteNotAuthorized;
+			        	mappedValue = (protocol.ActionError)47;
 			        	break;
 			        case 48:
-			        	mappedValue = protocol.ActionError.LocalizedErrorClanInviteExpired;
+			        	mappedValue = (protocol.ActionError)48;
 			        	break;
 			        case 49:
-			        	mappedValue = protocol.ActionError.LocalizedErrorClanInviteFailedUpdate;
+			        	mappedValue = (protocol.ActionError)49;
 			        	break;
 			        case 51:
-			        	mappedValue = protocol.ActionError.LocalizedErrorClanMembershipExists;
+			        	mappedValue = (protocol.ActionError)51;
 			        	break;
 			        case 52:
-			        	mappedValue = protocol.ActionError.LocalizedErrorClanMembershipReachedLimit;
+			        	mappedValue = (protocol.ActionError)52;
 			        	break;
 			        case 53:
-			        	mappedValue = protocol.ActionError.LocalizedErrorClanMembershipInternal;
+			        	mappedValue = (protocol.ActionError)53;
 			        	break;
 			        case 54:
-			        	mappedValue = protocol.ActionError.LocalizedErrorClanMembershipNotMember;
+			        	mappedValue = (protocol.ActionError)54;
 			        	break;
 			        case 55:
-			        	mappedValue = protocol.ActionError.LocalizedErrorClanMembershipOtherInternal;
+			        	mappedValue = (protocol.ActionError)55;
 			        	break;
 			        case 56:
-			        	mappedValue = protocol.ActionError.LocalizedErrorClanMembershipNotFound;
+			        	mappedValue = (protocol.ActionError)56;
 			        	break;
 			        case 57:
-			        	mappedValue = protocol.ActionError.LocalizedErrorClanGenericServer;
+			        	mappedValue = (protocol.ActionError)57;
 			        	break;
 			        case 58:
-			        	mappedValue = protocol.ActionError.LocalizedErrorClanNameExists;
+			        	mappedValue = (protocol.ActionError)58;
 			        	break;
 			        case 59:
-			        	mappedValue = protocol.ActionError.LocalizedErrorClanFailedPersist;
+			        	mappedValue = (protocol.ActionError)59;
 			        	break;
 			        case 60:
-			        	mappedValue = protocol.ActionError.LocalizedErrorClanNotFound;
+			        	mappedValue = (protocol.ActionError)60;
 			        	break;
 			        case 61:
-			        	mappedValue = protocol.ActionError.LocalizedErrorClanReachedLimit;
+			        	mappedValue = (protocol.ActionError)61;
 			        	break;
 			        case 62:
-			        	mappedValue = protocol.ActionError.LocalizedErrorClanNotMember;
+			        	mappedValue = (protocol.ActionError)62;
 			        	break;
 			        case 63:
-			        	mappedValue = protocol.ActionError.LocalizedErrorClanOtherInternal;
+			        	mappedValue = (protocol.ActionError)63;
 			        	break;
 			        case 64:
-			        	mappedValue = protocol.ActionError.LocalizedErrorClanUserReachedLimit;
+			        	mappedValue = (protocol.ActionError)64;
 			        	break;
 			        case 65:
-			        	mappedValue = protocol.ActionError.LocalizedErrorClanDisallowedName;
+			        	mappedValue = (protocol.ActionError)65;
 			        	break;
 			        case 66:
-			        	mappedValue = protocol.ActionError.ServerProgress;
+			        	mappedValue = (protocol.ActionError)66;
 			        	break;
 			        case 67:
-			        	mappedValue = protocol.ActionError.LocalizedErrorStaffMessageHasBeenSent;
+			        	mappedValue = (protocol.ActionError)67;
 			        	break;
 			        case 68:
-			        	mappedValue = protocol.ActionError.LocalizedErrorStaffMessageDisallowedUser;
+			        	mappedValue = (protocol.ActionError)68;
 			        	break;
 			        case 69:
-			        	mappedValue = protocol.ActionError.LocalizedErrorStaffMessageUnverifiedEmail;
+			        	mappedValue = (protocol.ActionError)69;
 			        	break;
 			        case 70:
-			        	mappedValue = protocol.ActionError.LocalizedErrorUserDescriptionLength;
+			        	mappedValue = (protocol.ActionError)70;
 			        	break;
 			        case 71:
-			        	mappedValue = protocol.ActionError.LocalizedErrorUserDescriptionDisabled;
+			        	mappedValue = (protocol.ActionError)71;
 			        	break;
 			        case 72:
-			        	mappedValue = protocol.ActionError.LocalizedErrorMediaAutoplaysBlocked;
+			        	mappedValue = (protocol.ActionError)72;
 			        	break;
 			        case 73:
-			        	mappedValue = protocol.ActionError.LocalizedErrorSelectOwnedWorld;
+			        	mappedValue = (protocol.ActionError)73;
 			        	break;
 			        case 74:
-			        	mappedValue = protocol.ActionError.ServerErrorNetworkTimeout;
+			        	mappedValue = (protocol.ActionError)74;
 			        	break;
 			        case 75:
-			        	mappedValue = protocol.ActionError.ServerErrorPollExists;
+			        	mappedValue = (protocol.ActionError)75;
 			        	break;
 			        case 76:
-			        	mappedValue = protocol.ActionError.ServerErrorPollLimitExceeded;
+			        	mappedValue = (protocol.ActionError)76;
 			        	break;
 			        case 77:
-			        	mappedValue = protocol.ActionError.ServerErrorWorldHasNoCollider;
+			        	mappedValue = (protocol.ActionError)77;
 			        	break;
 			        case 78:
-			        	mappedValue = protocol.ActionError.ServerErrorCapacityReached;
+			        	mappedValue = (protocol.ActionError)78;
 			        	break;
 			        case 79:
-			        	mappedValue = protocol.ActionError.UserErrorDisabled_WorldTooLarge;
+			        	mappedValue = (protocol.ActionError)79;
 			        	break;
 			        case 80:
-			        	mappedValue = protocol.ActionError.ServerErrorOutOfDateEvent;
+			        	mappedValue = (protocol.ActionError)80;
 			        	break;
 			        case 81:
-			        	mappedValue = protocol.ActionError.LocalizedErrorOutOfDateEvent_Timeslot;
+			        	mappedValue = (protocol.ActionError)81;
 			        	break;
 			        case 82:
-			        	mappedValue = protocol.ActionError.LocalizedErrorOutOfDateEvent_Deleted;
+			        	mappedValue = (protocol.ActionError)82;
 			        	break;
 			        case 83:
-			        	mappedValue = protocol.ActionError.LocalizedErrorMessageTooLargeTextMessage;
+			        	mappedValue = (protocol.ActionError)83;
 			        	break;
 			        case 84:
-			        	mappedValue = protocol.ActionError.LocalizedErrorMessageTooLargeTextMessagePart;
+			        	mappedValue = (protocol.ActionError)84;
 			        	break;
 			        case 85:
-			        	mappedValue = protocol.ActionError.LocalizedErrorMessageTooLargeMessageParts;
+			        	mappedValue = (protocol.ActionError)85;
 			        	break;
 			        default:
 			        	reader.ThrowEnumException(typeof(protocol.ActionError), rawValue);

@@ -286,250 +286,250 @@ public sealed partial class LorleTix : TypeModel
         // them as unknown.
         switch (prop)
         {
-            case ActionError.RentOutOfRange:
+            case (ActionError)1:
                 ProtoWriter.WriteInt32(1, dest);
                 break;
-            case ActionError.RentNoFreeChunks:
+            case (ActionError)2:
                 ProtoWriter.WriteInt32(2, dest);
                 break;
-            case ActionError.RentUnknownFailure:
+            case (ActionError)3:
                 ProtoWriter.WriteInt32(3, dest);
                 break;
-            case ActionError.RentOutOfMemory:
+            case (ActionError)4:
                 ProtoWriter.WriteInt32(4, dest);
                 break;
-            case ActionError.RentPoolNotApproved:
+            case (ActionError)5:
                 ProtoWriter.WriteInt32(5, dest);
                 break;
-            case ActionError.GetChunkInvalidRentalId:
+            case (ActionError)7:
                 ProtoWriter.WriteInt32(7, dest);
                 break;
-            case ActionError.GetChunkOutOfBounds:
+            case (ActionError)8:
                 ProtoWriter.WriteInt32(8, dest);
                 break;
-            case ActionError.GetChunkUnknownFailure:
+            case (ActionError)9:
                 ProtoWriter.WriteInt32(9, dest);
                 break;
-            case ActionError.GetChunkDifferentVersion:
+            case (ActionError)10:
                 ProtoWriter.WriteInt32(10, dest);
                 break;
-            case ActionError.GetChunkTooManyRequests:
+            case (ActionError)11:
                 ProtoWriter.WriteInt32(11, dest);
                 break;
-            case ActionError.UpdateChunkInvalidRentalId:
+            case (ActionError)12:
                 ProtoWriter.WriteInt32(12, dest);
                 break;
-            case ActionError.UpdateChunkOutOfBounds:
+            case (ActionError)13:
                 ProtoWriter.WriteInt32(13, dest);
                 break;
-            case ActionError.UpdateChunkUnknownFailure:
+            case (ActionError)14:
                 ProtoWriter.WriteInt32(14, dest);
                 break;
-            case ActionError.UpdateChunkDifferentVersion:
+            case (ActionError)15:
                 ProtoWriter.WriteInt32(15, dest);
                 break;
-            case ActionError.UpdateChunkTooManyRequests:
+            case (ActionError)16:
                 ProtoWriter.WriteInt32(16, dest);
                 break;
-            case ActionError.DowngradePoolOutOfRange:
+            case (ActionError)17:
                 ProtoWriter.WriteInt32(17, dest);
                 break;
-            case ActionError.DowngradePoolUnknownFailure:
+            case (ActionError)18:
                 ProtoWriter.WriteInt32(18, dest);
                 break;
-            case ActionError.DowngradePoolNotApproved:
+            case (ActionError)19:
                 ProtoWriter.WriteInt32(19, dest);
                 break;
-            case ActionError.DowngradePoolTooManyRequests:
+            case (ActionError)20:
                 ProtoWriter.WriteInt32(20, dest);
                 break;
-            case ActionError.SwapChunksBufferNotEmpty:
+            case (ActionError)21:
                 ProtoWriter.WriteInt32(21, dest);
                 break;
-            case ActionError.SwapChunksUnknownFailure:
+            case (ActionError)22:
                 ProtoWriter.WriteInt32(22, dest);
                 break;
-            case ActionError.SwapChunksTooManyRequests:
+            case (ActionError)23:
                 ProtoWriter.WriteInt32(23, dest);
                 break;
-            case ActionError.CleanupChunksUnknownFailure:
+            case (ActionError)25:
                 ProtoWriter.WriteInt32(25, dest);
                 break;
-            case ActionError.CleanupChunksDifferentServer:
+            case (ActionError)26:
                 ProtoWriter.WriteInt32(26, dest);
                 break;
-            case ActionError.CleanupChunksFailsafeMode:
+            case (ActionError)27:
                 ProtoWriter.WriteInt32(27, dest);
                 break;
-            case ActionError.CreateRoomTooManyRequests:
+            case (ActionError)28:
                 ProtoWriter.WriteInt32(28, dest);
                 break;
-            case ActionError.CreateRoomUnknownServerError:
+            case (ActionError)29:
                 ProtoWriter.WriteInt32(29, dest);
                 break;
-            case ActionError.CreateRoomInvalidRentalId:
+            case (ActionError)30:
                 ProtoWriter.WriteInt32(30, dest);
                 break;
-            case ActionError.CreateRoomAlreadyExists:
+            case (ActionError)31:
                 ProtoWriter.WriteInt32(31, dest);
                 break;
-            case ActionError.GetHeightMapUnknownFailure:
+            case (ActionError)32:
                 ProtoWriter.WriteInt32(32, dest);
                 break;
-            case ActionError.GetHeightMapOutOfBounds:
+            case (ActionError)33:
                 ProtoWriter.WriteInt32(33, dest);
                 break;
-            case ActionError.GetHeightMapTooManyRequests:
+            case (ActionError)34:
                 ProtoWriter.WriteInt32(34, dest);
                 break;
-            case ActionError.GetHeightMapInvalidRentalId:
+            case (ActionError)35:
                 ProtoWriter.WriteInt32(35, dest);
                 break;
-            case ActionError.SwapChunksSameRental:
+            case (ActionError)36:
                 ProtoWriter.WriteInt32(36, dest);
                 break;
-            case ActionError.SwapChunksInsufficientCapacity:
+            case (ActionError)37:
                 ProtoWriter.WriteInt32(37, dest);
                 break;
-            case ActionError.SavePoolRentalOutOfMemory:
+            case (ActionError)38:
                 ProtoWriter.WriteInt32(38, dest);
                 break;
-            case ActionError.SavePoolRentalUnknownFailure:
+            case (ActionError)39:
                 ProtoWriter.WriteInt32(39, dest);
                 break;
-            case ActionError.SavePoolRentalTooManyRequests:
+            case (ActionError)40:
                 ProtoWriter.WriteInt32(40, dest);
                 break;
-            case ActionError.GetRoomsUnknownFailure:
+            case (ActionError)41:
                 ProtoWriter.WriteInt32(41, dest);
                 break;
-            case ActionError.GetRoomsTooManyRequests:
+            case (ActionError)42:
                 ProtoWriter.WriteInt32(42, dest);
                 break;
-            case ActionError.RoomsDeleteRoomTooManyRequests:
+            case (ActionError)43:
                 ProtoWriter.WriteInt32(43, dest);
                 break;
-            case ActionError.RoomsDeleteRoomUnknownServerError:
+            case (ActionError)44:
                 ProtoWriter.WriteInt32(44, dest);
                 break;
-            case ActionError.RoomsDeleteRoomInvalidRentalId:
+            case (ActionError)45:
                 ProtoWriter.WriteInt32(45, dest);
                 break;
-            case ActionError.LightMapNotFound:
+            case (ActionError)46:
                 ProtoWriter.WriteInt32(46, dest);
                 break;
-            case ActionError.SuppressChunkUpdateTooManyRequests:
+            case (ActionError)47:
                 ProtoWriter.WriteInt32(47, dest);
                 break;
-            case ActionError.ResumeChunkUpdateTooManyRequests:
+            case (ActionError)48:
                 ProtoWriter.WriteInt32(48, dest);
                 break;
-            case ActionError.ResumeChunkUpdateAlreadyResumed:
+            case (ActionError)49:
                 ProtoWriter.WriteInt32(49, dest);
                 break;
-            case ActionError.GetRoomMetaInvalidArguments:
+            case (ActionError)51:
                 ProtoWriter.WriteInt32(51, dest);
                 break;
-            case ActionError.GetRoomMetaInvalidRoomId:
+            case (ActionError)52:
                 ProtoWriter.WriteInt32(52, dest);
                 break;
-            case ActionError.GetRoomMetaUnknownFailure:
+            case (ActionError)53:
                 ProtoWriter.WriteInt32(53, dest);
                 break;
-            case ActionError.SetRoomMetaInvalidArguments:
+            case (ActionError)54:
                 ProtoWriter.WriteInt32(54, dest);
                 break;
-            case ActionError.SetRoomMetaInvalidRoomId:
+            case (ActionError)55:
                 ProtoWriter.WriteInt32(55, dest);
                 break;
-            case ActionError.SetRoomMetaForbidden:
+            case (ActionError)56:
                 ProtoWriter.WriteInt32(56, dest);
                 break;
-            case ActionError.SetRoomMetaUnknownFailure:
+            case (ActionError)57:
                 ProtoWriter.WriteInt32(57, dest);
                 break;
-            case ActionError.RemoveRoomMetaInvalidArguments:
+            case (ActionError)58:
                 ProtoWriter.WriteInt32(58, dest);
                 break;
-            case ActionError.RemoveRoomMetaInvalidRoomId:
+            case (ActionError)59:
                 ProtoWriter.WriteInt32(59, dest);
                 break;
-            case ActionError.RemoveRoomMetaUnknownFailure:
+            case (ActionError)60:
                 ProtoWriter.WriteInt32(60, dest);
                 break;
-            case ActionError.GetRoomAccessRoomNotSynced:
+            case (ActionError)61:
                 ProtoWriter.WriteInt32(61, dest);
                 break;
-            case ActionError.GetRoomAccessUnknownFailure:
+            case (ActionError)62:
                 ProtoWriter.WriteInt32(62, dest);
                 break;
-            case ActionError.GrantRoomAccessRoomNotSynced:
+            case (ActionError)63:
                 ProtoWriter.WriteInt32(63, dest);
                 break;
-            case ActionError.GrantRoomAccessTargetAlreadyHasRoleInRoom:
+            case (ActionError)64:
                 ProtoWriter.WriteInt32(64, dest);
                 break;
-            case ActionError.GrantRoomAccessForbidden:
+            case (ActionError)65:
                 ProtoWriter.WriteInt32(65, dest);
                 break;
-            case ActionError.GrantRoomAccessUnknownFailure:
+            case (ActionError)66:
                 ProtoWriter.WriteInt32(66, dest);
                 break;
-            case ActionError.RevokeRoomAccessRoomNotSynced:
+            case (ActionError)67:
                 ProtoWriter.WriteInt32(67, dest);
                 break;
-            case ActionError.RevokeRoomAccessForbidden:
+            case (ActionError)68:
                 ProtoWriter.WriteInt32(68, dest);
                 break;
-            case ActionError.RevokeRoomAccessTargetDoesNotHaveRoleInRoom:
+            case (ActionError)69:
                 ProtoWriter.WriteInt32(69, dest);
                 break;
-            case ActionError.RevokeRoomAccessUnknownFailure:
+            case (ActionError)70:
                 ProtoWriter.WriteInt32(70, dest);
                 break;
-            case ActionError.RoomsAddRoomTooManyRequests:
+            case (ActionError)71:
                 ProtoWriter.WriteInt32(71, dest);
                 break;
-            case ActionError.RoomsAddRoomUnknownServerError:
+            case (ActionError)72:
                 ProtoWriter.WriteInt32(72, dest);
                 break;
-            case ActionError.RoomsAddRoomInvalidRentalId:
+            case (ActionError)73:
                 ProtoWriter.WriteInt32(73, dest);
                 break;
-            case ActionError.RoomsAddRoomAlreadyExists:
+            case (ActionError)74:
                 ProtoWriter.WriteInt32(74, dest);
                 break;
-            case ActionError.GetRoomOwnersCallerDoesNotHaveOwnership:
+            case (ActionError)75:
                 ProtoWriter.WriteInt32(75, dest);
                 break;
-            case ActionError.GetRoomOwnersUnknownFailure:
+            case (ActionError)76:
                 ProtoWriter.WriteInt32(76, dest);
                 break;
-            case ActionError.ClaimRoomOwnershipRoomMetaAlreadySet:
+            case (ActionError)77:
                 ProtoWriter.WriteInt32(77, dest);
                 break;
-            case ActionError.ClaimRoomOwnershipRoomNotSynced:
+            case (ActionError)78:
                 ProtoWriter.WriteInt32(78, dest);
                 break;
-            case ActionError.ClaimRoomOwnershipTargetAlreadyHasRoleInRoom:
+            case (ActionError)79:
                 ProtoWriter.WriteInt32(79, dest);
                 break;
-            case ActionError.ClaimRoomOwnershipForbidden:
+            case (ActionError)80:
                 ProtoWriter.WriteInt32(80, dest);
                 break;
-            case ActionError.ClaimRoomOwnershipUnknownFailure:
+            case (ActionError)81:
                 ProtoWriter.WriteInt32(81, dest);
                 break;
-            case ActionError.GetLocalRoomUnknownAction:
+            case (ActionError)82:
                 ProtoWriter.WriteInt32(82, dest);
                 break;
-            case ActionError.GetLocalRoomForbidden:
+            case (ActionError)83:
                 ProtoWriter.WriteInt32(83, dest);
                 break;
-            case ActionError.GetLocalRoomUnknownServerError:
+            case (ActionError)84:
                 ProtoWriter.WriteInt32(84, dest);
                 break;
-            case ActionError.GetLocalRoomInvalidArguments:
+            case (ActionError)85:
                 ProtoWriter.WriteInt32(85, dest);
                 break;
             // Any ActionError member not listed, including the enum's default value if it is not
@@ -571,250 +571,250 @@ public sealed partial class LorleTix : TypeModel
                         switch (num)
                         {
                             case 1:
-                                actionError = ActionError.RentOutOfRange;
+                                actionError = (ActionError)1;
                                 break;
                             case 2:
-                                actionError = ActionError.RentNoFreeChunks;
+                                actionError = (ActionError)2;
                                 break;
                             case 3:
-                                actionError = ActionError.RentUnknownFailure;
+                                actionError = (ActionError)3;
                                 break;
                             case 4:
-                                actionError = ActionError.RentOutOfMemory;
+                                actionError = (ActionError)4;
                                 break;
                             case 5:
-                                actionError = ActionError.RentPoolNotApproved;
+                                actionError = (ActionError)5;
                                 break;
                             case 7:
-                                actionError = ActionError.GetChunkInvalidRentalId;
+                                actionError = (ActionError)7;
                                 break;
                             case 8:
-                                actionError = ActionError.GetChunkOutOfBounds;
+                                actionError = (ActionError)8;
                                 break;
                             case 9:
-                                actionError = ActionError.GetChunkUnknownFailure;
+                                actionError = (ActionError)9;
                                 break;
                             case 10:
-                                actionError = ActionError.GetChunkDifferentVersion;
+                                actionError = (ActionError)10;
                                 break;
                             case 11:
-                                actionError = ActionError.GetChunkTooManyRequests;
+                                actionError = (ActionError)11;
                                 break;
                             case 12:
-                                actionError = ActionError.UpdateChunkInvalidRentalId;
+                                actionError = (ActionError)12;
                                 break;
                             case 13:
-                                actionError = ActionError.UpdateChunkOutOfBounds;
+                                actionError = (ActionError)13;
                                 break;
                             case 14:
-                                actionError = ActionError.UpdateChunkUnknownFailure;
+                                actionError = (ActionError)14;
                                 break;
                             case 15:
-                                actionError = ActionError.UpdateChunkDifferentVersion;
+                                actionError = (ActionError)15;
                                 break;
                             case 16:
-                                actionError = ActionError.UpdateChunkTooManyRequests;
+                                actionError = (ActionError)16;
                                 break;
                             case 17:
-                                actionError = ActionError.DowngradePoolOutOfRange;
+                                actionError = (ActionError)17;
                                 break;
                             case 18:
-                                actionError = ActionError.DowngradePoolUnknownFailure;
+                                actionError = (ActionError)18;
                                 break;
                             case 19:
-                                actionError = ActionError.DowngradePoolNotApproved;
+                                actionError = (ActionError)19;
                                 break;
                             case 20:
-                                actionError = ActionError.DowngradePoolTooManyRequests;
+                                actionError = (ActionError)20;
                                 break;
                             case 21:
-                                actionError = ActionError.SwapChunksBufferNotEmpty;
+                                actionError = (ActionError)21;
                                 break;
                             case 22:
-                                actionError = ActionError.SwapChunksUnknownFailure;
+                                actionError = (ActionError)22;
                                 break;
                             case 23:
-                                actionError = ActionError.SwapChunksTooManyRequests;
+                                actionError = (ActionError)23;
                                 break;
                             case 25:
-                                actionError = ActionError.CleanupChunksUnknownFailure;
+                                actionError = (ActionError)25;
                                 break;
                             case 26:
-                                actionError = ActionError.CleanupChunksDifferentServer;
+                                actionError = (ActionError)26;
                                 break;
                             case 27:
-                                actionError = ActionError.CleanupChunksFailsafeMode;
+                                actionError = (ActionError)27;
                                 break;
                             case 28:
-                                actionError = ActionError.CreateRoomTooManyRequests;
+                                actionError = (ActionError)28;
                                 break;
                             case 29:
-                                actionError = ActionError.CreateRoomUnknownServerError;
+                                actionError = (ActionError)29;
                                 break;
                             case 30:
-                                actionError = ActionError.CreateRoomInvalidRentalId;
+                                actionError = (ActionError)30;
                                 break;
                             case 31:
-                                actionError = ActionError.CreateRoomAlreadyExists;
+                                actionError = (ActionError)31;
                                 break;
                             case 32:
-                                actionError = ActionError.GetHeightMapUnknownFailure;
+                                actionError = (ActionError)32;
                                 break;
                             case 33:
-                                actionError = ActionError.GetHeightMapOutOfBounds;
+                                actionError = (ActionError)33;
                                 break;
                             case 34:
-                                actionError = ActionError.GetHeightMapTooManyRequests;
+                                actionError = (ActionError)34;
                                 break;
                             case 35:
-                                actionError = ActionError.GetHeightMapInvalidRentalId;
+                                actionError = (ActionError)35;
                                 break;
                             case 36:
-                                actionError = ActionError.SwapChunksSameRental;
+                                actionError = (ActionError)36;
                                 break;
                             case 37:
-                                actionError = ActionError.SwapChunksInsufficientCapacity;
+                                actionError = (ActionError)37;
                                 break;
                             case 38:
-                                actionError = ActionError.SavePoolRentalOutOfMemory;
+                                actionError = (ActionError)38;
                                 break;
                             case 39:
-                                actionError = ActionError.SavePoolRentalUnknownFailure;
+                                actionError = (ActionError)39;
                                 break;
                             case 40:
-                                actionError = ActionError.SavePoolRentalTooManyRequests;
+                                actionError = (ActionError)40;
                                 break;
                             case 41:
-                                actionError = ActionError.GetRoomsUnknownFailure;
+                                actionError = (ActionError)41;
                                 break;
                             case 42:
-                                actionError = ActionError.GetRoomsTooManyRequests;
+                                actionError = (ActionError)42;
                                 break;
                             case 43:
-                                actionError = ActionError.RoomsDeleteRoomTooManyRequests;
+                                actionError = (ActionError)43;
                                 break;
                             case 44:
-                                actionError = ActionError.RoomsDeleteRoomUnknownServerError;
+                                actionError = (ActionError)44;
                                 break;
                             case 45:
-                                actionError = ActionError.RoomsDeleteRoomInvalidRentalId;
+                                actionError = (ActionError)45;
                                 break;
                             case 46:
-                                actionError = ActionError.LightMapNotFound;
+                                actionError = (ActionError)46;
                                 break;
                             case 47:
-                                actionError = ActionError.SuppressChunkUpdateTooManyRequests;
+                                actionError = (ActionError)47;
                                 break;
                             case 48:
-                                actionError = ActionError.ResumeChunkUpdateTooManyRequests;
+                                actionError = (ActionError)48;
                                 break;
                             case 49:
-                                actionError = ActionError.ResumeChunkUpdateAlreadyResumed;
+                                actionError = (ActionError)49;
                                 break;
                             case 51:
-                                actionError = ActionError.GetRoomMetaInvalidArguments;
+                                actionError = (ActionError)51;
                                 break;
                             case 52:
-                                actionError = ActionError.GetRoomMetaInvalidRoomId;
+                                actionError = (ActionError)52;
                                 break;
                             case 53:
-                                actionError = ActionError.GetRoomMetaUnknownFailure;
+                                actionError = (ActionError)53;
                                 break;
                             case 54:
-                                actionError = ActionError.SetRoomMetaInvalidArguments;
+                                actionError = (ActionError)54;
                                 break;
                             case 55:
-                                actionError = ActionError.SetRoomMetaInvalidRoomId;
+                                actionError = (ActionError)55;
                                 break;
                             case 56:
-                                actionError = ActionError.SetRoomMetaForbidden;
+                                actionError = (ActionError)56;
                                 break;
                             case 57:
-                                actionError = ActionError.SetRoomMetaUnknownFailure;
+                                actionError = (ActionError)57;
                                 break;
                             case 58:
-                                actionError = ActionError.RemoveRoomMetaInvalidArguments;
+                                actionError = (ActionError)58;
                                 break;
                             case 59:
-                                actionError = ActionError.RemoveRoomMetaInvalidRoomId;
+                                actionError = (ActionError)59;
                                 break;
                             case 60:
-                                actionError = ActionError.RemoveRoomMetaUnknownFailure;
+                                actionError = (ActionError)60;
                                 break;
                             case 61:
-                                actionError = ActionError.GetRoomAccessRoomNotSynced;
+                                actionError = (ActionError)61;
                                 break;
                             case 62:
-                                actionError = ActionError.GetRoomAccessUnknownFailure;
+                                actionError = (ActionError)62;
                                 break;
                             case 63:
-                                actionError = ActionError.GrantRoomAccessRoomNotSynced;
+                                actionError = (ActionError)63;
                                 break;
                             case 64:
-                                actionError = ActionError.GrantRoomAccessTargetAlreadyHasRoleInRoom;
+                                actionError = (ActionError)64;
                                 break;
                             case 65:
-                                actionError = ActionError.GrantRoomAccessForbidden;
+                                actionError = (ActionError)65;
                                 break;
                             case 66:
-                                actionError = ActionError.GrantRoomAccessUnknownFailure;
+                                actionError = (ActionError)66;
                                 break;
                             case 67:
-                                actionError = ActionError.RevokeRoomAccessRoomNotSynced;
+                                actionError = (ActionError)67;
                                 break;
                             case 68:
-                                actionError = ActionError.RevokeRoomAccessForbidden;
+                                actionError = (ActionError)68;
                                 break;
                             case 69:
-                                actionError = ActionError.RevokeRoomAccessTargetDoesNotHaveRoleInRoom;
+                                actionError = (ActionError)69;
                                 break;
                             case 70:
-                                actionError = ActionError.RevokeRoomAccessUnknownFailure;
+                                actionError = (ActionError)70;
                                 break;
                             case 71:
-                                actionError = ActionError.RoomsAddRoomTooManyRequests;
+                                actionError = (ActionError)71;
                                 break;
                             case 72:
-                                actionError = ActionError.RoomsAddRoomUnknownServerError;
+                                actionError = (ActionError)72;
                                 break;
                             case 73:
-                                actionError = ActionError.RoomsAddRoomInvalidRentalId;
+                                actionError = (ActionError)73;
                                 break;
                             case 74:
-                                actionError = ActionError.RoomsAddRoomAlreadyExists;
+                                actionError = (ActionError)74;
                                 break;
                             case 75:
-                                actionError = ActionError.GetRoomOwnersCallerDoesNotHaveOwnership;
+                                actionError = (ActionError)75;
                                 break;
                             case 76:
-                                actionError = ActionError.GetRoomOwnersUnknownFailure;
+                                actionError = (ActionError)76;
                                 break;
                             case 77:
-                                actionError = ActionError.ClaimRoomOwnershipRoomMetaAlreadySet;
+                                actionError = (ActionError)77;
                                 break;
                             case 78:
-                                actionError = ActionError.ClaimRoomOwnershipRoomNotSynced;
+                                actionError = (ActionError)78;
                                 break;
                             case 79:
-                                actionError = ActionError.ClaimRoomOwnershipTargetAlreadyHasRoleInRoom;
+                                actionError = (ActionError)79;
                                 break;
                             case 80:
-                                actionError = ActionError.ClaimRoomOwnershipForbidden;
+                                actionError = (ActionError)80;
                                 break;
                             case 81:
-                                actionError = ActionError.ClaimRoomOwnershipUnknownFailure;
+                                actionError = (ActionError)81;
                                 break;
                             case 82:
-                                actionError = ActionError.GetLocalRoomUnknownAction;
+                                actionError = (ActionError)82;
                                 break;
                             case 83:
-                                actionError = ActionError.GetLocalRoomForbidden;
+                                actionError = (ActionError)83;
                                 break;
                             case 84:
-                                actionError = ActionError.GetLocalRoomUnknownServerError;
+                                actionError = (ActionError)84;
                                 break;
                             case 85:
-                                actionError = ActionError.GetLocalRoomInvalidArguments;
+                                actionError = (ActionError)85;
                                 break;
                             // Rejects 0, negative values, the gaps 6, 24 and 50, and anything
                             // above 85. This keeps a newer peer's codes from being accepted as

@@ -200,250 +200,250 @@ public sealed partial class LorleTix : TypeModel
         // deployed. The gaps at 6, 24 and 50 are never produced.
         switch (actionError)
         {
-            case ActionError.ALIVE:
+            case (ActionError)1:
                 ProtoWriter.WriteInt32(1, writer);
                 break;
-            case ActionError.ALREADY_LEFT_THIS_SERVER:
+            case (ActionError)2:
                 ProtoWriter.WriteInt32(2, writer);
                 break;
-            case ActionError.ALREADY_PARTICIPATING_IN_ACTIVITY:
+            case (ActionError)3:
                 ProtoWriter.WriteInt32(3, writer);
                 break;
-            case ActionError.ALREADY_PARTNERED:
+            case (ActionError)4:
                 ProtoWriter.WriteInt32(4, writer);
                 break;
-            case ActionError.ALREADY_SENT_REQUEST:
+            case (ActionError)5:
                 ProtoWriter.WriteInt32(5, writer);
                 break;
-            case ActionError.BAD_REQUEST:
+            case (ActionError)7:
                 ProtoWriter.WriteInt32(7, writer);
                 break;
-            case ActionError.BROKEN:
+            case (ActionError)8:
                 ProtoWriter.WriteInt32(8, writer);
                 break;
-            case ActionError.BUILD_LIMIT:
+            case (ActionError)9:
                 ProtoWriter.WriteInt32(9, writer);
                 break;
-            case ActionError.CANCELED:
+            case (ActionError)10:
                 ProtoWriter.WriteInt32(10, writer);
                 break;
-            case ActionError.CANCELED_BY_TIMEOUT:
+            case (ActionError)11:
                 ProtoWriter.WriteInt32(11, writer);
                 break;
-            case ActionError.CANT_LEAVE:
+            case (ActionError)12:
                 ProtoWriter.WriteInt32(12, writer);
                 break;
-            case ActionError.CANT_USE_ITEM_WHILE_CONSUMING:
+            case (ActionError)13:
                 ProtoWriter.WriteInt32(13, writer);
                 break;
-            case ActionError.CAPACITY:
+            case (ActionError)14:
                 ProtoWriter.WriteInt32(14, writer);
                 break;
-            case ActionError.CARRIABLE_LIMIT:
+            case (ActionError)15:
                 ProtoWriter.WriteInt32(15, writer);
                 break;
-            case ActionError.CLICK_SWING_COOLDOWN:
+            case (ActionError)16:
                 ProtoWriter.WriteInt32(16, writer);
                 break;
-            case ActionError.CONFIRMED:
+            case (ActionError)17:
                 ProtoWriter.WriteInt32(17, writer);
                 break;
-            case ActionError.COOLDOWN:
+            case (ActionError)18:
                 ProtoWriter.WriteInt32(18, writer);
                 break;
-            case ActionError.CORRUPTED_ITEM:
+            case (ActionError)19:
                 ProtoWriter.WriteInt32(19, writer);
                 break;
-            case ActionError.DATABASE_FAILURE:
+            case (ActionError)20:
                 ProtoWriter.WriteInt32(20, writer);
                 break;
-            case ActionError.DECLINED:
+            case (ActionError)21:
                 ProtoWriter.WriteInt32(21, writer);
                 break;
-            case ActionError.ENERGY:
+            case (ActionError)22:
                 ProtoWriter.WriteInt32(22, writer);
                 break;
-            case ActionError.DEBUG_DISABLED:
+            case (ActionError)23:
                 ProtoWriter.WriteInt32(23, writer);
                 break;
-            case ActionError.ENOUGH_POWER_LIMIT:
+            case (ActionError)25:
                 ProtoWriter.WriteInt32(25, writer);
                 break;
-            case ActionError.EXPIRED:
+            case (ActionError)26:
                 ProtoWriter.WriteInt32(26, writer);
                 break;
-            case ActionError.FULL:
+            case (ActionError)27:
                 ProtoWriter.WriteInt32(27, writer);
                 break;
-            case ActionError.GATE_DEPENDENCIES_UNAVAILABLE:
+            case (ActionError)28:
                 ProtoWriter.WriteInt32(28, writer);
                 break;
-            case ActionError.GUILD_NAME_CONFLICT:
+            case (ActionError)29:
                 ProtoWriter.WriteInt32(29, writer);
                 break;
-            case ActionError.HAS_TIER_30_ARMOR:
+            case (ActionError)30:
                 ProtoWriter.WriteInt32(30, writer);
                 break;
-            case ActionError.HIT_RULE:
+            case (ActionError)31:
                 ProtoWriter.WriteInt32(31, writer);
                 break;
-            case ActionError.INAPPROPRIATE:
+            case (ActionError)32:
                 ProtoWriter.WriteInt32(32, writer);
                 break;
-            case ActionError.INCOMPLETE:
+            case (ActionError)33:
                 ProtoWriter.WriteInt32(33, writer);
                 break;
-            case ActionError.INSUFFICIENT_FUNDS:
+            case (ActionError)34:
                 ProtoWriter.WriteInt32(34, writer);
                 break;
-            case ActionError.INSUFFICIENT_INPUT:
+            case (ActionError)35:
                 ProtoWriter.WriteInt32(35, writer);
                 break;
-            case ActionError.INVALID_EXPERTISE:
+            case (ActionError)36:
                 ProtoWriter.WriteInt32(36, writer);
                 break;
-            case ActionError.INVALID_INPUT:
+            case (ActionError)37:
                 ProtoWriter.WriteInt32(37, writer);
                 break;
-            case ActionError.ITEM_BUSY:
+            case (ActionError)38:
                 ProtoWriter.WriteInt32(38, writer);
                 break;
-            case ActionError.ITEM_REQUIRED:
+            case (ActionError)39:
                 ProtoWriter.WriteInt32(39, writer);
                 break;
-            case ActionError.JOB_BLOCKED:
+            case (ActionError)40:
                 ProtoWriter.WriteInt32(40, writer);
                 break;
-            case ActionError.LEAVING:
+            case (ActionError)41:
                 ProtoWriter.WriteInt32(41, writer);
                 break;
-            case ActionError.LEVEL_TOO_LOW:
+            case (ActionError)42:
                 ProtoWriter.WriteInt32(42, writer);
                 break;
-            case ActionError.LEVEL_TOO_HIGH:
+            case (ActionError)43:
                 ProtoWriter.WriteInt32(43, writer);
                 break;
-            case ActionError.LMS_ALREADY_HAVE_VOTED:
+            case (ActionError)44:
                 ProtoWriter.WriteInt32(44, writer);
                 break;
-            case ActionError.LMS_GAME_FINISHED:
+            case (ActionError)45:
                 ProtoWriter.WriteInt32(45, writer);
                 break;
-            case ActionError.LMS_PVP_DISABLED:
+            case (ActionError)46:
                 ProtoWriter.WriteInt32(46, writer);
                 break;
-            case ActionError.LOGGED_OUT:
+            case (ActionError)47:
                 ProtoWriter.WriteInt32(47, writer);
                 break;
-            case ActionError.NEED_ITEM:
+            case (ActionError)48:
                 ProtoWriter.WriteInt32(48, writer);
                 break;
-            case ActionError.NEED_NEWER_VERSION:
+            case (ActionError)49:
                 ProtoWriter.WriteInt32(49, writer);
                 break;
-            case ActionError.NETWORK_ERROR:
+            case (ActionError)51:
                 ProtoWriter.WriteInt32(51, writer);
                 break;
-            case ActionError.NO_SLOTS_LEFT:
+            case (ActionError)52:
                 ProtoWriter.WriteInt32(52, writer);
                 break;
-            case ActionError.NOT_FOUND:
+            case (ActionError)53:
                 ProtoWriter.WriteInt32(53, writer);
                 break;
-            case ActionError.NOT_HOMED:
+            case (ActionError)54:
                 ProtoWriter.WriteInt32(54, writer);
                 break;
-            case ActionError.NOT_IN_RELATIONSHIP:
+            case (ActionError)55:
                 ProtoWriter.WriteInt32(55, writer);
                 break;
-            case ActionError.NOT_MODIFIED:
+            case (ActionError)56:
                 ProtoWriter.WriteInt32(56, writer);
                 break;
-            case ActionError.NOT_ONLINE:
+            case (ActionError)57:
                 ProtoWriter.WriteInt32(57, writer);
                 break;
-            case ActionError.NOT_REACHABLE:
+            case (ActionError)58:
                 ProtoWriter.WriteInt32(58, writer);
                 break;
-            case ActionError.NOT_SENT:
+            case (ActionError)59:
                 ProtoWriter.WriteInt32(59, writer);
                 break;
-            case ActionError.OUT_OF_BORDERS:
+            case (ActionError)60:
                 ProtoWriter.WriteInt32(60, writer);
                 break;
-            case ActionError.NOT_AVAILABLE:
+            case (ActionError)61:
                 ProtoWriter.WriteInt32(61, writer);
                 break;
-            case ActionError.NOT_SEEN:
+            case (ActionError)62:
                 ProtoWriter.WriteInt32(62, writer);
                 break;
-            case ActionError.PEOPLE_LIMIT:
+            case (ActionError)63:
                 ProtoWriter.WriteInt32(63, writer);
                 break;
-            case ActionError.PERMISSIONS:
+            case (ActionError)64:
                 ProtoWriter.WriteInt32(64, writer);
                 break;
-            case ActionError.PHASE_REQUIRED:
+            case (ActionError)65:
                 ProtoWriter.WriteInt32(65, writer);
                 break;
-            case ActionError.PLATFORM_BLOCKED:
+            case (ActionError)66:
                 ProtoWriter.WriteInt32(66, writer);
                 break;
-            case ActionError.PREREQUISITE_MISSING:
+            case (ActionError)67:
                 ProtoWriter.WriteInt32(67, writer);
                 break;
-            case ActionError.PRIVATE:
+            case (ActionError)68:
                 ProtoWriter.WriteInt32(68, writer);
                 break;
-            case ActionError.PROTECTED:
+            case (ActionError)69:
                 ProtoWriter.WriteInt32(69, writer);
                 break;
-            case ActionError.PUBLIC:
+            case (ActionError)70:
                 ProtoWriter.WriteInt32(70, writer);
                 break;
-            case ActionError.QUIT:
+            case (ActionError)71:
                 ProtoWriter.WriteInt32(71, writer);
                 break;
-            case ActionError.RANDOM_BEHAVIOUR:
+            case (ActionError)72:
                 ProtoWriter.WriteInt32(72, writer);
                 break;
-            case ActionError.REGION_COMPROMISED:
+            case (ActionError)73:
                 ProtoWriter.WriteInt32(73, writer);
                 break;
-            case ActionError.REGION_DESTROYED:
+            case (ActionError)74:
                 ProtoWriter.WriteInt32(74, writer);
                 break;
-            case ActionError.REGION_FULL:
+            case (ActionError)75:
                 ProtoWriter.WriteInt32(75, writer);
                 break;
-            case ActionError.REGION_OFFLINE:
+            case (ActionError)76:
                 ProtoWriter.WriteInt32(76, writer);
                 break;
-            case ActionError.REPEAT_INTERACTION:
+            case (ActionError)77:
                 ProtoWriter.WriteInt32(77, writer);
                 break;
-            case ActionError.REQUEST_SENT:
+            case (ActionError)78:
                 ProtoWriter.WriteInt32(78, writer);
                 break;
-            case ActionError.SERVER_IMMATURE:
+            case (ActionError)79:
                 ProtoWriter.WriteInt32(79, writer);
                 break;
-            case ActionError.SERVER_REMOVED:
+            case (ActionError)80:
                 ProtoWriter.WriteInt32(80, writer);
                 break;
-            case ActionError.SETTING_DISABLED:
+            case (ActionError)81:
                 ProtoWriter.WriteInt32(81, writer);
                 break;
-            case ActionError.STYLING_POINT_LIMIT:
+            case (ActionError)82:
                 ProtoWriter.WriteInt32(82, writer);
                 break;
-            case ActionError.STYLING_POINT_REQUIREMENT_UNFULFILLED:
+            case (ActionError)83:
                 ProtoWriter.WriteInt32(83, writer);
                 break;
-            case ActionError.SUBSCRIBER_ONLY:
+            case (ActionError)84:
                 ProtoWriter.WriteInt32(84, writer);
                 break;
-            case ActionError.SUCCESS:
+            case (ActionError)85:
                 ProtoWriter.WriteInt32(85, writer);
                 break;
             default:
@@ -491,250 +491,250 @@ public sealed partial class LorleTix : TypeModel
                 switch (actionError2)
                 {
                     case 1:
-                        actionError3 = ActionError.ALIVE;
+                        actionError3 = (ActionError)1;
                         break;
                     case 2:
-                        actionError3 = ActionError.ALREADY_LEFT_THIS_SERVER;
+                        actionError3 = (ActionError)2;
                         break;
                     case 3:
-                        actionError3 = ActionError.ALREADY_PARTICIPATING_IN_ACTIVITY;
+                        actionError3 = (ActionError)3;
                         break;
                     case 4:
-                        actionError3 = ActionError.ALREADY_PARTNERED;
+                        actionError3 = (ActionError)4;
                         break;
                     case 5:
-                        actionError3 = ActionError.ALREADY_SENT_REQUEST;
+                        actionError3 = (ActionError)5;
                         break;
                     case 7:
-                        actionError3 = ActionError.BAD_REQUEST;
+                        actionError3 = (ActionError)7;
                         break;
                     case 8:
-                        actionError3 = ActionError.BROKEN;
+                        actionError3 = (ActionError)8;
                         break;
                     case 9:
-                        actionError3 = ActionError.BUILD_LIMIT;
+                        actionError3 = (ActionError)9;
                         break;
                     case 10:
-                        actionError3 = ActionError.CANCELED;
+                        actionError3 = (ActionError)10;
                         break;
                     case 11:
-                        actionError3 = ActionError.CANCELED_BY_TIMEOUT;
+                        actionError3 = (ActionError)11;
                         break;
                     case 12:
-                        actionError3 = ActionError.CANT_LEAVE;
+                        actionError3 = (ActionError)12;
                         break;
                     case 13:
-                        actionError3 = ActionError.CANT_USE_ITEM_WHILE_CONSUMING;
+                        actionError3 = (ActionError)13;
                         break;
                     case 14:
-                        actionError3 = ActionError.CAPACITY;
+                        actionError3 = (ActionError)14;
                         break;
                     case 15:
-                        actionError3 = ActionError.CARRIABLE_LIMIT;
+                        actionError3 = (ActionError)15;
                         break;
                     case 16:
-                        actionError3 = ActionError.CLICK_SWING_COOLDOWN;
+                        actionError3 = (ActionError)16;
                         break;
                     case 17:
-                        actionError3 = ActionError.CONFIRMED;
+                        actionError3 = (ActionError)17;
                         break;
                     case 18:
-                        actionError3 = ActionError.COOLDOWN;
+                        actionError3 = (ActionError)18;
                         break;
                     case 19:
-                        actionError3 = ActionError.CORRUPTED_ITEM;
+                        actionError3 = (ActionError)19;
                         break;
                     case 20:
-                        actionError3 = ActionError.DATABASE_FAILURE;
+                        actionError3 = (ActionError)20;
                         break;
                     case 21:
-                        actionError3 = ActionError.DECLINED;
+                        actionError3 = (ActionError)21;
                         break;
                     case 22:
-                        actionError3 = ActionError.ENERGY;
+                        actionError3 = (ActionError)22;
                         break;
                     case 23:
-                        actionError3 = ActionError.DEBUG_DISABLED;
+                        actionError3 = (ActionError)23;
                         break;
                     case 25:
-                        actionError3 = ActionError.ENOUGH_POWER_LIMIT;
+                        actionError3 = (ActionError)25;
                         break;
                     case 26:
-                        actionError3 = ActionError.EXPIRED;
+                        actionError3 = (ActionError)26;
                         break;
                     case 27:
-                        actionError3 = ActionError.FULL;
+                        actionError3 = (ActionError)27;
                         break;
                     case 28:
-                        actionError3 = ActionError.GATE_DEPENDENCIES_UNAVAILABLE;
+                        actionError3 = (ActionError)28;
                         break;
                     case 29:
-                        actionError3 = ActionError.GUILD_NAME_CONFLICT;
+                        actionError3 = (ActionError)29;
                         break;
                     case 30:
-                        actionError3 = ActionError.HAS_TIER_30_ARMOR;
+                        actionError3 = (ActionError)30;
                         break;
                     case 31:
-                        actionError3 = ActionError.HIT_RULE;
+                        actionError3 = (ActionError)31;
                         break;
                     case 32:
-                        actionError3 = ActionError.INAPPROPRIATE;
+                        actionError3 = (ActionError)32;
                         break;
                     case 33:
-                        actionError3 = ActionError.INCOMPLETE;
+                        actionError3 = (ActionError)33;
                         break;
                     case 34:
-                        actionError3 = ActionError.INSUFFICIENT_FUNDS;
+                        actionError3 = (ActionError)34;
                         break;
                     case 35:
-                        actionError3 = ActionError.INSUFFICIENT_INPUT;
+                        actionError3 = (ActionError)35;
                         break;
                     case 36:
-                        actionError3 = ActionError.INVALID_EXPERTISE;
+                        actionError3 = (ActionError)36;
                         break;
                     case 37:
-                        actionError3 = ActionError.INVALID_INPUT;
+                        actionError3 = (ActionError)37;
                         break;
                     case 38:
-                        actionError3 = ActionError.ITEM_BUSY;
+                        actionError3 = (ActionError)38;
                         break;
                     case 39:
-                        actionError3 = ActionError.ITEM_REQUIRED;
+                        actionError3 = (ActionError)39;
                         break;
                     case 40:
-                        actionError3 = ActionError.JOB_BLOCKED;
+                        actionError3 = (ActionError)40;
                         break;
                     case 41:
-                        actionError3 = ActionError.LEAVING;
+                        actionError3 = (ActionError)41;
                         break;
                     case 42:
-                        actionError3 = ActionError.LEVEL_TOO_LOW;
+                        actionError3 = (ActionError)42;
                         break;
                     case 43:
-                        actionError3 = ActionError.LEVEL_TOO_HIGH;
+                        actionError3 = (ActionError)43;
                         break;
                     case 44:
-                        actionError3 = ActionError.LMS_ALREADY_HAVE_VOTED;
+                        actionError3 = (ActionError)44;
                         break;
                     case 45:
-                        actionError3 = ActionError.LMS_GAME_FINISHED;
+                        actionError3 = (ActionError)45;
                         break;
                     case 46:
-                        actionError3 = ActionError.LMS_PVP_DISABLED;
+                        actionError3 = (ActionError)46;
                         break;
                     case 47:
-                        actionError3 = ActionError.LOGGED_OUT;
+                        actionError3 = (ActionError)47;
                         break;
                     case 48:
-                        actionError3 = ActionError.NEED_ITEM;
+                        actionError3 = (ActionError)48;
                         break;
                     case 49:
-                        actionError3 = ActionError.NEED_NEWER_VERSION;
+                        actionError3 = (ActionError)49;
                         break;
                     case 51:
-                        actionError3 = ActionError.NETWORK_ERROR;
+                        actionError3 = (ActionError)51;
                         break;
                     case 52:
-                        actionError3 = ActionError.NO_SLOTS_LEFT;
+                        actionError3 = (ActionError)52;
                         break;
                     case 53:
-                        actionError3 = ActionError.NOT_FOUND;
+                        actionError3 = (ActionError)53;
                         break;
                     case 54:
-                        actionError3 = ActionError.NOT_HOMED;
+                        actionError3 = (ActionError)54;
                         break;
                     case 55:
-                        actionError3 = ActionError.NOT_IN_RELATIONSHIP;
+                        actionError3 = (ActionError)55;
                         break;
                     case 56:
-                        actionError3 = ActionError.NOT_MODIFIED;
+                        actionError3 = (ActionError)56;
                         break;
                     case 57:
-                        actionError3 = ActionError.NOT_ONLINE;
+                        actionError3 = (ActionError)57;
                         break;
                     case 58:
-                        actionError3 = ActionError.NOT_REACHABLE;
+                        actionError3 = (ActionError)58;
                         break;
                     case 59:
-                        actionError3 = ActionError.NOT_SENT;
+                        actionError3 = (ActionError)59;
                         break;
                     case 60:
-                        actionError3 = ActionError.OUT_OF_BORDERS;
+                        actionError3 = (ActionError)60;
                         break;
                     case 61:
-                        actionError3 = ActionError.NOT_AVAILABLE;
+                        actionError3 = (ActionError)61;
                         break;
                     case 62:
-                        actionError3 = ActionError.NOT_SEEN;
+                        actionError3 = (ActionError)62;
                         break;
                     case 63:
-                        actionError3 = ActionError.PEOPLE_LIMIT;
+                        actionError3 = (ActionError)63;
                         break;
                     case 64:
-                        actionError3 = ActionError.PERMISSIONS;
+                        actionError3 = (ActionError)64;
                         break;
                     case 65:
-                        actionError3 = ActionError.PHASE_REQUIRED;
+                        actionError3 = (ActionError)65;
                         break;
                     case 66:
-                        actionError3 = ActionError.PLATFORM_BLOCKED;
+                        actionError3 = (ActionError)66;
                         break;
                     case 67:
-                        actionError3 = ActionError.PREREQUISITE_MISSING;
+                        actionError3 = (ActionError)67;
                         break;
                     case 68:
-                        actionError3 = ActionError.PRIVATE;
+                        actionError3 = (ActionError)68;
                         break;
                     case 69:
-                        actionError3 = ActionError.PROTECTED;
+                        actionError3 = (ActionError)69;
                         break;
                     case 70:
-                        actionError3 = ActionError.PUBLIC;
+                        actionError3 = (ActionError)70;
                         break;
                     case 71:
-                        actionError3 = ActionError.QUIT;
+                        actionError3 = (ActionError)71;
                         break;
                     case 72:
-                        actionError3 = ActionError.RANDOM_BEHAVIOUR;
+                        actionError3 = (ActionError)72;
                         break;
                     case 73:
-                        actionError3 = ActionError.REGION_COMPROMISED;
+                        actionError3 = (ActionError)73;
                         break;
                     case 74:
-                        actionError3 = ActionError.REGION_DESTROYED;
+                        actionError3 = (ActionError)74;
                         break;
                     case 75:
-                        actionError3 = ActionError.REGION_FULL;
+                        actionError3 = (ActionError)75;
                         break;
                     case 76:
-                        actionError3 = ActionError.REGION_OFFLINE;
+                        actionError3 = (ActionError)76;
                         break;
                     case 77:
-                        actionError3 = ActionError.REPEAT_INTERACTION;
+                        actionError3 = (ActionError)77;
                         break;
                     case 78:
-                        actionError3 = ActionError.REQUEST_SENT;
+                        actionError3 = (ActionError)78;
                         break;
                     case 79:
-                        actionError3 = ActionError.SERVER_IMMATURE;
+                        actionError3 = (ActionError)79;
                         break;
                     case 80:
-                        actionError3 = ActionError.SERVER_REMOVED;
+                        actionError3 = (ActionError)80;
                         break;
                     case 81:
-                        actionError3 = ActionError.SETTING_DISABLED;
+                        actionError3 = (ActionError)81;
                         break;
                     case 82:
-                        actionError3 = ActionError.STYLING_POINT_LIMIT;
+                        actionError3 = (ActionError)82;
                         break;
                     case 83:
-                        actionError3 = ActionError.STYLING_POINT_REQUIREMENT_UNFULFILLED;
+                        actionError3 = (ActionError)83;
                         break;
                     case 84:
-                        actionError3 = ActionError.SUBSCRIBER_ONLY;
+                        actionError3 = (ActionError)84;
                         break;
                     case 85:
-                        actionError3 = ActionError.SUCCESS;
+                        actionError3 = (ActionError)85;
                         break;
                     default:
                         // This call throws. The assignment after it exists only to satisfy C#
@@ -844,7 +844,7 @@ public sealed partial class LorleTix : TypeModel
 
     /// <summary>
     /// This writes a bare enum value, so no subtype check or extension data applies. The wire
-    /// values are STEAM as 1 and HTTP as 2, and any other value throws. Readers must use the same
+    /// values are GUEST as 1 and FACEBOOK as 2, and any other value throws. Readers must use the same
     /// numbers.
     /// </summary>
     private static void Write(pCredentialsType obj, ProtoWriter writer)
@@ -852,10 +852,10 @@ public sealed partial class LorleTix : TypeModel
         ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         switch (obj)
         {
-            case pCredentialsType.STEAM:
+            case (pCredentialsType)1:
                 ProtoWriter.WriteInt32(1, writer);
                 break;
-            case pCredentialsType.HTTP:
+            case (pCredentialsType)2:
                 ProtoWriter.WriteInt32(2, writer);
                 break;
             default:

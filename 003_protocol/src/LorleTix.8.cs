@@ -26,250 +26,250 @@ obj = typed_obj;
 // such as 6, 24 and 50, and also 0, fall through to the default and throw.
 int num15 = source.ReadInt32();
 switch (num15) { case 1: {
-val1 = protocol.ActionError.UNIT_WANTS_MORE_ACTION_POINTS;
+val1 = (protocol.ActionError)1;
 break; 
 } case 2: {
-val1 = protocol.ActionError.PLAYERPROFILE_NOT_SELECTED;
+val1 = (protocol.ActionError)2;
 break; 
 } case 3: {
-val1 = protocol.ActionError.ALREADY_IN_ACTION;
+val1 = (protocol.ActionError)3;
 break; 
 } case 4: {
-val1 = protocol.ActionError.INVALID_DESTINATION;
+val1 = (protocol.ActionError)4;
 break; 
 } case 5: {
-val1 = protocol.ActionError.INVALID_UNIT_ID;
+val1 = (protocol.ActionError)5;
 break; 
 } case 7: {
-val1 = protocol.ActionError.SERVER_REINCARNATED;
+val1 = (protocol.ActionError)7;
 break; 
 } case 8: {
-val1 = protocol.ActionError.DECODING_ERROR;
+val1 = (protocol.ActionError)8;
 break; 
 } case 9: {
-val1 = protocol.ActionError.NO_ACTION_POINTS;
+val1 = (protocol.ActionError)9;
 break; 
 } case 10: {
-val1 = protocol.ActionError.INVALID_PEER_STATE;
+val1 = (protocol.ActionError)10;
 break; 
 } case 11: {
-val1 = protocol.ActionError.TOO_IMPASSABLE_TERRAIN;
+val1 = (protocol.ActionError)11;
 break; 
 } case 12: {
-val1 = protocol.ActionError.NOT_ENOUGH_RESOURCE;
+val1 = (protocol.ActionError)12;
 break; 
 } case 13: {
-val1 = protocol.ActionError.NOT_ENOUGH_ITEMS;
+val1 = (protocol.ActionError)13;
 break; 
 } case 14: {
-val1 = protocol.ActionError.INVALID_ITEM_ID;
+val1 = (protocol.ActionError)14;
 break; 
 } case 15: {
-val1 = protocol.ActionError.INVALID_ITEM_TYPE;
+val1 = (protocol.ActionError)15;
 break; 
 } case 16: {
-val1 = protocol.ActionError.ATTACKER_COOLDOWN_NOT_COMPLETE;
+val1 = (protocol.ActionError)16;
 break; 
 } case 17: {
-val1 = protocol.ActionError.TARGET_OUT_OF_RANGE;
+val1 = (protocol.ActionError)17;
 break; 
 } case 18: {
-val1 = protocol.ActionError.NO_LINE_OF_SIGHT;
+val1 = (protocol.ActionError)18;
 break; 
 } case 19: {
-val1 = protocol.ActionError.NOT_ENOUGH_MAGIC_POWER;
+val1 = (protocol.ActionError)19;
 break; 
 } case 20: {
-val1 = protocol.ActionError.INVALID_ABILITY_ID;
+val1 = (protocol.ActionError)20;
 break; 
 } case 21: {
-val1 = protocol.ActionError.COST_NOT_MET;
+val1 = (protocol.ActionError)21;
 break; 
 } case 22: {
-val1 = protocol.ActionError.RECIPE_DESTROYED;
+val1 = (protocol.ActionError)22;
 break; 
 } case 23: {
-val1 = protocol.ActionError.PROCESS_NOT_COMPLETE;
+val1 = (protocol.ActionError)23;
 break; 
 } case 25: {
-val1 = protocol.ActionError.NOT_CLUSTER_OWNER;
+val1 = (protocol.ActionError)25;
 break; 
 } case 26: {
-val1 = protocol.ActionError.NOT_ALIVE;
+val1 = (protocol.ActionError)26;
 break; 
 } case 27: {
-val1 = protocol.ActionError.ALREADY_ALIVE;
+val1 = (protocol.ActionError)27;
 break; 
 } case 28: {
-val1 = protocol.ActionError.ALREADY_RESURRECTED;
+val1 = (protocol.ActionError)28;
 break; 
 } case 29: {
-val1 = protocol.ActionError.HAS_NO_PASSIVE_ABILITY;
+val1 = (protocol.ActionError)29;
 break; 
 } case 30: {
-val1 = protocol.ActionError.COOLDOWN_NOT_COMPLETE;
+val1 = (protocol.ActionError)30;
 break; 
 } case 31: {
-val1 = protocol.ActionError.INVALID_ORDER_COUNT;
+val1 = (protocol.ActionError)31;
 break; 
 } case 32: {
-val1 = protocol.ActionError.ACCOUNT_CREATED_RECENTLY;
+val1 = (protocol.ActionError)32;
 break; 
 } case 33: {
-val1 = protocol.ActionError.INVALID_NICKNAME;
+val1 = (protocol.ActionError)33;
 break; 
 } case 34: {
-val1 = protocol.ActionError.FACTION_IS_FULL;
+val1 = (protocol.ActionError)34;
 break; 
 } case 35: {
-val1 = protocol.ActionError.NICKNAME_EXISTS;
+val1 = (protocol.ActionError)35;
 break; 
 } case 36: {
-val1 = protocol.ActionError.OWNER_CANNOT_LEAVE;
+val1 = (protocol.ActionError)36;
 break; 
 } case 37: {
-val1 = protocol.ActionError.NOT_ENOUGH_INVENTORY_SPACE;
+val1 = (protocol.ActionError)37;
 break; 
 } case 38: {
-val1 = protocol.ActionError.INVALID_FACTION_ID;
+val1 = (protocol.ActionError)38;
 break; 
 } case 39: {
-val1 = protocol.ActionError.NOT_MERGABLE;
+val1 = (protocol.ActionError)39;
 break; 
 } case 40: {
-val1 = protocol.ActionError.FACEBOOK_SYNC_ERROR;
+val1 = (protocol.ActionError)40;
 break; 
 } case 41: {
-val1 = protocol.ActionError.RETURN_WRONG_NUMBER_OF_ITEMS;
+val1 = (protocol.ActionError)41;
 break; 
 } case 42: {
-val1 = protocol.ActionError.PLAYERPROFILE_IS_ALREADY_SELECTED_IN_A_CLUSTER;
+val1 = (protocol.ActionError)42;
 break; 
 } case 43: {
-val1 = protocol.ActionError.ISLAND_HAS_RESOURCES_RESERVED;
+val1 = (protocol.ActionError)43;
 break; 
 } case 44: {
-val1 = protocol.ActionError.INVALID_DIRECTION;
+val1 = (protocol.ActionError)44;
 break; 
 } case 45: {
-val1 = protocol.ActionError.NOT_ENOUGH_SPACE;
+val1 = (protocol.ActionError)45;
 break; 
 } case 46: {
-val1 = protocol.ActionError.NOT_ENOUGH_ACTION_POINTS;
+val1 = (protocol.ActionError)46;
 break; 
 } case 47: {
-val1 = protocol.ActionError.INVALID_TARGET;
+val1 = (protocol.ActionError)47;
 break; 
 } case 48: {
-val1 = protocol.ActionError.PLAYER_IS_AFK;
+val1 = (protocol.ActionError)48;
 break; 
 } case 49: {
-val1 = protocol.ActionError.PLAYER_LOOK_RIGHT_YOU_IDIOT_I_GOT_YOUR_COORDINATES_YOU_WONT_SEE;
+val1 = (protocol.ActionError)49;
 break; 
 } case 51: {
-val1 = protocol.ActionError.COULD_NOT_PAY_UTILITY_USAGE;
+val1 = (protocol.ActionError)51;
 break; 
 } case 52: {
-val1 = protocol.ActionError.INVALID_EQUIPMENT_SLOT;
+val1 = (protocol.ActionError)52;
 break; 
 } case 53: {
-val1 = protocol.ActionError.UNIT_COOLDOWN_NOT_COMPLETE;
+val1 = (protocol.ActionError)53;
 break; 
 } case 54: {
-val1 = protocol.ActionError.NO_CREDIT_CARD_INFO_FOUND;
+val1 = (protocol.ActionError)54;
 break; 
 } case 55: {
-val1 = protocol.ActionError.NO_EXCHANGE_WITH_REQUESTED_ID_FOUND;
+val1 = (protocol.ActionError)55;
 break; 
 } case 56: {
-val1 = protocol.ActionError.NOT_ALL_ITEMS_ARE_SELECTED_FOR_EXCHANGE;
+val1 = (protocol.ActionError)56;
 break; 
 } case 57: {
-val1 = protocol.ActionError.SELECTED_ITEM_IS_ALREADY_EXCHANGED;
+val1 = (protocol.ActionError)57;
 break; 
 } case 58: {
-val1 = protocol.ActionError.QUEST_NOT_DONE;
+val1 = (protocol.ActionError)58;
 break; 
 } case 59: {
-val1 = protocol.ActionError.REWARD_ALREADY_COLLECTED;
+val1 = (protocol.ActionError)59;
 break; 
 } case 60: {
-val1 = protocol.ActionError.YOU_DO_NOT_HAVE_ANY_BACKUPS;
+val1 = (protocol.ActionError)60;
 break; 
 } case 61: {
-val1 = protocol.ActionError.NO_EQUIPMENT_IN_SLOT;
+val1 = (protocol.ActionError)61;
 break; 
 } case 62: {
-val1 = protocol.ActionError.BACKER_INFO_ALREADY_FILLED;
+val1 = (protocol.ActionError)62;
 break; 
 } case 63: {
-val1 = protocol.ActionError.INVALID_EMAIL_OR_COUNTRY;
+val1 = (protocol.ActionError)63;
 break; 
 } case 64: {
-val1 = protocol.ActionError.BACKER_INFO_NOT_READY_TO_BE_QUERIED;
+val1 = (protocol.ActionError)64;
 break; 
 } case 65: {
-val1 = protocol.ActionError.INVALID_BACKER_ID;
+val1 = (protocol.ActionError)65;
 break; 
 } case 66: {
-val1 = protocol.ActionError.BACKER_INFO_COULD_NOT_BE_FILLED;
+val1 = (protocol.ActionError)66;
 break; 
 } case 67: {
-val1 = protocol.ActionError.CLUSTER_IS_SPLIT;
+val1 = (protocol.ActionError)67;
 break; 
 } case 68: {
-val1 = protocol.ActionError.NO_SUCH_GAME;
+val1 = (protocol.ActionError)68;
 break; 
 } case 69: {
-val1 = protocol.ActionError.UNITS_CAN_ONLY_MOVE_ONE_TILE_PER_TURN_AGGRESSIVELY;
+val1 = (protocol.ActionError)69;
 break; 
 } case 70: {
-val1 = protocol.ActionError.TARGET_NOT_FOUND_NEARBY;
+val1 = (protocol.ActionError)70;
 break; 
 } case 71: {
-val1 = protocol.ActionError.INVALID_TARGET_LOCATION;
+val1 = (protocol.ActionError)71;
 break; 
 } case 72: {
-val1 = protocol.ActionError.STARTING_POINT_MISSING;
+val1 = (protocol.ActionError)72;
 break; 
 } case 73: {
-val1 = protocol.ActionError.FURNACE_NOT_SIGNED_IN;
+val1 = (protocol.ActionError)73;
 break; 
 } case 74: {
-val1 = protocol.ActionError.MAX_ONGOING_DUNGEON_COUNT_REACHED;
+val1 = (protocol.ActionError)74;
 break; 
 } case 75: {
-val1 = protocol.ActionError.NOT_ENOUGH_DUNGEON_POINT;
+val1 = (protocol.ActionError)75;
 break; 
 } case 76: {
-val1 = protocol.ActionError.DUNGEON_COUNT_MAXED_OUT;
+val1 = (protocol.ActionError)76;
 break; 
 } case 77: {
-val1 = protocol.ActionError.INVALID_DUNGEON_ID;
+val1 = (protocol.ActionError)77;
 break; 
 } case 78: {
-val1 = protocol.ActionError.CANNOT_ENTER_COOP_DUNGEON;
+val1 = (protocol.ActionError)78;
 break; 
 } case 79: {
-val1 = protocol.ActionError.NO_TRAP_IN_TILE;
+val1 = (protocol.ActionError)79;
 break; 
 } case 80: {
-val1 = protocol.ActionError.ALREADY_A_MEMBER;
+val1 = (protocol.ActionError)80;
 break; 
 } case 81: {
-val1 = protocol.ActionError.MAXIMUM_MEMBERS_REACHED;
+val1 = (protocol.ActionError)81;
 break; 
 } case 82: {
-val1 = protocol.ActionError.YOU_ARE_ALREADY_A_MEMBER;
+val1 = (protocol.ActionError)82;
 break; 
 } case 83: {
-val1 = protocol.ActionError.PROCESS_NOT_IN_COOKING_STATE;
+val1 = (protocol.ActionError)83;
 break; 
 } case 84: {
-val1 = protocol.ActionError.PROCESS_IN_COOKING_STATE;
+val1 = (protocol.ActionError)84;
 break; 
 } case 85: {
-val1 = protocol.ActionError.DEPRECATED_ACTION;
+val1 = (protocol.ActionError)85;
 break; 
 } default: {
 // Any number not listed aborts the whole read, so the object is never returned half-filled with an
@@ -330,7 +330,7 @@ ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(protocol.pExchangeSucceede
 }
 int local1 = obj.exchange_id;
 // exchange_id is written even when it is 0, so the field is always present on the wire.
-ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
 ProtoBuf.ProtoWriter.WriteInt32(local1, dest);
 // Re-emits unknown fields captured on read, so a message passed through this code keeps fields
 // this model does not know.
@@ -380,7 +380,7 @@ ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(protocol.pFacebookLoginCre
 // id is always written. A negative long takes the full 10 varint bytes, while small positive ids
 // take 1 to 3 bytes.
 long local1 = obj.id;
-ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
 ProtoBuf.ProtoWriter.WriteInt64(local1, dest);
 string local2 = obj.auth_key;
 // auth_key is skipped only when null, so an empty string is still sent as a zero-length field.
@@ -727,19 +727,19 @@ ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(protocol.pGetPortalStatusA
 // The header is written before the switch, so an unmapped direction throws after the header is
 // already on the wire.
 protocol.pDirection local1 = obj.direction;
-ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
-// Wire numbers are fixed here: EAST 1, WEST 2, NORTH 3, SOUTH 4. They are independent of the
-// enum's numeric values, and the read side must use the same table.
-switch (local1) {case protocol.pDirection.EAST: {
+ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
+// Wire numbers are fixed here: NORTH 1, WEST 2, SOUTH 3, EAST 4, the enum's numeric values, and
+// the read side must use the same table.
+switch (local1) {case (protocol.pDirection)1: {
 ProtoBuf.ProtoWriter.WriteInt32(1, dest);
 break; 
-} case protocol.pDirection.WEST: {
+} case (protocol.pDirection)2: {
 ProtoBuf.ProtoWriter.WriteInt32(2, dest);
 break; 
-} case protocol.pDirection.NORTH: {
+} case (protocol.pDirection)3: {
 ProtoBuf.ProtoWriter.WriteInt32(3, dest);
 break; 
-} case protocol.pDirection.SOUTH: {
+} case (protocol.pDirection)4: {
 ProtoBuf.ProtoWriter.WriteInt32(4, dest);
 break; 
 } default: {
@@ -770,16 +770,16 @@ obj = typed_obj;
 }
 int num40 = source.ReadInt32();
 switch (num40) { case 1: {
-val39 = protocol.pDirection.EAST;
+val39 = (protocol.pDirection)1;
 break; 
 } case 2: {
-val39 = protocol.pDirection.WEST;
+val39 = (protocol.pDirection)2;
 break; 
 } case 3: {
-val39 = protocol.pDirection.NORTH;
+val39 = (protocol.pDirection)3;
 break; 
 } case 4: {
-val39 = protocol.pDirection.SOUTH;
+val39 = (protocol.pDirection)4;
 break; 
 } default: {
 source.ThrowEnumException(typeof(protocol.pDirection), num40);
@@ -866,7 +866,7 @@ if (obj.GetType() != typeof(protocol.pGuestLoginCredentials)) {
 ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(protocol.pGuestLoginCredentials), obj.GetType());
 }
 long local1 = obj.id;
-ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
 ProtoBuf.ProtoWriter.WriteInt64(local1, dest);
 string local2 = obj.auth_key;
 if (local2  !=  null) {

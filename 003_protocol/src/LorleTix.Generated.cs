@@ -12,7 +12,7 @@ ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(protocol.pChangeNicknameFa
 {protocol.ActionError tmp=obj.error_code;
 // The field header goes out before the value is checked, so an error code that isn't listed throws
 // after the header is already in the writer's output.
-ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);switch(tmp){
+ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);switch(tmp){
 // Only the listed codes are written: 1 to 85 except 6, 24 and 50. Zero, the enum default, is not
 // listed, so an object whose error_code was never set throws instead of being written.
 case (protocol.ActionError)1:ProtoBuf.ProtoWriter.WriteInt32((int)1, writer); break;
@@ -277,7 +277,7 @@ ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(protocol.pChangeSkinAction
 int tmp=obj.skin;
 // Skin is always written, even when it is 0; unlike the nickname there is no "unset" state on the
 // wire.
-ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
 // WriteInt32 uses a plain varint, not zigzag. A small value such as 5 takes one byte, but any
 // negative skin, for example -1, is sign-extended and takes ten bytes.
 ProtoBuf.ProtoWriter.WriteInt32(tmp, writer);

@@ -99,7 +99,7 @@ namespace Planet.Ads
             {
                 // With no network, nothing is raised at all, and neither listeners nor the
                 // callback are notified.
-                if (Application.internetReachability == NetworkReachability.NotReachable)
+                if (UnityEngine.Application.internetReachability == NetworkReachability.NotReachable)
                     yield break;
 
                 // On any other error, a built-in service list is used. Weights and location rules

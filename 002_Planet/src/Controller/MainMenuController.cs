@@ -24,7 +24,6 @@ using Planet.Service.Options;
 using Planet.Service.Store;
 using Planet.Tools;
 using Planet.Tools.Map;
-using Planet.Tools.Thread;
 using Planet.View;
 using Planet.View.MainMenu.MainMenuView;
 using protocol;
@@ -113,7 +112,7 @@ namespace Planet.Controller
 		/// Builds the menu and subscribes to view, session and game-mode events. The ads banner
 		/// controller is created and hooked up only when the remove-ads purchase is absent.
 		/// </summary>
-		public MainMenuController(Planet.View.MainMenu.MainMenuView.IMainMenuView mainMenuView, Planet.View.IViewStack viewStack, Uniject.IFactory<Planet.Controller.Game.IGameProcessController> gameProcessControllerFactory, Planet.Controller.IViewControllerFactory viewControllerFactory, Planet.Service.Options.IOptionsService optionsService, Planet.Service.ModalWindowsService.IWindowsService windowsService, Planet.Service.Network.IProcessEventService processEventService, Planet.Service.CrashWatcher.ICrashWatcherService crashWatcherService, Planet.Service.Localization.ILocalizationService localizationService, Planet.Controller.Network.IConnectionService connectionService, Planet.Service.Facebook.IFacebookService facebookService, Planet.Controller.MainMenu.GameMode.IGameModeController gameModeController, Planet.Tools.Thread.IThreadController threadController, Planet.Service.Store.IStoreService storeService, Planet.View.IBackgroundView backgroundView, Planet.Controller.Shared.AdsTools.IAdsToolsController adsToolsController, Uniject.IFactory<Planet.Controller.Shared.Options.IOptionsController> optionsControllerFactory) : base(mainMenuView, viewStack, adsToolsController)
+		public MainMenuController(Planet.View.MainMenu.MainMenuView.IMainMenuView mainMenuView, Planet.View.IViewStack viewStack, Uniject.IFactory<Planet.Controller.Game.IGameProcessController> gameProcessControllerFactory, Planet.Controller.IViewControllerFactory viewControllerFactory, Planet.Service.Options.IOptionsService optionsService, Planet.Service.ModalWindowsService.IWindowsService windowsService, Planet.Service.Network.IProcessEventService processEventService, Planet.Service.CrashWatcher.ICrashWatcherService crashWatcherService, Planet.Service.Localization.ILocalizationService localizationService, Planet.Controller.Network.IConnectionService connectionService, Planet.Service.Facebook.IFacebookService facebookService, Planet.Controller.MainMenu.GameMode.IGameModeController gameModeController, Planet.Controller.IThreadController threadController, Planet.Service.Store.IStoreService storeService, Planet.View.IBackgroundView backgroundView, Planet.Controller.Shared.AdsTools.IAdsToolsController adsToolsController, Uniject.IFactory<Planet.Controller.Shared.Options.IOptionsController> optionsControllerFactory) : base(mainMenuView, viewStack, adsToolsController)
 		{
 			this._viewControllerFactory = viewControllerFactory;
 			this._optionsService = optionsService;
@@ -512,7 +511,7 @@ namespace Planet.Controller
 		private void StoreControllerOnClosed(Planet.Enums.View.StoreControllerActionType storeControllerActionType)
 		{
 			this.StoreController.Closed -= new System.Action<Planet.Enums.View.StoreControllerActionType>(this.StoreControllerOnClosed);
-			if (storeControllerActionType != StoreControllerActionType.None)
+			if (storeControllerActionType != StoreControllerActionType.Close)
 			{
 				Planet.Tools.Logger.LogWarning(new string[]{string.Format("Such StoreControllerActionType {0}", storeControllerActionType)});
 			}
@@ -622,7 +621,7 @@ namespace Planet.Controller
 		private Planet.Controller.Game.IGameProcessController PlayCreative()
 		{
 			this.ClearViewStack();
-			Application.targetFrameRate = 60;
+			UnityEngine.Application.targetFrameRate = 60;
 			return this._gameProcessControllerFactory.Create("creative");
 		}
 

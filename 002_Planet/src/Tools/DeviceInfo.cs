@@ -46,10 +46,10 @@ namespace Planet.Tools
         {
             get
             {
-                return Application.platform == RuntimePlatform.WindowsPlayer
-                       || Application.platform == RuntimePlatform.OSXEditor
-                       || Application.platform == RuntimePlatform.OSXPlayer
-                       || Application.platform == RuntimePlatform.OSXDashboardPlayer;
+                return UnityEngine.Application.platform == RuntimePlatform.WindowsPlayer
+                       || UnityEngine.Application.platform == RuntimePlatform.OSXEditor
+                       || UnityEngine.Application.platform == RuntimePlatform.OSXPlayer
+                       || UnityEngine.Application.platform == RuntimePlatform.OSXDashboardPlayer;
             }
         }
 
@@ -83,7 +83,7 @@ namespace Planet.Tools
             {
                 if (_platform == PlatformType.None)
                 {
-                    switch (Application.platform)
+                    switch (UnityEngine.Application.platform)
                     {
                         // Editors report Android, so runs in the editor take the Android code
                         // paths.

@@ -198,7 +198,7 @@ namespace Planet.Tools
 
         public static string GetLocalPrefix() 
         { 
-            return GetLocalPrefix(Application.systemLanguage);
+            return GetLocalPrefix(UnityEngine.Application.systemLanguage);
         }
 
         public static string GetLocalPrefix(SystemLanguage systemLanguage)

@@ -1,8 +1,6 @@
 using System;
 using ProtoBuf;
 using ProtoBuf.Meta;
-namespace protocol
-{
   public sealed partial class LorleTix : global::ProtoBuf.Meta.TypeModel
   {
     /// <summary>
@@ -20,259 +18,259 @@ namespace protocol
       // The header is written before the switch. If the value is unknown, the exception in the
       // default branch leaves a header with no value in the output, so the writer's buffer should
       // be discarded after a throw.
-      global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
       // Each member maps to an explicit wire number rather than its underlying integer, so
       // renumbering the C# enum never changes the protocol. The numbers are not contiguous: 6, 24
       // and 50 have no member, and they must stay free in both Write and Read.
       switch (val)
       {
-        case global::protocol.ActionError.INVALID_CHUNK_ID:
+        case (global::protocol.ActionError)1:
           global::ProtoBuf.ProtoWriter.WriteInt32(1, writer);
           break;
-        case global::protocol.ActionError.MISSING_DIMENSION_ID:
+        case (global::protocol.ActionError)2:
           global::ProtoBuf.ProtoWriter.WriteInt32(2, writer);
           break;
-        case global::protocol.ActionError.MISSING_BLOCK_SIZE:
+        case (global::protocol.ActionError)3:
           global::ProtoBuf.ProtoWriter.WriteInt32(3, writer);
           break;
-        case global::protocol.ActionError.MISSING_Y_COORDINATE:
+        case (global::protocol.ActionError)4:
           global::ProtoBuf.ProtoWriter.WriteInt32(4, writer);
           break;
-        case global::protocol.ActionError.MISSING_COORDINATES:
+        case (global::protocol.ActionError)5:
           global::ProtoBuf.ProtoWriter.WriteInt32(5, writer);
           break;
-        case global::protocol.ActionError.INVALID_COORDINATES:
+        case (global::protocol.ActionError)7:
           global::ProtoBuf.ProtoWriter.WriteInt32(7, writer);
           break;
-        case global::protocol.ActionError.MISSING_BLOCK_ID:
+        case (global::protocol.ActionError)8:
           global::ProtoBuf.ProtoWriter.WriteInt32(8, writer);
           break;
-        case global::protocol.ActionError.INVALID_BLOCK_ID:
+        case (global::protocol.ActionError)9:
           global::ProtoBuf.ProtoWriter.WriteInt32(9, writer);
           break;
-        case global::protocol.ActionError.DIMENSION_NOT_FOUND:
+        case (global::protocol.ActionError)10:
           global::ProtoBuf.ProtoWriter.WriteInt32(10, writer);
           break;
-        case global::protocol.ActionError.MISSING_CHUNK_ID:
+        case (global::protocol.ActionError)11:
           global::ProtoBuf.ProtoWriter.WriteInt32(11, writer);
           break;
-        case global::protocol.ActionError.MISSING_DATA_BYTES:
+        case (global::protocol.ActionError)12:
           global::ProtoBuf.ProtoWriter.WriteInt32(12, writer);
           break;
-        case global::protocol.ActionError.INVALID_DATA_BYTES:
+        case (global::protocol.ActionError)13:
           global::ProtoBuf.ProtoWriter.WriteInt32(13, writer);
           break;
-        case global::protocol.ActionError.INVALID_PLAYER_ID:
+        case (global::protocol.ActionError)14:
           global::ProtoBuf.ProtoWriter.WriteInt32(14, writer);
           break;
-        case global::protocol.ActionError.INVALID_BLOCK_INSTANCE_ID:
+        case (global::protocol.ActionError)15:
           global::ProtoBuf.ProtoWriter.WriteInt32(15, writer);
           break;
-        case global::protocol.ActionError.INVALID_BLOCK_DATA_BYTES:
+        case (global::protocol.ActionError)16:
           global::ProtoBuf.ProtoWriter.WriteInt32(16, writer);
           break;
-        case global::protocol.ActionError.INVALID_CHUNK_NODE_STRUCTURE:
+        case (global::protocol.ActionError)17:
           global::ProtoBuf.ProtoWriter.WriteInt32(17, writer);
           break;
-        case global::protocol.ActionError.INVALID_CHUNK_VERSION_NUMBER:
+        case (global::protocol.ActionError)18:
           global::ProtoBuf.ProtoWriter.WriteInt32(18, writer);
           break;
-        case global::protocol.ActionError.INVALID_PUT_ACTIONS:
+        case (global::protocol.ActionError)19:
           global::ProtoBuf.ProtoWriter.WriteInt32(19, writer);
           break;
-        case global::protocol.ActionError.MISSING_ACTIONS:
+        case (global::protocol.ActionError)20:
           global::ProtoBuf.ProtoWriter.WriteInt32(20, writer);
           break;
-        case global::protocol.ActionError.INVALID_ACTIONS:
+        case (global::protocol.ActionError)21:
           global::ProtoBuf.ProtoWriter.WriteInt32(21, writer);
           break;
-        case global::protocol.ActionError.INVALID_CHUNK_DATA_BYTES:
+        case (global::protocol.ActionError)22:
           global::ProtoBuf.ProtoWriter.WriteInt32(22, writer);
           break;
-        case global::protocol.ActionError.MISSING_CHUNK_DATA_BYTES:
+        case (global::protocol.ActionError)23:
           global::ProtoBuf.ProtoWriter.WriteInt32(23, writer);
           break;
-        // 25 follows 23 directly. The Read switch has to use the same gap or TOO_MANY_REQUESTS
+        // 25 follows 23 directly. The Read switch has to use the same gap or BANNED_USER
         // will not round-trip.
-        case global::protocol.ActionError.TOO_MANY_REQUESTS:
+        case (global::protocol.ActionError)25:
           global::ProtoBuf.ProtoWriter.WriteInt32(25, writer);
           break;
-        case global::protocol.ActionError.DATABASE_RESPONSE_ERROR:
+        case (global::protocol.ActionError)26:
           global::ProtoBuf.ProtoWriter.WriteInt32(26, writer);
           break;
-        case global::protocol.ActionError.INVALID_OR_MISSING_BOUNDING_BOX:
+        case (global::protocol.ActionError)27:
           global::ProtoBuf.ProtoWriter.WriteInt32(27, writer);
           break;
-        case global::protocol.ActionError.SERVER_ERROR:
+        case (global::protocol.ActionError)28:
           global::ProtoBuf.ProtoWriter.WriteInt32(28, writer);
           break;
-        case global::protocol.ActionError.INVALID_FORCED_NODE_LEVEL:
+        case (global::protocol.ActionError)29:
           global::ProtoBuf.ProtoWriter.WriteInt32(29, writer);
           break;
-        case global::protocol.ActionError.GET_BLOCK_IDS_NODE_INDEX_OUT_OF_RANGE:
+        case (global::protocol.ActionError)30:
           global::ProtoBuf.ProtoWriter.WriteInt32(30, writer);
           break;
-        case global::protocol.ActionError.INVALID_NODE_STRUCTURE:
+        case (global::protocol.ActionError)31:
           global::ProtoBuf.ProtoWriter.WriteInt32(31, writer);
           break;
-        case global::protocol.ActionError.INVALID_CHUNK_NODE_COUNT:
+        case (global::protocol.ActionError)32:
           global::ProtoBuf.ProtoWriter.WriteInt32(32, writer);
           break;
-        case global::protocol.ActionError.MISSING_BLOCK_IDS:
+        case (global::protocol.ActionError)33:
           global::ProtoBuf.ProtoWriter.WriteInt32(33, writer);
           break;
-        case global::protocol.ActionError.UNKNOWN_BLOCK_IDS:
+        case (global::protocol.ActionError)34:
           global::ProtoBuf.ProtoWriter.WriteInt32(34, writer);
           break;
-        case global::protocol.ActionError.MISSING_CHUNK_ACTION_ID:
+        case (global::protocol.ActionError)35:
           global::ProtoBuf.ProtoWriter.WriteInt32(35, writer);
           break;
-        case global::protocol.ActionError.INVALID_BASE_ACTION_ID:
+        case (global::protocol.ActionError)36:
           global::ProtoBuf.ProtoWriter.WriteInt32(36, writer);
           break;
-        case global::protocol.ActionError.UNIMPLEMENTED_FORCED_NODE_LEVEL:
+        case (global::protocol.ActionError)37:
           global::ProtoBuf.ProtoWriter.WriteInt32(37, writer);
           break;
-        case global::protocol.ActionError.MISSING_CHUNK_NODE_ID:
+        case (global::protocol.ActionError)38:
           global::ProtoBuf.ProtoWriter.WriteInt32(38, writer);
           break;
-        case global::protocol.ActionError.INVALID_NODE_BASE_ACTION_IDS:
+        case (global::protocol.ActionError)39:
           global::ProtoBuf.ProtoWriter.WriteInt32(39, writer);
           break;
-        case global::protocol.ActionError.INVALID_PERSISTENCE_ID:
+        case (global::protocol.ActionError)40:
           global::ProtoBuf.ProtoWriter.WriteInt32(40, writer);
           break;
-        case global::protocol.ActionError.INVALID_BLOCK_INSTANCE_ID_IN_BLOCK_DATA_BATCH:
+        case (global::protocol.ActionError)41:
           global::ProtoBuf.ProtoWriter.WriteInt32(41, writer);
           break;
-        case global::protocol.ActionError.INVALID_CHUNK_DATA_BASE_ACTION_ID:
+        case (global::protocol.ActionError)42:
           global::ProtoBuf.ProtoWriter.WriteInt32(42, writer);
           break;
-        case global::protocol.ActionError.INVALID_CHUNK_DATA_ACTION_ID:
+        case (global::protocol.ActionError)43:
           global::ProtoBuf.ProtoWriter.WriteInt32(43, writer);
           break;
-        case global::protocol.ActionError.MISSING_SCENE_NAME:
+        case (global::protocol.ActionError)44:
           global::ProtoBuf.ProtoWriter.WriteInt32(44, writer);
           break;
-        case global::protocol.ActionError.MISSING_SCENE_TYPE:
+        case (global::protocol.ActionError)45:
           global::ProtoBuf.ProtoWriter.WriteInt32(45, writer);
           break;
-        case global::protocol.ActionError.SCENE_TYPE_COLLISION:
+        case (global::protocol.ActionError)46:
           global::ProtoBuf.ProtoWriter.WriteInt32(46, writer);
           break;
-        case global::protocol.ActionError.INVALID_SCENE_TYPE:
+        case (global::protocol.ActionError)47:
           global::ProtoBuf.ProtoWriter.WriteInt32(47, writer);
           break;
-        case global::protocol.ActionError.MISSING_SCENE_OWNER:
+        case (global::protocol.ActionError)48:
           global::ProtoBuf.ProtoWriter.WriteInt32(48, writer);
           break;
-        case global::protocol.ActionError.REQUIRED_OWNER:
+        case (global::protocol.ActionError)49:
           global::ProtoBuf.ProtoWriter.WriteInt32(49, writer);
           break;
-        case global::protocol.ActionError.PERMISSIONS_PREVENT_ALLOCATION:
+        case (global::protocol.ActionError)51:
           // 51 follows 49 directly. The matching Read case must skip 50 as well.
           global::ProtoBuf.ProtoWriter.WriteInt32(51, writer);
           break;
-        case global::protocol.ActionError.INVALID_SCENE_SIZE:
+        case (global::protocol.ActionError)52:
           global::ProtoBuf.ProtoWriter.WriteInt32(52, writer);
           break;
-        case global::protocol.ActionError.INVALID_SCENE_ID:
+        case (global::protocol.ActionError)53:
           global::ProtoBuf.ProtoWriter.WriteInt32(53, writer);
           break;
-        case global::protocol.ActionError.NON_LOCAL_SCENE:
+        case (global::protocol.ActionError)54:
           global::ProtoBuf.ProtoWriter.WriteInt32(54, writer);
           break;
-        case global::protocol.ActionError.INVALID_OWENR_STEAMID:
+        case (global::protocol.ActionError)55:
           global::ProtoBuf.ProtoWriter.WriteInt32(55, writer);
           break;
-        case global::protocol.ActionError.NONSTEAM_DISABLED:
+        case (global::protocol.ActionError)56:
           global::ProtoBuf.ProtoWriter.WriteInt32(56, writer);
           break;
-        case global::protocol.ActionError.INVALID_OR_MISSING_SCENE_NAME:
+        case (global::protocol.ActionError)57:
           global::ProtoBuf.ProtoWriter.WriteInt32(57, writer);
           break;
-        case global::protocol.ActionError.INVALID_OR_MISSING_SCENE_TYPE:
+        case (global::protocol.ActionError)58:
           global::ProtoBuf.ProtoWriter.WriteInt32(58, writer);
           break;
-        case global::protocol.ActionError.INVALID_OR_MISSING_SCENE_OWNER:
+        case (global::protocol.ActionError)59:
           global::ProtoBuf.ProtoWriter.WriteInt32(59, writer);
           break;
-        case global::protocol.ActionError.INVALID_OR_MISSING_SCENE_SIZE:
+        case (global::protocol.ActionError)60:
           global::ProtoBuf.ProtoWriter.WriteInt32(60, writer);
           break;
-        case global::protocol.ActionError.INVALID_OR_MISSING_SCENE_ID:
+        case (global::protocol.ActionError)61:
           global::ProtoBuf.ProtoWriter.WriteInt32(61, writer);
           break;
-        case global::protocol.ActionError.INVALID_OR_MISSING_OWNER_STEAMID:
+        case (global::protocol.ActionError)62:
           global::ProtoBuf.ProtoWriter.WriteInt32(62, writer);
           break;
-        case global::protocol.ActionError.STEAMID_OR_SCENEID_REQUIRED:
+        case (global::protocol.ActionError)63:
           global::ProtoBuf.ProtoWriter.WriteInt32(63, writer);
           break;
-        case global::protocol.ActionError.MISSING_ENTRY_POINT_NAME:
+        case (global::protocol.ActionError)64:
           global::ProtoBuf.ProtoWriter.WriteInt32(64, writer);
           break;
-        case global::protocol.ActionError.INVALID_OR_MISSING_ENTRY_POINT_NAME:
+        case (global::protocol.ActionError)65:
           global::ProtoBuf.ProtoWriter.WriteInt32(65, writer);
           break;
-        case global::protocol.ActionError.MISSING_LABEL:
+        case (global::protocol.ActionError)66:
           global::ProtoBuf.ProtoWriter.WriteInt32(66, writer);
           break;
-        case global::protocol.ActionError.ENTRY_POINT_NOT_FOUND:
+        case (global::protocol.ActionError)67:
           global::ProtoBuf.ProtoWriter.WriteInt32(67, writer);
           break;
-        case global::protocol.ActionError.INVALID_OR_MISSING_LABEL:
+        case (global::protocol.ActionError)68:
           global::ProtoBuf.ProtoWriter.WriteInt32(68, writer);
           break;
-        case global::protocol.ActionError.ENTRY_POINT_LABEL_COLLISION:
+        case (global::protocol.ActionError)69:
           global::ProtoBuf.ProtoWriter.WriteInt32(69, writer);
           break;
-        case global::protocol.ActionError.MISSING_LOCATION:
+        case (global::protocol.ActionError)70:
           global::ProtoBuf.ProtoWriter.WriteInt32(70, writer);
           break;
-        case global::protocol.ActionError.VALIDATION_ERROR:
+        case (global::protocol.ActionError)71:
           global::ProtoBuf.ProtoWriter.WriteInt32(71, writer);
           break;
-        case global::protocol.ActionError.ACTION_FAILED:
+        case (global::protocol.ActionError)72:
           global::ProtoBuf.ProtoWriter.WriteInt32(72, writer);
           break;
-        case global::protocol.ActionError.INVALID_TOKEN:
+        case (global::protocol.ActionError)73:
           global::ProtoBuf.ProtoWriter.WriteInt32(73, writer);
           break;
-        case global::protocol.ActionError.PLAYER_BANNED:
+        case (global::protocol.ActionError)74:
           global::ProtoBuf.ProtoWriter.WriteInt32(74, writer);
           break;
-        case global::protocol.ActionError.TOKEN_MISMATCH:
+        case (global::protocol.ActionError)75:
           global::ProtoBuf.ProtoWriter.WriteInt32(75, writer);
           break;
-        case global::protocol.ActionError.INSUFFICIENT_CREDENTIALS:
+        case (global::protocol.ActionError)76:
           global::ProtoBuf.ProtoWriter.WriteInt32(76, writer);
           break;
-        case global::protocol.ActionError.INVALID_TOKEN_NO_DEETS:
+        case (global::protocol.ActionError)77:
           global::ProtoBuf.ProtoWriter.WriteInt32(77, writer);
           break;
-        case global::protocol.ActionError.MISSING_CREDENTIALS_TYPE:
+        case (global::protocol.ActionError)78:
           global::ProtoBuf.ProtoWriter.WriteInt32(78, writer);
           break;
-        case global::protocol.ActionError.MISSING_GUEST_CREDENTIALS:
+        case (global::protocol.ActionError)79:
           global::ProtoBuf.ProtoWriter.WriteInt32(79, writer);
           break;
-        case global::protocol.ActionError.MISSING_REGISTER_CREDENTIALS:
+        case (global::protocol.ActionError)80:
           global::ProtoBuf.ProtoWriter.WriteInt32(80, writer);
           break;
-        case global::protocol.ActionError.INVALID_CREDENTIALS_TYPE:
+        case (global::protocol.ActionError)81:
           global::ProtoBuf.ProtoWriter.WriteInt32(81, writer);
           break;
-        case global::protocol.ActionError.INVALID_OR_MISSING_USERNAME:
+        case (global::protocol.ActionError)82:
           global::ProtoBuf.ProtoWriter.WriteInt32(82, writer);
           break;
-        case global::protocol.ActionError.USERNAME_TAKEN:
+        case (global::protocol.ActionError)83:
           global::ProtoBuf.ProtoWriter.WriteInt32(83, writer);
           break;
-        case global::protocol.ActionError.INVALID_OR_MISSING_FACEBOOK_TOKEN:
+        case (global::protocol.ActionError)84:
           global::ProtoBuf.ProtoWriter.WriteInt32(84, writer);
           break;
-        case global::protocol.ActionError.INVALID_OR_MISSING_EMAIL:
+        case (global::protocol.ActionError)85:
           global::ProtoBuf.ProtoWriter.WriteInt32(85, writer);
           break;
         // Any value outside the listed members, such as a cast integer or a member added to
@@ -317,88 +315,88 @@ namespace protocol
             // by the other.
             switch (num2)
             {
-              case 1: val = global::protocol.ActionError.INVALID_CHUNK_ID; break;
-              case 2: val = global::protocol.ActionError.MISSING_DIMENSION_ID; break;
-              case 3: val = global::protocol.ActionError.MISSING_BLOCK_SIZE; break;
-              case 4: val = global::protocol.ActionError.MISSING_Y_COORDINATE; break;
-              case 5: val = global::protocol.ActionError.MISSING_COORDINATES; break;
-              case 7: val = global::protocol.ActionError.INVALID_COORDINATES; break;
-              case 8: val = global::protocol.ActionError.MISSING_BLOCK_ID; break;
-              case 9: val = global::protocol.ActionError.INVALID_BLOCK_ID; break;
-              case 10: val = global::protocol.ActionError.DIMENSION_NOT_FOUND; break;
-              case 11: val = global::protocol.ActionError.MISSING_CHUNK_ID; break;
-              case 12: val = global::protocol.ActionError.MISSING_DATA_BYTES; break;
-              case 13: val = global::protocol.ActionError.INVALID_DATA_BYTES; break;
-              case 14: val = global::protocol.ActionError.INVALID_PLAYER_ID; break;
-              case 15: val = global::protocol.ActionError.INVALID_BLOCK_INSTANCE_ID; break;
-              case 16: val = global::protocol.ActionError.INVALID_BLOCK_DATA_BYTES; break;
-              case 17: val = global::protocol.ActionError.INVALID_CHUNK_NODE_STRUCTURE; break;
-              case 18: val = global::protocol.ActionError.INVALID_CHUNK_VERSION_NUMBER; break;
-              case 19: val = global::protocol.ActionError.INVALID_PUT_ACTIONS; break;
-              case 20: val = global::protocol.ActionError.MISSING_ACTIONS; break;
-              case 21: val = global::protocol.ActionError.INVALID_ACTIONS; break;
-              case 22: val = global::protocol.ActionError.INVALID_CHUNK_DATA_BYTES; break;
-              case 23: val = global::protocol.ActionError.MISSING_CHUNK_DATA_BYTES; break;
-              case 25: val = global::protocol.ActionError.TOO_MANY_REQUESTS; break;
-              case 26: val = global::protocol.ActionError.DATABASE_RESPONSE_ERROR; break;
-              case 27: val = global::protocol.ActionError.INVALID_OR_MISSING_BOUNDING_BOX; break;
-              case 28: val = global::protocol.ActionError.SERVER_ERROR; break;
-              case 29: val = global::protocol.ActionError.INVALID_FORCED_NODE_LEVEL; break;
-              case 30: val = global::protocol.ActionError.GET_BLOCK_IDS_NODE_INDEX_OUT_OF_RANGE; break;
-              case 31: val = global::protocol.ActionError.INVALID_NODE_STRUCTURE; break;
-              case 32: val = global::protocol.ActionError.INVALID_CHUNK_NODE_COUNT; break;
-              case 33: val = global::protocol.ActionError.MISSING_BLOCK_IDS; break;
-              case 34: val = global::protocol.ActionError.UNKNOWN_BLOCK_IDS; break;
-              case 35: val = global::protocol.ActionError.MISSING_CHUNK_ACTION_ID; break;
-              case 36: val = global::protocol.ActionError.INVALID_BASE_ACTION_ID; break;
-              case 37: val = global::protocol.ActionError.UNIMPLEMENTED_FORCED_NODE_LEVEL; break;
-              case 38: val = global::protocol.ActionError.MISSING_CHUNK_NODE_ID; break;
-              case 39: val = global::protocol.ActionError.INVALID_NODE_BASE_ACTION_IDS; break;
-              case 40: val = global::protocol.ActionError.INVALID_PERSISTENCE_ID; break;
-              case 41: val = global::protocol.ActionError.INVALID_BLOCK_INSTANCE_ID_IN_BLOCK_DATA_BATCH; break;
-              case 42: val = global::protocol.ActionError.INVALID_CHUNK_DATA_BASE_ACTION_ID; break;
-              case 43: val = global::protocol.ActionError.INVALID_CHUNK_DATA_ACTION_ID; break;
-              case 44: val = global::protocol.ActionError.MISSING_SCENE_NAME; break;
-              case 45: val = global::protocol.ActionError.MISSING_SCENE_TYPE; break;
-              case 46: val = global::protocol.ActionError.SCENE_TYPE_COLLISION; break;
-              case 47: val = global::protocol.ActionError.INVALID_SCENE_TYPE; break;
-              case 48: val = global::protocol.ActionError.MISSING_SCENE_OWNER; break;
-              case 49: val = global::protocol.ActionError.REQUIRED_OWNER; break;
-              case 51: val = global::protocol.ActionError.PERMISSIONS_PREVENT_ALLOCATION; break;
-              case 52: val = global::protocol.ActionError.INVALID_SCENE_SIZE; break;
-              case 53: val = global::protocol.ActionError.INVALID_SCENE_ID; break;
-              case 54: val = global::protocol.ActionError.NON_LOCAL_SCENE; break;
-              case 55: val = global::protocol.ActionError.INVALID_OWENR_STEAMID; break;
-              case 56: val = global::protocol.ActionError.NONSTEAM_DISABLED; break;
-              case 57: val = global::protocol.ActionError.INVALID_OR_MISSING_SCENE_NAME; break;
-              case 58: val = global::protocol.ActionError.INVALID_OR_MISSING_SCENE_TYPE; break;
-              case 59: val = global::protocol.ActionError.INVALID_OR_MISSING_SCENE_OWNER; break;
-              case 60: val = global::protocol.ActionError.INVALID_OR_MISSING_SCENE_SIZE; break;
-              case 61: val = global::protocol.ActionError.INVALID_OR_MISSING_SCENE_ID; break;
-              case 62: val = global::protocol.ActionError.INVALID_OR_MISSING_OWNER_STEAMID; break;
-              case 63: val = global::protocol.ActionError.STEAMID_OR_SCENEID_REQUIRED; break;
-              case 64: val = global::protocol.ActionError.MISSING_ENTRY_POINT_NAME; break;
-              case 65: val = global::protocol.ActionError.INVALID_OR_MISSING_ENTRY_POINT_NAME; break;
-              case 66: val = global::protocol.ActionError.MISSING_LABEL; break;
-              case 67: val = global::protocol.ActionError.ENTRY_POINT_NOT_FOUND; break;
-              case 68: val = global::protocol.ActionError.INVALID_OR_MISSING_LABEL; break;
-              case 69: val = global::protocol.ActionError.ENTRY_POINT_LABEL_COLLISION; break;
-              case 70: val = global::protocol.ActionError.MISSING_LOCATION; break;
-              case 71: val = global::protocol.ActionError.VALIDATION_ERROR; break;
-              case 72: val = global::protocol.ActionError.ACTION_FAILED; break;
-              case 73: val = global::protocol.ActionError.INVALID_TOKEN; break;
-              case 74: val = global::protocol.ActionError.PLAYER_BANNED; break;
-              case 75: val = global::protocol.ActionError.TOKEN_MISMATCH; break;
-              case 76: val = global::protocol.ActionError.INSUFFICIENT_CREDENTIALS; break;
-              case 77: val = global::protocol.ActionError.INVALID_TOKEN_NO_DEETS; break;
-              case 78: val = global::protocol.ActionError.MISSING_CREDENTIALS_TYPE; break;
-              case 79: val = global::protocol.ActionError.MISSING_GUEST_CREDENTIALS; break;
-              case 80: val = global::protocol.ActionError.MISSING_REGISTER_CREDENTIALS; break;
-              case 81: val = global::protocol.ActionError.INVALID_CREDENTIALS_TYPE; break;
-              case 82: val = global::protocol.ActionError.INVALID_OR_MISSING_USERNAME; break;
-              case 83: val = global::protocol.ActionError.USERNAME_TAKEN; break;
-              case 84: val = global::protocol.ActionError.INVALID_OR_MISSING_FACEBOOK_TOKEN; break;
-              case 85: val = global::protocol.ActionError.INVALID_OR_MISSING_EMAIL; break;
+              case 1: val = (global::protocol.ActionError)1; break;
+              case 2: val = (global::protocol.ActionError)2; break;
+              case 3: val = (global::protocol.ActionError)3; break;
+              case 4: val = (global::protocol.ActionError)4; break;
+              case 5: val = (global::protocol.ActionError)5; break;
+              case 7: val = (global::protocol.ActionError)7; break;
+              case 8: val = (global::protocol.ActionError)8; break;
+              case 9: val = (global::protocol.ActionError)9; break;
+              case 10: val = (global::protocol.ActionError)10; break;
+              case 11: val = (global::protocol.ActionError)11; break;
+              case 12: val = (global::protocol.ActionError)12; break;
+              case 13: val = (global::protocol.ActionError)13; break;
+              case 14: val = (global::protocol.ActionError)14; break;
+              case 15: val = (global::protocol.ActionError)15; break;
+              case 16: val = (global::protocol.ActionError)16; break;
+              case 17: val = (global::protocol.ActionError)17; break;
+              case 18: val = (global::protocol.ActionError)18; break;
+              case 19: val = (global::protocol.ActionError)19; break;
+              case 20: val = (global::protocol.ActionError)20; break;
+              case 21: val = (global::protocol.ActionError)21; break;
+              case 22: val = (global::protocol.ActionError)22; break;
+              case 23: val = (global::protocol.ActionError)23; break;
+              case 25: val = (global::protocol.ActionError)25; break;
+              case 26: val = (global::protocol.ActionError)26; break;
+              case 27: val = (global::protocol.ActionError)27; break;
+              case 28: val = (global::protocol.ActionError)28; break;
+              case 29: val = (global::protocol.ActionError)29; break;
+              case 30: val = (global::protocol.ActionError)30; break;
+              case 31: val = (global::protocol.ActionError)31; break;
+              case 32: val = (global::protocol.ActionError)32; break;
+              case 33: val = (global::protocol.ActionError)33; break;
+              case 34: val = (global::protocol.ActionError)34; break;
+              case 35: val = (global::protocol.ActionError)35; break;
+              case 36: val = (global::protocol.ActionError)36; break;
+              case 37: val = (global::protocol.ActionError)37; break;
+              case 38: val = (global::protocol.ActionError)38; break;
+              case 39: val = (global::protocol.ActionError)39; break;
+              case 40: val = (global::protocol.ActionError)40; break;
+              case 41: val = (global::protocol.ActionError)41; break;
+              case 42: val = (global::protocol.ActionError)42; break;
+              case 43: val = (global::protocol.ActionError)43; break;
+              case 44: val = (global::protocol.ActionError)44; break;
+              case 45: val = (global::protocol.ActionError)45; break;
+              case 46: val = (global::protocol.ActionError)46; break;
+              case 47: val = (global::protocol.ActionError)47; break;
+              case 48: val = (global::protocol.ActionError)48; break;
+              case 49: val = (global::protocol.ActionError)49; break;
+              case 51: val = (global::protocol.ActionError)51; break;
+              case 52: val = (global::protocol.ActionError)52; break;
+              case 53: val = (global::protocol.ActionError)53; break;
+              case 54: val = (global::protocol.ActionError)54; break;
+              case 55: val = (global::protocol.ActionError)55; break;
+              case 56: val = (global::protocol.ActionError)56; break;
+              case 57: val = (global::protocol.ActionError)57; break;
+              case 58: val = (global::protocol.ActionError)58; break;
+              case 59: val = (global::protocol.ActionError)59; break;
+              case 60: val = (global::protocol.ActionError)60; break;
+              case 61: val = (global::protocol.ActionError)61; break;
+              case 62: val = (global::protocol.ActionError)62; break;
+              case 63: val = (global::protocol.ActionError)63; break;
+              case 64: val = (global::protocol.ActionError)64; break;
+              case 65: val = (global::protocol.ActionError)65; break;
+              case 66: val = (global::protocol.ActionError)66; break;
+              case 67: val = (global::protocol.ActionError)67; break;
+              case 68: val = (global::protocol.ActionError)68; break;
+              case 69: val = (global::protocol.ActionError)69; break;
+              case 70: val = (global::protocol.ActionError)70; break;
+              case 71: val = (global::protocol.ActionError)71; break;
+              case 72: val = (global::protocol.ActionError)72; break;
+              case 73: val = (global::protocol.ActionError)73; break;
+              case 74: val = (global::protocol.ActionError)74; break;
+              case 75: val = (global::protocol.ActionError)75; break;
+              case 76: val = (global::protocol.ActionError)76; break;
+              case 77: val = (global::protocol.ActionError)77; break;
+              case 78: val = (global::protocol.ActionError)78; break;
+              case 79: val = (global::protocol.ActionError)79; break;
+              case 80: val = (global::protocol.ActionError)80; break;
+              case 81: val = (global::protocol.ActionError)81; break;
+              case 82: val = (global::protocol.ActionError)82; break;
+              case 83: val = (global::protocol.ActionError)83; break;
+              case 84: val = (global::protocol.ActionError)84; break;
+              case 85: val = (global::protocol.ActionError)85; break;
               // An unrecognised wire number, for example one sent by a newer peer, throws instead
               // of being stored as a raw integer. As a result, a message with a new error code
               // cannot be read at all.
@@ -439,15 +437,15 @@ namespace protocol
       // Exact-type check, for the same reason as in the pPutBlockFailedEvent writer.
       if (obj.GetType() != typeof(global::protocol.pRegisterAction)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::protocol.pRegisterAction), obj.GetType());
       global::protocol.pCredentialsType val = obj.type;
-      global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
       // Guest is sent as 1 and Facebook as 2. Any other value, including an unset or default value
       // that is neither member, throws after the field header has already been written.
       switch (val)
       {
-        case global::protocol.pCredentialsType.Guest:
+        case (global::protocol.pCredentialsType)1:
           global::ProtoBuf.ProtoWriter.WriteInt32(1, writer);
           break;
-        case global::protocol.pCredentialsType.Facebook:
+        case (global::protocol.pCredentialsType)2:
           global::ProtoBuf.ProtoWriter.WriteInt32(2, writer);
           break;
         default:
@@ -464,7 +462,7 @@ namespace protocol
         // length prefix required by WireType.String. They must stay paired around exactly one
         // nested Write.
         global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem((object)val2, writer);
-        global::protocol.LorleTix.Write(val2, writer);
+        Write(val2, writer);
         global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
       }
       global::protocol.pFacebookRegisterCredentials val3 = obj.facebook_register_credentials;
@@ -472,7 +470,7 @@ namespace protocol
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.String, writer);
         global::ProtoBuf.SubItemToken token2 = global::ProtoBuf.ProtoWriter.StartSubItem((object)val3, writer);
-        global::protocol.LorleTix.Write(val3, writer);
+        Write(val3, writer);
         global::ProtoBuf.ProtoWriter.EndSubItem(token2, writer);
       }
       global::ProtoBuf.ProtoWriter.AppendExtensionData((global::ProtoBuf.IExtensible)obj, writer);
@@ -502,8 +500,8 @@ namespace protocol
             // number throws, so a new credential type needs matching cases on both sides.
             switch (num2)
             {
-              case 1: val = global::protocol.pCredentialsType.Guest; break;
-              case 2: val = global::protocol.pCredentialsType.Facebook; break;
+              case 1: val = (global::protocol.pCredentialsType)1; break;
+              case 2: val = (global::protocol.pCredentialsType)2; break;
               default: reader.ThrowEnumException(typeof(global::protocol.pCredentialsType), num2); break;
             }
             obj.type = val;
@@ -521,7 +519,7 @@ namespace protocol
             // This limits the nested Read to the sub-message's length prefix. EndSubItem then
             // checks that exactly that many bytes were consumed.
             token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
-            global::protocol.pGuestRegisterCredentials val2 = global::protocol.LorleTix.Read(guest_register_credentials, reader);
+            global::protocol.pGuestRegisterCredentials val2 = Read(guest_register_credentials, reader);
             global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
             // The nested reader always returns an instance, so this guard only protects the
             // assignment. A present but empty field 2 therefore still sets a non-null
@@ -540,7 +538,7 @@ namespace protocol
             // Same merge behaviour as field 2, applied to the Facebook credentials.
             global::protocol.pFacebookRegisterCredentials facebook_register_credentials = obj.facebook_register_credentials;
             token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
-            global::protocol.pFacebookRegisterCredentials val3 = global::protocol.LorleTix.Read(facebook_register_credentials, reader);
+            global::protocol.pFacebookRegisterCredentials val3 = Read(facebook_register_credentials, reader);
             global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
             if (val3 != null)
             {
@@ -567,4 +565,3 @@ namespace protocol
       return obj;
     }
   }
-}

@@ -3,7 +3,6 @@ using System.Security;
 using ProtoBuf;
 using ProtoBuf.Meta;
 using protocol;
-namespace protocol {
 public sealed partial class LorleTix : TypeModel {
 	/// <summary>
 	/// Writes one pMessage envelope: field 1 holds the message type, then each non-null action or
@@ -26,475 +25,475 @@ public sealed partial class LorleTix : TypeModel {
 		// peer that already reads the old number. Actions use 2 to 47; events use 129 to 210, with
 		// gaps.
 		switch(_type_) {
-			case global::protocol.pMessage.Type.MOVE_TYPE: {
+			case (global::protocol.pMessage.Type)2: {
 				// Small values such as 2 fit in one varint byte (0x02).
 				global::ProtoBuf.ProtoWriter.WriteInt32((Int32)2, b);
 				break;
 			}
-			case global::protocol.pMessage.Type.PUT_TYPE: {
+			case (global::protocol.pMessage.Type)3: {
 				global::ProtoBuf.ProtoWriter.WriteInt32((Int32)3, b);
 				break;
 			}
-			case global::protocol.pMessage.Type.CHUNK_SUBSCRIBE_TYPE: {
+			case (global::protocol.pMessage.Type)4: {
 				global::ProtoBuf.ProtoWriter.WriteInt32((Int32)4, b);
 				break;
 			}
-			case global::protocol.pMessage.Type.LOGIN_TYPE: {
+			case (global::protocol.pMessage.Type)5: {
 				global::ProtoBuf.ProtoWriter.WriteInt32((Int32)5, b);
 				break;
 			}
-			case global::protocol.pMessage.Type.PROTOCOL_TYPE: {
+			case (global::protocol.pMessage.Type)6: {
 				global::ProtoBuf.ProtoWriter.WriteInt32((Int32)6, b);
 				break;
 			}
-			case global::protocol.pMessage.Type.JOIN_TYPE: {
+			case (global::protocol.pMessage.Type)7: {
 				global::ProtoBuf.ProtoWriter.WriteInt32((Int32)7, b);
 				break;
 			}
-			case global::protocol.pMessage.Type.CHUNK_UNSUBSCRIBE_TYPE: {
+			case (global::protocol.pMessage.Type)8: {
 				global::ProtoBuf.ProtoWriter.WriteInt32((Int32)8, b);
 				break;
 			}
-			case global::protocol.pMessage.Type.LEAVE_TYPE: {
+			case (global::protocol.pMessage.Type)9: {
 				global::ProtoBuf.ProtoWriter.WriteInt32((Int32)9, b);
 				break;
 			}
-			case global::protocol.pMessage.Type.HAND_TYPE: {
+			case (global::protocol.pMessage.Type)10: {
 				global::ProtoBuf.ProtoWriter.WriteInt32((Int32)10, b);
 				break;
 			}
-			case global::protocol.pMessage.Type.PING_TYPE: {
+			case (global::protocol.pMessage.Type)11: {
 				global::ProtoBuf.ProtoWriter.WriteInt32((Int32)11, b);
 				break;
 			}
-			case global::protocol.pMessage.Type.REGISTER_TYPE: {
+			case (global::protocol.pMessage.Type)12: {
 				global::ProtoBuf.ProtoWriter.WriteInt32((Int32)12, b);
 				break;
 			}
-			case global::protocol.pMessage.Type.CHAT_TYPE: {
+			case (global::protocol.pMessage.Type)13: {
 				global::ProtoBuf.ProtoWriter.WriteInt32((Int32)13, b);
 				break;
 			}
-			case global::protocol.pMessage.Type.LOGOUT_TYPE: {
+			case (global::protocol.pMessage.Type)14: {
 				global::ProtoBuf.ProtoWriter.WriteInt32((Int32)14, b);
 				break;
 			}
-			case global::protocol.pMessage.Type.RESTORE_TYPE: {
+			case (global::protocol.pMessage.Type)15: {
 				global::ProtoBuf.ProtoWriter.WriteInt32((Int32)15, b);
 				break;
 			}
-			case global::protocol.pMessage.Type.CHUNK_RENT_TYPE: {
+			case (global::protocol.pMessage.Type)16: {
 				global::ProtoBuf.ProtoWriter.WriteInt32((Int32)16, b);
 				break;
 			}
-			case global::protocol.pMessage.Type.HOTBAR_TYPE: {
+			case (global::protocol.pMessage.Type)17: {
 				global::ProtoBuf.ProtoWriter.WriteInt32((Int32)17, b);
 				break;
 			}
-			case global::protocol.pMessage.Type.TITLE_TYPE: {
+			case (global::protocol.pMessage.Type)18: {
 				global::ProtoBuf.ProtoWriter.WriteInt32((Int32)18, b);
 				break;
 			}
-			case global::protocol.pMessage.Type.NICK_TYPE: {
+			case (global::protocol.pMessage.Type)19: {
 				global::ProtoBuf.ProtoWriter.WriteInt32((Int32)19, b);
 				break;
 			}
-			case global::protocol.pMessage.Type.USE_TYPE: {
+			case (global::protocol.pMessage.Type)20: {
 				global::ProtoBuf.ProtoWriter.WriteInt32((Int32)20, b);
 				break;
 			}
-			case global::protocol.pMessage.Type.TP_TYPE: {
+			case (global::protocol.pMessage.Type)21: {
 				global::ProtoBuf.ProtoWriter.WriteInt32((Int32)21, b);
 				break;
 			}
-			case global::protocol.pMessage.Type.CHUNK_RENT_CLEANUP_TYPE: {
+			case (global::protocol.pMessage.Type)22: {
 				global::ProtoBuf.ProtoWriter.WriteInt32((Int32)22, b);
 				break;
 			}
-			case global::protocol.pMessage.Type.DISCONNECT_TYPE: {
+			case (global::protocol.pMessage.Type)23: {
 				global::ProtoBuf.ProtoWriter.WriteInt32((Int32)23, b);
 				break;
 			}
-			case global::protocol.pMessage.Type.BLOCKENT_OPEN_TYPE: {
+			case (global::protocol.pMessage.Type)24: {
 				global::ProtoBuf.ProtoWriter.WriteInt32((Int32)24, b);
 				break;
 			}
-			case global::protocol.pMessage.Type.BLOCKENT_CLOSE_TYPE: {
+			case (global::protocol.pMessage.Type)25: {
 				global::ProtoBuf.ProtoWriter.WriteInt32((Int32)25, b);
 				break;
 			}
-			case global::protocol.pMessage.Type.INV_MOVE_TYPE: {
+			case (global::protocol.pMessage.Type)26: {
 				global::ProtoBuf.ProtoWriter.WriteInt32((Int32)26, b);
 				break;
 			}
-			case global::protocol.pMessage.Type.INV_PICK_TYPE: {
+			case (global::protocol.pMessage.Type)27: {
 				global::ProtoBuf.ProtoWriter.WriteInt32((Int32)27, b);
 				break;
 			}
-			case global::protocol.pMessage.Type.INV_DROP_TYPE: {
+			case (global::protocol.pMessage.Type)28: {
 				global::ProtoBuf.ProtoWriter.WriteInt32((Int32)28, b);
 				break;
 			}
-			case global::protocol.pMessage.Type.INV_CRAFT_TYPE: {
+			case (global::protocol.pMessage.Type)29: {
 				global::ProtoBuf.ProtoWriter.WriteInt32((Int32)29, b);
 				break;
 			}
-			case global::protocol.pMessage.Type.INV_CHANGE_ARMOR_TYPE: {
+			case (global::protocol.pMessage.Type)30: {
 				global::ProtoBuf.ProtoWriter.WriteInt32((Int32)30, b);
 				break;
 			}
-			case global::protocol.pMessage.Type.INV_ADDITEM_TYPE: {
+			case (global::protocol.pMessage.Type)31: {
 				global::ProtoBuf.ProtoWriter.WriteInt32((Int32)31, b);
 				break;
 			}
-			case global::protocol.pMessage.Type.HIT_TYPE: {
+			case (global::protocol.pMessage.Type)32: {
 				global::ProtoBuf.ProtoWriter.WriteInt32((Int32)32, b);
 				break;
 			}
-			case global::protocol.pMessage.Type.RESPAWN_TYPE: {
+			case (global::protocol.pMessage.Type)33: {
 				global::ProtoBuf.ProtoWriter.WriteInt32((Int32)33, b);
 				break;
 			}
-			case global::protocol.pMessage.Type.FALL_TYPE: {
+			case (global::protocol.pMessage.Type)34: {
 				global::ProtoBuf.ProtoWriter.WriteInt32((Int32)34, b);
 				break;
 			}
-			case global::protocol.pMessage.Type.ACTIVATE_TYPE: {
+			case (global::protocol.pMessage.Type)35: {
 				global::ProtoBuf.ProtoWriter.WriteInt32((Int32)35, b);
 				break;
 			}
-			case global::protocol.pMessage.Type.PORTAL_TYPE: {
+			case (global::protocol.pMessage.Type)36: {
 				global::ProtoBuf.ProtoWriter.WriteInt32((Int32)36, b);
 				break;
 			}
-			case global::protocol.pMessage.Type.TEST_TYPE: {
+			case (global::protocol.pMessage.Type)37: {
 				global::ProtoBuf.ProtoWriter.WriteInt32((Int32)37, b);
 				break;
 			}
-			case global::protocol.pMessage.Type.GIFT_TYPE: {
+			case (global::protocol.pMessage.Type)38: {
 				global::ProtoBuf.ProtoWriter.WriteInt32((Int32)38, b);
 				break;
 			}
-			case global::protocol.pMessage.Type.APP_PURCHASE_TYPE: {
+			case (global::protocol.pMessage.Type)39: {
 				global::ProtoBuf.ProtoWriter.WriteInt32((Int32)39, b);
 				break;
 			}
-			case global::protocol.pMessage.Type.AMAZON_PURCHASE_TYPE: {
+			case (global::protocol.pMessage.Type)40: {
 				global::ProtoBuf.ProtoWriter.WriteInt32((Int32)40, b);
 				break;
 			}
-			case global::protocol.pMessage.Type.EXCHANGE_TYPE: {
+			case (global::protocol.pMessage.Type)41: {
 				global::ProtoBuf.ProtoWriter.WriteInt32((Int32)41, b);
 				break;
 			}
-			case global::protocol.pMessage.Type.SUICIDE_TYPE: {
+			case (global::protocol.pMessage.Type)42: {
 				global::ProtoBuf.ProtoWriter.WriteInt32((Int32)42, b);
 				break;
 			}
-			case global::protocol.pMessage.Type.CHUNK_TITLE_TYPE: {
+			case (global::protocol.pMessage.Type)43: {
 				global::ProtoBuf.ProtoWriter.WriteInt32((Int32)43, b);
 				break;
 			}
-			case global::protocol.pMessage.Type.ITEM_APPLY_TYPE: {
+			case (global::protocol.pMessage.Type)44: {
 				global::ProtoBuf.ProtoWriter.WriteInt32((Int32)44, b);
 				break;
 			}
-			case global::protocol.pMessage.Type.ITEMENT_APPLY_TYPE: {
+			case (global::protocol.pMessage.Type)45: {
 				global::ProtoBuf.ProtoWriter.WriteInt32((Int32)45, b);
 				break;
 			}
-			case global::protocol.pMessage.Type.BODY_CONTACT_TYPE: {
+			case (global::protocol.pMessage.Type)46: {
 				global::ProtoBuf.ProtoWriter.WriteInt32((Int32)46, b);
 				break;
 			}
-			case global::protocol.pMessage.Type.CONSUMEHAND_TYPE: {
+			case (global::protocol.pMessage.Type)47: {
 				global::ProtoBuf.ProtoWriter.WriteInt32((Int32)47, b);
 				break;
 			}
-			case global::protocol.pMessage.Type.MOVE_EVENT: {
+			case (global::protocol.pMessage.Type)129: {
 				// Values from 128 up take two varint bytes; for example 129 is written as 0x81
 				// 0x01.
 				global::ProtoBuf.ProtoWriter.WriteInt32((Int32)129, b);
 				break;
 			}
-			case global::protocol.pMessage.Type.PUT_EVENT: {
+			case (global::protocol.pMessage.Type)130: {
 				global::ProtoBuf.ProtoWriter.WriteInt32((Int32)130, b);
 				break;
 			}
-			case global::protocol.pMessage.Type.CHUNK_EVENT: {
+			case (global::protocol.pMessage.Type)131: {
 				global::ProtoBuf.ProtoWriter.WriteInt32((Int32)131, b);
 				break;
 			}
-			case global::protocol.pMessage.Type.PROTOCOL_OK_EVENT: {
+			case (global::protocol.pMessage.Type)132: {
 				global::ProtoBuf.ProtoWriter.WriteInt32((Int32)132, b);
 				break;
 			}
-			case global::protocol.pMessage.Type.PROTOCOL_FAIL_EVENT: {
+			case (global::protocol.pMessage.Type)133: {
 				global::ProtoBuf.ProtoWriter.WriteInt32((Int32)133, b);
 				break;
 			}
-			case global::protocol.pMessage.Type.LOGIN_OK_EVENT: {
+			case (global::protocol.pMessage.Type)134: {
 				global::ProtoBuf.ProtoWriter.WriteInt32((Int32)134, b);
 				break;
 			}
-			case global::protocol.pMessage.Type.LOGIN_FAIL_EVENT: {
+			case (global::protocol.pMessage.Type)135: {
 				global::ProtoBuf.ProtoWriter.WriteInt32((Int32)135, b);
 				break;
 			}
-			case global::protocol.pMessage.Type.JOIN_OK_EVENT: {
+			case (global::protocol.pMessage.Type)136: {
 				global::ProtoBuf.ProtoWriter.WriteInt32((Int32)136, b);
 				break;
 			}
-			case global::protocol.pMessage.Type.JOIN_FAIL_EVENT: {
+			case (global::protocol.pMessage.Type)137: {
 				global::ProtoBuf.ProtoWriter.WriteInt32((Int32)137, b);
 				break;
 			}
-			case global::protocol.pMessage.Type.LOCAL_FAIL_EVENT: {
+			case (global::protocol.pMessage.Type)138: {
 				global::ProtoBuf.ProtoWriter.WriteInt32((Int32)138, b);
 				break;
 			}
-			case global::protocol.pMessage.Type.HAND_EVENT: {
+			case (global::protocol.pMessage.Type)139: {
 				global::ProtoBuf.ProtoWriter.WriteInt32((Int32)139, b);
 				break;
 			}
-			case global::protocol.pMessage.Type.NEIGHBOUR_ADD: {
+			case (global::protocol.pMessage.Type)140: {
 				global::ProtoBuf.ProtoWriter.WriteInt32((Int32)140, b);
 				break;
 			}
-			case global::protocol.pMessage.Type.NEIGHBOUR_REM: {
+			case (global::protocol.pMessage.Type)141: {
 				global::ProtoBuf.ProtoWriter.WriteInt32((Int32)141, b);
 				break;
 			}
-			case global::protocol.pMessage.Type.PING_EVENT: {
+			case (global::protocol.pMessage.Type)142: {
 				global::ProtoBuf.ProtoWriter.WriteInt32((Int32)142, b);
 				break;
 			}
-			case global::protocol.pMessage.Type.REGISTER_OK: {
+			case (global::protocol.pMessage.Type)143: {
 				global::ProtoBuf.ProtoWriter.WriteInt32((Int32)143, b);
 				break;
 			}
-			case global::protocol.pMessage.Type.REGISTER_FAIL: {
+			case (global::protocol.pMessage.Type)144: {
 				global::ProtoBuf.ProtoWriter.WriteInt32((Int32)144, b);
 				break;
 			}
-			case global::protocol.pMessage.Type.CHAT_EVENT: {
+			case (global::protocol.pMessage.Type)145: {
 				global::ProtoBuf.ProtoWriter.WriteInt32((Int32)145, b);
 				break;
 			}
-			case global::protocol.pMessage.Type.CHAT_FAIL: {
+			case (global::protocol.pMessage.Type)146: {
 				global::ProtoBuf.ProtoWriter.WriteInt32((Int32)146, b);
 				break;
 			}
-			case global::protocol.pMessage.Type.CHUNK_SUBSCRIBE_FAIL: {
+			case (global::protocol.pMessage.Type)147: {
 				global::ProtoBuf.ProtoWriter.WriteInt32((Int32)147, b);
 				break;
 			}
-			case global::protocol.pMessage.Type.HAND_FAIL: {
+			case (global::protocol.pMessage.Type)148: {
 				global::ProtoBuf.ProtoWriter.WriteInt32((Int32)148, b);
 				break;
 			}
-			case global::protocol.pMessage.Type.POSITION_CHANGED_EVENT: {
+			case (global::protocol.pMessage.Type)149: {
 				global::ProtoBuf.ProtoWriter.WriteInt32((Int32)149, b);
 				break;
 			}
-			case global::protocol.pMessage.Type.PUT_FAIL: {
+			case (global::protocol.pMessage.Type)150: {
 				global::ProtoBuf.ProtoWriter.WriteInt32((Int32)150, b);
 				break;
 			}
-			case global::protocol.pMessage.Type.MOVE_FAIL: {
+			case (global::protocol.pMessage.Type)151: {
 				global::ProtoBuf.ProtoWriter.WriteInt32((Int32)151, b);
 				break;
 			}
-			case global::protocol.pMessage.Type.LOGOUT_OK_EVENT: {
+			case (global::protocol.pMessage.Type)152: {
 				global::ProtoBuf.ProtoWriter.WriteInt32((Int32)152, b);
 				break;
 			}
-			case global::protocol.pMessage.Type.REMOTE_LOGOUT_EVENT: {
+			case (global::protocol.pMessage.Type)153: {
 				global::ProtoBuf.ProtoWriter.WriteInt32((Int32)153, b);
 				break;
 			}
-			case global::protocol.pMessage.Type.RESTORE_OK: {
+			case (global::protocol.pMessage.Type)154: {
 				global::ProtoBuf.ProtoWriter.WriteInt32((Int32)154, b);
 				break;
 			}
-			case global::protocol.pMessage.Type.RESTORE_FAIL: {
+			case (global::protocol.pMessage.Type)155: {
 				global::ProtoBuf.ProtoWriter.WriteInt32((Int32)155, b);
 				break;
 			}
-			case global::protocol.pMessage.Type.USER_ACC_UPDATED_EVENT: {
+			case (global::protocol.pMessage.Type)156: {
 				global::ProtoBuf.ProtoWriter.WriteInt32((Int32)156, b);
 				break;
 			}
-			case global::protocol.pMessage.Type.MAP_LEFT_EVENT: {
+			case (global::protocol.pMessage.Type)157: {
 				global::ProtoBuf.ProtoWriter.WriteInt32((Int32)157, b);
 				break;
 			}
-			case global::protocol.pMessage.Type.RENT_OK: {
+			case (global::protocol.pMessage.Type)158: {
 				global::ProtoBuf.ProtoWriter.WriteInt32((Int32)158, b);
 				break;
 			}
-			case global::protocol.pMessage.Type.RENT_FAIL: {
+			case (global::protocol.pMessage.Type)159: {
 				global::ProtoBuf.ProtoWriter.WriteInt32((Int32)159, b);
 				break;
 			}
-			case global::protocol.pMessage.Type.NOTIF_MESSAGE_EVENT: {
+			case (global::protocol.pMessage.Type)160: {
 				global::ProtoBuf.ProtoWriter.WriteInt32((Int32)160, b);
 				break;
 			}
-			case global::protocol.pMessage.Type.GIFT_OK: {
+			case (global::protocol.pMessage.Type)161: {
 				global::ProtoBuf.ProtoWriter.WriteInt32((Int32)161, b);
 				break;
 			}
-			case global::protocol.pMessage.Type.GIFT_FAIL: {
+			case (global::protocol.pMessage.Type)162: {
 				global::ProtoBuf.ProtoWriter.WriteInt32((Int32)162, b);
 				break;
 			}
-			case global::protocol.pMessage.Type.TITLE_OK: {
+			case (global::protocol.pMessage.Type)163: {
 				global::ProtoBuf.ProtoWriter.WriteInt32((Int32)163, b);
 				break;
 			}
-			case global::protocol.pMessage.Type.TITLE_FAIL: {
+			case (global::protocol.pMessage.Type)164: {
 				global::ProtoBuf.ProtoWriter.WriteInt32((Int32)164, b);
 				break;
 			}
-			case global::protocol.pMessage.Type.NICK_OK: {
+			case (global::protocol.pMessage.Type)165: {
 				global::ProtoBuf.ProtoWriter.WriteInt32((Int32)165, b);
 				break;
 			}
-			case global::protocol.pMessage.Type.NICK_FAIL: {
+			case (global::protocol.pMessage.Type)166: {
 				global::ProtoBuf.ProtoWriter.WriteInt32((Int32)166, b);
 				break;
 			}
-			case global::protocol.pMessage.Type.USE_FAIL: {
+			case (global::protocol.pMessage.Type)167: {
 				global::ProtoBuf.ProtoWriter.WriteInt32((Int32)167, b);
 				break;
 			}
-			case global::protocol.pMessage.Type.TP_OK: {
+			case (global::protocol.pMessage.Type)168: {
 				global::ProtoBuf.ProtoWriter.WriteInt32((Int32)168, b);
 				break;
 			}
-			case global::protocol.pMessage.Type.TP_FAIL: {
+			case (global::protocol.pMessage.Type)169: {
 				global::ProtoBuf.ProtoWriter.WriteInt32((Int32)169, b);
 				break;
 			}
-			case global::protocol.pMessage.Type.TICK_EVENT: {
+			case (global::protocol.pMessage.Type)170: {
 				global::ProtoBuf.ProtoWriter.WriteInt32((Int32)170, b);
 				break;
 			}
-			case global::protocol.pMessage.Type.PROD_EVENT: {
+			case (global::protocol.pMessage.Type)171: {
 				global::ProtoBuf.ProtoWriter.WriteInt32((Int32)171, b);
 				break;
 			}
-			case global::protocol.pMessage.Type.CLEANUP_OK: {
+			case (global::protocol.pMessage.Type)172: {
 				global::ProtoBuf.ProtoWriter.WriteInt32((Int32)172, b);
 				break;
 			}
-			case global::protocol.pMessage.Type.CLEANUP_FAIL: {
+			case (global::protocol.pMessage.Type)173: {
 				global::ProtoBuf.ProtoWriter.WriteInt32((Int32)173, b);
 				break;
 			}
-			// 174 has no case here, so a CHUNK_UNSUBSCRIBE_FAIL must stay mapped to 175. Any
+			// 174 has no case here, so UNSUBSCRIBE_CHUNKS_FAILED_EVENT must stay mapped to 175. Any
 			// unlisted enum value ends in the default branch.
-			case global::protocol.pMessage.Type.CHUNK_UNSUBSCRIBE_FAIL: {
+			case (global::protocol.pMessage.Type)175: {
 				global::ProtoBuf.ProtoWriter.WriteInt32((Int32)175, b);
 				break;
 			}
 			// The next written value after 175 is 186. Values between them are not produced by
 			// this switch.
-			case global::protocol.pMessage.Type.REJOIN_EVENT: {
+			case (global::protocol.pMessage.Type)186: {
 				global::ProtoBuf.ProtoWriter.WriteInt32((Int32)186, b);
 				break;
 			}
-			case global::protocol.pMessage.Type.BLOCKENT_OPEN_OK: {
+			case (global::protocol.pMessage.Type)187: {
 				global::ProtoBuf.ProtoWriter.WriteInt32((Int32)187, b);
 				break;
 			}
-			case global::protocol.pMessage.Type.INV_UPDATED: {
+			case (global::protocol.pMessage.Type)188: {
 				global::ProtoBuf.ProtoWriter.WriteInt32((Int32)188, b);
 				break;
 			}
-			case global::protocol.pMessage.Type.BLOCKENT_OPEN_FAIL: {
+			case (global::protocol.pMessage.Type)189: {
 				global::ProtoBuf.ProtoWriter.WriteInt32((Int32)189, b);
 				break;
 			}
-			case global::protocol.pMessage.Type.BLOCKENT_CLOSE_OK: {
+			case (global::protocol.pMessage.Type)190: {
 				global::ProtoBuf.ProtoWriter.WriteInt32((Int32)190, b);
 				break;
 			}
-			// 191 is skipped. ENTITY_DISAPPEARED is written as 192.
-			case global::protocol.pMessage.Type.ENTITY_DISAPPEARED: {
+			// 191 is skipped. MAP_ENTITY_REMOVED_EVENT is written as 192.
+			case (global::protocol.pMessage.Type)192: {
 				global::ProtoBuf.ProtoWriter.WriteInt32((Int32)192, b);
 				break;
 			}
-			case global::protocol.pMessage.Type.ENTITY_UPDATED: {
+			case (global::protocol.pMessage.Type)193: {
 				global::ProtoBuf.ProtoWriter.WriteInt32((Int32)193, b);
 				break;
 			}
-			case global::protocol.pMessage.Type.PLAYER_EVENT: {
+			case (global::protocol.pMessage.Type)194: {
 				global::ProtoBuf.ProtoWriter.WriteInt32((Int32)194, b);
 				break;
 			}
-			case global::protocol.pMessage.Type.ENTITY_HURT: {
+			case (global::protocol.pMessage.Type)195: {
 				global::ProtoBuf.ProtoWriter.WriteInt32((Int32)195, b);
 				break;
 			}
-			case global::protocol.pMessage.Type.NEIGHBOUR_UPDATED: {
+			case (global::protocol.pMessage.Type)196: {
 				global::ProtoBuf.ProtoWriter.WriteInt32((Int32)196, b);
 				break;
 			}
-			case global::protocol.pMessage.Type.BLOCKENT_EVENT: {
+			case (global::protocol.pMessage.Type)197: {
 				global::ProtoBuf.ProtoWriter.WriteInt32((Int32)197, b);
 				break;
 			}
-			case global::protocol.pMessage.Type.PICK_FAIL: {
+			case (global::protocol.pMessage.Type)198: {
 				global::ProtoBuf.ProtoWriter.WriteInt32((Int32)198, b);
 				break;
 			}
-			case global::protocol.pMessage.Type.PORTAL_EVENT: {
+			case (global::protocol.pMessage.Type)199: {
 				global::ProtoBuf.ProtoWriter.WriteInt32((Int32)199, b);
 				break;
 			}
-			case global::protocol.pMessage.Type.TEST_EVENT: {
+			case (global::protocol.pMessage.Type)200: {
 				global::ProtoBuf.ProtoWriter.WriteInt32((Int32)200, b);
 				break;
 			}
-			case global::protocol.pMessage.Type.CRAFT_OK: {
+			case (global::protocol.pMessage.Type)201: {
 				global::ProtoBuf.ProtoWriter.WriteInt32((Int32)201, b);
 				break;
 			}
-			case global::protocol.pMessage.Type.PLAYER_UPDATED: {
+			case (global::protocol.pMessage.Type)202: {
 				global::ProtoBuf.ProtoWriter.WriteInt32((Int32)202, b);
 				break;
 			}
-			case global::protocol.pMessage.Type.EXCHANGE_OK: {
+			case (global::protocol.pMessage.Type)203: {
 				global::ProtoBuf.ProtoWriter.WriteInt32((Int32)203, b);
 				break;
 			}
-			case global::protocol.pMessage.Type.EXCHANGE_FAIL: {
+			case (global::protocol.pMessage.Type)204: {
 				global::ProtoBuf.ProtoWriter.WriteInt32((Int32)204, b);
 				break;
 			}
-			case global::protocol.pMessage.Type.CRAFT_FAIL: {
+			case (global::protocol.pMessage.Type)205: {
 				global::ProtoBuf.ProtoWriter.WriteInt32((Int32)205, b);
 				break;
 			}
-			case global::protocol.pMessage.Type.CHUNK_TITLE_OK: {
+			case (global::protocol.pMessage.Type)206: {
 				global::ProtoBuf.ProtoWriter.WriteInt32((Int32)206, b);
 				break;
 			}
-			case global::protocol.pMessage.Type.CHUNK_TITLE_FAIL: {
+			case (global::protocol.pMessage.Type)207: {
 				global::ProtoBuf.ProtoWriter.WriteInt32((Int32)207, b);
 				break;
 			}
-			case global::protocol.pMessage.Type.BONUS_EVENT: {
+			case (global::protocol.pMessage.Type)208: {
 				global::ProtoBuf.ProtoWriter.WriteInt32((Int32)208, b);
 				break;
 			}
-			case global::protocol.pMessage.Type.LEAVE_FAIL: {
+			case (global::protocol.pMessage.Type)209: {
 				global::ProtoBuf.ProtoWriter.WriteInt32((Int32)209, b);
 				break;
 			}
-			case global::protocol.pMessage.Type.INV_MOVE_FAIL: {
+			case (global::protocol.pMessage.Type)210: {
 				global::ProtoBuf.ProtoWriter.WriteInt32((Int32)210, b);
 				break;
 			}
@@ -1568,5 +1567,4 @@ public sealed partial class LorleTix : TypeModel {
 		// their original order.
 		global::ProtoBuf.ProtoWriter.AppendExtensionData(a, b);
 	}
-}
 }

@@ -2,7 +2,6 @@ using System;
 using ProtoBuf;
 using ProtoBuf.Meta;
 
-namespace protocol {
   public sealed partial class LorleTix : ProtoBuf.Meta.TypeModel {
     /// <summary>
     /// Merges the stream into the given instance. A null instance means create one. Fields missing
@@ -823,4 +822,3 @@ namespace protocol {
       ProtoWriter.AppendExtensionData(instance, dest);
     }
   }
-}

@@ -20,7 +20,6 @@ using UnityEngine;
 using Uniject;
 using protocol;
 using Logger = Planet.Tools.Logger;
-using Planet.Service.Components;
 using Planet.Controller.Network;
 
 namespace Planet.Controller.Account
@@ -202,16 +201,16 @@ namespace Planet.Controller.Account
 
 				switch (reason)
 				{
-					case pRemoteLogoutReason.DoubleLogin:
+					case pRemoteLogoutReason.LOGIN_FROM_ANOTHER_CLIENT:
 						// Only a double login wipes the saved credentials. A ban or removal keeps
 						// them.
 						ResetSessionInfo();
 						_windowsService.DialogWindowController.ShowDoubleLoginErrorDialog();
 						break;
-					case pRemoteLogoutReason.DeviceBanned:
+					case pRemoteLogoutReason.USER_BANNED:
 						_windowsService.DialogWindowController.ShowDeviceBannedErrorDialog();
 						break;
-					case pRemoteLogoutReason.UserRemoved:
+					case pRemoteLogoutReason.USER_REMOVED:
 						_windowsService.DialogWindowController.ShowUserRemovedErrorDialog();
 						break;
 					default:
@@ -299,7 +298,7 @@ namespace Planet.Controller.Account
 		{
 			switch (bonusGrantedEvent.type)
 			{
-				case pBonusType.Default:
+				case pBonusType.REGULAR:
 					// The bonus message appears only off the map. The reminder is still updated
 					// either way.
 					if (!_processActionService.CheckState(GameState.OnMap))
@@ -308,13 +307,13 @@ namespace Planet.Controller.Account
 					}
 					UpdateBonusNotifications();
 					break;
-				case pBonusType.FriendSuggestion:
+				case pBonusType.FRIEND_SUGGESTION:
 					if (!_processActionService.CheckState(GameState.OnMap))
 					{
 						_windowsService.MessageWindowController.ShowFriendSuggestionBonusMessage(bonusGrantedEvent.amount);
 					}
 					break;
-				case pBonusType.FacebookRegistration:
+				case pBonusType.FACEBOOK_REGISTRATION:
 					if (!_processActionService.CheckState(GameState.OnMap))
 					{
 						_windowsService.MessageWindowController.ShowFacebookRegistrationBonusMessage(bonusGrantedEvent.amount);
@@ -656,14 +655,14 @@ namespace Planet.Controller.Account
 
 			switch (error)
 			{
-				case ActionError.InvalidDeviceId:
+				case ActionError.INVALID_DEVICE_ID:
 					_windowsService.DialogWindowController.ShowInvalidDeviceIdErrorDialog();
 					break;
-				case ActionError.DoubleLogin:
+				case ActionError.DOUBLE_LOGIN:
 					_windowsService.DialogWindowController.ShowDoubleLoginErrorDialog();
 					global::Tools.ProblemReportSender.SendReportAProblem(string.Format("LoginFailed: {0}", error.ToString()));
 					break;
-				case ActionError.Banned:
+				case ActionError.BANNED_USER:
 					// banTimeLeft is in milliseconds. It is split into whole minutes and leftover
 					// seconds for the dialog, so 185000 ms shows as 3 min 5 s.
 					var timeBanLeft = banTimeLeft/1000;
@@ -673,13 +672,13 @@ namespace Planet.Controller.Account
 
 					_windowsService.DialogWindowController.ShowBannedUserErrorDialog(minutes, seconds);
 					break;
-				case ActionError.PermanentlyBanned:
+				case ActionError.PERMANENTLY_BANNED_USER:
 					_windowsService.DialogWindowController.ShowPermanentlyBannedUserErrorDialog();
 					break;
 				default:
 					_windowsService.DialogWindowController.ShowInternalServerErrorDialog();
 					// Idle visitors get the generic dialog but no problem report.
-					if (!error.Equals(ActionError.VisitorsAreIdle)) 
+					if (!error.Equals(ActionError.PLAYER_LIMIT_EXCEEDED)) 
 					{
 						global::Tools.ProblemReportSender.
 							SendReportAProblem(string.
@@ -720,7 +719,7 @@ namespace Planet.Controller.Account
 
 			Flurry.LogEvent(_optionsService.Options.LastSessionType == SessionType.Facebook ? "LoginAsFacebook" : "LoginAsGuest"); 
 
-			// Set when a nickname had to be chosen after DuplicateEntry, so the skin list opens
+			// Set when a nickname had to be chosen after NICKNAME_ALREADY_IN_USE, so the skin list opens
 			// once after the first login.
 			if (_showSkinList)
 			{
@@ -750,27 +749,27 @@ namespace Planet.Controller.Account
 
 			switch (actionError)
 			{
-				// DuplicateEntry asks the player for a nickname instead of showing an error. The
+				// NICKNAME_ALREADY_IN_USE asks the player for a nickname instead of showing an error. The
 				// skin list follows after login.
-				case ActionError.DuplicateEntry:
+				case ActionError.NICKNAME_ALREADY_IN_USE:
 					_showSkinList = true;
 					ShowUsernameInputWindow();
 					return;
-				case ActionError.AuthError:
+				case ActionError.BAD_CREDENTIALS:
 					_windowsService.MessageWindowController.ShowInvalidNicknameErrorMessage();
 					// After the message is closed, the nickname input opens again.
 					// ReturnToUsernameInputWindow removes itself after one use.
 					_windowsService.MessageWindowController.Closed += ReturnToUsernameInputWindow;
 					break;
-				case ActionError.InvalidDeviceId:
+				case ActionError.INVALID_DEVICE_ID:
 					_windowsService.DialogWindowController.ShowInvalidDeviceIdErrorDialog();
 					_windowsService.DialogWindowController.Closed += DialogWindowControllerOnClosed;
 					break;
-				case ActionError.BadWord:
+				case ActionError.BAD_WORD:
 					_windowsService.MessageWindowController.ShowBadWordErrorMessage();
 					_windowsService.MessageWindowController.Closed += ReturnToUsernameInputWindow;
 					break;
-				case ActionError.EmptyNickname:
+				case ActionError.INVALID_NICKNAME:
 					_windowsService.MessageWindowController.ShowNicknameAlreadyInUseErrorMessage();
 					_windowsService.MessageWindowController.Closed += ReturnToUsernameInputWindow; 
 					break;

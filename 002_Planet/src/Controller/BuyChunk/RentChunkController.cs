@@ -129,7 +129,7 @@ namespace Planet.Controller.BuyChunk
 			// Unsubscribes first, because ShowSlider subscribes again on every show and the
 			// handler would otherwise fire more than once.
 			_windowsService.SliderWindowController.Closed -= SliderWindowControllerOnClosed;
-			if (windowButtonType != WindowButtonType.OK)
+			if (windowButtonType != WindowButtonType.Positive)
 				return;
 			_daysRent = enteredValue;
 			// When funds are short, the dialog takes over the flow and the rent event is not
@@ -158,7 +158,7 @@ namespace Planet.Controller.BuyChunk
 					{
 						switch (buttonType)
 						{
-							case WindowButtonType.OK:
+							case WindowButtonType.Positive:
 								// Set before raising the event so that ShowView can tell, on
 								// return, that the store was visited.
 								_wentToStore = true;

@@ -1,9 +1,7 @@
 using System;
-using Planet.Configs;
 using Planet.Controller.Inventory;
 using Planet.Enums;
 using Planet.Model.Entity;
-using Planet.Model.Entity.Body;
 using protocol;
 using Planet.Tools;
 using Planet.Tools.Map;
@@ -13,7 +11,6 @@ using Uniject;
 using UnityEngine;
 using Planet.Model.Map.Block;
 using Planet.Model.Map.Item;
-using Planet.Tools.Log;
 
 namespace Planet.Controller.Entity
 {

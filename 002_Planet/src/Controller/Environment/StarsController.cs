@@ -2,7 +2,6 @@ using System;
 using Planet.Controller.Environment;
 using Planet.Enums.Environment;
 using Planet.Model.Environment;
-using Planet.Service.Resource;
 using Planet.Tools.Extensions;
 using Planet.View.Environment;
 using Planet.Model.Options;

@@ -1,8 +1,6 @@
 using System;
 using Planet.Controller.Environment;
 using Planet.Enums.Environment;
-using Planet.Service.Resource;
-using Planet.Service.Time;
 using Planet.Tools;
 using Planet.Tools.Extensions;
 using Planet.View.Environment;

@@ -6,9 +6,6 @@ namespace Planet.Controller.Environment
     using Enums.Environment;
     using Planet.Model.Options;
     using Model.Environment;
-    using Model.FeatureOptions;
-    using Service.Rendering;
-    using Service.Resource;
     using Tools;
     using Model.Map;
     using Uniject;

@@ -11,8 +11,6 @@ using Planet.Model.Map.Block;
 using Planet.Model.Options;
 using Planet.Service.Map;
 using Planet.Service.Network;
-using Planet.Model.Entity.Item;
-using Planet.Service.Network.Requests;
 using Planet.Tools;
 using Planet.Tools.Map;
 using Planet.View.Game;
@@ -295,7 +293,7 @@ namespace Planet.Controller.Game
                 return ProcessBlockResult.RentedChunk;
             }
 
-            if (processUseBlockResult == ProcessUseBlockResult.Accepted)
+            if (processUseBlockResult == ProcessUseBlockResult.Success)
             {
                 return ProcessBlockResult.Failed;
             }
@@ -433,7 +431,7 @@ namespace Planet.Controller.Game
                 }
             }
 
-            return isActivated ? ProcessUseBlockResult.Accepted : ProcessUseBlockResult.Failed;
+            return isActivated ? ProcessUseBlockResult.Success : ProcessUseBlockResult.Failed;
         }
 
         private void OnOpenEntity(Block block, Vector3i position)

@@ -95,7 +95,7 @@ namespace Planet.Controller.Game
 			ThreadController.AddTaskToMainThread(
 				() =>
 					_hudController.UpdateMyChunksDropDown(
-						highlighted ? RentedChunksHighlightStatus.On : RentedChunksHighlightStatus.Off), false);
+						highlighted ? RentedChunksHighlightStatus.HighlightShow : RentedChunksHighlightStatus.HighlightHide), false);
 		}
 
 		void MapControllerOnRentedChunksInLookRadiusChanged(bool existRented)
@@ -126,10 +126,10 @@ namespace Planet.Controller.Game
 			chunk.RentStatus = (chunk.RenterId == Account.PlayerId) && (chunk.RentLeftTime > 0)
 				? ChunkRentStatus.RentedByCurrentPlayer
 				: chunk.IsRentable
-					? ChunkRentStatus.Rentable
+					? ChunkRentStatus.AvailableForRent
 					: chunk.IsSpawnChunk
 						? ChunkRentStatus.SpawnZone
-						: ChunkRentStatus.BusyByAnotherPlayer;
+						: ChunkRentStatus.RentedByOtherPlayer;
 		}
 
 		void ProcessEventServiceOnSetChunkTitleSucceeded()
@@ -141,7 +141,7 @@ namespace Planet.Controller.Game
 		{
 			Logger.Log(Logger.LogComponents.GUI, $"SetChunkTitleFailed: {actionError}");
 
-			if (actionError == protocol.ActionError.ChunkTitleMaxLength)
+			if (actionError == protocol.ActionError.CHUNK_TITLE_TOO_LONG)
 				WindowsService.MessageWindowController.ShowChunkTitleTooLongMessage();
 			else
 				WindowsService.MessageWindowController.ShowBadRequestMessage();
@@ -548,16 +548,16 @@ namespace Planet.Controller.Game
 		{
 			switch (actionError)
 			{
-				case protocol.ActionError.RentChunkInsufficientFunds:
+				case protocol.ActionError.INSUFFICIENT_FUNDS:
 					WindowsService.MessageWindowController.ShowInsufficientFundsErrorMessage();
 					break;
-				case protocol.ActionError.RentChunkTooCloseToSpawnZone:
+				case protocol.ActionError.SPAWN_ZONE_RESTRICTION:
 					WindowsService.MessageWindowController.ShowSpawnZoneRentRestrictionError();
 					break;
-				case protocol.ActionError.RentChunkForbiddenZone:
+				case protocol.ActionError.FORBIDDEN_RENT_ZONE:
 					WindowsService.MessageWindowController.ShowForbiddenRentZoneError();
 					break;
-				case protocol.ActionError.RentChunkPrivateChunkRestriction:
+				case protocol.ActionError.PRIVATE_CHUNK_RESTRICTION:
 					WindowsService.MessageWindowController.ShowPrivateChunkRestrictionError();
 					break;
 				default:

@@ -6,7 +6,6 @@ using global::Tools;
 using IFacebook;
 using Ninject;
 using Planet.Ads;
-using Planet.Configs;
 using Planet.Controller.Account;
 using Planet.Controller.Environment;
 using Planet.Controller.Entity;
@@ -1048,7 +1047,7 @@ namespace Planet.Controller.Game
         /// </summary>
         private void ProcessEventServiceOnBonusGrantedEvent(pBonusGrantedEvent bonusGrantedEvent)
         {
-            if (bonusGrantedEvent.type != pBonusType.RESTORE_POINTS)
+            if (bonusGrantedEvent.type != pBonusType.AMAZON)
             {
                 return;
             }
@@ -1065,7 +1064,7 @@ namespace Planet.Controller.Game
 
             switch (actionError)
             {
-            case ActionError.WRONG_MESSAGE_FORMAT:
+            case ActionError.INVALID_CHAT_MESSAGE:
                 message = LangResources.Errors.InvalidChatMessage;
                 break;
 
@@ -1284,9 +1283,9 @@ namespace Planet.Controller.Game
 
             switch (actionError)
             {
-            case ActionError.INTERNAL_SERVER_ERROR:
-            case ActionError.PUT_BLOCK_BUT_LIMIT_IS_OVER:
-            case ActionError.RENTED_CHUNK_RESTRICTION:
+            case ActionError.INTERNAL_SERVER:
+            case ActionError.PUT_BLOCK_FAILED:
+            case ActionError.IS_NOT_CHUNK_RENTER:
                 messageLocale = LangResources.ActionErrors.PutBlockFailed;
                 break;
 
@@ -1334,11 +1333,11 @@ namespace Planet.Controller.Game
                 messageLocale = LangResources.ActionErrors.NonsubscribedChunk;
                 break;
 
-            case ActionError.NON_AUTHORIZED:
+            case ActionError.USER_NOT_LOGGED_IN:
                 messageLocale = LangResources.ActionErrors.UserNotLoggedIn;
                 break;
 
-            case ActionError.PRIVATE_CHUNK_PUT_BLOCK_RESTRICTION:
+            case ActionError.PRIVATE_CHUNK_RESTRICTION:
                 messageLocale = LangResources.ActionErrors.PrivateChunkPutBlockRestriction;
                 break;
             }
@@ -1371,7 +1370,7 @@ namespace Planet.Controller.Game
 
             // The spinner text depends on whether the drop happened mid-teleport. The 3 matches
             // the value passed everywhere else the spinner is shown.
-            var waitingType = _teleportService.IsTeleporting ? WaitingType.Teleportation : WaitingType.Connecting;
+            var waitingType = _teleportService.IsTeleporting ? WaitingType.Teleporting : WaitingType.Connecting;
             SpinnerController.Show(waitingType, 3);
 
             PlayerController.SetMinTimeBetweenMoveActionInMilliseconds(ProtocolSettings.MinTimeBetweenMoveAction);
@@ -1436,7 +1435,7 @@ namespace Planet.Controller.Game
             // These two lines undo the sleep timeout that JoinMap and RejoinMap set to NeverSleep,
             // and put the frame rate back to the menu value of 30.
             Screen.sleepTimeout = SleepTimeout.SystemSetting;
-            Application.targetFrameRate = 30;
+            UnityEngine.Application.targetFrameRate = 30;
             OptionsService.Save();
             Account.MapJoined = false;
 
@@ -1583,7 +1582,7 @@ namespace Planet.Controller.Game
                 _hudController.AddSystemMessage(LangResources.ActionErrors.InvalidPlayerPosition, SystemMessagesType.Warning);
                 break;
 
-            case ActionError.NEW_BLOCK_IS_OUT_OF_WORLD:
+            case ActionError.INVALID_REQUEST:
                 _hudController.Show(false);
                 _hudController.AddSystemMessage(LangResources.ActionErrors.InvalidRequest, SystemMessagesType.Warning);
                 break;
@@ -1593,7 +1592,7 @@ namespace Planet.Controller.Game
                 WindowsService.MessageWindowController.Closed += MessageWindowControllerOnClosed;
                 break;
 
-            case ActionError.TELEPORT_TO_PRIVATE_CHUNK:
+            case ActionError.INVALID_TELEPORT_POSITION:
                 _hudController.Show(false);
                 _hudController.AddSystemMessage(LangResources.ActionErrors.InvalidTeleportPosition, SystemMessagesType.Warning);
                 break;

@@ -328,7 +328,7 @@ namespace Planet.Controller.Game
             _hudController.Show();
             // The HUD always comes back after a failed leave. Only the battle error gets its own
             // message.
-            if (actionError == ActionError.ErrorCantLeaveMapInBattle)
+            if (actionError == ActionError.CANT_LEAVE_MAP_IN_BATTLE)
             {
                 _hudController.AddSystemMessage(LangResources.ActionErrors.CantLeaveMapInBattle, SystemMessagesType.Warning);
             }

@@ -1,10 +1,8 @@
 namespace Planet.Controller.Game
 {
     using Enums;
-    using Enums.LanguageSettings;
     using Enums.Thread;
     using Entity;
-    using Exceptions;
     using Environment;
     using HUD;
     using Model.Atlas;
@@ -13,10 +11,7 @@ namespace Planet.Controller.Game
     using Model.Map.Block;
     using Model.Map.Item;
     using Model.Options;
-    using Model.Survival.Inventory;
     using Model.Tutorial;
-    using Model.Tutorial.Message;
-    using Model.Tutorial.Restrictions;
     using Network;
     using View.Shared.ToolButton;
     using Planet.Controller.Account;
@@ -27,11 +22,9 @@ namespace Planet.Controller.Game
     using Planet.Controller.Shared;
     using Planet.Controller.Shared.AdsTools;
     using Planet.Controller.Shared.Spinner;
-    using Planet.Exceptions.Controller.Game;
     using Planet.Service.Audio;
     using Planet.Service.EntityPool;
     using Planet.Service.Facebook;
-    using Planet.Service.Facebook.FacebookRequest;
     using Planet.Service.Map;
     using Planet.Service.MediaShare;
     using Planet.Service.ModalWindowsService;
@@ -45,8 +38,6 @@ namespace Planet.Controller.Game
     using Planet.Tools.Map;
     using Planet.View;
     using Shared;
-    using Shared.IconCaption;
-    using Shared.ModalView;
     using System;
     using System.Collections.Generic;
     using UnityEngine;

@@ -402,7 +402,7 @@ namespace Planet.Controller.Network
         {
             switch (actionError)
             {
-                case ActionError.CLIENT_UPDATE_REQUIRED:
+                case ActionError.UPDATE_REQUIRED:
                     // Drops all NetworkErrorHappened subscribers for good, so later losses do not
                     // raise network errors on top of the update prompt.
                     NetworkErrorHappened = null;

@@ -14,9 +14,9 @@ namespace Planet.Controller.Store
         event Action<StoreControllerActionType> Closed;
 
         /// <summary>
-        /// The default store type is Coins.
+        /// The default store type is Purchase, the coin packs.
         /// </summary>
-        void Show(StoreType storeType = StoreType.Coins, int teleportScrollCount = 0);
+        void Show(StoreType storeType = StoreType.Purchase, int teleportScrollCount = 0);
 
         void Show(IExchangeStoreItem exchange, int teleportScrollCount = 0);
 

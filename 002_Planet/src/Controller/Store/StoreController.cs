@@ -306,7 +306,7 @@ namespace Planet.Controller.Store
             // Interrupting the wait while coin packs aren't ready and no exchange is in progress
             // closes the store; other interruptions only drop the pending exchange.
             if (!_storeService.CoinsStoreReady && _currentExchangeStoreItem == null &&
-                waitingType == WaitingType.Normal)
+                waitingType == WaitingType.None)
             {
                 Close();
             }
@@ -344,10 +344,10 @@ namespace Planet.Controller.Store
 
             switch (actionError)
             {
-                case ActionError.InsufficientFunds:
+                case ActionError.INSUFFICIENT_FUNDS:
                     ShowInsufficientFundsDialog(exchangeStoreItem);
                     break;
-                case ActionError.NotEnoughInventorySpace:
+                case ActionError.NOT_ENOUGH_INVENTORY_SPACE:
                     _windowsService.MessageWindowController.ShowNotEnoughInventorySpaceMessage(
                         availableInventorySpace);
                     // The handler is added each time this message is shown; if space remains the

@@ -13,6 +13,9 @@ namespace Planet.Enums.Thread {
         RebuildMap = 16,
         Dispose = 32,
         Critical = 64,
+        Disconnect = 128,
+        NetworkSend = 256,
+        QuestList = 512,
         /// <summary>
         /// All leaves out Critical (64), so All is 63.
         /// </summary>

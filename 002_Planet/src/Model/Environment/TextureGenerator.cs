@@ -3,6 +3,7 @@ namespace Planet.Model.Environment
     using Planet.Model.Atlas;
     using Planet.Model.Map;
     using Planet.Tools;
+    using Planet.Tools.Map;
     using UnityEngine;
 
     /// <summary>

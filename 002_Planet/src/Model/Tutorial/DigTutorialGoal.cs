@@ -34,7 +34,7 @@ namespace Planet.Model.Tutorial
         private void ProcessEventServiceOnMapEntityAdded(long id, Vector3 position, pItemEntity itemEntity, pMapEntityType type)
         {
             // Any dropped item of this type counts, whether or not the player dug it.
-            if(type != pMapEntityType.item || itemEntity.item_stack.item_type != _itemId)
+            if(type != pMapEntityType.ITEM_ENTITY || itemEntity.item_stack.item_type != _itemId)
                return;
             _itemsCount[_itemId]++;
             if(_itemsCount[_itemId] >= _count)

@@ -1,7 +1,6 @@
 using System;
 using Planet.Controller.Entity;
 using Planet.Enums;
-using Planet.Extentions;
 using Planet.Model.Map.Block;
 using Planet.Service.Network;
 using protocol;

@@ -8,7 +8,6 @@ using Planet.Model.Options;
 using Planet.Model.View.Game.Toolbox.CraftWindow;
 using Planet.Model.View.Game.Windows.ListWindows.PlayersListWindow;
 using Planet.Model.View.Game.Windows.ListWindows.RentedChunksListWindow;
-using Planet.Service.AssetBundles;
 using Planet.Service.EntityPool;
 using Planet.View.Entity;
 using Planet.Tools.Map;

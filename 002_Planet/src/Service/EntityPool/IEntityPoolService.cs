@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 
-using Planet.ExtensionMethods;
-using Planet.Model.Map.Entity;
 using Planet.View.Entity;
 using Planet.Tools.Map;
 

@@ -4,12 +4,10 @@ namespace Planet.Service.EntityPool
     using System.Linq;
     using System.Timers;
 
-    using Planet.Configs;
     using Planet.Controller;
     using Planet.Controller.Audio;
     using Planet.Controller.Entity;
     using Planet.Controller.Environment;
-    using Planet.Controller.Thread;
     using Planet.Enums;
     using Planet.Enums.Thread;
     using Planet.Model.Atlas;

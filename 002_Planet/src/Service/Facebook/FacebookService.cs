@@ -2,7 +2,6 @@ namespace Planet.Service.Facebook
 {
     using System;
     using System.Collections.Generic;
-    using Cloud;
     using UnityEngine;
 
     using global::Facebook;

@@ -55,7 +55,7 @@ namespace Planet.Service.Map
             Vector3i posGlobal = Chunk.ToWorldPosition(chunkPos, new Vector3i((int)blockInfo.x, (int)blockInfo.y, (int)blockInfo.z));
 
             BlockData blockDataSource = _map.GetBlockData(posGlobal.X, posGlobal.Y, posGlobal.Z);
-            Block.Block sourceBlock = _map.GetBlock(blockDataSource.Id);
+            Block sourceBlock = _map.GetBlock(blockDataSource.Id);
             if (blockInfo.blockType != (int)BlockIds.Air)
             {
                 if ((blockInfo.blockType == (int)BlockIds.Door || blockInfo.blockType == (int)BlockIds.TrapDoor))
@@ -327,7 +327,7 @@ namespace Planet.Service.Map
             for (int direction = 0, dirAmount = Vector3i.Directions.Length; direction < dirAmount; direction++)
             {
                 Vector3i tempPos = position + Vector3i.Directions[direction];
-                Block.Block block = _map.GetBlock(tempPos.X, tempPos.Y, tempPos.Z);
+                Block block = _map.GetBlock(tempPos.X, tempPos.Y, tempPos.Z);
                 if (block != null)
                     block.OnNeighborBlockChange(this, _map, position, Vector3i.Directions[direction]);
             }

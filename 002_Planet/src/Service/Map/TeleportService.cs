@@ -99,7 +99,7 @@ namespace Planet.Service.Map
             // TeleportFailed at once with no server call and no spinner.
             if (checkMapBounds && !MapRect.Contains(new Vector3(chunkPos.X, -chunkPos.Z)))
             {
-                this.OnTeleportFailed(ActionError.NOWHERE_TO_TELEPORT);
+                this.OnTeleportFailed(ActionError.INVALID_TELEPORT_POSITION);
             }
             else
             {

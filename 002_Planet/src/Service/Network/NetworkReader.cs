@@ -4,7 +4,6 @@ using Planet.Controller;
 using Planet.Model.Network.Protobuf;
 using Planet.Model.Network.Protobuf.Event;
 using Planet.Enums.Thread;
-using Planet.Model.Network.Protobuf.Context;
 using Planet.Tools;
 using IO = System.IO;
 

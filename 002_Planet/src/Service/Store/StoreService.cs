@@ -8,7 +8,6 @@ using global::Planet.Enums;
 using global::Planet.Enums.Store;
 using global::Planet.Model.Options;
 using global::Planet.Model.Store;
-using global::Planet.Service.Inventory;
 using global::Planet.Service.Localization;
 using global::Planet.Service.ModalWindowsService;
 using global::Planet.Service.Network;
@@ -159,7 +158,7 @@ namespace Planet.Service.Store
 
                 switch (cExchange.type)
                 {
-                    case ExchangeType.RemoveAds:
+                    case ExchangeType.REMOVE_ADS:
                         String key = LangResources.Store.RemoveAds;
 
                         Boolean purchased = _account.ExchangedItems.Any(p => p.exchange_id == cExchange.id);
@@ -173,7 +172,7 @@ namespace Planet.Service.Store
                         break;
                     // A pack counts as owned if it was bought directly or if every child skin was
                     // bought. A pack with no children counts as owned.
-                    case ExchangeType.LevelSkinPack:
+                    case ExchangeType.SKIN_PACK:
                         key = LangResources.Get(cExchange.key, "Skins");
                         purchased = _account.ExchangedItems.Any(p => p.exchange_id == cExchange.id);
                         if (!purchased)
@@ -198,7 +197,7 @@ namespace Planet.Service.Store
                         clientExchange = new ExchangeStoreItem(cExchange, key, purchased);
                         break;
                     // A skin counts as owned if it was bought alone or its parent pack was bought.
-                    case ExchangeType.LevelSkin:
+                    case ExchangeType.SKIN:
                         key = LangResources.Get(cExchange.key, "Skins");
 
                         purchased =
@@ -207,7 +206,7 @@ namespace Planet.Service.Store
                         clientExchange = new ExchangeStoreItem(cExchange, key, purchased);
 
                         break;
-                    case ExchangeType.InventoryScroll:
+                    case ExchangeType.TELEPORT_SCROLL:
                         key = LangResources.Items.TeleportScroll;
                         clientExchange = new QuantitativeExchangeStoreItem(cExchange, key);
                         break;

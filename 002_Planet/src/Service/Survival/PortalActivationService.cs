@@ -100,13 +100,13 @@ namespace Planet.Service.Survival
             switch (metaData)
             {
                 case (byte)0:
-                    return protocol.pDirection.DIRECTION_UP;
+                    return protocol.pDirection.NORTH;
                 case (byte)1:
-                    return protocol.pDirection.DIRECTION_DOWN;
+                    return protocol.pDirection.SOUTH;
                 case (byte)2:
-                    return protocol.pDirection.DIRECTION_LEFT;
+                    return protocol.pDirection.WEST;
                 case (byte)3:
-                    return protocol.pDirection.DIRECTION_RIGHT;
+                    return protocol.pDirection.EAST;
                 default:
                     throw new ArgumentOutOfRangeException("GetDirection: [metaData: " + metaData + " is out of range [0,3]]");
             }

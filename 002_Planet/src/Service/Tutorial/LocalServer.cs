@@ -24,7 +24,6 @@ using Planet.Tools.Map;
 using UnityEngine;
 using Thread = System.Threading.Thread;
 using IChunk = Planet.Model.Map.IChunk;
-using Planet.Service.Net_connection;
 using protocol;
 using Random = System.Random;
 using Uniject.Interface;
@@ -237,7 +236,7 @@ namespace Planet.Service.Tutorial
         {
             switch (protoAction.ProtoActionType)
             {
-                case pMessage.Type.PlayerMoveAction:
+                case pMessage.Type.PLAYER_MOVE_ACTION:
                     var playerMoveAction = protoAction.Msg.player_move_action;
                     var chunkPosition = new Vector2i(playerMoveAction.player_position.chunk_position.x, playerMoveAction.player_position.chunk_position.z);
                     // Moving into a spawn chunk is refused by sending the player back to the last
@@ -245,7 +244,7 @@ namespace Planet.Service.Tutorial
                     // been accepted.
                     if (_map.GetChunk(chunkPosition).IsSpawnChunk)
                     {
-                        _processEventService.ProcessPlayerMoveFailedEvent(ActionError.CanNotMoveOnTutorialChunk, _prevPos);
+                        _processEventService.ProcessPlayerMoveFailedEvent(ActionError.SPAWN_ZONE_RESTRICTION, _prevPos);
                     }
                     else
                     {
@@ -254,7 +253,7 @@ namespace Planet.Service.Tutorial
                         _prevPos = playerMoveAction.player_position;
                     }
                     break;
-                case pMessage.Type.PutBlockAction:
+                case pMessage.Type.PUT_BLOCK_ACTION:
                     var putBlockAction = protoAction.Msg.put_block_action;
                     // A block type of 0 means the block is being removed; any other type is a
                     // placement from the active hand slot.
@@ -286,7 +285,7 @@ namespace Planet.Service.Tutorial
                         // offset on each axis moves the block's corner to its center, for example
                         // block (4, 50, 7) drops at (4.5, 50.5, 7.5).
                         _processEventService.ProcessMapEntityAddedEvent(_mapEntityId++, blockPos + new Vector3(0.5f, 0.5f, 0.5f),
-                            new pItemEntity { item_stack = new pItemStack { item_type = blockId, metadata = 0, size = 1 } }, pMapEntityType.Block);
+                            new pItemEntity { item_stack = new pItemStack { item_type = blockId, metadata = 0, size = 1 } }, pMapEntityType.ITEM_ENTITY);
                     }
                     else
                     {
@@ -312,10 +311,10 @@ namespace Planet.Service.Tutorial
                             }, true);
                     }
                     break;
-                case pMessage.Type.StateRequestAction:
+                case pMessage.Type.SUBSCRIBE_CHUNKS_ACTION:
                     break;
-                case pMessage.Type.JoinMapAction:
-                    // The current radius is saved before it is forced to 3, so LeaveMapSucceeded
+                case pMessage.Type.JOIN_MAP_ACTION:
+                    // The current radius is saved before it is forced to 3, so LEAVE_MAP_ACTION
                     // can restore it.
                     _initialLoadRadius = _optionsService.Options.ChunkletLookRadius;
                     _optionsService.SetChunkletLookRadius(3);
@@ -332,9 +331,9 @@ namespace Planet.Service.Tutorial
                     // when chunk data arrives.
                     LoadChunks();
                     break;
-                case pMessage.Type.LeaveMapAction:
+                case pMessage.Type.UNSUBSCRIBE_CHUNKS_ACTION:
                     break;
-                case pMessage.Type.LeaveMapSucceeded:
+                case pMessage.Type.LEAVE_MAP_ACTION:
                     // Only the options radius is restored here; the map controller keeps radius 3
                     // until something else sets it.
                     _optionsService.SetChunkletLookRadius(_initialLoadRadius);
@@ -348,17 +347,17 @@ namespace Planet.Service.Tutorial
                     }, Enums.Thread.Priority.MainThread, Enums.Thread.TaskType.Default, false);
 
                     break;
-                case pMessage.Type.HandAction:
+                case pMessage.Type.HAND_ACTION:
                     #region Hand action handling
 
                     var handAction = protoAction.Msg.hand_action;
                     switch (handAction.gesture)
                     {
-                        case HandGesture.Start:
+                        case HandGesture.STARTED_DIGGING:
                             break;
-                        case HandGesture.Stop:
+                        case HandGesture.FINISHED_DIGGING:
                             break;
-                        case HandGesture.UpdateActiveSlot:
+                        case HandGesture.CHANGE_ITEM:
                             // The selected slot is stored so later block placement knows which
                             // stack to decrement.
                             _currentInventorySlot = handAction.item;
@@ -367,21 +366,21 @@ namespace Planet.Service.Tutorial
 
                     #endregion
                     break;
-                case pMessage.Type.PingEvent:
+                case pMessage.Type.PING_ACTION:
                     _processEventService.ProcessPingEvent();
                     break;
-                case pMessage.Type.AnimationAction:
+                case pMessage.Type.USE_BLOCK_ACTION:
                     break;
-                case pMessage.Type.ChatAction:
+                case pMessage.Type.CHAT_ACTION:
                     var chatAction = protoAction.Msg.chat_action;
 
                     // Chat is echoed back as a message from the local player, the only participant
                     // in the tutorial.
                     _processEventService.ProcessProtoChatEvent(_account.PlayerId, chatAction.message);
                     break;
-                case pMessage.Type.PentityMetadata:
+                case pMessage.Type.PLAYER_ACTIVATED_ACTION:
                     break;
-                case pMessage.Type.OpenBlockEntityAction:
+                case pMessage.Type.OPEN_BLOCK_ENTITY_ACTION:
                     #region Block entity performing
 
                     var openBlockEntityAction = protoAction.Msg.open_block_entity_action;
@@ -424,10 +423,10 @@ namespace Planet.Service.Tutorial
                     {
                         block_index = openBlockEntityAction.block_index,
                         type = blockDataSlot.Id == (byte)BlockId.Workbench
-                            ? pBlockEntityType.Workbench
+                            ? pBlockEntityType.WORKBENCH
                             : (blockDataSlot.Id == (byte)BlockId.Chest
-                                ? pBlockEntityType.Container
-                                : pBlockEntityType.Furnace),
+                                ? pBlockEntityType.CHEST
+                                : pBlockEntityType.FURNACE),
                         chunk_position = openBlockEntityAction.chunk_position,
                         inventory = inv
                     };
@@ -444,11 +443,11 @@ namespace Planet.Service.Tutorial
 
                     #endregion
                     break;
-                case pMessage.Type.CloseBlockEntityActionV2:
+                case pMessage.Type.CLOSE_BLOCK_ENTITY_ACTION:
                     _processEventService.ProcessEntityClosedEvent();
                     _activeTileEntity = null;
                     break;
-                case pMessage.Type.MoveInventoryItemAction:
+                case pMessage.Type.MOVE_INVENTORY_ITEM_ACTION:
                     var moveInventoryItem = protoAction.Msg.move_inventory_item_action;
 
                     // Chest moves run in two steps, source slot first and target slot second. Each
@@ -665,7 +664,7 @@ namespace Planet.Service.Tutorial
                             {
                                 block_index = TDLBlockParser.PackPos(_activeTileEntity.BlockPosition),
                                 chunk_position = new pChunkPosition { x = _activeTileEntity.ChunkPosition.X, z = _activeTileEntity.ChunkPosition.Z },
-                                type = pBlockEntityType.Furnace,
+                                type = pBlockEntityType.FURNACE,
                                 furnace = new pFurnace
                                 {
                                     fuel_burning_process = new pProcess
@@ -759,7 +758,7 @@ namespace Planet.Service.Tutorial
                                 {
                                     block_index = TDLBlockParser.PackPos(_activeTileEntity.BlockPosition),
                                     chunk_position = new pChunkPosition { x = _activeTileEntity.ChunkPosition.X, z = _activeTileEntity.ChunkPosition.Z },
-                                    type = pBlockEntityType.Furnace,
+                                    type = pBlockEntityType.FURNACE,
                                     furnace = new pFurnace
                                     {
                                         fuel_burning_process = new pProcess
@@ -777,7 +776,7 @@ namespace Planet.Service.Tutorial
                         }
                     }
                     break;
-                case pMessage.Type.PickItemAction:
+                case pMessage.Type.PICK_ITEM_ACTION:
                     var pickItemAction = protoAction.Msg.pick_item_action;
                     // Inventory is updated only for items still in the pool. The picked-up event
                     // is sent either way, so the client removes the entity even if it is unknown.
@@ -809,7 +808,7 @@ namespace Planet.Service.Tutorial
                     _processEventService.ProcessItemPickedUpEvent(pickItemAction.entity_id, _account.PlayerId);
 
                     break;
-                case pMessage.Type.DropItemAction:
+                case pMessage.Type.DROP_ITEM_ACTION:
                     var dropItemAction = protoAction.Msg.drop_item_action;
                     // The thrown entity appears half a unit above the player. Its metadata comes
                     // from the slot, and the whole slot is cleared below, whatever the count.
@@ -821,7 +820,7 @@ namespace Planet.Service.Tutorial
                                 metadata = _inventorySurvival[dropItemAction.slot].ItemDamage,
                                 size = dropItemAction.count
                             }
-                        }, pMapEntityType.Block, _account.PlayerId);
+                        }, pMapEntityType.ITEM_ENTITY, _account.PlayerId);
 
                     _processEventService.ProcessInventoryUpdatedEvent(new List<int>
                     {
@@ -837,7 +836,7 @@ namespace Planet.Service.Tutorial
                             }
                         }, true);
                     break;
-                case pMessage.Type.CraftItemAction:
+                case pMessage.Type.CRAFT_ITEM_ACTION:
                     var craftItemAction = protoAction.Msg.craft_item_action;
                     // Crafting only takes effect when the tutorial's current goal is to craft this
                     // recipe's result. In every other case the success event is sent with no
@@ -896,7 +895,7 @@ namespace Planet.Service.Tutorial
 
                     _processEventService.ProcessCraftingSucceededEvent();
                     break;
-                case pMessage.Type.RespawnAction:
+                case pMessage.Type.RESPAWN_ACTION:
                     // The player is reset first. The look radius is forced back to 3, and a fresh
                     // state at (0, 51, 0) with 20 health and an empty inventory is sent.
                     _playerController.Respawn();
@@ -923,17 +922,17 @@ namespace Planet.Service.Tutorial
                     // The delayed variant spaces chunk sends 10 apart instead of 1.
                     LoadChunks(true);
                     break;
-                case pMessage.Type.DeathAction:
+                case pMessage.Type.FALL_DOWN_ACTION:
                     // Death is answered with a zero-damage event followed by the player's current
                     // health.
                     _processEventService.ProcessEntityDamagedEvent(_playerController.Id, 0);
                     _processEventService.ProcessUpdatePlayerInfoEvent(new pPlayerInfo { health = _playerController.Health });
                     break;
-                case pMessage.Type.InventoryCollectiblesPickedUpAction:
+                case pMessage.Type.UPDATE_HOTBAR_ACTION:
                     break;
-                case pMessage.Type.InventoryCollectiblesPickedUpEvent:
+                case pMessage.Type.ADD_TO_INVENTORY_ACTION:
                     break;
-                case pMessage.Type.HungerUpdateAction:
+                case pMessage.Type.SUICIDE_ACTION:
                     // A hunger update is answered with a zero-damage event and health set to 0.
                     _processEventService.ProcessEntityDamagedEvent(_playerController.Id, 0);
                     _processEventService.ProcessUpdatePlayerInfoEvent(new pPlayerInfo { health = 0 });

@@ -8,7 +8,6 @@ using Planet.Model.Map.Item;
 using Planet.Model.Tutorial;
 using Planet.Service.Network;
 using Planet.Service.UserInput;
-using Planet.View.Sequels.Tutorial;
 using Uniject.Interface;
 
 namespace Planet.Service.Tutorial

@@ -1,6 +1,5 @@
 using System;
 using Assets.Scripts.Tools.NGUIExtensions;
-using MyLogger;
 using Planet.Ads;
 using UnityEngine;
 

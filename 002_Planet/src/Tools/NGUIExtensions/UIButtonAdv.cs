@@ -1,4 +1,3 @@
-using MyLogger;
 using Ninject;
 using Planet.Controller.Audio;
 using UnityEngine;

@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 using Planet.Tools.NGUIExtensions;
 using Planet.View;
-using Planet.Enums.LangResources;
+using static Planet.Enums.LangResources;
 using Planet.Enums.View;
 using Uniject;
 using Uniject.Impl;

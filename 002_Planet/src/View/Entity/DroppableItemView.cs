@@ -1,6 +1,5 @@
 using System;
 using Planet.Controller;
-using Planet.Control;
 using Planet.Enums;
 using Planet.Model.Atlas;
 using Planet.Model.Entity;
@@ -9,7 +8,6 @@ using Planet.Model.Map.Block.Builder;
 using Planet.Model.Map.Item;
 using Planet.Model.Map.Item.Data;
 using Planet.Model.Options;
-using Planet.Model.Player;
 using Planet.Tools;
 using UnityEngine;
 using Uniject;

@@ -5,17 +5,14 @@ using Planet.Controller;
 using Planet.Enums;
 using Planet.Model.Atlas;
 using Planet.Model.Entity;
-using Planet.Model.Entity.Data;
 using Planet.Model.Map;
 using Planet.Model.Map.Item;
 using Planet.Model.Map.Item.Data;
 using Planet.Model.Network.Multiplayer;
 using Planet.Model.Options;
-using Planet.Service.Http;
 using Planet.Service.Skin;
 using Planet.Tools;
 using Planet.View.Game.Toolbox.ArmorWindow.Components;
-using Planet.View.Game.Toolbox.Weapon.Components;
 using UnityEngine;
 using Uniject;
 using Uniject.Impl;
@@ -150,10 +147,10 @@ namespace Planet.View.Entity
 			_visibilityChecker.Invisible += OnVisibilityCheckerOnInvisible;
 			// Every ArmorType used by ChangeArmor must have an entry here, or the dictionary
 			// lookup there throws.
-			_armorModels.Add(ArmorType.BOOT, new[] { _lBoot, _rBoot });
-			_armorModels.Add(ArmorType.HELMET, new[] { _helmet });
-			_armorModels.Add(ArmorType.CHEST, new[] { _chestPlate, _lArm, _rArm });
-			_armorModels.Add(ArmorType.LEGGING, new[] { _lLeggings, _rLeggings });
+			_armorModels.Add(ArmorType.Boots, new[] { _lBoot, _rBoot });
+			_armorModels.Add(ArmorType.Helmet, new[] { _helmet });
+			_armorModels.Add(ArmorType.ChestPlate, new[] { _chestPlate, _lArm, _rArm });
+			_armorModels.Add(ArmorType.Leggins, new[] { _lLeggings, _rLeggings });
 			_initialRotation = Obj.Transform.Rotation;
 		}
 
@@ -360,10 +357,10 @@ namespace Planet.View.Entity
 				return;
 			// Only when some piece is worn do light changes also tint the armor models.
 			_armored = (_armor.boot != 0 || _armor.chest != 0 || _armor.helmet != 0 || _armor.legging != 0);
-			ChangeArmor((int)ArmorType.BOOT, _armor.boot, renderersEnabled);
-			ChangeArmor((int)ArmorType.CHEST, _armor.chest, renderersEnabled);
-			ChangeArmor((int)ArmorType.LEGGING, _armor.legging, renderersEnabled);
-			ChangeArmor((int)ArmorType.HELMET, _armor.helmet, renderersEnabled);
+			ChangeArmor((int)ArmorType.Boots, _armor.boot, renderersEnabled);
+			ChangeArmor((int)ArmorType.ChestPlate, _armor.chest, renderersEnabled);
+			ChangeArmor((int)ArmorType.Leggins, _armor.legging, renderersEnabled);
+			ChangeArmor((int)ArmorType.Helmet, _armor.helmet, renderersEnabled);
 			InitArmorLight();
 		}
 

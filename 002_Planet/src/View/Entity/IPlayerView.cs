@@ -1,11 +1,8 @@
 using System;
 using Planet.Enums;
-using Planet.Enums.Game;
 using Planet.Model.Map.Block.Builder;
 using Planet.Model.Map.Item;
-using Planet.Tools.Camera;
 using Planet.Tools.Map;
-using Planet.View.Entity.Location;
 using Uniject;
 using UnityEngine;
 using ITransform = Uniject.ITransform;

@@ -6,6 +6,7 @@ using Planet.Model.Map;
 using Planet.Model.Options;
 using Planet.Tools;
 using Planet.Tools.Map;
+using Uniject;
 using UnityEngine;
 using Object = UnityEngine.Object;
 

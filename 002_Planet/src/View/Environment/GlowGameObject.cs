@@ -1,6 +1,5 @@
 namespace Planet.View.Environment
 {
-    using Planet.Model.Environment.StarEffect;
     using Uniject;
     using Uniject.Impl;
     using UnityEngine;

@@ -1,6 +1,5 @@
 namespace Planet.View.Environment
 {
-    using Model.Environment.StarEffect;
     using Uniject;
     using Uniject.Impl;
     using UnityEngine;

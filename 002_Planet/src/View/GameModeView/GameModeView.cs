@@ -1,7 +1,6 @@
 using System;
 using Planet.Enums;
 using Planet.Enums.View;
-using Planet.Tools.Analytics;
 using Planet.Tools.NGUIExtensions;
 using Planet.View.UIRootInheritor;
 using Uniject;

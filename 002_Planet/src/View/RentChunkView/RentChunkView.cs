@@ -299,9 +299,9 @@ namespace Planet.View.RentChunkView
 			// Coordinates are divided by the UI root scale because the camera is positioned in
 			// local space under it. Half a chunk is added on X and Z to centre the camera on the
 			// chunk rather than its corner.
-			_cameraTransform.localPosition = new Vector3(worldPosition.X/_scale.x + Chunk.SizeX/(2*_scale.x),
+			_cameraTransform.localPosition = new Vector3(worldPosition.X/_scale.x + Chunk.SIZE_X/(2*_scale.x),
 				MinimapCameraHeight/_scale.y,
-				worldPosition.Z/_scale.z + Chunk.SizeZ/(2*_scale.z));
+				worldPosition.Z/_scale.z + Chunk.SIZE_Z/(2*_scale.z));
 		}
 	}
 }

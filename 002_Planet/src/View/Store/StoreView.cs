@@ -3,7 +3,6 @@ using Planet.Enums;
 using Planet.Enums.View.Store;
 using Planet.Tools.Extensions;
 using Planet.Tools.NGUIExtensions;
-using Planet.View.Game.RoundDescription;
 using Planet.View.UIRootInheritor;
 using UnityEngine;
 using Uniject;

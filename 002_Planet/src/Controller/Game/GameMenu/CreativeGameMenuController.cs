@@ -1,10 +1,7 @@
 using Planet.Controller.Shared.AdsTools;
 using Planet.Enums;
-using Planet.Mediator.Messages;
-using Planet.Utils;
 using Planet.View;
 using Planet.View.GameMenu;
-using Planet.View.ModalWindow.GameMenu;
 
 namespace Planet.Controller.Game.GameMenu
 {

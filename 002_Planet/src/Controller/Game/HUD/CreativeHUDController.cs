@@ -19,10 +19,8 @@ using UnityEngine;
 using Logger = Planet.Tools.Logger;
 using Object = System.Object;
 using Planet.Controller.Game.HUD.ChatMessagesWindow;
-using Planet.Controller.Game.HUD.Controls;
 using Planet.Controller.Game.HUD.Notifications;
 using Planet.Controller.Game.HUD.PositionInfo;
-using Planet.Controller.Game.HUD.PrivateChat;
 using Planet.Controller.Game.HUD.SystemMessagesWindow;
 using Planet.Controller.Game.HUD.TopButtons;
 using Planet.Controller.Game.HUD.TTL;
@@ -33,12 +31,10 @@ using Planet.Model.Inventory;
 using Planet.Model.Options;
 using Planet.Tools.Map;
 using Planet.Tools.NGUIExtensions;
-using Planet.Tools.Singletons;
 using Assets.Scripts.Tools.NGUIExtensions;
 using Planet.Service.Store;
 using Planet.View.Game.HUD;
 using Planet.View.Game.HUD.Controls;
-using Planet.View.Game.Shared.Joystick;
 using Planet.Controller.Game.DebugPanel;
 using Planet.Controller.Audio;
 using Planet.Controller.Game.HUD.MediaShare;
@@ -453,7 +449,7 @@ namespace Planet.Controller.Game.HUD
             // Unsubscribes first so a later dialog close does not reach this handler again.
             WindowsService.DialogWindowController.Closed -= ExpiredChunksDialogOnClosed;
             // Confirming opens the plot list; any other button returns to the HUD.
-            if (windowButtonType == WindowButtonType.YesOkButton)
+            if (windowButtonType == WindowButtonType.Positive)
                 ShowChunkListWindow();
             else
                 Show(needAddViewToStack: false);

@@ -29,9 +29,9 @@ namespace Planet.Controller.Game.HUD
 		void ShowRentChunkWindow(bool restoreSelectedChunks = false);
 
 		/// <summary>
-		/// rentStatus defaults to ChunkRentStatus.Free.
+		/// rentStatus defaults to ChunkRentStatus.AvailableForRent.
 		/// </summary>
-		void UpdateTTLInfo(string ttl, ChunkRentStatus rentStatus = ChunkRentStatus.Free);
+		void UpdateTTLInfo(string ttl, ChunkRentStatus rentStatus = ChunkRentStatus.AvailableForRent);
 
 		void RefreshChunkRentability(Vector2i chunkPosition);
 

@@ -61,7 +61,7 @@ namespace Planet.Controller.Game.HUD
 			Vector2i chunkPosition,
 			Vector3i localPosition,
 			Vector3i worldPosition,
-			ChunkRentStatus chunkRentStatus = ChunkRentStatus.Free);
+			ChunkRentStatus chunkRentStatus = ChunkRentStatus.AvailableForRent);
 		void UserInputServiceOnEscapePressed();
 		void EnableRecordingVideo();
 		void ProcessEscapePressed(bool value);

@@ -190,9 +190,9 @@ namespace Planet.Controller.Game.HUD
             // Detaching first keeps the handler one-shot, so repeated purchases do not stack up
             // subscriptions.
             StoreController.Closed -= BuyTeleportScrollsStoreControllerOnClosed;
-            if (storeControllerActionType != StoreControllerActionType.ShowMap)
+            if (storeControllerActionType != StoreControllerActionType.Close)
             {
-                // Any close action other than ShowMap is only logged; the scroll check below still
+                // Any close action other than Close is only logged; the scroll check below still
                 // runs.
                 Logger.LogWarning(string.Format("Such StoreControllerActionType {0}", storeControllerActionType));
             }

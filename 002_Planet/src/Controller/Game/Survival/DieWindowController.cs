@@ -2,7 +2,7 @@
 
 using Planet.Controller.Shared.AdsTools;
 using Planet.Controller.Shared.Windows.DialogWindow;
-using Planet.Enums.LangResources;
+using static Planet.Enums.LangResources;
 using Planet.View;
 using Planet.View.Game.Survival;
 

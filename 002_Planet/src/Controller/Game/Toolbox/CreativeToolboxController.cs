@@ -1,13 +1,10 @@
 using Planet.Controller.Game.Toolbox.Hotbar;
 using Planet.Controller.Game.Toolbox.InventoryWindow;
-using Planet.Controller.Game.Toolbox.PaletteWindow;
 using Planet.Enums;
-using Planet.Model.Game;
 using Planet.Model.Inventory;
 using Planet.Model.Map.Item;
 using Planet.Model.Options;
 using Planet.View.Game.HUD.Controls;
-using Planet.Utils;
 using Planet.View.Game.Toolbox;
 using UnityEngine;
 using Uniject;

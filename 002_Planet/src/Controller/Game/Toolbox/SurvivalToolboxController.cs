@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Uniject.Interface;
 using Planet.Enums;
 using Planet.Enums.View;
-using Planet.Controller.Game.HUD.Controls;
 using Planet.Controller.Game.Toolbox.ArmorWindow;
 using Planet.Controller.Game.Toolbox.ChestWindow;
 using Planet.Controller.Game.Toolbox.CraftWindow;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Uniject.Interface;
 using Planet.Enums.View;
-using Planet.Controller.Game.HUD.Controls;
 using Planet.Controller.Game.Toolbox.ArmorWindow;
 using Planet.Controller.Game.Toolbox.ChestWindow;
 using Planet.Controller.Game.Toolbox.CraftWindow;

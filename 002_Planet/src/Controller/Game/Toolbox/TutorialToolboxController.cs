@@ -1,7 +1,6 @@
 using System;
 using Uniject;
 using Planet.Enums.View;
-using Planet.Controller.Game.HUD.Controls;
 using Planet.Controller.Game.Toolbox.ArmorWindow;
 using Planet.Controller.Game.Toolbox.ChestWindow;
 using Planet.Controller.Game.Toolbox.CraftWindow;
@@ -10,8 +9,6 @@ using Planet.Controller.Game.Toolbox.Hotbar;
 using Planet.Controller.Game.Toolbox.InventoryWindow;
 using Planet.Controller.Game.Toolbox.InventoryWindow.TutorialInventoryWindow;
 using Planet.Controller.Game.Toolbox.SurvivalInventoryWindow.SurvivalInventoryWindow;
-using Planet.Controller.State;
-using Planet.Data.ScriptableObjects.Tutorial;
 using Planet.Tools;
 using Planet.View.Game.HUD.Controls;
 using Planet.View.Game.Toolbox;

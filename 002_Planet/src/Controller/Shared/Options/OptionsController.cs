@@ -128,7 +128,7 @@ namespace Planet.Controller.Shared.Options
             // the list twice.
             StoreController.Closed -= StoreControllerOnClosed;
             // Any action other than a plain close is only logged; the skin list still reopens.
-            if (storeControllerActionType != StoreControllerActionType.Closed)
+            if (storeControllerActionType != StoreControllerActionType.Close)
                 Logger.LogWarning("Such StoreControllerActionType " + storeControllerActionType);
             if (_skinListWasShown)
             {
@@ -142,7 +142,7 @@ namespace Planet.Controller.Shared.Options
         {
             // Cancel ends the flow and unsubscribes; OK keeps the handler so a retry after an
             // error reuses it.
-            if (windowButtonType != WindowButtonType.Ok)
+            if (windowButtonType != WindowButtonType.Positive)
             {
                 _windowsService.InputWindowController.Closed -= InputWindowControllerOnClosed;
                 return;
@@ -178,13 +178,13 @@ namespace Planet.Controller.Shared.Options
             _windowsService.MessageWindowController.Closed += ChangeNameErrorWindowOnClosed;
             switch (actionError)
             {
-                case ActionError.InvalidNickname:
+                case ActionError.INVALID_NICKNAME:
                     _windowsService.MessageWindowController.ShowInvalidNicknameErrorMessage();
                     break;
-                case ActionError.ChangeUserNicknameContainsBadWord:
+                case ActionError.BAD_WORD:
                     _windowsService.MessageWindowController.ShowBadWordErrorMessage();
                     break;
-                case ActionError.ChangeUserNicknameNicknameIsInUse:
+                case ActionError.NICKNAME_ALREADY_IN_USE:
                     _windowsService.MessageWindowController.ShowNicknameAlreadyInUseErrorMessage();
                     break;
                 // Unknown errors show a generic message and are logged for diagnosis.

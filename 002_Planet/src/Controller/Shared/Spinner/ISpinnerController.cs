@@ -20,6 +20,6 @@ namespace Planet.Controller.Shared.Spinner
         /// </summary>
         /// <param name="waitingType">waiting type interruptable by the user</param>
         /// <param name="waitingSeconds">Amount of seconds before the user can interrupt the waiting</param>
-        void Show(WaitingType waitingType = WaitingType.Spinner, long waitingSeconds = 3);
+        void Show(WaitingType waitingType = WaitingType.None, long waitingSeconds = 3);
     }
 }

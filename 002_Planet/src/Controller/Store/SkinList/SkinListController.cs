@@ -279,7 +279,7 @@ namespace Planet.Controller.Store.SkinList
 			_spinnerController.Close();
 			// Only a coin shortage offers the route to more coins. Every other error gets the
 			// generic message.
-			if (actionError == ActionError.NotEnoughCoins)
+			if (actionError == ActionError.INSUFFICIENT_FUNDS)
 			{
 				ShowInsufficientFundsDialog(exchangeStoreItem);
 			}
@@ -366,7 +366,7 @@ namespace Planet.Controller.Store.SkinList
 
 		private void GoBack()
 		{
-			_connectionService.ProcessSpinnerInterrupt(reprocess: true);
+			_connectionService.ProcessSpinnerInterrupt(process: true);
 			// Unsubscribe here because UpdateSkin subscribes on every save attempt. Without this,
 			// a later close would run the handlers again.
 			_optionsService.ChangeSkinSucceeded -= OptionsServiceOnChangeSkinSucceeded;

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using Planet.Enums.LangResources;
+using static Planet.Enums.LangResources;
 using Planet.View.UIRootInheritor;
 using Planet.View.Factory;
 using Planet.View.Game.HotbarView;

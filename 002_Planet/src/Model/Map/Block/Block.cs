@@ -571,7 +571,7 @@ namespace Planet.Model.Map.Block {
             return GetSize(metaData);
         }
 
-        public virtual void OnEntityCollidedWithBlock(global::Map map, int x, int y, int z, IEntity entity)
+        public virtual void OnEntityCollidedWithBlock(Map map, int x, int y, int z, IEntity entity)
         {
             
         }

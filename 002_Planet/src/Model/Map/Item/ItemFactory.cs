@@ -32,7 +32,7 @@ namespace Planet.Model.Map.Item
 
 		public ItemSword CreateWoodSword ()
 		{
-			return new ItemSword (268, Planet.Tools.ToolMaterial.Wood)
+			return new ItemSword (268, ToolMaterial.Wood)
 				.SetKeyName (LangResources.Items.WoodSword)
 				.SetDontAddToPalette (true)
 				.SetTextureName ("wood_sword")
@@ -41,7 +41,7 @@ namespace Planet.Model.Map.Item
 
 		public ItemShovel CreateWoodShovel ()
 		{
-			return new ItemShovel (269, Planet.Tools.ToolMaterial.Wood)
+			return new ItemShovel (269, ToolMaterial.Wood)
 				.SetKeyName (LangResources.Items.WoodShovel)
 				.SetDontAddToPalette (true)
 				.SetTextureName ("wood_shovel")
@@ -50,7 +50,7 @@ namespace Planet.Model.Map.Item
 
 		public ItemPickaxe CreateWoodPickAxe ()
 		{
-			return new ItemPickaxe (270, Planet.Tools.ToolMaterial.Wood)
+			return new ItemPickaxe (270, ToolMaterial.Wood)
 				.SetKeyName (LangResources.Items.WoodPickAxe)
 				.SetDontAddToPalette (true)
 				.SetTextureName ("wood_pickaxe")
@@ -59,7 +59,7 @@ namespace Planet.Model.Map.Item
 
 		public ItemAxe CreateWoodAxe ()
 		{
-			return new ItemAxe (271, Planet.Tools.ToolMaterial.Wood)
+			return new ItemAxe (271, ToolMaterial.Wood)
 				.SetKeyName (LangResources.Items.WoodAxe)
 				.SetDontAddToPalette (true)
 				.SetTextureName ("wood_axe")
@@ -68,7 +68,7 @@ namespace Planet.Model.Map.Item
 
 		public ItemHoe CreateWoodHoe ()
 		{
-			return new ItemHoe (290, Planet.Tools.ToolMaterial.Wood)
+			return new ItemHoe (290, ToolMaterial.Wood)
 				.SetKeyName (LangResources.Items.WoodHoe)
 				.SetDontAddToPalette (true)
 				.SetTextureName ("wood_hoe")
@@ -77,7 +77,7 @@ namespace Planet.Model.Map.Item
 
 		public  ItemSword CreateStoneSword ()
 		{
-			return new ItemSword (272, Planet.Tools.ToolMaterial.Stone)
+			return new ItemSword (272, ToolMaterial.Stone)
 				.SetKeyName (LangResources.Items.StoneSword)
 				.SetDontAddToPalette (true)
 				.SetTextureName ("stone_sword")
@@ -86,7 +86,7 @@ namespace Planet.Model.Map.Item
 
 		public ItemShovel CreateStoneShovel ()
 		{
-			return new ItemShovel (273,  Planet.Tools.ToolMaterial.Stone)
+			return new ItemShovel (273,  ToolMaterial.Stone)
 				.SetKeyName (LangResources.Items.StoneShovel)
 				.SetDontAddToPalette (true)
 				.SetTextureName ("stone_shovel")
@@ -95,7 +95,7 @@ namespace Planet.Model.Map.Item
 
 		public  ItemPickaxe CreateStonePickAxe ()
 		{
-			return new ItemPickaxe (274,  Planet.Tools.ToolMaterial.Stone)
+			return new ItemPickaxe (274,  ToolMaterial.Stone)
 				.SetKeyName (LangResources.Items.StonePickAxe)
 				.SetDontAddToPalette (true)
 				.SetTextureName ("stone_pickaxe")
@@ -104,7 +104,7 @@ namespace Planet.Model.Map.Item
 
 		public  ItemAxe CreateStoneAxe ()
 		{
-			return new ItemAxe (275, Planet.Tools.ToolMaterial.Stone)
+			return new ItemAxe (275, ToolMaterial.Stone)
 				.SetKeyName (LangResources.Items.StoneAxe)
 				.SetDontAddToPalette (true)
 				.SetTextureName ("stone_axe")
@@ -113,7 +113,7 @@ namespace Planet.Model.Map.Item
 
 		public  ItemHoe CreateStoneHoe ()
 		{
-			return new ItemHoe (291, Planet.Tools.ToolMaterial.Stone)
+			return new ItemHoe (291, ToolMaterial.Stone)
 				.SetKeyName (LangResources.Items.StoneHoe)
 				.SetDontAddToPalette (true)
 				.SetTextureName ("stone_hoe")
@@ -122,7 +122,7 @@ namespace Planet.Model.Map.Item
 
 		public ItemSword CreateIronSword ()
 		{
-			return new ItemSword (267, Planet.Tools.ToolMaterial.Iron)
+			return new ItemSword (267, ToolMaterial.Iron)
 				.SetKeyName (LangResources.Items.IronSword)
 				.SetDontAddToPalette (true)
 				.SetTextureName ("iron_sword")
@@ -131,7 +131,7 @@ namespace Planet.Model.Map.Item
 
 		public ItemShovel CreateIronShovel ()
 		{
-			return new ItemShovel (256, Planet.Tools.ToolMaterial.Iron)
+			return new ItemShovel (256, ToolMaterial.Iron)
 				.SetKeyName (LangResources.Items.IronShovel)
 				.SetDontAddToPalette (true)
 				.SetTextureName ("iron_shovel")
@@ -140,7 +140,7 @@ namespace Planet.Model.Map.Item
 
 		public ItemPickaxe CreateIronPickAxe ()
 		{
-			return new ItemPickaxe (257, Planet.Tools.ToolMaterial.Iron)
+			return new ItemPickaxe (257, ToolMaterial.Iron)
 				.SetKeyName (LangResources.Items.IronPickAxe)
 				.SetDontAddToPalette (true)
 				.SetTextureName ("iron_pickaxe")
@@ -149,7 +149,7 @@ namespace Planet.Model.Map.Item
 
 		public ItemAxe CreateIronAxe()
 		{
-			return new ItemAxe(258, Planet.Tools.ToolMaterial.Iron)
+			return new ItemAxe(258, ToolMaterial.Iron)
 				.SetKeyName (LangResources.Items.IronAxe)
 				.SetDontAddToPalette (true)
 				.SetTextureName ("iron_axe")
@@ -158,7 +158,7 @@ namespace Planet.Model.Map.Item
 
 		public ItemHoe CreateIronHoe ()
 		{
-			return new ItemHoe (292, Planet.Tools.ToolMaterial.Iron)
+			return new ItemHoe (292, ToolMaterial.Iron)
 				.SetKeyName (LangResources.Items.IronHoe)
 				.SetDontAddToPalette (true)
 				.SetTextureName ("iron_hoe")
@@ -167,7 +167,7 @@ namespace Planet.Model.Map.Item
 
 		public ItemSword CreateGoldSword ()
 		{
-			return new ItemSword(283, Planet.Tools.ToolMaterial.Gold)
+			return new ItemSword(283, ToolMaterial.Gold)
 				.SetKeyName (LangResources.Items.GoldSword)
 				.SetDontAddToPalette (true)
 				.SetTextureName ("gold_sword")
@@ -176,7 +176,7 @@ namespace Planet.Model.Map.Item
 
 		public ItemShovel CreateGoldShovel ()
 		{
-			return new ItemShovel(284,  Planet.Tools.ToolMaterial.Gold)
+			return new ItemShovel(284,  ToolMaterial.Gold)
 				.SetKeyName (LangResources.Items.GoldShovel)
 				.SetDontAddToPalette (true)
 				.SetTextureName ("gold_shovel")
@@ -185,7 +185,7 @@ namespace Planet.Model.Map.Item
 
 		public ItemPickaxe CreateGoldPickAxe ()
 		{
-			return new ItemPickaxe(285, Planet.Tools.ToolMaterial.Gold)
+			return new ItemPickaxe(285, ToolMaterial.Gold)
 				.SetKeyName (LangResources.Items.GoldPickAxe)
 				.SetDontAddToPalette (true)
 				.SetTextureName ("gold_pickaxe")
@@ -194,7 +194,7 @@ namespace Planet.Model.Map.Item
 
 		public ItemAxe CreateGoldAxe ()
 		{
-			return new ItemAxe(286, Planet.Tools.ToolMaterial.Gold)
+			return new ItemAxe(286, ToolMaterial.Gold)
 				.SetKeyName (LangResources.Items.GoldAxe)
 				.SetDontAddToPalette (true)
 				.SetTextureName ("gold_axe")
@@ -203,7 +203,7 @@ namespace Planet.Model.Map.Item
 
 		public ItemHoe CreateGoldHoe ()
 		{
-			return new ItemHoe (294, Planet.Tools.ToolMaterial.Gold)
+			return new ItemHoe (294, ToolMaterial.Gold)
 				.SetKeyName (LangResources.Items.GoldHoe)
 				.SetDontAddToPalette (true)
 				.SetTextureName ("gold_hoe")
@@ -215,7 +215,7 @@ namespace Planet.Model.Map.Item
 			// The Diamond tools pass ToolMaterial.Emerald while their names, key names and
 			// textures say diamond. Any change to which material a diamond tool uses has to happen
 			// here, not through the name.
-			return new ItemSword(276, Planet.Tools.ToolMaterial.Emerald)
+			return new ItemSword(276, ToolMaterial.Emerald)
 				.SetKeyName (LangResources.Items.DiamondSword)
 				.SetDontAddToPalette (true)
 				.SetTextureName ("diamond_sword")
@@ -224,7 +224,7 @@ namespace Planet.Model.Map.Item
 
 		public ItemShovel CreateDiamondShovel ()
 		{
-			return new ItemShovel(277, Planet.Tools.ToolMaterial.Emerald)
+			return new ItemShovel(277, ToolMaterial.Emerald)
 				.SetKeyName (LangResources.Items.DiamondShovel)
 				.SetDontAddToPalette (true)
 				.SetTextureName ("diamond_shovel")
@@ -233,7 +233,7 @@ namespace Planet.Model.Map.Item
 
 		public ItemPickaxe CreateDiamondPickAxe ()
 		{
-			return new ItemPickaxe(278, Planet.Tools.ToolMaterial.Emerald)
+			return new ItemPickaxe(278, ToolMaterial.Emerald)
 				.SetKeyName (LangResources.Items.DiamondPickAxe)
 				.SetDontAddToPalette (true)
 				.SetTextureName ("diamond_pickaxe")
@@ -242,7 +242,7 @@ namespace Planet.Model.Map.Item
 
 		public ItemAxe CreateDiamondAxe ()
 		{
-			return new ItemAxe(279, Planet.Tools.ToolMaterial.Emerald)
+			return new ItemAxe(279, ToolMaterial.Emerald)
 				.SetKeyName (LangResources.Items.DiamondAxe)
 				.SetDontAddToPalette (true)
 				.SetTextureName ("diamond_axe")
@@ -251,7 +251,7 @@ namespace Planet.Model.Map.Item
 
 		public ItemHoe CreateDiamondHoe ()
 		{
-			return new ItemHoe(293, Planet.Tools.ToolMaterial.Emerald)
+			return new ItemHoe(293, ToolMaterial.Emerald)
 				.SetKeyName (LangResources.Items.DiamondHoe)
 				.SetDontAddToPalette (true)
 				.SetTextureName ("diamond_hoe")

@@ -11,9 +11,7 @@ namespace Planet.View.Factory.CraftListItemFactory
     using Uniject;
     using Uniject.Interface;
     using Game.Toolbox.CraftWindow.Components.CraftListItem;
-    using ToolButton;
     using Planet.View.Shared.ToolButton;
-    using Planet.Tools.Craft;
     using UnityEngine;
 
     /// <summary>

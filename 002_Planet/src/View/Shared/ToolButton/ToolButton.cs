@@ -323,7 +323,7 @@ namespace Planet.View.Shared.ToolButton
                     // height.
                     _progressSprite.height = (int)(_initialProgressSpriteHeight * (pressTimeout / LongPressTimeout));
                 }
-            }, true, Thread.TaskType.Default);
+            }, true, Enums.Thread.TaskType.Default);
         }
 
         protected virtual void OnLongPress()

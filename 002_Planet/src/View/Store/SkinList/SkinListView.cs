@@ -38,7 +38,7 @@ namespace Planet.View.Store.SkinList
         private UILabel _coinsLabel;
 
         [Specify("Header/DropDown", CreateIfMissing = true)]
-        private SkinListDropDown _dropDown;
+        private SkinListDropDown.SkinListDropDown _dropDown;
 
         [Specify("Header/Label")]
         private UILabel _label;

@@ -1,5 +1,6 @@
 using System;
 using Planet.Model.Store;
+using Planet.Tools.Pool;
 using Planet.View.Game.Shared;
 using Uniject.Interface;
 
@@ -8,7 +9,7 @@ namespace Planet.View.Store.StoreItem
     /// <summary>
     /// One store entry; purchasedAmount and count default to -1.
     /// </summary>
-    public interface IStoreItemView : IRuntimeInstantiatedItem
+    public interface IStoreItemView : IRuntimeInstantiatedItem, IPoolable
     {
         event Action<IStoreItem> Clicked;
 

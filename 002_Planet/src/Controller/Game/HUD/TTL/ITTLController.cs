@@ -19,8 +19,8 @@ namespace Planet.Controller.Game.HUD.TTL
 		void UpdateHudColors(Color color);
 		void UpdateMyChunksDropDown(RentedChunksHighlightStatus rentedChunksHighlightStatus);
 		/// <summary>
-		/// Same signature and Free default as ICreativeHUDController.UpdateTTLInfo.
+		/// Same signature and AvailableForRent default as ICreativeHUDController.UpdateTTLInfo.
 		/// </summary>
-		void UpdateTTLInfo(string ttl, ChunkRentStatus rentStatus = ChunkRentStatus.Free);
+		void UpdateTTLInfo(string ttl, ChunkRentStatus rentStatus = ChunkRentStatus.AvailableForRent);
 	}
 }

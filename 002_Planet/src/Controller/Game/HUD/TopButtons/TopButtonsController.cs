@@ -2,7 +2,7 @@
 
 using System;
 using System.Collections.Generic;
-using Planet.Enums.LangResources;
+using static Planet.Enums.LangResources;
 using Planet.Enums.View;
 using Planet.Tools;
 using Planet.Tools.Extensions;

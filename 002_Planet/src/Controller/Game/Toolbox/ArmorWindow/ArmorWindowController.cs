@@ -4,7 +4,6 @@ using Planet.Controller.Entity;
 using Planet.Controller.Game.Toolbox.CraftWindow;
 using Planet.Controller.Inventory;
 using Planet.Enums;
-using Planet.Model.Http;
 using Planet.Model.Inventory;
 using Planet.Model.Map.Item;
 using Planet.Model.Map.Item.Data;

@@ -7,7 +7,6 @@ using Planet.Controller.Shared.AdsTools;
 using Planet.Enums;
 using Planet.Model.Inventory;
 using Planet.Model.Map.Item;
-using Planet.Utils;
 using Uniject;
 using Planet.Model.Entity.TileEntity;
 using Planet.View;

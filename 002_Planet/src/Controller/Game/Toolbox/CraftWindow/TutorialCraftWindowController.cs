@@ -5,7 +5,6 @@ using Planet.Enums;
 using Planet.Enums.Thread;
 using Planet.Model.Craft;
 using Planet.View.Factory;
-using Planet.Utils;
 using Uniject;
 using Uniject.Interface;
 using Planet.View;

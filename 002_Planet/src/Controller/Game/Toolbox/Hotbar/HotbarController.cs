@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Planet.Model.Inventory;
 using Planet.View.Game.HotbarView;
-using Planet.Utils;
 using UnityEngine;
 using Uniject;
 using Uniject.Impl;

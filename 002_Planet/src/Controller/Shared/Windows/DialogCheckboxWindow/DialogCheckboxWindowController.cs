@@ -3,7 +3,7 @@ namespace Planet.Controller.Shared.Windows.DialogCheckboxWindow
    using System;
    using Planet.Controller.Shared.AdsTools;
    using Planet.Controller.Shared.Windows.DialogWindow;
-   using Planet.Enums.LangResources;
+   using static Planet.Enums.LangResources;
    using Planet.Enums.View;
    using Planet.View;
    using Planet.View.Shared.Windows.DialogCheckboxWindow;

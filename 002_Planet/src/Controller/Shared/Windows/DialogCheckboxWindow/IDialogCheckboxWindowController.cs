@@ -3,7 +3,6 @@ namespace Planet.Controller.Shared.Windows.DialogCheckboxWindow
     using System;
     using Planet.Controller.Shared.Windows.DialogWindow;
     using Planet.Enums.View;
-    using Planet.View.Shared.UI.BaseViews;
 
     /// <summary>
     /// Dialog with a checkbox; Closed reports the checkbox state as a bool.

@@ -2,7 +2,7 @@ namespace Planet.Controller.Shared.Windows.DialogWindow
 {
    using System;
    using Planet.Controller.Shared.AdsTools;
-   using Planet.Enums.LangResources;
+   using static Planet.Enums.LangResources;
    using Planet.Enums.View;
    using Planet.Tools;
    using Planet.Tools.Map;
@@ -248,12 +248,12 @@ namespace Planet.Controller.Shared.Windows.DialogWindow
       }
 
       /// <summary>
-      /// Only the Close button closes the window here. Any other button leaves closing to the
+      /// Only the Positive button closes the window here. Any other button leaves closing to the
       /// handler.
       /// </summary>
       protected virtual void ViewOnClosed(WindowButtonType windowButtonType)
       {
-         if (windowButtonType == WindowButtonType.Close)
+         if (windowButtonType == WindowButtonType.Positive)
          {
             Close();
          }

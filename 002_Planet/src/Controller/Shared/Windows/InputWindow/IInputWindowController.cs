@@ -3,7 +3,6 @@ namespace Planet.Controller.Shared.Windows.InputWindow
     using System;
 
     using Planet.Enums.View;
-    using Planet.View.Shared.UI.BaseViews;
 
     public interface IInputWindowController : IInteractableViewController, IModalBaseViewController, IViewController
     {

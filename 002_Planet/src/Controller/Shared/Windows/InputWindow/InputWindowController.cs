@@ -2,7 +2,7 @@ namespace Planet.Controller.Shared.Windows.InputWindow
 {
    using System;
    using Planet.Controller.Shared.AdsTools;
-   using Planet.Enums.LangResources;
+   using static Planet.Enums.LangResources;
    using Planet.Enums.View;
    using Planet.View;
    using Planet.View.Shared.Windows.InputWindow;
@@ -69,7 +69,7 @@ namespace Planet.Controller.Shared.Windows.InputWindow
       /// </summary>
       protected virtual void ViewOnClosed(WindowButtonType windowButtonType)
       {
-         if (windowButtonType == WindowButtonType.Close)
+         if (windowButtonType == WindowButtonType.Positive)
          {
             Close();
          }

@@ -1,7 +1,6 @@
 namespace Planet.Controller.Shared.Windows.MessageWindow
 {
     using System;
-    using Planet.View.Shared.UI.BaseViews;
 
     public interface IMessageWindowController : IInteractableViewController, IModalBaseViewController, IViewController
     {

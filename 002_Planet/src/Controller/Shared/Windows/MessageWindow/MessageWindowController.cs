@@ -2,7 +2,7 @@ namespace Planet.Controller.Shared.Windows.MessageWindow
 {
    using System;
    using Planet.Controller.Shared.AdsTools;
-   using Planet.Enums.LangResources;
+   using static Planet.Enums.LangResources;
    using Planet.Model.Options;
    using Planet.View;
    using Planet.View.Shared.Windows.MessageWindow;

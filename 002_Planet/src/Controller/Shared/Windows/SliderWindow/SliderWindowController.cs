@@ -1,7 +1,7 @@
 using System;
 using Planet.Controller.Shared.AdsTools;
 using Planet.Controller.Shared.Windows.InputWindow;
-using Planet.Enums.LangResources;
+using static Planet.Enums.LangResources;
 using Planet.Enums.View;
 using Planet.Model.Options;
 using Planet.Tools;
@@ -106,14 +106,14 @@ namespace Planet.Controller.Shared.Windows.SliderWindow
         }
 
         /// <summary>
-        /// The Close button closes the window and still reports through Closed. Text that is not a
+        /// The Positive button closes the window and still reports through Closed. Text that is not a
         /// number is reported as the maximum. Parsed numbers are clamped into the last shown range,
         /// so 0 with a range of 1..30 gives 1.
         /// </summary>
         protected override void ViewOnClosed(WindowButtonType windowButtonType)
         {
 
-            if (windowButtonType == WindowButtonType.Close) Close();
+            if (windowButtonType == WindowButtonType.Positive) Close();
             int buf;
             buf = int.TryParse(_view.InputText, out buf) ? MathU.Clamp(buf, _minValue, _maxValue): _maxValue;
             OnClosed(windowButtonType, buf);

@@ -1,5 +1,4 @@
 using Planet.Model.Atlas;
-using Planet.Model.Chunks;
 using Planet.Model.Map.Block.Data;
 using Planet.Service.Environment;
 using Planet.Service.Map;

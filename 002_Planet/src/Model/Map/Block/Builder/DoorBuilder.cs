@@ -1,6 +1,5 @@
 using Planet.Enums;
 using Planet.Model.Atlas;
-using Planet.Model.Chunks;
 using Planet.Model.Map.Block.Data;
 using Planet.Service.Environment;
 using Planet.Service.Map;

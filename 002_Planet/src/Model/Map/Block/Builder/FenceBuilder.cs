@@ -121,7 +121,7 @@ namespace Planet.Model.Map.Block.Builder
 			IMeshData mesh,
 			bool onlyLight,
 			BlockData blockData,
-			Data.Block block)
+			Block block)
 		{
 			var fenceBlock = (FenceBlock)block;
 			var faces = fenceBlock.GetVisibleFaces(blockData, worldPos, map);

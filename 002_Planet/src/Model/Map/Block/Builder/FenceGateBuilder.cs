@@ -112,7 +112,7 @@ namespace Planet.Model.Map.Block.Builder
 			IMeshData mesh,
 			bool onlyLight,
 			BlockData blockData,
-			Data.Block block)
+			Block block)
 		{
 			var gateBlock = (FenceGateBlock)block;
 

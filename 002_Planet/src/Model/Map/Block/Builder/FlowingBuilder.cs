@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using Planet.Enums;
 using Planet.Model.Atlas;
 using Planet.Model.Map.Block.Data;
-using Planet.Model.Map.Biome;
 using Planet.Service.Environment;
 using Planet.Service.Map;
 using Planet.Tools;
@@ -84,7 +83,7 @@ namespace Planet.Model.Map.Block.Builder
 			IMeshData mesh,
 			bool onlyLight,
 			BlockData blockData,
-			Data.Block block)
+			Block block)
 		{
 			var flowingBlock = (FlowingBlock)block;
 
@@ -123,7 +122,7 @@ namespace Planet.Model.Map.Block.Builder
 		}
 
 		private static readonly Rect ZeroRect = new Rect(0, 0, 0, 0);
-		public override IMeshData BuildTool(Data.Block block, byte metaData = 0)
+		public override IMeshData BuildTool(Block block, byte metaData = 0)
 		{
 			var mesh = MeshDataFactory.Create();
 
@@ -148,7 +147,7 @@ namespace Planet.Model.Map.Block.Builder
 
 		private void BuildFace(
 			CubeFace face,
-			Data.Block block,
+			Block block,
 			Vector3 localPos,
 			IMeshData mesh,
 			Dictionary<Vector2i, float> heightCorrection,

@@ -83,7 +83,7 @@ namespace Planet.Model.Map.Block.Builder
             IMeshData mesh,
             bool onlyLight,
             BlockData blockData,
-            Data.Block block)
+            Block block)
         {
             // No visible-face check is made, so all four quads are always added, and Build always
             // returns true.

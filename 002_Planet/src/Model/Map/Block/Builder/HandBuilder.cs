@@ -2,7 +2,6 @@ using System;
 using Planet.Enums;
 using Planet.Model.Atlas;
 using Planet.Model.Options;
-using Planet.Model.Res;
 using Planet.Service.Skin;
 using Planet.Tools;
 using Planet.Tools.Map;

@@ -33,7 +33,7 @@ namespace Planet.Model.Map.Block.Builder
 
         }
 
-        public override bool Build(Vector3i localPos, Vector3i worldPos, IMap map, IMeshData mesh, bool onlyLight, BlockData blockData, Data.Block block)
+        public override bool Build(Vector3i localPos, Vector3i worldPos, IMap map, IMeshData mesh, bool onlyLight, BlockData blockData, Block block)
         {
             // Assumes the block passed in is a TrapDoorBlock; any other block type throws an
             // InvalidCastException here.

@@ -1,10 +1,6 @@
 using Planet.Enums;
 using Planet.Model.Atlas;
-using Planet.Model.GUI;
 using Planet.Model.Map.Block.Material;
-using Planet.Model.Map.Inventory;
-using Planet.View.Node3D.Map.Inventory;
-using Planet.View.Window.Root;
 using UnityEngine;
 
 namespace Planet.Model.Map.Block.Data

@@ -51,9 +51,9 @@ namespace Planet.Model.Network.Protobuf.Action
                         _options.UserAuthKey);
                 // The None case and any unknown session type both throw.
                 case SessionType.None:
-                    throw new Exception("Can`t login if session type is None");
+                    throw new System.Exception("Can`t login if session type is None");
                 default:
-                    throw new Exception("Can`t login if session type is None");
+                    throw new System.Exception("Can`t login if session type is None");
             }
         }
 

@@ -42,14 +42,14 @@ namespace Planet.Model.Network.Protobuf.Action
         {
             switch (actionType)
             {
-                case ActionType.Click: return HandGesture.CLICK;
-                case ActionType.HoldStart: return HandGesture.HOLD_START;
-                case ActionType.HoldFinish: return HandGesture.HOLD_FINISH;
+                case ActionType.Click: return HandGesture.ONE_TIME_SHAKE;
+                case ActionType.HoldStart: return HandGesture.STARTED_DIGGING;
+                case ActionType.HoldFinish: return HandGesture.FINISHED_DIGGING;
                 case ActionType.ChangeItem: return HandGesture.CHANGE_ITEM;
             }
-            // Any action type not listed falls back to CLICK, so an unexpected value is still sent
+            // Any action type not listed falls back to ONE_TIME_SHAKE, so an unexpected value is still sent
             // as a click.
-            return HandGesture.CLICK;
+            return HandGesture.ONE_TIME_SHAKE;
         }
 
         public override string ToString()

@@ -21,7 +21,7 @@ namespace Planet.Model.Network.Protobuf.Event
 
         public override pMessage.Type GetEventType()
         {
-            return pMessage.Type.ENEMY_MOVE_EVENT;
+            return pMessage.Type.PLAYER_MOVE_EVENT;
         }
 
         public override void ProcessEvent(IProcessEventService processEventService)

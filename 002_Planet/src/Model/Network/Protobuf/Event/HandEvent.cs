@@ -50,19 +50,19 @@ namespace Planet.Model.Network.Protobuf.Event
         }
 
         /// <summary>
-        /// HOLD_RELEASE maps to HoldFinish, and any gesture not listed falls back to Click.
+        /// FINISHED_DIGGING maps to HoldFinish, and any gesture not listed falls back to Click.
         /// </summary>
         private static ActionType GetActionType(HandGesture gesture)
         {
             switch (gesture)
             {
-                case HandGesture.CLICK:
+                case HandGesture.ONE_TIME_SHAKE:
                         return ActionType.Click;
 
-                case HandGesture.HOLD_START:
+                case HandGesture.STARTED_DIGGING:
                         return ActionType.HoldStart;
 
-                case HandGesture.HOLD_RELEASE:
+                case HandGesture.FINISHED_DIGGING:
                         return ActionType.HoldFinish;
 
                 case HandGesture.CHANGE_ITEM:

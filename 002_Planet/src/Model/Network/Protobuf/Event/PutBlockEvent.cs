@@ -4,7 +4,6 @@ using Planet.Model.Map.Block;
 using Planet.Model.Network.Protobuf.Elements;
 using Planet.Model.Network.Protobuf.Exception;
 using Planet.Service.Network;
-using Planet.Service.Network.Outward;
 using protocol;
 
 namespace Planet.Model.Network.Protobuf.Event

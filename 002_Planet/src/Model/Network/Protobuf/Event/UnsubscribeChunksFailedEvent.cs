@@ -16,7 +16,7 @@ namespace Planet.Model.Network.Protobuf.Event
 
         public override pMessage.Type GetEventType()
         {
-            return pMessage.Type.UNSUBSCRIBE_CHUNKS_EVENT_FAILED;
+            return pMessage.Type.UNSUBSCRIBE_CHUNKS_FAILED_EVENT;
         }
 
         public override void SetProtoEvent(pMessage message)

@@ -12,7 +12,6 @@ using Planet.View.Entity;
 using Planet.View.Factory;
 using Planet.View.Game.HotbarView;
 using Player.View.Game.Toolbox.ArmorWindow.Components;
-using Planet.View.PlayerView;
 using Planet.View.Shared.ToolButton;
 using Planet.View.UIRootInheritor;
 using UnityEngine;
@@ -201,7 +200,7 @@ namespace Planet.View.Game.Toolbox.ArmorWindow
 
 			innerBackgroundScale.y -= topStripScale;
 
-			var armorWindowMargin = Tools.SmallMargin;
+			var armorWindowMargin = Tools.Tools.SmallMargin;
 			// Armor area = preview width + icon column width + three margins (left, between,
 			// right).
 			float armorWindowWidth =
@@ -209,7 +208,7 @@ namespace Planet.View.Game.Toolbox.ArmorWindow
 				_armorIcons.Size.x + (3 * armorWindowMargin);
 
 			float paletteWidth =
-				innerBackgroundScale.x - (armorWindowWidth + 1 * Tools.SmallMargin);
+				innerBackgroundScale.x - (armorWindowWidth + 1 * Tools.Tools.SmallMargin);
 
 			var palettteScale =
 				new Vector2(paletteWidth, innerBackgroundScale.y);
@@ -231,14 +230,14 @@ namespace Planet.View.Game.Toolbox.ArmorWindow
 
 			// Positioning armor icons
 			_playerIcon.SetLocalPosition(
-				-innerBackgroundScale.x*0.5f + 1 * Tools.SmallMargin + _playerIcon.Size.x*0.5f,
+				-innerBackgroundScale.x*0.5f + 1 * Tools.Tools.SmallMargin + _playerIcon.Size.x*0.5f,
 				 -topStripScale*0.5f);
 
 			// Icons stretch to the inner height minus a margin top and bottom.
 			_armorIcons.Height =
-				(int) (innerBackgroundScale.y - (2*Tools.SmallMargin));
+				(int) (innerBackgroundScale.y - (2*Tools.Tools.SmallMargin));
 			_armorIcons.SetLocalPosition(
-				(_playerIcon.GetLocalPosition().x + (1 * Tools.SmallMargin) + _playerIcon.Size.x*0.5f) +
+				(_playerIcon.GetLocalPosition().x + (1 * Tools.Tools.SmallMargin) + _playerIcon.Size.x*0.5f) +
 				(_armorIcons.Size.x*0.5f), -topStripScale*0.5f);
 
 			// With no room for a single column, the preview is scaled down so one cell plus the
@@ -247,14 +246,14 @@ namespace Planet.View.Game.Toolbox.ArmorWindow
 			if (columnsCount < 1)
 			{
 				var addScrollBarsPdf = innerBackgroundScale.x -
-				                       Palette.CellSize - (3 * Tools.SmallMargin) - 
+				                       Palette.CellSize - (3 * Tools.Tools.SmallMargin) - 
 									   Palette.ScrollBarsXScale;
 				var scaleParam = addScrollBarsPdf/armorWindowWidth;
 
 				_playerIcon.SetLocalScale(_playerIcon.GetLocalScale()*scaleParam);
 				armorWindowWidth *= scaleParam;
 				paletteWidth =
-					innerBackgroundScale.x - (armorWindowWidth + 1 * Tools.SmallMargin);
+					innerBackgroundScale.x - (armorWindowWidth + 1 * Tools.Tools.SmallMargin);
 				columnsCount = Mathf.FloorToInt(paletteWidth/Palette.CellSize);
 			}
 

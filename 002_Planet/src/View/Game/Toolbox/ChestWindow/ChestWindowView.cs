@@ -126,10 +126,10 @@ namespace Planet.View.Game.Toolbox.ChestWindow
 			// Resizing palettes
 			var topStripScale = TopStrip.GetVector2Scale();
 			var innerBackgroundScale = BackgroundInner.GetVector2Scale();
-			var headerPaletteHeight = innerBackgroundScale.y - (topStripScale.y + 2*Tools.SmallMargin);
+			var headerPaletteHeight = innerBackgroundScale.y - (topStripScale.y + 2*Tools.Tools.SmallMargin);
 
 			var paletteScale = new Vector2(
-				innerBackgroundScale.x - 2*Tools.SmallMargin - 8*Tools.BigMargin,
+				innerBackgroundScale.x - 2*Tools.Tools.SmallMargin - 8*Tools.Tools.BigMargin,
 				headerPaletteHeight);
 
 			// Cell size is computed for both palettes together, and each palette then gets half

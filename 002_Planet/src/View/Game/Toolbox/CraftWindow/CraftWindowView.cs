@@ -10,6 +10,7 @@ using Planet.Tools.Extensions;
 using Planet.Tools.NGUIExtensions;
 using Planet.View.Factory.CraftListItemFactory;
 using Planet.View.Game.HotbarView;
+using Planet.View.Game.Shared.ListItem;
 using Planet.View.Game.Toolbox.CraftWindow.Components;
 using Planet.View.Game.Toolbox.CraftWindow.Components.CraftListItem;
 using Planet.View.Shared.ToolButton;

@@ -11,7 +11,6 @@ using Uniject;
 using UnityEngine;
 using Planet.View.UIRootInheritor;
 using Planet.View.Factory;
-using Planet.Enums.LangResources;
 using Planet.Tools.Extensions;
 using Planet.Tools.NGUIExtensions;
 using Planet.View.Game.HotbarView;
@@ -20,6 +19,7 @@ using Uniject.Impl;
 
 namespace Planet.View.Game.Toolbox.FurnaceWindow
 {
+    using static Planet.Enums.LangResources;
     using Tools = Planet.Tools.Tools;
 
     /// <summary>

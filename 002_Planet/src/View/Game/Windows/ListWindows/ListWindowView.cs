@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using Planet.Ads;
+using Planet.Enums;
 using Planet.Model.View.Game.Windows.ListWindows;
 using Planet.Tools;
 using Planet.Tools.NGUIExtensions;

@@ -1,7 +1,6 @@
 using Planet.Model.Craft;
 using Planet.Model.Map;
 using Planet.Model.Map.Item;
-using Planet.View.View.Game.Toolbox.CraftWindow;
 
 namespace Planet.Model.View.Game.Toolbox.CraftWindow
 {

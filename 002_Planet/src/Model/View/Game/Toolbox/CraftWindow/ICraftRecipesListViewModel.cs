@@ -1,7 +1,6 @@
 using Planet.Enums;
 using Planet.Model.Craft;
 using Planet.View.Entity;
-using Planet.View.View.Game.Toolbox.CraftWindow;
 
 namespace Planet.Model.View.Game.Toolbox.CraftWindow
 {

@@ -45,8 +45,8 @@ namespace Player.View.Game.Toolbox.ArmorWindow.Components
 			// chestplate covers the body plus both shoulders.
 			_armorModels.Add(ArmorType.Boots, new[] { _lBoot, _rBoot });
 			_armorModels.Add(ArmorType.Helmet, new[] { _helmet });
-			_armorModels.Add(ArmorType.Chestplate, new[] { _chestPlate, _lArm, _rArm });
-			_armorModels.Add(ArmorType.Leggings, new[] { _lLeggings, _rLeggings });
+			_armorModels.Add(ArmorType.ChestPlate, new[] { _chestPlate, _lArm, _rArm });
+			_armorModels.Add(ArmorType.Leggins, new[] { _lLeggings, _rLeggings });
 		}
 
 		public void SetAtlasResources(IAtlasResources atlasResources)

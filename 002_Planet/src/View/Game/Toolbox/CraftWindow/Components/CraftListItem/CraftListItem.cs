@@ -8,7 +8,6 @@ using Planet.Tools;
 using Planet.Tools.Extensions;
 using Planet.Tools.NGUIExtensions;
 using Planet.Tools.Pool;
-using Planet.View.Factory.ToolButtonFactory;
 using Planet.View.Game.Shared.ListItem;
 using Planet.View.Shared.ToolButton;
 using UnityEngine;

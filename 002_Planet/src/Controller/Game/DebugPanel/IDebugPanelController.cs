@@ -1,0 +1,6 @@
+namespace Planet.Controller.Game.DebugPanel
+{
+    public interface IDebugPanelController : IViewController
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace Planet.Controller.Game.HUD.Stats.ArmorStats
+{
+    public interface IArmorStatsController : IStatsController, IViewController
+    {
+    }
+}

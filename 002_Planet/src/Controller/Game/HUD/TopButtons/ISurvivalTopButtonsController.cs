@@ -1,0 +1,6 @@
+namespace Planet.Controller.Game.HUD.TopButtons
+{
+    public interface ISurvivalTopButtonsController : ITopButtonsController
+    {
+    }
+}

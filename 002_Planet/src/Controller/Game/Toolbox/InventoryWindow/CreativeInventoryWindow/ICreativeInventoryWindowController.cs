@@ -1,0 +1,6 @@
+namespace Planet.Controller.Game.Toolbox.InventoryWindow.CreativeInventoryWindow
+{
+    public interface ICreativeInventoryWindowController : IInventoryWindowController
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace Planet.Controller.OnlineHelp
+{
+    public interface IOnlineHelpController : IInteractableViewController, IViewController
+    {
+    }
+}

@@ -1,0 +1,14 @@
+namespace Planet.Enums
+{
+    /// <summary>
+    /// Bits of BlockData.Data.
+    /// </summary>
+    public static class BlockFlags
+    {
+        /// <summary>
+        /// The visible bit (BlockDataFactory.VisibleBlockMask): the chunklet builder looks at the
+        /// block again on its next rebuild.
+        /// </summary>
+        public const byte DamageToUpdate = 0x40;
+    }
+}

@@ -1,0 +1,6 @@
+namespace Planet.Model.Entity.TileEntity
+{
+    public interface IWorkbenchTileEntity : ITileEntity
+    {
+    }
+}

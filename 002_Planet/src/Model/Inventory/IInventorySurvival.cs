@@ -1,0 +1,6 @@
+namespace Planet.Model.Inventory
+{
+    public interface IInventorySurvival : IInventoryPlayer
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace Planet.Service.EntityPool
+{
+    public interface ICreativeEntityPoolService : IEntityPoolService
+    {
+    }
+}

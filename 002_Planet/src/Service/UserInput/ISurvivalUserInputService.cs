@@ -1,0 +1,8 @@
+using Uniject.Interface;
+
+namespace Planet.Service.UserInput
+{
+    public interface ISurvivalUserInputService : IReleasable, IUserInputService
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace Planet.View.Factory
+{
+    public interface IChunkListItemFactory : IListItemFactory
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace Planet.View.Factory.IconListItemFactory
+{
+    public interface IIconListItemFactory : IListItemFactory
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace Planet.View.Game.HUD.Stats.ArmorStats
+{
+    public interface IArmorStatsView : IStatsViewBase
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace Planet.View.Game.HUD.Stats.LivesStats
+{
+    public interface ILivesStatsView : IPoisonableStatsBase
+    {
+    }
+}

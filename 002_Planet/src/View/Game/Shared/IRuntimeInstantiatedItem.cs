@@ -1,0 +1,9 @@
+using Uniject;
+using Uniject.Interface;
+
+namespace Planet.View.Game.Shared
+{
+    public interface IRuntimeInstantiatedItem : ITestableComponent, IReleasable
+    {
+    }
+}

@@ -1,0 +1,8 @@
+using Planet.View.Shared.Windows.DialogWindow;
+
+namespace Planet.View.Game.Survival
+{
+    public interface IDieWindowView : IDialogWindowView
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace Planet.View
+{
+    public interface IModalViewStack : IViewStack
+    {
+    }
+}

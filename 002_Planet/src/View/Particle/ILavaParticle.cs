@@ -1,0 +1,6 @@
+namespace Planet.View.Particle
+{
+    public interface ILavaParticle : IParticle
+    {
+    }
+}

@@ -1,0 +1,9 @@
+using Planet.Enums.View;
+using Planet.View.Game.HUD.TTL.TTLDropDown.TTLDropDownItem;
+
+namespace Planet.View.Shared.DropDown.DropDownItem
+{
+    public interface IChatButtonTypeDropDownButton : IDropDownButton<ChatButtonType>
+    {
+    }
+}

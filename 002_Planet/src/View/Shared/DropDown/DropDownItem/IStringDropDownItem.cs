@@ -1,0 +1,6 @@
+namespace Planet.View.Shared.DropDown.DropDownItem
+{
+    public interface IStringDropDownItem : IDropDownItem<string>
+    {
+    }
+}

@@ -1,0 +1,367 @@
+// Stand-in for the Unity engine's player loop and runtime services (UnityEngine): Time, Input, Screen, Application, Debug, SystemInfo, PlayerPrefs.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Runtime.InteropServices;
+
+namespace UnityEngine
+{
+    // The host's part, not Unity API: the player stand-in drives frames, quit/focus/pause and the input feed through this class.
+    public static class PlayerLoop
+    {
+        internal sealed class Invocation { public MonoBehaviour target; public string method; public float at, repeat; }
+        internal static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
+        internal static readonly List<Coroutine> coroutines = new List<Coroutine>();
+        internal static readonly List<Invocation> invokes = new List<Invocation>();
+        static readonly List<KeyValuePair<Object, float>> destroys = new List<KeyValuePair<Object, float>>();
+        static readonly System.Diagnostics.Stopwatch clock = System.Diagnostics.Stopwatch.StartNew();
+        public static volatile bool quitRequested;
+        public static int mainThreadId { get; private set; } = Environment.CurrentManagedThreadId;
+        internal static float realtime { get { return (float)clock.Elapsed.TotalSeconds; } }
+
+        public static void Frame(float deltaTime)
+        {
+            mainThreadId = Environment.CurrentManagedThreadId;
+            Time.Advance(deltaTime);
+            foreach (MonoBehaviour b in behaviours.ToArray())
+                if (!b.started && b.awoken && b.enabled && !b.destroyed && b.gameObject.live) { b.started = true; b.Message("Start"); }
+            foreach (MonoBehaviour b in behaviours.ToArray())
+                if (b.started && b.enabled && !b.destroyed && b.gameObject.live) b.Message("Update");
+            foreach (Invocation i in invokes.ToArray())
+            {
+                if (i.at > Time.time || !invokes.Contains(i)) continue;
+                if (i.repeat > 0) i.at += i.repeat; else invokes.Remove(i);
+                if (!i.target.destroyed && i.target.gameObject.live) i.target.Message(i.method);
+            }
+            RunCoroutines(false);
+            foreach (MonoBehaviour b in behaviours.ToArray())
+                if (b.started && b.enabled && !b.destroyed && b.gameObject.live) b.Message("LateUpdate");
+            RunCoroutines(true);
+            foreach (var d in destroys.ToArray())
+                if (d.Value <= Time.time) { destroys.Remove(d); d.Key.DestroyNow(); }
+            Input.EndFrame();
+        }
+        public static void Quit()
+        {
+            Broadcast("OnApplicationQuit", null);
+            PlayerPrefs.Save();
+            foreach (GameObject go in GameObject.scene.ToArray()) if (go.transform.parent == null) go.DestroyNow();
+        }
+        public static void Focus(bool focused) { Broadcast("OnApplicationFocus", focused); }
+        public static void Pause(bool paused) { Broadcast("OnApplicationPause", paused); }
+        static void Broadcast(string message, object arg) { foreach (MonoBehaviour b in behaviours.ToArray()) if (!b.destroyed && b.gameObject.live) b.Message(message, arg, true); }
+
+        public static void SetScreen(int width, int height, float dpi) { Screen.width = width; Screen.height = height; Screen.dpi = dpi; }
+        public static void SetKey(KeyCode key, bool down) { Input.Set(key, down); }
+        public static void SetAxis(string axis, float value) { Input.axes[axis] = value; }
+        public static void SetMousePosition(Vector3 position) { Input.mousePosition = position; }
+        public static void SetMouseButton(int button, bool down) { Input.Set(KeyCode.Mouse0 + button, down); }
+
+        internal static void ScheduleDestroy(Object o, float at) { destroys.Add(new KeyValuePair<Object, float>(o, at)); }
+        static void RunCoroutines(bool endOfFrame)
+        {
+            foreach (Coroutine co in coroutines.ToArray())
+            {
+                if (co.done) { coroutines.Remove(co); continue; }
+                if (co.endOfFrame != endOfFrame || co.frame == Time.frameCount && !endOfFrame) continue;
+                object w = co.waitFor;
+                bool ready = w is WaitForSeconds ? Time.time >= co.resumeAt : w is Coroutine c ? c.done : w is WWW www ? www.isDone : w is AsyncOperation op ? op.isDone : true;
+                if (ready) Step(co);
+            }
+        }
+        internal static void Step(Coroutine co)
+        {
+            while (!co.done)
+            {
+                IEnumerator top = co.stack.Peek();
+                bool more;
+                try { more = top.MoveNext(); }
+                catch (Exception e) { Debug.LogException(e, co.owner); more = false; co.stack.Clear(); co.stack.Push(top); }
+                if (!more)
+                {
+                    co.stack.Pop();
+                    if (co.stack.Count > 0) continue;
+                    co.done = true;
+                    co.owner.routines.Remove(co);
+                    foreach (Coroutine w in coroutines.ToArray()) if (!w.done && w.waitFor == co) Step(w);
+                    return;
+                }
+                object y = top.Current;
+                if (y is IEnumerator sub) { co.stack.Push(sub); continue; }
+                co.waitFor = y;
+                co.frame = Time.frameCount;
+                co.endOfFrame = y is WaitForEndOfFrame;
+                if (y is WaitForSeconds ws) co.resumeAt = Time.time + ws.seconds;
+                return;
+            }
+        }
+    }
+
+    public class YieldInstruction { }
+    public sealed class WaitForSeconds : YieldInstruction { internal readonly float seconds; public WaitForSeconds(float seconds) { this.seconds = seconds; } }
+    public sealed class WaitForEndOfFrame : YieldInstruction { }
+    public class AsyncOperation : YieldInstruction { public bool isDone { get { return true; } } public float progress { get { return 1f; } } }
+
+    public static class Time
+    {
+        public static float time { get; private set; }
+        public static float deltaTime { get; private set; }
+        public static float unscaledTime { get; private set; }
+        public static float unscaledDeltaTime { get; private set; }
+        public static float smoothDeltaTime { get; private set; }
+        public static float timeSinceLevelLoad { get { return time; } }
+        public static float realtimeSinceStartup { get { return PlayerLoop.realtime; } }
+        public static int frameCount { get; private set; }
+        public static float timeScale { get; set; } = 1f;
+        public static float fixedDeltaTime { get; set; } = 0.02f;
+        public static float maximumDeltaTime { get; set; } = 0.3333333f;
+        public static float fixedTime { get { return time; } }
+        internal static void Advance(float dt)
+        {
+            frameCount++;
+            unscaledDeltaTime = dt;
+            unscaledTime += dt;
+            deltaTime = Math.Min(dt, maximumDeltaTime) * timeScale;
+            time += deltaTime;
+            smoothDeltaTime = frameCount == 1 ? deltaTime : smoothDeltaTime + (deltaTime - smoothDeltaTime) * 0.2f;
+        }
+    }
+
+    public enum KeyCode
+    {
+        None = 0, Backspace = 8, Tab = 9, Clear = 12, Return = 13, Pause = 19, Escape = 27, Space = 32, Exclaim = 33, Quote = 39, Plus = 43, Comma = 44, Minus = 45, Period = 46, Slash = 47,
+        Alpha0 = 48, Alpha1 = 49, Alpha2 = 50, Alpha3 = 51, Alpha4 = 52, Alpha5 = 53, Alpha6 = 54, Alpha7 = 55, Alpha8 = 56, Alpha9 = 57,
+        Colon = 58, Semicolon = 59, Less = 60, Equals = 61, Greater = 62, Question = 63, At = 64, LeftBracket = 91, Backslash = 92, RightBracket = 93, BackQuote = 96,
+        A = 97, B = 98, C = 99, D = 100, E = 101, F = 102, G = 103, H = 104, I = 105, J = 106, K = 107, L = 108, M = 109, N = 110, O = 111, P = 112, Q = 113, R = 114, S = 115, T = 116, U = 117, V = 118, W = 119, X = 120, Y = 121, Z = 122,
+        Delete = 127, Keypad0 = 256, Keypad1 = 257, Keypad2 = 258, Keypad3 = 259, Keypad4 = 260, Keypad5 = 261, Keypad6 = 262, Keypad7 = 263, Keypad8 = 264, Keypad9 = 265,
+        KeypadPeriod = 266, KeypadDivide = 267, KeypadMultiply = 268, KeypadMinus = 269, KeypadPlus = 270, KeypadEnter = 271, KeypadEquals = 272,
+        UpArrow = 273, DownArrow = 274, RightArrow = 275, LeftArrow = 276, Insert = 277, Home = 278, End = 279, PageUp = 280, PageDown = 281,
+        F1 = 282, F2 = 283, F3 = 284, F4 = 285, F5 = 286, F6 = 287, F7 = 288, F8 = 289, F9 = 290, F10 = 291, F11 = 292, F12 = 293,
+        RightShift = 303, LeftShift = 304, RightControl = 305, LeftControl = 306, RightAlt = 307, LeftAlt = 308, LeftCommand = 310, RightCommand = 309, Menu = 319,
+        Mouse0 = 323, Mouse1 = 324, Mouse2 = 325, Mouse3 = 326, Mouse4 = 327, Mouse5 = 328, Mouse6 = 329, JoystickButton0 = 330, JoystickButton1 = 331
+    }
+
+    public static class Input
+    {
+        static readonly HashSet<KeyCode> held = new HashSet<KeyCode>(), down = new HashSet<KeyCode>(), up = new HashSet<KeyCode>();
+        internal static readonly Dictionary<string, float> axes = new Dictionary<string, float>();
+        internal static void Set(KeyCode k, bool d)
+        {
+            if (d) { if (held.Add(k)) down.Add(k); }
+            else if (held.Remove(k)) up.Add(k);
+        }
+        internal static void EndFrame() { down.Clear(); up.Clear(); }
+        public static Vector3 mousePosition { get; internal set; }
+        public static bool mousePresent { get { return true; } }
+        public static bool anyKey { get { return held.Count > 0; } }
+        public static bool anyKeyDown { get { return down.Count > 0; } }
+        public static bool GetKey(KeyCode k) { return held.Contains(k); }
+        public static bool GetKeyDown(KeyCode k) { return down.Contains(k); }
+        public static bool GetKeyUp(KeyCode k) { return up.Contains(k); }
+        static KeyCode Parse(string name) { KeyCode k; return Enum.TryParse(name.Replace(" ", ""), true, out k) ? k : KeyCode.None; }
+        public static bool GetKey(string name) { return GetKey(Parse(name)); }
+        public static bool GetKeyDown(string name) { return GetKeyDown(Parse(name)); }
+        public static bool GetKeyUp(string name) { return GetKeyUp(Parse(name)); }
+        public static bool GetMouseButton(int button) { return held.Contains(KeyCode.Mouse0 + button); }
+        public static bool GetMouseButtonDown(int button) { return down.Contains(KeyCode.Mouse0 + button); }
+        public static bool GetMouseButtonUp(int button) { return up.Contains(KeyCode.Mouse0 + button); }
+        public static float GetAxis(string axisName) { float v; return axes.TryGetValue(axisName, out v) ? v : 0f; }
+        public static float GetAxisRaw(string axisName) { return GetAxis(axisName); }
+        public static bool GetButton(string buttonName) { return GetAxis(buttonName) != 0; }
+        public static bool GetButtonDown(string buttonName) { return false; }
+        public static bool GetButtonUp(string buttonName) { return false; }
+    }
+
+    public static class SleepTimeout { public const int NeverSleep = -1; public const int SystemSetting = -2; }
+    public static class Screen
+    {
+        public static int width { get; internal set; } = 1280;
+        public static int height { get; internal set; } = 720;
+        public static float dpi { get; internal set; } = 96f;
+        public static int sleepTimeout { get; set; } = SleepTimeout.SystemSetting;
+        public static bool fullScreen { get; set; }
+        public static bool showCursor { get; set; } = true;
+        public static void SetResolution(int w, int h, bool full) { width = w; height = h; fullScreen = full; }
+    }
+
+    public enum LogType { Error, Assert, Warning, Log, Exception }
+    public static class Debug
+    {
+        public static bool isDebugBuild { get { return false; } }
+        public static bool developerConsoleVisible { get; set; }
+        public static void Log(object message) { Write(message, LogType.Log, null); }
+        public static void Log(object message, Object context) { Write(message, LogType.Log, null); }
+        public static void LogFormat(string format, params object[] args) { Write(string.Format(format, args), LogType.Log, null); }
+        public static void LogWarning(object message) { Write(message, LogType.Warning, null); }
+        public static void LogWarning(object message, Object context) { Write(message, LogType.Warning, null); }
+        public static void LogWarningFormat(string format, params object[] args) { Write(string.Format(format, args), LogType.Warning, null); }
+        public static void LogError(object message) { Write(message, LogType.Error, null); }
+        public static void LogError(object message, Object context) { Write(message, LogType.Error, null); }
+        public static void LogErrorFormat(string format, params object[] args) { Write(string.Format(format, args), LogType.Error, null); }
+        public static void LogException(Exception exception) { LogException(exception, null); }
+        public static void LogException(Exception exception, Object context) { Write(exception.GetType().Name + ": " + exception.Message, LogType.Exception, exception.StackTrace ?? ""); }
+        public static void DrawLine(Vector3 start, Vector3 end, Color color = default(Color), float duration = 0f) { }
+        public static void DrawRay(Vector3 start, Vector3 dir, Color color = default(Color), float duration = 0f) { }
+        public static void Break() { }
+        static void Write(object message, LogType type, string stack)
+        {
+            string text = message == null ? "Null" : message.ToString();
+            (type == LogType.Log || type == LogType.Warning ? Console.Out : Console.Error).WriteLine(text);
+            if (Application.HasLogCallbacks) Application.Dispatch(text, stack ?? new System.Diagnostics.StackTrace(2, true).ToString(), type);
+        }
+    }
+
+    public enum RuntimePlatform
+    {
+        OSXEditor = 0, OSXPlayer = 1, WindowsPlayer = 2, OSXWebPlayer = 3, OSXDashboardPlayer = 4, WindowsWebPlayer = 5, WindowsEditor = 7, IPhonePlayer = 8, PS3 = 9, XBOX360 = 10,
+        Android = 11, NaCl = 12, LinuxPlayer = 13, FlashPlayer = 15, WSAPlayerX86 = 18, WSAPlayerX64 = 19, WSAPlayerARM = 20,
+        WP8Player = 21, BlackBerryPlayer = 22, TizenPlayer = 23, PSP2 = 24, PS4 = 25, PSM = 26, XboxOne = 27, SamsungTVPlayer = 28
+    }
+    public enum SystemLanguage
+    {
+        Afrikaans, Arabic, Basque, Belarusian, Bulgarian, Catalan, Chinese, Czech, Danish, Dutch, English, Estonian, Faroese, Finnish, French, German, Greek, Hebrew, Hungarian, Icelandic,
+        Indonesian, Italian, Japanese, Korean, Latvian, Lithuanian, Norwegian, Polish, Portuguese, Romanian, Russian, SerboCroatian, Slovak, Slovenian, Spanish, Swedish, Thai, Turkish, Ukrainian, Vietnamese,
+        ChineseSimplified, ChineseTraditional, Unknown
+    }
+    public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
+    public enum ThreadPriority { Low, BelowNormal, Normal, High = 4 }
+
+    public static class Application
+    {
+        public delegate void LogCallback(string condition, string stackTrace, LogType type);
+        static LogCallback callback, threadedCallback;
+        public static event LogCallback logMessageReceived;
+        internal static bool HasLogCallbacks { get { return callback != null || threadedCallback != null || logMessageReceived != null; } }
+        internal static void Dispatch(string condition, string stack, LogType type)
+        {
+            if (Environment.CurrentManagedThreadId == PlayerLoop.mainThreadId) { callback?.Invoke(condition, stack, type); logMessageReceived?.Invoke(condition, stack, type); }
+            threadedCallback?.Invoke(condition, stack, type);
+        }
+        public static void RegisterLogCallback(LogCallback handler) { callback = handler; }
+        public static void RegisterLogCallbackThreaded(LogCallback handler) { threadedCallback = handler; }
+
+        public static RuntimePlatform platform
+        {
+            get { return OperatingSystem.IsWindows() ? RuntimePlatform.WindowsPlayer : OperatingSystem.IsMacOS() ? RuntimePlatform.OSXPlayer : RuntimePlatform.LinuxPlayer; }
+        }
+        public static bool isEditor { get { return false; } }
+        public static bool isPlaying { get { return true; } }
+        public static bool isMobilePlatform { get { return false; } }
+        public static bool runInBackground { get; set; }
+        public static int targetFrameRate { get; set; } = -1;
+        public static ThreadPriority backgroundLoadingPriority { get; set; } = ThreadPriority.Normal;
+        public static string unityVersion { get { return "4.6.9f1"; } }
+        public static string productName { get { return System.Reflection.Assembly.GetEntryAssembly()?.GetName().Name ?? "Player"; } }
+        public static string companyName { get { return "DefaultCompany"; } }
+        public static string version { get { return System.Reflection.Assembly.GetEntryAssembly()?.GetName().Version?.ToString(2) ?? "1.0"; } }
+        public static string bundleIdentifier { get { return "com." + companyName + "." + productName; } }
+        public static string dataPath { get { return AppContext.BaseDirectory; } }
+        public static string streamingAssetsPath { get { return Path.Combine(dataPath, "StreamingAssets"); } }
+        public static string persistentDataPath
+        {
+            get
+            {
+                string p = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), ".config", "unity3d", companyName, productName);
+                Directory.CreateDirectory(p);
+                return p;
+            }
+        }
+        public static string temporaryCachePath { get { string p = Path.Combine(Path.GetTempPath(), companyName, productName); Directory.CreateDirectory(p); return p; } }
+        public static SystemLanguage systemLanguage
+        {
+            get
+            {
+                CultureInfo c = CultureInfo.CurrentUICulture;
+                if (c.TwoLetterISOLanguageName == "iv") return SystemLanguage.English;
+                if (c.TwoLetterISOLanguageName == "nb" || c.TwoLetterISOLanguageName == "nn" || c.TwoLetterISOLanguageName == "no") return SystemLanguage.Norwegian;
+                if (c.TwoLetterISOLanguageName == "sr" || c.TwoLetterISOLanguageName == "hr") return SystemLanguage.SerboCroatian;
+                SystemLanguage l;
+                try { return Enum.TryParse(c.Name.StartsWith("zh") ? "Chinese" : new CultureInfo(c.TwoLetterISOLanguageName).EnglishName.Split(' ')[0], out l) ? l : SystemLanguage.Unknown; }
+                catch (CultureNotFoundException) { return SystemLanguage.Unknown; }
+            }
+        }
+        public static NetworkReachability internetReachability
+        {
+            get { return System.Net.NetworkInformation.NetworkInterface.GetIsNetworkAvailable() ? NetworkReachability.ReachableViaLocalAreaNetwork : NetworkReachability.NotReachable; }
+        }
+        public static void OpenURL(string url) { Console.WriteLine("OpenURL: " + url); }
+        public static void Quit() { PlayerLoop.quitRequested = true; }
+        public static void LoadLevel(int index) { }
+        public static void LoadLevel(string name) { }
+        public static int loadedLevel { get { return 0; } }
+        public static string loadedLevelName { get { return ""; } }
+    }
+
+    public static class SystemInfo
+    {
+        static string Read(string path) { try { return File.Exists(path) ? File.ReadAllText(path).Trim() : null; } catch (Exception) { return null; } }
+        public static int processorCount { get { return Environment.ProcessorCount; } }
+        public static int systemMemorySize { get { return (int)(GC.GetGCMemoryInfo().TotalAvailableMemoryBytes / (1024 * 1024)); } }
+        public static string operatingSystem { get { return RuntimeInformation.OSDescription; } }
+        public static string processorType { get { return RuntimeInformation.ProcessArchitecture.ToString(); } }
+        public static string deviceModel { get { return Read("/sys/devices/virtual/dmi/id/product_name") ?? RuntimeInformation.OSArchitecture + " PC"; } }
+        public static string deviceName { get { return Environment.MachineName; } }
+        public static string deviceUniqueIdentifier
+        {
+            get
+            {
+                string seed = Read("/etc/machine-id") ?? Environment.MachineName + Environment.UserName;
+                return Convert.ToHexString(System.Security.Cryptography.SHA1.HashData(System.Text.Encoding.UTF8.GetBytes(seed))).ToLowerInvariant();
+            }
+        }
+        public static int graphicsMemorySize { get { return 0; } }
+        public static string graphicsDeviceName { get { return "Null Device"; } }
+        public static int maxTextureSize { get { return 4096; } }
+        public static bool supportsImageEffects { get { return false; } }
+    }
+
+    public static class PlayerPrefs
+    {
+        static Dictionary<string, object> values;
+        static string FilePath { get { return Environment.GetEnvironmentVariable("PLANET_PREFS") ?? Path.Combine(Application.persistentDataPath, "prefs.txt"); } }
+        static Dictionary<string, object> Values
+        {
+            get
+            {
+                if (values != null) return values;
+                values = new Dictionary<string, object>();
+                string path = FilePath;
+                if (File.Exists(path))
+                    foreach (string line in File.ReadAllLines(path))
+                    {
+                        string[] p = line.Split('\t');
+                        if (p.Length != 3) continue;
+                        string v = Uri.UnescapeDataString(p[2]);
+                        values[Uri.UnescapeDataString(p[1])] = p[0] == "i" ? int.Parse(v, CultureInfo.InvariantCulture) : p[0] == "f" ? (object)float.Parse(v, CultureInfo.InvariantCulture) : v;
+                    }
+                return values;
+            }
+        }
+        static T Get<T>(string key, T def) { lock (typeof(PlayerPrefs)) { object v; return Values.TryGetValue(key, out v) && v is T t ? t : def; } }
+        static void Set(string key, object value) { lock (typeof(PlayerPrefs)) Values[key] = value; }
+        public static int GetInt(string key, int defaultValue = 0) { return Get(key, defaultValue); }
+        public static float GetFloat(string key, float defaultValue = 0f) { return Get(key, defaultValue); }
+        public static string GetString(string key, string defaultValue = "") { return Get(key, defaultValue); }
+        public static void SetInt(string key, int value) { Set(key, value); }
+        public static void SetFloat(string key, float value) { Set(key, value); }
+        public static void SetString(string key, string value) { Set(key, value ?? ""); }
+        public static bool HasKey(string key) { lock (typeof(PlayerPrefs)) return Values.ContainsKey(key); }
+        public static void DeleteKey(string key) { lock (typeof(PlayerPrefs)) Values.Remove(key); }
+        public static void DeleteAll() { lock (typeof(PlayerPrefs)) Values.Clear(); }
+        public static void Save()
+        {
+            lock (typeof(PlayerPrefs))
+            {
+                if (values == null) return;
+                string path = FilePath;
+                string dir = Path.GetDirectoryName(Path.GetFullPath(path));
+                Directory.CreateDirectory(dir);
+                File.WriteAllLines(path, values.Select(kv => (kv.Value is int ? "i" : kv.Value is float ? "f" : "s") + "\t" + Uri.EscapeDataString(kv.Key) + "\t" +
+                    Uri.EscapeDataString(Convert.ToString(kv.Value is float f ? f.ToString("R", CultureInfo.InvariantCulture) : kv.Value, CultureInfo.InvariantCulture))));
+            }
+        }
+    }
+}
