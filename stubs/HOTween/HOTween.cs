@@ -40,6 +40,7 @@ namespace Holoville.HOTween
         public TweenParms Ease(EaseType p_easeType) { ease = p_easeType; return this; }
         public TweenParms UpdateType(UpdateType p_updateType) { updateType = p_updateType; return this; }
         public TweenParms OnUpdate(TweenDelegate.TweenCallback p_function) { onUpdate = p_function; return this; }
+        [System.Runtime.CompilerServices.OverloadResolutionPriority(1)] // a parameterless `delegate { }` fits both OnComplete overloads; this one is meant
         public TweenParms OnComplete(TweenDelegate.TweenCallback p_function) { onComplete = p_function; return this; }
         public TweenParms OnComplete(TweenDelegate.TweenCallbackWParms p_function, params object[] p_funcParms) { onCompleteWParms = p_function; onCompleteParms = p_funcParms; return this; }
     }

@@ -130,6 +130,8 @@ namespace UnityEngine
                 GameObject.creatingAsset = true;
                 try { o = new GameObject(name); }
                 finally { GameObject.creatingAsset = false; }
+                Type script = ScriptNamed(name);
+                if (script != null) ((GameObject)o).AddComponent(script);
                 if (typeof(Component).IsAssignableFrom(systemTypeInstance)) o = ((GameObject)o).GetComponent(systemTypeInstance) ?? ((GameObject)o).AddComponent(systemTypeInstance);
             }
             else
@@ -138,6 +140,20 @@ namespace UnityEngine
                 o.name = name;
             }
             return loaded[key] = o;
+        }
+        // The host's part: a prefab is a blank placeholder, except that one named after a MonoBehaviour
+        // (an SDK's agent prefab such as "FlurryAdAgent", or "Prefabs/Downloader") carries that script, as the prefab built around it does.
+        static Type ScriptNamed(string name)
+        {
+            foreach (Assembly a in AppDomain.CurrentDomain.GetAssemblies())
+            {
+                Type[] types;
+                try { types = a.GetTypes(); }
+                catch (ReflectionTypeLoadException e) { types = e.Types; }
+                foreach (Type t in types)
+                    if (t != null && t.Name == name && typeof(MonoBehaviour).IsAssignableFrom(t) && !t.IsAbstract && !t.ContainsGenericParameters) return t;
+            }
+            return null;
         }
         public static Object[] LoadAll(string path) { return new Object[0]; }
         public static Object[] LoadAll(string path, Type systemTypeInstance) { return (Object[])Array.CreateInstance(systemTypeInstance, 0); }

@@ -53,7 +53,7 @@ namespace Planet.Enums
 		/// Expects a yaw in radians within 0..2π. Each bound sits a quarter π off a cardinal axis,
 		/// e.g. 0.785 ≈ π/4 and 2.355 ≈ 3π/4, so 1.0 gives East.
 		/// </summary>
-		public static CardinalDirections GetCardinalDirectionByRotation(float rotY)
+		public static CardinalDirections GetCardinalDirectionByRotation(this float rotY)
 		{
 			if (rotY < 0.785f)
 			{

@@ -36,8 +36,8 @@ namespace Planet.Tools
         /// Constructs TimeDate from the offset to midnight.
         /// The day here starts at 6 AM, so ticks are saved with this offset.
         /// </summary>
-        public TimeDate(int hours, int minutes, int seconds)
-            : this((uint) Tools.RepeatIndex((long) (TicksPerHour*hours + TicksPerMinute*minutes + TicksPerSeconds*seconds - 6*TicksPerHour),
+        public TimeDate(int hour, int minutes = 0, int seconds = 0)
+            : this((uint) Tools.RepeatIndex((long) (TicksPerHour*hour + TicksPerMinute*minutes + TicksPerSeconds*seconds - 6*TicksPerHour),
                                              TicksPerDay))
         {
         }

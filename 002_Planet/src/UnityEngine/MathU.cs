@@ -12,6 +12,11 @@ namespace UnityEngine
             return Math.Abs(b - a) < Math.Max(1E-06f * Math.Max(Math.Abs(a), Math.Abs(b)), float.Epsilon * 8);
         }
 
+        public static bool Approximately(float a, float b, float epsilon)
+        {
+            return Math.Abs(a - b) < epsilon;
+        }
+
         public static float Abs(float f) { return Math.Abs(f); }
         public static int Abs(int i) { return Math.Abs(i); }
         /// <summary>

@@ -12,7 +12,7 @@ namespace Planet.Controller.SFX
         /// <summary>
         /// The ray is nullable, so a dig may stop with no ray.
         /// </summary>
-        void DigStop(Ray? ray);
+        void DigStop(Ray? ray = null);
 
         /// <summary>
         /// particlesLight sets the light level of the crash particles.

@@ -35,6 +35,8 @@ namespace Planet.Model.Entity
 
         public bool InBattle { get; set; }
 
+        public GameMode GameMode { get; set; }
+
         /// <summary>
         /// Minimum time between mouse action move action in milliseconds.
         /// </summary>

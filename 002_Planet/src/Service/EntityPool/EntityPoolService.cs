@@ -237,7 +237,7 @@ namespace Planet.Service.EntityPool
             this._enemyPool.TryGetValue(id, out enemy);
             if (!ReferenceEquals(enemy, null))
             {
-                Vector3 position = pMapPosition.ToWorldPosition();
+                Vector3 position = Chunk.ToWorldPosition(pMapPosition);
                 // The protocol yaw is scaled by 1.40554 to get the Y rotation.
                 Vector3 rotation = new Vector3(0f, pMapPosition.yaw * 1.40554f, 0f);
                 // While renderers are disabled the move is always instant, so no interpolation

@@ -7,7 +7,6 @@ namespace Planet.Service.Network
     using Planet.Controller;
     using Planet.Enums;
     using Planet.Tools;
-    using Planet.Tools.Network;
 
     using Logger = Planet.Tools.Logger;
 

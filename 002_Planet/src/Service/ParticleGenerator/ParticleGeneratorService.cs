@@ -193,7 +193,7 @@ namespace Planet.Service.ParticleGenerator
 
                 // The particle is returned to the cache one second after its first system's
                 // duration. For example, a 2.5 s duration gives (2.5 + 1) * 1000 = 3500 ms.
-                _delayedStartLauncher.PerformAction(() => DestroyParticle(particle), (int)((particle.ParticleSystems[0].duration + 1) * 1000), clearPreviewsAction: true);
+                _delayedStartLauncher.PerformAction(() => DestroyParticle(particle), (int)((particle.ParticleSystems[0].duration + 1) * 1000));
 
                 lock (_activeParticlePositions)
                 {

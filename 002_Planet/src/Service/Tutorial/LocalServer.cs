@@ -415,8 +415,8 @@ namespace Planet.Service.Tutorial
                         }
                     }
 
-                    var inv = new pInventory();
-                    inv.item_stacks.AddRange(itemStacksList);
+                    var entityInventory = new pInventory();
+                    entityInventory.item_stacks.AddRange(itemStacksList);
                     // Workbench and chest map to their own entity types. Any other block id, both
                     // furnace states included, opens as a furnace.
                     var blockEntity = new pBlockEntity
@@ -428,7 +428,7 @@ namespace Planet.Service.Tutorial
                                 ? pBlockEntityType.CHEST
                                 : pBlockEntityType.FURNACE),
                         chunk_position = openBlockEntityAction.chunk_position,
-                        inventory = inv
+                        inventory = entityInventory
                     };
                     
                     // The opened event is sent before the local tile entity is made, so the client
@@ -878,10 +878,10 @@ namespace Planet.Service.Tutorial
 
                     // The result's slot is looked up after the removal, so a slot freed by the
                     // components can take the result.
-                    var availableIndex = _playerController.InventoryController.FirstAvailableStackIndex(clickedRecipe.CraftingResult);
+                    var resultIndex = _playerController.InventoryController.FirstAvailableStackIndex(clickedRecipe.CraftingResult);
                     _processEventService.ProcessInventoryUpdatedEvent(new List<int>
                     {
-                        availableIndex
+                        resultIndex
                     },
                         new List<pItemStack>
                         {
@@ -889,7 +889,7 @@ namespace Planet.Service.Tutorial
                             {
                                 item_type = clickedRecipe.CraftingResult.Item.Id,
                                 metadata = clickedRecipe.CraftingResult.ItemDamage,
-                                size = ((_inventorySurvival[availableIndex] != null) ? _inventorySurvival[availableIndex].StackSize : 0) + clickedRecipe.CraftingResult.StackSize
+                                size = ((_inventorySurvival[resultIndex] != null) ? _inventorySurvival[resultIndex].StackSize : 0) + clickedRecipe.CraftingResult.StackSize
                             }
                         }, true);
 
@@ -1005,7 +1005,7 @@ namespace Planet.Service.Tutorial
                                 };
                                 _processEventService.ProcessChunkDataEvent(chunkPosition, chunkData);
                             }, Enums.Thread.Priority.High, Enums.Thread.TaskType.Default, false);
-                        }, withDelay ? 10 : 1, disableOnMaxPriorityThreads: false);
+                        }, withDelay ? 10 : 1);
                     }
                 }
             }, Enums.Thread.Priority.Normal, Enums.Thread.TaskType.Default, false);

@@ -55,5 +55,11 @@ namespace Planet.Tools.Extensions
             // The Vector2 becomes a Vector3 with z 0, so depth is reset.
             SetLocalPosition(monoBehaviour, new Vector2(previous.transform.localPosition.x + offset.x, previous.transform.localPosition.y + offset.y));
         }
+        public static void ChangeLabelFont(this Transform transform)
+        {
+            // Every label under the transform, inactive ones too, gets the game's NGUI font.
+            var font = Resources.Load<UIFont>("Fonts/MolotFont");
+            foreach (var label in transform.GetComponentsInChildren<UILabel>(true)) label.ambigiousFont = font;
+        }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using protocol;
 using UnityEngine;
 
 namespace Planet.Tools.Map
@@ -36,6 +37,11 @@ namespace Planet.Tools.Map
             return dx * dx + dz * dz;
         }
 
+        public int DistanceSquared(Vector2i other)
+        {
+            return DistanceSquared(this, other);
+        }
+
         /// <summary>
         /// Manhattan distance.
         /// </summary>
@@ -61,10 +67,17 @@ namespace Planet.Tools.Map
         public static bool operator !=(Vector2i a, Vector2i b) { return !(a == b); }
 
         public static explicit operator Vector2i(Vector3i v) { return new Vector2i(v.X, v.Z); }
+        public static explicit operator Vector2(Vector2i v) { return new Vector2(v.X, v.Z); }
+        public static implicit operator Vector2i(pChunkPosition p) { return new Vector2i(p.x, p.z); }
 
         public bool Equals(Vector2i other) { return this == other; }
         public override bool Equals(object obj) { return obj is Vector2i && this == (Vector2i)obj; }
         public override int GetHashCode() { return (X * 397) ^ Z; }
         public override string ToString() { return "(" + X + ", " + Z + ")"; }
+
+        /// <summary>
+        /// A composite format with X as {0} and Z as {1}, e.g. "{0}-{1}".
+        /// </summary>
+        public string ToString(string format) { return string.Format(format, X, Z); }
     }
 }

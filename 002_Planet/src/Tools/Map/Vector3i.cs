@@ -39,6 +39,11 @@ namespace Planet.Tools.Map
             return dx * dx + dy * dy + dz * dz;
         }
 
+        public int DistanceSquared(Vector3i other)
+        {
+            return DistanceSquared(this, other);
+        }
+
         public static int ManhattanDistance(Vector3i a, Vector3i b)
         {
             return Math.Abs(a.X - b.X) + Math.Abs(a.Y - b.Y) + Math.Abs(a.Z - b.Z);

@@ -141,7 +141,7 @@ namespace Planet.Tools.NGUIExtensions
             return result;
         }
 
-        public static void SetUnifiedAnchor(this UIWidget widget, Transform target)
+        public static void SetUnifiedAnchor(this UIWidget widget, Transform target = null)
         {
             widget.leftAnchor.target =
                 widget.rightAnchor.target = widget.bottomAnchor.target = widget.topAnchor.target = target;
@@ -184,6 +184,11 @@ namespace Planet.Tools.NGUIExtensions
         public static void SetUnifiedAnchor(this UIWidget widget, Transform target, int[] absolute, int[] relative)
         {
             SetUnifiedAnchor(widget, target, absolute, new float[] { relative[0], relative[1], relative[2], relative[3] });
+        }
+
+        public static void SetUnifiedAnchor(this UIWidget widget, Transform target, int left, int right, int bottom, int top)
+        {
+            SetUnifiedAnchor(widget, target, new[] { left, right, bottom, top });
         }
 
         public static void SetUnifiedAnchor(this UIWidget widget, Transform target, int[] absolute)

@@ -14,7 +14,7 @@ namespace Planet.Tools.Pool
         /// T has no constraint, so items get no OnGetFromPool or OnPutToPool calls. There is no
         /// Destroy override, so Put drops items once the cache is full.
         /// </summary>
-        public InterfacePool(IKernel kernel, uint startCapacity, uint maxCapacity) : base(startCapacity, maxCapacity)
+        public InterfacePool(IKernel kernel, uint startCapacity = 0, uint maxCapacity = uint.MaxValue) : base(startCapacity, maxCapacity)
         {
             _kernel = kernel;
 

@@ -26,7 +26,7 @@ namespace Planet.View.Entity
         /// <summary>
         /// isInstant places the entity at once instead of moving it there gradually.
         /// </summary>
-        void MoveTo(Vector3 mpPosition, Vector3 mpRotation, bool isInstant);
+        void MoveTo(Vector3 mpPosition, Vector3 mpRotation, bool isInstant = false);
 
         /// <summary>
         /// Light level and tint are applied together; LastLightLevel keeps the level.

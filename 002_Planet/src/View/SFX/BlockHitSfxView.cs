@@ -93,7 +93,7 @@ namespace Planet.View.SFX
 
 				Obj.Transform.LookAt(lookAt);
 				Obj.Transform.Position = Vector3i.Map2UnityPosition(targetBlockPos.Value) +
-					targetBlock.GetCenterOffset(blockData.Metadata, _map);
+					targetBlock.GetCenterOffset(blockData.Metadata, _map, targetBlockPos.Value);
 				_particleSystem.startColor = new Color(particlesLight, particlesLight, particlesLight);
 
 				_particleSystem.Emit(3);

@@ -242,7 +242,7 @@ namespace Planet.Controller.Game.HUD
                     // handler attached.
                     if (ViewStack.Count > 0) return;
                     StoreController.Closed -= StoreControllerOnClosed;
-                    Show(needAddViewToStack: false);
+                    Show();
                     break;
                 case StoreControllerActionType.ShowRentChunk:
                     ShowRentChunkWindow(restoreSelectedChunks: true);
@@ -302,7 +302,7 @@ namespace Planet.Controller.Game.HUD
             {
                 case RentedChunksListWindowActionType.Close:
                     // Close re-shows the HUD only when no other view remains stacked.
-                    if (ViewStack.Count == 0) Show(needAddViewToStack: false);
+                    if (ViewStack.Count == 0) Show();
                     // Renew and rent-all return at once; the rent-success event later triggers the
                     // analytics.
                     return;
@@ -324,7 +324,7 @@ namespace Planet.Controller.Game.HUD
                         ViewStack.Clear();
                     // Teleporting to the plot the player already stands in just re-shows the HUD.
                     if (chunkPositions[0].Equals(CurrentChunkPosition))
-                        Show(needAddViewToStack: false);
+                        Show();
                     else
                         OnTeleportToChunk(chunkPositions[0]);
                     break;
@@ -364,7 +364,7 @@ namespace Planet.Controller.Game.HUD
             // When closing back into another stacked view, neither the HUD nor user input is
             // restored here.
             if (ViewStack.Count > 0) return;
-            Show(needAddViewToStack: false);
+            Show();
             UserInputService.Enable();
         }
 
@@ -452,7 +452,7 @@ namespace Planet.Controller.Game.HUD
             if (windowButtonType == WindowButtonType.Positive)
                 ShowChunkListWindow();
             else
-                Show(needAddViewToStack: false);
+                Show();
         }
 
         public override void UpdatePositionInfo(float yaw, Vector2i chunkPosition, Vector3i localPosition, Vector3i worldPosition, ChunkRentStatus rentStatus)

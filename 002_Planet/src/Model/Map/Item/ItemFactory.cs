@@ -23,7 +23,7 @@ namespace Planet.Model.Map.Item
 			// Each Set call returns the item so the calls can chain. Most items set palette
 			// exclusion to true; only the door items leave it unset and so take whatever default
 			// the item class has.
-			return new ItemShears (359)
+			return (ItemShears) new ItemShears (359)
 				.SetKeyName (LangResources.Items.Shears)
 				.SetDontAddToPalette (true)
 				.SetTextureName ("shears")
@@ -32,7 +32,7 @@ namespace Planet.Model.Map.Item
 
 		public ItemSword CreateWoodSword ()
 		{
-			return new ItemSword (268, ToolMaterial.Wood)
+			return (ItemSword) new ItemSword (268, ToolMaterial.Wood)
 				.SetKeyName (LangResources.Items.WoodSword)
 				.SetDontAddToPalette (true)
 				.SetTextureName ("wood_sword")
@@ -41,7 +41,7 @@ namespace Planet.Model.Map.Item
 
 		public ItemShovel CreateWoodShovel ()
 		{
-			return new ItemShovel (269, ToolMaterial.Wood)
+			return (ItemShovel) new ItemShovel (269, ToolMaterial.Wood)
 				.SetKeyName (LangResources.Items.WoodShovel)
 				.SetDontAddToPalette (true)
 				.SetTextureName ("wood_shovel")
@@ -50,7 +50,7 @@ namespace Planet.Model.Map.Item
 
 		public ItemPickaxe CreateWoodPickAxe ()
 		{
-			return new ItemPickaxe (270, ToolMaterial.Wood)
+			return (ItemPickaxe) new ItemPickaxe (270, ToolMaterial.Wood)
 				.SetKeyName (LangResources.Items.WoodPickAxe)
 				.SetDontAddToPalette (true)
 				.SetTextureName ("wood_pickaxe")
@@ -59,7 +59,7 @@ namespace Planet.Model.Map.Item
 
 		public ItemAxe CreateWoodAxe ()
 		{
-			return new ItemAxe (271, ToolMaterial.Wood)
+			return (ItemAxe) new ItemAxe (271, ToolMaterial.Wood)
 				.SetKeyName (LangResources.Items.WoodAxe)
 				.SetDontAddToPalette (true)
 				.SetTextureName ("wood_axe")
@@ -68,7 +68,7 @@ namespace Planet.Model.Map.Item
 
 		public ItemHoe CreateWoodHoe ()
 		{
-			return new ItemHoe (290, ToolMaterial.Wood)
+			return (ItemHoe) new ItemHoe (290, ToolMaterial.Wood)
 				.SetKeyName (LangResources.Items.WoodHoe)
 				.SetDontAddToPalette (true)
 				.SetTextureName ("wood_hoe")
@@ -77,7 +77,7 @@ namespace Planet.Model.Map.Item
 
 		public  ItemSword CreateStoneSword ()
 		{
-			return new ItemSword (272, ToolMaterial.Stone)
+			return (ItemSword) new ItemSword (272, ToolMaterial.Stone)
 				.SetKeyName (LangResources.Items.StoneSword)
 				.SetDontAddToPalette (true)
 				.SetTextureName ("stone_sword")
@@ -86,7 +86,7 @@ namespace Planet.Model.Map.Item
 
 		public ItemShovel CreateStoneShovel ()
 		{
-			return new ItemShovel (273,  ToolMaterial.Stone)
+			return (ItemShovel) new ItemShovel (273,  ToolMaterial.Stone)
 				.SetKeyName (LangResources.Items.StoneShovel)
 				.SetDontAddToPalette (true)
 				.SetTextureName ("stone_shovel")
@@ -95,7 +95,7 @@ namespace Planet.Model.Map.Item
 
 		public  ItemPickaxe CreateStonePickAxe ()
 		{
-			return new ItemPickaxe (274,  ToolMaterial.Stone)
+			return (ItemPickaxe) new ItemPickaxe (274,  ToolMaterial.Stone)
 				.SetKeyName (LangResources.Items.StonePickAxe)
 				.SetDontAddToPalette (true)
 				.SetTextureName ("stone_pickaxe")
@@ -104,7 +104,7 @@ namespace Planet.Model.Map.Item
 
 		public  ItemAxe CreateStoneAxe ()
 		{
-			return new ItemAxe (275, ToolMaterial.Stone)
+			return (ItemAxe) new ItemAxe (275, ToolMaterial.Stone)
 				.SetKeyName (LangResources.Items.StoneAxe)
 				.SetDontAddToPalette (true)
 				.SetTextureName ("stone_axe")
@@ -113,7 +113,7 @@ namespace Planet.Model.Map.Item
 
 		public  ItemHoe CreateStoneHoe ()
 		{
-			return new ItemHoe (291, ToolMaterial.Stone)
+			return (ItemHoe) new ItemHoe (291, ToolMaterial.Stone)
 				.SetKeyName (LangResources.Items.StoneHoe)
 				.SetDontAddToPalette (true)
 				.SetTextureName ("stone_hoe")
@@ -122,7 +122,7 @@ namespace Planet.Model.Map.Item
 
 		public ItemSword CreateIronSword ()
 		{
-			return new ItemSword (267, ToolMaterial.Iron)
+			return (ItemSword) new ItemSword (267, ToolMaterial.Iron)
 				.SetKeyName (LangResources.Items.IronSword)
 				.SetDontAddToPalette (true)
 				.SetTextureName ("iron_sword")
@@ -131,7 +131,7 @@ namespace Planet.Model.Map.Item
 
 		public ItemShovel CreateIronShovel ()
 		{
-			return new ItemShovel (256, ToolMaterial.Iron)
+			return (ItemShovel) new ItemShovel (256, ToolMaterial.Iron)
 				.SetKeyName (LangResources.Items.IronShovel)
 				.SetDontAddToPalette (true)
 				.SetTextureName ("iron_shovel")
@@ -140,7 +140,7 @@ namespace Planet.Model.Map.Item
 
 		public ItemPickaxe CreateIronPickAxe ()
 		{
-			return new ItemPickaxe (257, ToolMaterial.Iron)
+			return (ItemPickaxe) new ItemPickaxe (257, ToolMaterial.Iron)
 				.SetKeyName (LangResources.Items.IronPickAxe)
 				.SetDontAddToPalette (true)
 				.SetTextureName ("iron_pickaxe")
@@ -149,7 +149,7 @@ namespace Planet.Model.Map.Item
 
 		public ItemAxe CreateIronAxe()
 		{
-			return new ItemAxe(258, ToolMaterial.Iron)
+			return (ItemAxe) new ItemAxe(258, ToolMaterial.Iron)
 				.SetKeyName (LangResources.Items.IronAxe)
 				.SetDontAddToPalette (true)
 				.SetTextureName ("iron_axe")
@@ -158,7 +158,7 @@ namespace Planet.Model.Map.Item
 
 		public ItemHoe CreateIronHoe ()
 		{
-			return new ItemHoe (292, ToolMaterial.Iron)
+			return (ItemHoe) new ItemHoe (292, ToolMaterial.Iron)
 				.SetKeyName (LangResources.Items.IronHoe)
 				.SetDontAddToPalette (true)
 				.SetTextureName ("iron_hoe")
@@ -167,7 +167,7 @@ namespace Planet.Model.Map.Item
 
 		public ItemSword CreateGoldSword ()
 		{
-			return new ItemSword(283, ToolMaterial.Gold)
+			return (ItemSword) new ItemSword(283, ToolMaterial.Gold)
 				.SetKeyName (LangResources.Items.GoldSword)
 				.SetDontAddToPalette (true)
 				.SetTextureName ("gold_sword")
@@ -176,7 +176,7 @@ namespace Planet.Model.Map.Item
 
 		public ItemShovel CreateGoldShovel ()
 		{
-			return new ItemShovel(284,  ToolMaterial.Gold)
+			return (ItemShovel) new ItemShovel(284,  ToolMaterial.Gold)
 				.SetKeyName (LangResources.Items.GoldShovel)
 				.SetDontAddToPalette (true)
 				.SetTextureName ("gold_shovel")
@@ -185,7 +185,7 @@ namespace Planet.Model.Map.Item
 
 		public ItemPickaxe CreateGoldPickAxe ()
 		{
-			return new ItemPickaxe(285, ToolMaterial.Gold)
+			return (ItemPickaxe) new ItemPickaxe(285, ToolMaterial.Gold)
 				.SetKeyName (LangResources.Items.GoldPickAxe)
 				.SetDontAddToPalette (true)
 				.SetTextureName ("gold_pickaxe")
@@ -194,7 +194,7 @@ namespace Planet.Model.Map.Item
 
 		public ItemAxe CreateGoldAxe ()
 		{
-			return new ItemAxe(286, ToolMaterial.Gold)
+			return (ItemAxe) new ItemAxe(286, ToolMaterial.Gold)
 				.SetKeyName (LangResources.Items.GoldAxe)
 				.SetDontAddToPalette (true)
 				.SetTextureName ("gold_axe")
@@ -203,7 +203,7 @@ namespace Planet.Model.Map.Item
 
 		public ItemHoe CreateGoldHoe ()
 		{
-			return new ItemHoe (294, ToolMaterial.Gold)
+			return (ItemHoe) new ItemHoe (294, ToolMaterial.Gold)
 				.SetKeyName (LangResources.Items.GoldHoe)
 				.SetDontAddToPalette (true)
 				.SetTextureName ("gold_hoe")
@@ -215,7 +215,7 @@ namespace Planet.Model.Map.Item
 			// The Diamond tools pass ToolMaterial.Emerald while their names, key names and
 			// textures say diamond. Any change to which material a diamond tool uses has to happen
 			// here, not through the name.
-			return new ItemSword(276, ToolMaterial.Emerald)
+			return (ItemSword) new ItemSword(276, ToolMaterial.Emerald)
 				.SetKeyName (LangResources.Items.DiamondSword)
 				.SetDontAddToPalette (true)
 				.SetTextureName ("diamond_sword")
@@ -224,7 +224,7 @@ namespace Planet.Model.Map.Item
 
 		public ItemShovel CreateDiamondShovel ()
 		{
-			return new ItemShovel(277, ToolMaterial.Emerald)
+			return (ItemShovel) new ItemShovel(277, ToolMaterial.Emerald)
 				.SetKeyName (LangResources.Items.DiamondShovel)
 				.SetDontAddToPalette (true)
 				.SetTextureName ("diamond_shovel")
@@ -233,7 +233,7 @@ namespace Planet.Model.Map.Item
 
 		public ItemPickaxe CreateDiamondPickAxe ()
 		{
-			return new ItemPickaxe(278, ToolMaterial.Emerald)
+			return (ItemPickaxe) new ItemPickaxe(278, ToolMaterial.Emerald)
 				.SetKeyName (LangResources.Items.DiamondPickAxe)
 				.SetDontAddToPalette (true)
 				.SetTextureName ("diamond_pickaxe")
@@ -242,7 +242,7 @@ namespace Planet.Model.Map.Item
 
 		public ItemAxe CreateDiamondAxe ()
 		{
-			return new ItemAxe(279, ToolMaterial.Emerald)
+			return (ItemAxe) new ItemAxe(279, ToolMaterial.Emerald)
 				.SetKeyName (LangResources.Items.DiamondAxe)
 				.SetDontAddToPalette (true)
 				.SetTextureName ("diamond_axe")
@@ -251,7 +251,7 @@ namespace Planet.Model.Map.Item
 
 		public ItemHoe CreateDiamondHoe ()
 		{
-			return new ItemHoe(293, ToolMaterial.Emerald)
+			return (ItemHoe) new ItemHoe(293, ToolMaterial.Emerald)
 				.SetKeyName (LangResources.Items.DiamondHoe)
 				.SetDontAddToPalette (true)
 				.SetTextureName ("diamond_hoe")
@@ -266,7 +266,7 @@ namespace Planet.Model.Map.Item
 		/// </summary>
 		public ItemDoor CreateWoodDoorItem ()
 		{
-			return new ItemDoor(324)
+			return (ItemDoor) new ItemDoor(324)
 				.SetKeyName (LangResources.Items.WoodDoor)
 				.SetTextureName ("wooddoor_item")
 				;
@@ -274,7 +274,7 @@ namespace Planet.Model.Map.Item
 
 		public ItemDoor CreateIronDoorItem ()
 		{
-			return new ItemDoor(330)
+			return (ItemDoor) new ItemDoor(330)
 				.SetKeyName (LangResources.Items.IronDoor)
 				.SetTextureName ("irondoor_item")
 				;
@@ -282,7 +282,7 @@ namespace Planet.Model.Map.Item
 
 		public ItemDoor CreateBirchDoorItem ()
 		{
-			return new ItemDoor(428)
+			return (ItemDoor) new ItemDoor(428)
 				.SetKeyName (LangResources.Items.BirchDoor)
 				.SetTextureName ("birchdoor_item")
 				;
@@ -290,7 +290,7 @@ namespace Planet.Model.Map.Item
 
 		public ItemDoor CreateJungleDoorItem ()
 		{
-			return new ItemDoor(429)
+			return (ItemDoor) new ItemDoor(429)
 				.SetKeyName (LangResources.Items.JungleDoor)
 				.SetTextureName ("jungledoor_item")
 				;
@@ -298,7 +298,7 @@ namespace Planet.Model.Map.Item
 
 		public ItemDoor CreateSpruceDoorItem ()
 		{
-			return new ItemDoor(427)
+			return (ItemDoor) new ItemDoor(427)
 				.SetKeyName (LangResources.Items.SpruceDoor)
 				.SetTextureName ("sprucedoor_item");
 		}
@@ -308,7 +308,7 @@ namespace Planet.Model.Map.Item
 
 		public ItemRawMaterial CreateStick()
 		{
-			return new ItemRawMaterial(280)
+			return (ItemRawMaterial) new ItemRawMaterial(280)
 				.SetKeyName (LangResources.Items.Stick)
 				.SetDontAddToPalette (true)
 				.SetTextureName ("stick")
@@ -317,7 +317,7 @@ namespace Planet.Model.Map.Item
 
 		public ItemRawMaterial CreateIronIngot ()
 		{
-			return new ItemRawMaterial(265)
+			return (ItemRawMaterial) new ItemRawMaterial(265)
 				.SetKeyName (LangResources.Items.IronIngot)
 				.SetDontAddToPalette (true)
 				.SetTextureName ("iron_ingot")
@@ -326,7 +326,7 @@ namespace Planet.Model.Map.Item
 
 		public ItemRawMaterial CreateGoldIngot ()
 		{
-			return new ItemRawMaterial(266)
+			return (ItemRawMaterial) new ItemRawMaterial(266)
 				.SetKeyName (LangResources.Items.GoldIngot)
 				.SetDontAddToPalette (true)
 				.SetTextureName ("gold_ingot")
@@ -337,7 +337,7 @@ namespace Planet.Model.Map.Item
 		{
 			// The diamond ingot id 264 sits below the iron id 265 and the gold id 266. Ids follow
 			// no ordering by material, so do not derive one id from another by arithmetic.
-			return new ItemRawMaterial(264)
+			return (ItemRawMaterial) new ItemRawMaterial(264)
 				.SetKeyName (LangResources.Items.DiamondIngot)
 				.SetDontAddToPalette (true)
 				.SetTextureName ("diamond_ingot")
@@ -346,7 +346,7 @@ namespace Planet.Model.Map.Item
 
 		public ItemRawMaterial CreateLapisLazuli ()
 		{
-			return new ItemRawMaterial(351)
+			return (ItemRawMaterial) new ItemRawMaterial(351)
 				.SetKeyName (LangResources.Items.LapisLazuli)
 				.SetDontAddToPalette (true)
 				.SetTextureName ("lapis_lazuli")
@@ -355,7 +355,7 @@ namespace Planet.Model.Map.Item
 
 		public ItemCoal CreateCoal ()
 		{
-			return new ItemCoal(263)
+			return (ItemCoal) new ItemCoal(263)
 				.SetKeyName (LangResources.Items.Coal)
 				.SetDontAddToPalette (true)
 				.SetTextureName ("coal")
@@ -369,7 +369,7 @@ namespace Planet.Model.Map.Item
 			// The arguments after the id are two food values and a flag. Raw meats use 3 and 0.3f,
 			// cooked meats 8 and 0.8f. Bread, the potato items and the spider eye pass false for
 			// the flag, while the meats pass true.
-			return new ItemFood(363,  3, 0.3f, true)
+			return (ItemFood) new ItemFood(363,  3, 0.3f, true)
 				.SetKeyName (LangResources.Items.RawBeef)
 				.SetDontAddToPalette (true)
 				.SetTextureName ("raw_beef")
@@ -378,7 +378,7 @@ namespace Planet.Model.Map.Item
 
 		public ItemFood  CreateRawPorkchop()
 		{
-			return new ItemFood(319, 3, 0.3f, true)
+			return (ItemFood) new ItemFood(319, 3, 0.3f, true)
 				.SetKeyName (LangResources.Items.RawPorkchop)
 				.SetDontAddToPalette (true)
 				.SetTextureName ("raw_porkchop")
@@ -387,7 +387,7 @@ namespace Planet.Model.Map.Item
 
 		public ItemFood CreateRottenFlesh()
 		{
-			return new ItemFood (367, 4, 0.1f, true)
+			return (ItemFood) new ItemFood (367, 4, 0.1f, true)
 				.SetPotionEffect (Planet.Tools.Potion.Potion.Hunger.Id, 30, 0, 0.8f)
 				.SetKeyName (LangResources.Items.RottenFlash)
 				.SetDontAddToPalette (true)
@@ -397,7 +397,7 @@ namespace Planet.Model.Map.Item
 
 		public ItemFood CreateSteak()
 		{
-			return new ItemFood(364, 8, 0.8f, true)
+			return (ItemFood) new ItemFood(364, 8, 0.8f, true)
 				.SetKeyName (LangResources.Items.Steak)
 				.SetDontAddToPalette (true)
 				.SetTextureName ("steak")
@@ -406,7 +406,7 @@ namespace Planet.Model.Map.Item
 
 		public ItemFood CreateCookedPorkchop()
 		{
-			return new ItemFood(320, 8, 0.8f, true)
+			return (ItemFood) new ItemFood(320, 8, 0.8f, true)
 				.SetKeyName (LangResources.Items.CookedPorkchop)
 				.SetDontAddToPalette (true)
 				.SetTextureName ("cooked_porkchop")
@@ -415,7 +415,7 @@ namespace Planet.Model.Map.Item
 
 		public ItemEgg CreateEgg()
 		{
-			return new ItemEgg(344)
+			return (ItemEgg) new ItemEgg(344)
 				.SetKeyName (LangResources.Items.Egg)
 				.SetDontAddToPalette (true)
 				.SetTextureName ("egg")
@@ -426,7 +426,7 @@ namespace Planet.Model.Map.Item
 
 		public ItemFood CreateBread()
 		{
-			return new ItemFood(297, 5, 0.6f, false)
+			return (ItemFood) new ItemFood(297, 5, 0.6f, false)
 				.SetKeyName (LangResources.Items.Bread)
 				.SetDontAddToPalette (true)
 				.SetTextureName ("bread")
@@ -438,7 +438,7 @@ namespace Planet.Model.Map.Item
 			// Raw chicken gives 2 food and 0.3f, yet it may still apply Hunger. SetPotionEffect
 			// comes before the name setters, so it must also return an ItemFood for the chain to
 			// compile.
-			return new ItemFood(365, 2, 0.3f, true)
+			return (ItemFood) new ItemFood(365, 2, 0.3f, true)
 				.SetPotionEffect (Planet.Tools.Potion.Potion.Hunger.Id, 30, 0, 0.3f)
 				.SetKeyName (LangResources.Items.RawChiken)
 				.SetDontAddToPalette (true)
@@ -448,7 +448,7 @@ namespace Planet.Model.Map.Item
 
 		public ItemFood CreateCookedChicken()
 		{
-			return new ItemFood(366, 6, 0.6f, true)
+			return (ItemFood) new ItemFood(366, 6, 0.6f, true)
 				.SetKeyName (LangResources.Items.CookedChiken)
 				.SetDontAddToPalette (true)
 				.SetTextureName ("cooked_chicken")
@@ -460,7 +460,7 @@ namespace Planet.Model.Map.Item
 			// ItemSeedFood takes an item id, then a second number, then the food values. The
 			// carrot passes 356 with 141 and the potato passes 391 with 142; the second number is
 			// a separate value from the item id.
-			return new ItemSeedFood(356, 141, 4, 0.6f)
+			return (ItemSeedFood) new ItemSeedFood(356, 141, 4, 0.6f)
 				.SetKeyName (LangResources.Items.Carrot)
 				.SetDontAddToPalette (true)
 				.SetTextureName ("carrot_item")
@@ -469,7 +469,7 @@ namespace Planet.Model.Map.Item
 
 		public ItemSeedFood CreatePotato()
 		{
-			return new ItemSeedFood(391, 142, 1, 0.3f)
+			return (ItemSeedFood) new ItemSeedFood(391, 142, 1, 0.3f)
 				.SetKeyName (LangResources.Items.Potato)
 				.SetDontAddToPalette (true)
 				.SetTextureName ("potato_item")
@@ -478,7 +478,7 @@ namespace Planet.Model.Map.Item
 
 		public ItemFood CreateCookedPotato()
 		{
-			return new ItemFood(393, 6, 0.6f, false)
+			return (ItemFood) new ItemFood(393, 6, 0.6f, false)
 				.SetKeyName (LangResources.Items.CookedPotato)
 				.SetDontAddToPalette (true)
 				.SetTextureName ("cooked_potato")
@@ -490,7 +490,7 @@ namespace Planet.Model.Map.Item
 			// Both poison foods use the Poison id with a length of 5 and a level of 0. The chance
 			// is 0.6f for the poisonous potato and 1.0f for the spider eye, so the spider eye
 			// poisons every time.
-			return new ItemFood(394, 2, 0.3f, false)
+			return (ItemFood) new ItemFood(394, 2, 0.3f, false)
 				.SetPotionEffect (Planet.Tools.Potion.Potion.Poison.Id, 5, 0, 0.6f)
 				.SetKeyName (LangResources.Items.PoisonousPotato)
 				.SetDontAddToPalette (true)
@@ -500,7 +500,7 @@ namespace Planet.Model.Map.Item
 
 		public ItemFood CreateSpiderEye()
 		{
-			return new ItemFood(375, 2, 0.8f, false)
+			return (ItemFood) new ItemFood(375, 2, 0.8f, false)
 				.SetPotionEffect (Planet.Tools.Potion.Potion.Poison.Id, 5, 0, 1.0f)
 				.SetKeyName (LangResources.Items.SpiderEye)
 				.SetDontAddToPalette (true)
@@ -510,7 +510,7 @@ namespace Planet.Model.Map.Item
 
 		public ItemFood CreateMelon ()
 		{
-			return new ItemFood(360, 2, 0.3f, false)
+			return (ItemFood) new ItemFood(360, 2, 0.3f, false)
 				.SetKeyName (string.Empty)
 				.SetDontAddToPalette (true)
 				.SetTextureName ("melon_seeds")
@@ -521,7 +521,7 @@ namespace Planet.Model.Map.Item
 #region Armor
 		public ItemArmor CreateLeatherHelmet ()
 		{
-			return new ItemArmor(298, ArmorType.Helmet, ArmorMaterial.Leather)
+			return (ItemArmor) new ItemArmor(298, ArmorType.Helmet, ArmorMaterial.Leather)
 				.SetKeyName (LangResources.Items.LeatherHelmet)
 				.SetDontAddToPalette (true)
 				.SetTextureName ("leather_helmet")
@@ -529,7 +529,7 @@ namespace Planet.Model.Map.Item
 		}
 		public ItemArmor CreateLeatherChestPlate ()
 		{
-			return new ItemArmor(299, ArmorType.ChestPlate, ArmorMaterial.Leather)
+			return (ItemArmor) new ItemArmor(299, ArmorType.ChestPlate, ArmorMaterial.Leather)
 				.SetKeyName (LangResources.Items.LeatherChest)
 				.SetDontAddToPalette (true)
 				.SetTextureName ("leather_chest_plate")
@@ -537,7 +537,7 @@ namespace Planet.Model.Map.Item
 		}
 		public ItemArmor CreateLeatherLeggins ()
 		{
-			return new ItemArmor(300, ArmorType.Leggins, ArmorMaterial.Leather)
+			return (ItemArmor) new ItemArmor(300, ArmorType.Leggins, ArmorMaterial.Leather)
 				.SetKeyName (LangResources.Items.LeatherLegs)
 				.SetDontAddToPalette (true)
 				.SetTextureName ("leather_leggins")
@@ -545,7 +545,7 @@ namespace Planet.Model.Map.Item
 		}
 		public ItemArmor CreateLeatherBoots ()
 		{
-			return new ItemArmor(301, ArmorType.Boots, ArmorMaterial.Leather)
+			return (ItemArmor) new ItemArmor(301, ArmorType.Boots, ArmorMaterial.Leather)
 				.SetKeyName (LangResources.Items.LeatherBoots)
 				.SetDontAddToPalette (true)
 				.SetTextureName ("leather_boots")
@@ -553,7 +553,7 @@ namespace Planet.Model.Map.Item
 		}
 		public ItemArmor CreateGoldHelmet ()
 		{
-			return new ItemArmor(314, ArmorType.Helmet, ArmorMaterial.Gold)
+			return (ItemArmor) new ItemArmor(314, ArmorType.Helmet, ArmorMaterial.Gold)
 				.SetKeyName (LangResources.Items.GoldHelmet)
 				.SetDontAddToPalette (true)
 				.SetTextureName ("gold_helmet")
@@ -561,7 +561,7 @@ namespace Planet.Model.Map.Item
 		}
 		public ItemArmor CreateGoldChestPlate ()
 		{
-			return new ItemArmor(315, ArmorType.ChestPlate, ArmorMaterial.Gold)
+			return (ItemArmor) new ItemArmor(315, ArmorType.ChestPlate, ArmorMaterial.Gold)
 				.SetKeyName (LangResources.Items.GoldChest)
 				.SetDontAddToPalette (true)
 				.SetTextureName ("gold_chest_plate")
@@ -569,7 +569,7 @@ namespace Planet.Model.Map.Item
 		}
 		public ItemArmor CreateGoldLeggins ()
 		{
-			return new ItemArmor(316, ArmorType.Leggins, ArmorMaterial.Gold)
+			return (ItemArmor) new ItemArmor(316, ArmorType.Leggins, ArmorMaterial.Gold)
 				.SetKeyName (LangResources.Items.GoldLegs)
 				.SetDontAddToPalette (true)
 				.SetTextureName ("gold_leggins")
@@ -577,7 +577,7 @@ namespace Planet.Model.Map.Item
 		}
 		public ItemArmor CreateGoldBoots ()
 		{
-			return new ItemArmor(317, ArmorType.Boots, ArmorMaterial.Gold)
+			return (ItemArmor) new ItemArmor(317, ArmorType.Boots, ArmorMaterial.Gold)
 				.SetKeyName (LangResources.Items.GoldBoots)
 				.SetDontAddToPalette (true)
 				.SetTextureName ("gold_boots")
@@ -585,7 +585,7 @@ namespace Planet.Model.Map.Item
 		}
 		public ItemArmor CreateIronHelmet ()
 		{
-			return new ItemArmor(306, ArmorType.Helmet, ArmorMaterial.Iron)
+			return (ItemArmor) new ItemArmor(306, ArmorType.Helmet, ArmorMaterial.Iron)
 				.SetKeyName (LangResources.Items.IronHelmet)
 				.SetDontAddToPalette (true)
 				.SetTextureName ("iron_helmet")
@@ -593,7 +593,7 @@ namespace Planet.Model.Map.Item
 		}
 		public ItemArmor CreateIronChestPlate ()
 		{
-			return new ItemArmor(307, ArmorType.ChestPlate, ArmorMaterial.Iron)
+			return (ItemArmor) new ItemArmor(307, ArmorType.ChestPlate, ArmorMaterial.Iron)
 				.SetKeyName (LangResources.Items.IronChest)
 				.SetDontAddToPalette (true)
 				.SetTextureName ("iron_chest_plate")
@@ -601,7 +601,7 @@ namespace Planet.Model.Map.Item
 		}
 		public ItemArmor CreateIronLeggins ()
 		{
-			return new ItemArmor(308, ArmorType.Leggins, ArmorMaterial.Iron)
+			return (ItemArmor) new ItemArmor(308, ArmorType.Leggins, ArmorMaterial.Iron)
 				.SetKeyName (LangResources.Items.IronLegs)
 				.SetDontAddToPalette (true)
 				.SetTextureName ("iron_leggins")
@@ -611,7 +611,7 @@ namespace Planet.Model.Map.Item
 		{
 			// The iron boots take the LeatherBoots key name while every other iron piece uses an
 			// Iron key. That makes them show the leather boots name.
-			return new ItemArmor(309, ArmorType.Boots, ArmorMaterial.Iron)
+			return (ItemArmor) new ItemArmor(309, ArmorType.Boots, ArmorMaterial.Iron)
 				.SetKeyName (LangResources.Items.LeatherBoots)
 				.SetDontAddToPalette (true)
 				.SetTextureName ("iron_boots")
@@ -619,7 +619,7 @@ namespace Planet.Model.Map.Item
 		}
 		public ItemArmor CreateDiamondHelmet ()
 		{
-			return new ItemArmor(310, ArmorType.Helmet, ArmorMaterial.Diamond)
+			return (ItemArmor) new ItemArmor(310, ArmorType.Helmet, ArmorMaterial.Diamond)
 				.SetKeyName (LangResources.Items.DiamondHelmet)
 				.SetDontAddToPalette (true)
 				.SetTextureName ("diamond_helmet")
@@ -627,7 +627,7 @@ namespace Planet.Model.Map.Item
 		}
 		public ItemArmor CreateDiamondChestPlate ()
 		{
-			return new ItemArmor(311, ArmorType.ChestPlate, ArmorMaterial.Diamond)
+			return (ItemArmor) new ItemArmor(311, ArmorType.ChestPlate, ArmorMaterial.Diamond)
 				.SetKeyName (LangResources.Items.DiamondChest)
 				.SetDontAddToPalette (true)
 				.SetTextureName ("diamond_chest_plate")
@@ -635,7 +635,7 @@ namespace Planet.Model.Map.Item
 		}
 		public ItemArmor CreateDiamondLeggins ()
 		{
-			return new ItemArmor(312, ArmorType.Leggins, ArmorMaterial.Diamond)
+			return (ItemArmor) new ItemArmor(312, ArmorType.Leggins, ArmorMaterial.Diamond)
 				.SetKeyName (LangResources.Items.DiamondLegs)
 				.SetDontAddToPalette (true)
 				.SetTextureName ("diamond_leggins")
@@ -643,7 +643,7 @@ namespace Planet.Model.Map.Item
 		}
 		public ItemArmor CreateDiamondBoots ()
 		{
-			return new ItemArmor(313, ArmorType.Boots, ArmorMaterial.Diamond)
+			return (ItemArmor) new ItemArmor(313, ArmorType.Boots, ArmorMaterial.Diamond)
 				.SetKeyName (LangResources.Items.DiamondBoots)
 				.SetDontAddToPalette (true)
 				.SetTextureName ("diamond_boots")
@@ -654,7 +654,7 @@ namespace Planet.Model.Map.Item
 #region MobItems
 		public ItemRawMaterial CreateLeatherItem ()
 		{
-			return new ItemRawMaterial (334)
+			return (ItemRawMaterial) new ItemRawMaterial (334)
 				.SetKeyName (LangResources.Items.Leather)
 				.SetDontAddToPalette (true)
 				.SetTextureName ("leather")
@@ -668,7 +668,7 @@ namespace Planet.Model.Map.Item
 			// ItemSeeds takes the item id and then a second number: 59 for seeds, 104 for pumpkin
 			// seeds and 105 for melon seeds. Changing that second number changes what each seed
 			// item is tied to, not the item's own id.
-			return new ItemSeeds (295, 59)
+			return (ItemSeeds) new ItemSeeds (295, 59)
 				.SetKeyName (LangResources.Items.Seeds)
 				.SetDontAddToPalette (true)
 				.SetTextureName ("seeds")
@@ -677,7 +677,7 @@ namespace Planet.Model.Map.Item
 
 		public ItemRawMaterial CreateWheat()
 		{
-			return new ItemRawMaterial(296)
+			return (ItemRawMaterial) new ItemRawMaterial(296)
 				.SetKeyName (LangResources.Items.Wheat)
 				.SetDontAddToPalette (true)
 				.SetTextureName ("wheat")
@@ -686,7 +686,7 @@ namespace Planet.Model.Map.Item
 
 		public ItemSeeds CreatePumpkinSeeds()
 		{
-			return new ItemSeeds(361, 104)
+			return (ItemSeeds) new ItemSeeds(361, 104)
 				.SetKeyName (LangResources.Items.PumpkinSeeds)
 				.SetDontAddToPalette (true)
 				.SetTextureName ("pumpkin_seeds")
@@ -695,7 +695,7 @@ namespace Planet.Model.Map.Item
 
 		public ItemSeeds CreateMelonSeeds()
 		{
-			return new ItemSeeds(362, 105)
+			return (ItemSeeds) new ItemSeeds(362, 105)
 				.SetKeyName (LangResources.Items.MelonSeeds)
 				.SetDontAddToPalette (true)
 				.SetTextureName ("melon_seeds")
@@ -708,7 +708,7 @@ namespace Planet.Model.Map.Item
 		{
 			// The second argument is 0 for the empty bucket, 8 for water and 10 for lava. Milk
 			// uses its own class, ItemBucketMilk, and has no second argument.
-			return new ItemBucket(325, 0)
+			return (ItemBucket) new ItemBucket(325, 0)
 				.SetKeyName(LangResources.Items.BucketEmpty)
 				.SetDontAddToPalette (true)
 				.SetTextureName ("bucket")
@@ -717,7 +717,7 @@ namespace Planet.Model.Map.Item
 
 		public ItemBucket  CreateBucketWater()
 		{
-			return new ItemBucket(326, 8)
+			return (ItemBucket) new ItemBucket(326, 8)
 				.SetKeyName(LangResources.Items.BucketWater)
 				.SetDontAddToPalette (true)
 				.SetTextureName ("water_bucket")
@@ -726,7 +726,7 @@ namespace Planet.Model.Map.Item
 
 		public ItemBucket  CreateBucketLava()
 		{
-			return new ItemBucket(327, 10)
+			return (ItemBucket) new ItemBucket(327, 10)
 				.SetKeyName(LangResources.Items.BucketLava)
 				.SetDontAddToPalette (true)
 				.SetTextureName ("lava_bucket")
@@ -735,7 +735,7 @@ namespace Planet.Model.Map.Item
 
 		public ItemBucketMilk  CreateBucketMilk()
 		{
-			return new ItemBucketMilk(335)
+			return (ItemBucketMilk) new ItemBucketMilk(335)
 				.SetKeyName(LangResources.Items.BucketMilk)
 				.SetDontAddToPalette (true)
 				.SetTextureName ("milk_bucket")
@@ -745,7 +745,7 @@ namespace Planet.Model.Map.Item
 
 		public ItemRawMaterial CreateFeather()
 		{
-			return new ItemRawMaterial(288)
+			return (ItemRawMaterial) new ItemRawMaterial(288)
 				.SetKeyName(LangResources.Items.Feather)
 				.SetDontAddToPalette (true)
 				.SetTextureName ("feather")
@@ -754,7 +754,7 @@ namespace Planet.Model.Map.Item
 
 		public ItemRawMaterial CreateString()
 		{
-			return new ItemRawMaterial(287)
+			return (ItemRawMaterial) new ItemRawMaterial(287)
 				.SetKeyName(LangResources.Items.Silk)
 				.SetDontAddToPalette (true)
 				.SetTextureName ("string")
@@ -765,7 +765,7 @@ namespace Planet.Model.Map.Item
 		{
 			// The teleport scroll uses id 6000, far outside the 256–429 range of the other items.
 			// Any table or array indexed by item id must be able to hold it.
-			return new ItemRawMaterial(6000)
+			return (ItemRawMaterial) new ItemRawMaterial(6000)
 				.SetKeyName(LangResources.Items.TeleportScroll)
 				.SetDontAddToPalette (true)
 				.SetTextureName ("teleport_scroll")

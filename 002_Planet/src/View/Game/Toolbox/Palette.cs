@@ -92,7 +92,7 @@ namespace Planet.View.Game.Toolbox
                 var inventorySlot = inventorySlots[i] ?? new InventorySlot(i);
                 var toolButton =
                     _toolButtonFactory.CreateToolButton<IToolButton>(new UnityTransform(ItemsGrid.gameObject),
-                        i.ToString("0000"), inventorySlot, ScrollView, inventorySlots: changeableInventorySlots);
+                        i.ToString("0000"), inventorySlot, ScrollView, processingPressedEvent: changeableInventorySlots);
                 _toolButtons.Add(toolButton);
 
                 toolButton.Clicked += ToolButtonOnClicked;

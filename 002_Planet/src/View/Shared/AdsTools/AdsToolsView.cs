@@ -57,7 +57,7 @@ namespace Planet.View.Shared.AdsTools
                         // by offset pixels plus one pixel of overlap at each end. For example,
                         // offset 50 gives Bottom -51 and Top 1.
                         anchors.BottomRelative = anchors.TopRelative = NGUIExtensions.AnchorRelative.Vertical.Top;
-                        anchors.BottomAbsolute = -offset.CeilToInt() - 1;
+                        anchors.BottomAbsolute = -offset - 1;
                         anchors.TopAbsolute = 1;
                         break;
                     case AdsManager.OffsetDirection.Bottom:
@@ -65,7 +65,7 @@ namespace Planet.View.Shared.AdsTools
                         // bottom edge.
                         anchors.BottomRelative = anchors.TopRelative = NGUIExtensions.AnchorRelative.Vertical.Bottom;
                         anchors.BottomAbsolute = -1;
-                        anchors.TopAbsolute = offset.CeilToInt() + 1;
+                        anchors.TopAbsolute = offset + 1;
                         break;
                     default:
                         Logger.LogError(Logger.LogComponents.GUI, string.Format("Unsupported AdsManager.OffsetDirection.{0}!", offsetDirection));

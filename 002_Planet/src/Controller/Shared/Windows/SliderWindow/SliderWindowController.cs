@@ -96,11 +96,10 @@ namespace Planet.Controller.Shared.Windows.SliderWindow
             int maxLength = maxValue.ToString().Length;
 
             _view.SetParameters(ChunkRent.AmountOfDaysTitle, ChunkRent.RentFor, Common.Days, currentValue, _account.Coins,
-                iconType: null,
-                itemName: null, minValue: minValue, maxValue: maxValue,
-                coinValue: _setupProtocolSettings.ChunkRentPrice, itemsNumber: itemsNumber,
-                inputFieldHeight: maxLength, inputFieldIsMultiline: false, hideInputField: false,
-                cutItemNameTextIfItDoesntFit: false);
+                positiveButton: null,
+                negativeButton: null, minValue: minValue, maxValue: maxValue,
+                price: _setupProtocolSettings.ChunkRentPrice, itemsAmount: itemsNumber,
+                maxChars: maxLength, multiLine: false);
 
             ShowView();
         }

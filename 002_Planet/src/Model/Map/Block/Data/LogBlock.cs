@@ -20,7 +20,7 @@ namespace Planet.Model.Map.Block.Data {
         public override void InitBuilder(IBlockBuilderFactory blockBuilderFactory) {
             BlockBuilder = blockBuilderFactory.CreateLogBlockBuilder();
             // The vertices come from the log-specific builder, not from the base builder.
-            Vertices = BlockBuilder.Bounds2Vertices(DefaultSize);
+            Vertices = Builder.BlockBuilder.Bounds2Vertices(DefaultSize);
         }
 
         public override Rect GetFace(CubeFace face, CardinalDirections dir = CardinalDirections.North, byte metaData = 0) {

@@ -33,7 +33,7 @@ namespace Planet.Model.Map.Block.Data {
             base.InitBuilder(blockBuilderFactory);
             // Runs after base.InitBuilder because it needs the BlockBuilder that the base call
             // creates.
-            Vertices = IsDoubleSlab ? BlockBuilder.Vertices : BlockBuilder.Bounds2Vertices(_size);
+            Vertices = IsDoubleSlab ? BlockBuilder.Vertices : Builder.BlockBuilder.Bounds2Vertices(_size);
         }
 
         public override string GetName(byte metaData = 0) {

@@ -35,7 +35,7 @@ namespace Planet.View.Game.HUD.Position
 
         private readonly Vector2 _directionPosition = new Vector2(-78, 0);
         private readonly Vector3 _directionOriginalPosition;
-        private readonly NGUIExtensions.AnchorAbsolute _originalAnchors;
+        private readonly AnchorAbsolute _originalAnchors;
         private readonly Vector2 _positionPosition = new Vector2(55, 0);
         private readonly Vector3 _positionOriginalPosition;
         private readonly int[] _widgetAnchorsOriginal;

@@ -48,7 +48,7 @@ namespace Planet.View.Game.HUD.TTL
         private bool _attachToDropDown;
         private Rect _defaultDeadArea;
         private int _expiredChunksCount;
-        private readonly NGUIExtensions.AnchorAbsolute _originalAnchors;
+        private readonly AnchorAbsolute _originalAnchors;
         private ITransform _parent;
 
         public TTLView([Resource("Prefabs/View/Game/HUD/TTL", ScenePath = "UI Root/Game/HUD")] TestableGameObject obj,

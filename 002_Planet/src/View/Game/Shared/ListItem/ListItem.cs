@@ -1,5 +1,6 @@
 using System;
 using Planet.Enums.View;
+using Planet.Tools.Extensions;
 using Planet.Tools.NGUIExtensions;
 using Uniject;
 using Uniject.Impl;

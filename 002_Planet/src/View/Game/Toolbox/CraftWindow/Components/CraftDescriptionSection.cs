@@ -40,7 +40,7 @@ namespace Planet.View.Game.Toolbox.CraftWindow.Components
 		public void Initialize(Vector2 scale, Vector3 position)
 		{
 			Scale = scale;
-			SetLocalPosition(position);
+			this.SetLocalPosition(position);
 		}
 	}
 }

@@ -64,8 +64,8 @@ namespace Player.View.Game.Toolbox.ArmorWindow.Components
 			get
 			{
 				return new Vector2(
-					_background.width*GetLocalScale().x,
-					_background.height*GetLocalScale().y);
+					_background.width*this.GetLocalScale().x,
+					_background.height*this.GetLocalScale().y);
 			}
 		}
 

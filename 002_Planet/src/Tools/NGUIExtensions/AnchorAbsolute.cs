@@ -1,6 +1,6 @@
 using UnityEngine;
 
-namespace Assets.Scripts.Tools.NGUIExtensions
+namespace Planet.Tools.NGUIExtensions
 {
     /// <summary>
     /// One target for all four edges; Absolute and Relative are in left, right, bottom, top order.
