@@ -1,5 +1,11 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
+using Planet.Model.Network.Protobuf;
+using Planet.Model.Network.Protobuf.Action;
+using Planet.Model.Network.Protobuf.Event;
+using Planet.Service.Network;
 using ProtoBuf;
 using protocol;
 using Xunit;
@@ -31,29 +37,57 @@ public class ProtocolTests
         return new pMessage { type = pMessage.Type.JOIN_MAP_SUCCEEDED_EVENT, join_map_succeeded_event = new pJoinMapSucceededEvent { tick = 1234567890123, player_info = info } };
     }
 
-    [Fact]
-    public void ActionAndEventGoThroughTheFramingAndComeBackEqual()
+    private class Recorder : DispatchProxy
     {
-        var login = new pMessage
-        {
-            type = pMessage.Type.LOGIN_ACTION,
-            login_action = new pLoginAction { type = pCredentialsType.GUEST, guest_login_credentials = new pGuestLoginCredentials { id = 42, auth_key = "key", device_id = "device" } }
-        };
-        var bytes = Frame(login);
-        Assert.Equal(bytes.Length - 4, (bytes[0] << 24) | (bytes[1] << 16) | (bytes[2] << 8) | bytes[3]);
-        var back = Unframe(bytes);
-        Assert.Equal(pMessage.Type.LOGIN_ACTION, back.type);
-        Assert.Equal(pCredentialsType.GUEST, back.login_action.type);
-        Assert.Equal("device", back.login_action.guest_login_credentials.device_id);
-        Assert.Equal(42, back.login_action.guest_login_credentials.id);
-        Assert.Equal(bytes, Frame(back));
+        public static string Called;
+        public static object[] Arguments;
 
-        var joined = Unframe(Frame(JoinMapSucceeded())).join_map_succeeded_event;
-        Assert.Equal(1234567890123, joined.tick);
-        Assert.Equal(new[] { 4, 0, 17 }, joined.player_info.hotbar);
-        Assert.Equal(-3, joined.player_info.position.chunk_position.x);
-        Assert.Equal(-2.25f, joined.player_info.position.z);
-        Assert.Equal(-90, joined.player_info.position.yaw);
+        protected override object Invoke(MethodInfo method, object[] args)
+        {
+            Called = method.Name;
+            Arguments = args;
+            return null;
+        }
+    }
+
+    [Fact]
+    public void ClientActionAndServerEventGoThroughTheGamesFraming()
+    {
+        var sent = new MemoryStream();
+        new LoginAction(42, "key", "device").Serialize(sent);
+        var bytes = sent.ToArray();
+        Assert.Equal(bytes.Length - 4, (bytes[0] << 24) | (bytes[1] << 16) | (bytes[2] << 8) | bytes[3]);
+        var login = Unframe(bytes);
+        Assert.Equal(pMessage.Type.LOGIN_ACTION, login.type);
+        Assert.Equal(pCredentialsType.GUEST, login.login_action.type);
+        Assert.Equal("device", login.login_action.guest_login_credentials.device_id);
+        Assert.Equal(42, login.login_action.guest_login_credentials.id);
+        Assert.Equal(bytes, Frame(login));
+
+        var received = new ProtoEventParser().Parse(new MemoryStream(Frame(JoinMapSucceeded())));
+        Assert.IsType<JoinMapSucceeded>(received);
+        received.ProcessEvent(DispatchProxy.Create<IProcessEventService, Recorder>());
+        Assert.Equal("ProcessJoinMapSucceeded", Recorder.Called);
+        var info = (pPlayerInfo)Recorder.Arguments[0];
+        Assert.Equal(1234567890123, Recorder.Arguments[1]);
+        Assert.Equal(new[] { 4, 0, 17 }, info.hotbar);
+        Assert.Equal(-3, info.position.chunk_position.x);
+        Assert.Equal(-2.25f, info.position.z);
+        Assert.Equal(-90, info.position.yaw);
+    }
+
+    [Fact]
+    public void EveryParsedEventTypeHasTheHandlerOfThatType()
+    {
+        var parser = new ProtoEventParser();
+        var mapping = (Dictionary<pMessage.Type, ProtoEvent>)typeof(ProtoEventParser)
+            .GetField("_eventsMapping", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(parser);
+        Assert.True(mapping.Count > 60);
+        foreach (var pair in mapping)
+        {
+            Assert.Equal(pair.Key, pair.Value.GetEventType());
+            Assert.Equal(pair.Value.GetType(), pair.Value.Create().GetType());
+        }
     }
 
     private class DerivedMessage : pMessage { }

@@ -18,7 +18,6 @@ namespace GameServer
         public string AuthKey;
         public string Nickname;
         public long Coins;
-        public int Skin;
     }
 
     /// <summary>
@@ -332,7 +331,6 @@ namespace GameServer
             {
                 user_id = _account.Id,
                 coins = _account.Coins,
-                skin = _account.Skin,
                 nickname = _account.Nickname,
                 last_position = new pChunkPosition { x = last?.x ?? 0, z = last?.z ?? 0 }
             };
