@@ -21,14 +21,21 @@ static class Program
     static readonly ConcurrentQueue<string> Commands = new ConcurrentQueue<string>();
     static volatile bool inputEnded;
 
-    static int Main()
+    static void Main()
     {
         new Thread(ReadInput) { IsBackground = true, Name = "stdin" }.Start();
 
-        // The start scene: the main camera (also NGUI's event camera) and the object carrying InjectionRoot.
-        var camera = new GameObject("Main Camera") { tag = "MainCamera" };
+        // What the start's prefabs carry (Resources gives blank placeholders): "UI Root" holds the game's UIRoot and
+        // NGUI's camera child, which the game finds through UIRootInheritor.Camera and UICamera.mainCamera;
+        // "SoundSource" (the audio pool's item) holds an AudioSource.
+        var uiRoot = (GameObject)Resources.Load("Prefabs/UI Root");
+        uiRoot.AddComponent<Planet.View.UIRootInheritor.UIRootInheritor>();
+        var camera = (GameObject)Resources.Load("Prefabs/UI Root/Camera");
+        camera.transform.parent = uiRoot.transform;
         camera.AddComponent<Camera>();
         camera.AddComponent<UICamera>();
+        ((GameObject)Resources.Load("Prefabs/SoundSource")).AddComponent<AudioSource>();
+        // The start scene: the object carrying InjectionRoot.
         new GameObject("InjectionRoot").AddComponent<Planet.InjectionRoot>();
 
         Stopwatch clock = Stopwatch.StartNew();
@@ -63,7 +70,8 @@ static class Program
         }
         PlayerLoop.Quit();
         Console.Out.Flush();
-        return 0;
+        // The player's process ends here, worker threads the game left running included.
+        Environment.Exit(0);
     }
 
     static void ReadInput()
@@ -105,7 +113,7 @@ static class Program
                 waitUntil = now + double.Parse(rest, CultureInfo.InvariantCulture);
                 return false;
             case "screen":
-                foreach (Transform root in Object.FindObjectsOfType<Transform>().Where(t => t.parent == null)) List(root, root.name);
+                foreach (Transform root in UnityEngine.Object.FindObjectsOfType<Transform>().Where(t => t.parent == null)) List(root, root.name);
                 Console.WriteLine("--");
                 return false;
             default:
