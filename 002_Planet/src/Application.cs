@@ -276,7 +276,7 @@ namespace Planet
 			// new error arrives.
 			_connectionLostOnUnfocusedApplication = false;
 			_isApplicationStarted = true;
-			AccountController.ProcessConnectionSuccessful(false);
+			AccountController.ProcessConnectionSuccessful(connectingToTheOtherServer);
 		}
 
 		private void AccountControllerOnEscapePressed()

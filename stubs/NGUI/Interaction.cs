@@ -272,7 +272,7 @@ public class UIInput : MonoBehaviour
     public List<EventDelegate> onChange = new List<EventDelegate>();
     public List<EventDelegate> onSubmit = new List<EventDelegate>();
     string mValue = "", mDefaultText = "";
-    bool mSelected, mHasDefaultColor;
+    bool mSelected, mHasDefaultColor, mSelectAll;
     Color mDefaultColor;
 
     public string defaultText { get { return mDefaultText; } set { mDefaultText = value ?? ""; UpdateLabel(); } }
@@ -302,9 +302,11 @@ public class UIInput : MonoBehaviour
     }
 
     // Typed characters are appended one by one; onValidate may replace a character or reject it by returning 0.
+    // Selecting the input selects all of its text, so the first characters typed after it replace the text.
     public void Insert(string text)
     {
-        string s = mValue;
+        string s = mSelectAll ? "" : mValue;
+        mSelectAll = false;
         foreach (char typed in text ?? "")
         {
             if (characterLimit > 0 && s.Length >= characterLimit) break;
@@ -324,7 +326,7 @@ public class UIInput : MonoBehaviour
         finally { current = null; }
     }
 
-    void OnSelect(bool selected) { isSelected = selected; }
+    void OnSelect(bool selected) { isSelected = selected; mSelectAll = selected; }
 }
 
 public class UIAnchor : MonoBehaviour { }

@@ -50,10 +50,20 @@ public abstract class UIRect : MonoBehaviour
 
     static void Set(AnchorPoint a, Transform t, float relative, int absolute) { a.target = t; a.relative = relative; a.absolute = absolute; }
 
-    // Anchors are kept as data only; there is no layout engine to re-run.
-    public void ResetAnchors() { }
-    public void ResetAndUpdateAnchors() { ResetAnchors(); Update(); }
+    // Anchors are kept as data only, with no layout engine; what is kept is when a layout pass runs: at the end of the
+    // frame after the rect is enabled or its anchors are reset. A widget then reports the pass through onChange.
+    bool mLayoutPending = true;
+    protected void OnEnable() { mLayoutPending = true; }
+    public void ResetAnchors() { mLayoutPending = true; }
+    public void ResetAndUpdateAnchors() { ResetAnchors(); }
     public void Update() { }
+    protected void LateUpdate()
+    {
+        if (!mLayoutPending) return;
+        mLayoutPending = false;
+        OnLayout();
+    }
+    protected virtual void OnLayout() { }
 }
 
 public class UIWidget : UIRect
@@ -78,6 +88,8 @@ public class UIWidget : UIRect
     public AspectRatioSource keepAspectRatio { get { return mKeep; } set { mKeep = value; if (value == AspectRatioSource.BasedOnHeight) height = mHeight; else width = mWidth; } }
     public virtual Material material { get { return mMat; } set { mMat = value; } }
     public virtual Texture mainTexture { get { return mTex != null ? mTex : mMat != null ? mMat.mainTexture : null; } set { mTex = value; } }
+
+    protected override void OnLayout() { if (onChange != null) onChange(); }
 
     protected void SetDimensions(int w, int h)
     {
@@ -178,6 +190,14 @@ public class UISprite : UIBasicSprite
 public class UITexture : UIBasicSprite
 {
     public Rect uvRect = new Rect(0f, 0f, 1f, 1f);
+
+    // The blank-placeholder rule: the texture asset a prefab's UITexture would reference is, when nothing set one,
+    // a blank texture of the widget's size.
+    public override Texture mainTexture
+    {
+        get { Texture t = base.mainTexture; if (t == null) base.mainTexture = t = new Texture2D(width, height); return t; }
+        set { base.mainTexture = value; }
+    }
 }
 
 public class UIPanel : UIRect

@@ -113,7 +113,10 @@ static class Program
                 waitUntil = now + double.Parse(rest, CultureInfo.InvariantCulture);
                 return false;
             case "screen":
-                foreach (Transform root in UnityEngine.Object.FindObjectsOfType<Transform>().Where(t => t.parent == null)) List(root, root.name);
+                // Repeated lines (pooled copies such as map chunklets) are printed once, with their count.
+                var lines = new List<string>();
+                foreach (Transform root in UnityEngine.Object.FindObjectsOfType<Transform>().Where(t => t.parent == null)) List(root, root.name, lines);
+                foreach (var g in lines.GroupBy(l => l)) Console.WriteLine(g.Key + (g.Count() > 1 ? " x" + g.Count() : ""));
                 Console.WriteLine("--");
                 return false;
             default:
@@ -129,12 +132,12 @@ static class Program
         return go;
     }
 
-    static void List(Transform t, string path)
+    static void List(Transform t, string path, List<string> lines)
     {
         UILabel label = t.GetComponent<UILabel>();
         UISprite sprite = t.GetComponent<UISprite>();
-        Console.WriteLine(path + (label != null ? " label \"" + label.text.Replace("\n", "\\n") + "\"" : "") + (sprite != null ? " sprite " + sprite.spriteName : ""));
+        lines.Add(path + (label != null ? " label \"" + label.text.Replace("\n", "\\n") + "\"" : "") + (sprite != null ? " sprite " + sprite.spriteName : ""));
         for (int i = 0; i < t.childCount; i++)
-            if (t.GetChild(i).gameObject.activeSelf) List(t.GetChild(i), path + "/" + t.GetChild(i).name);
+            if (t.GetChild(i).gameObject.activeSelf) List(t.GetChild(i), path + "/" + t.GetChild(i).name, lines);
     }
 }

@@ -41,7 +41,7 @@ namespace UnityEngine
 
         static GameObject CloneTree(GameObject src, Dictionary<object, object> map, List<KeyValuePair<Component, Component>> pairs)
         {
-            var g = new GameObject(src.name) { layer = src.layer, tag = src.tag, isStatic = src.isStatic };
+            var g = new GameObject(src.name) { layer = src.layer, tag = src.tag, isStatic = src.isStatic, blank = src.blank };
             g.SetActiveSilently(src.activeSelf);
             map[src] = g;
             map[src.transform] = g.transform;
@@ -128,7 +128,7 @@ namespace UnityEngine
             if (systemTypeInstance == typeof(Object) || typeof(GameObject) == systemTypeInstance || typeof(Component).IsAssignableFrom(systemTypeInstance))
             {
                 GameObject.creatingAsset = true;
-                try { o = new GameObject(name); }
+                try { o = new GameObject(name) { blank = true }; }
                 finally { GameObject.creatingAsset = false; }
                 Type script = ScriptNamed(name);
                 if (script != null) ((GameObject)o).AddComponent(script);

@@ -54,6 +54,8 @@ namespace UnityEngine
         public static void Pause(bool paused) { Broadcast("OnApplicationPause", paused); }
         static void Broadcast(string message, object arg) { foreach (MonoBehaviour b in behaviours.ToArray()) if (!b.destroyed && b.gameObject.live) b.Message(message, arg, true); }
 
+        // Uniject's stand-in marks the objects it creates for paths a blank placeholder lacks (see GameObject.FillBlanks).
+        public static void MarkBlank(GameObject go) { go.blank = true; }
         public static void SetScreen(int width, int height, float dpi) { Screen.width = width; Screen.height = height; Screen.dpi = dpi; }
         public static void SetKey(KeyCode key, bool down) { Input.Set(key, down); }
         public static void SetAxis(string axis, float value) { Input.axes[axis] = value; }
@@ -209,7 +211,7 @@ namespace UnityEngine
         static void Write(object message, LogType type, string stack)
         {
             string text = message == null ? "Null" : message.ToString();
-            (type == LogType.Log || type == LogType.Warning ? Console.Out : Console.Error).WriteLine(text);
+            (type == LogType.Log || type == LogType.Warning ? Console.Out : Console.Error).WriteLine(type == LogType.Exception && !Application.HasLogCallbacks ? text + "\n" + stack : text);
             if (Application.HasLogCallbacks) Application.Dispatch(text, stack ?? new System.Diagnostics.StackTrace(2, true).ToString(), type);
         }
     }

@@ -90,6 +90,10 @@ namespace UnityEngine
         internal static bool creatingAsset;
         internal readonly List<Component> comps = new List<Component>();
         internal bool inScene;
+        // Part of a blank placeholder's hierarchy (a Resources.Load placeholder, its Instantiate copy, or an object
+        // Uniject's stand-in creates for a path that a placeholder lacks); see FillBlanks.
+        internal bool blank;
+        static int fillDepth;
         bool activeFlag = true;
         readonly Transform tr;
         public int layer { get; set; }
@@ -152,12 +156,43 @@ namespace UnityEngine
                     if (need != null && GetComponent(need) == null) AddComponent(need);
             var c = (Component)Activator.CreateInstance(type, true);
             Attach(c);
+            if (blank) FillBlanks(c);
             if (c is MonoBehaviour b && inScene)
             {
                 PlayerLoop.behaviours.Add(b);
                 if (live) { b.Wake(); if (b.enabled && live) b.Message("OnEnable"); }
             }
             return c;
+        }
+        // The blank-placeholder rule: a real prefab's scripts come with their serialized references set; on a blank
+        // placeholder a script's serialized field (public or [SerializeField]) of a Component type that is still null
+        // gets a blank child named after the field carrying that component, and a null array or List gets an empty
+        // one (as deserialisation gives), before Awake runs. Nested at most 3 deep.
+        void FillBlanks(Component c)
+        {
+            if (fillDepth >= 3) return;
+            fillDepth++;
+            try
+            {
+                for (Type t = c.GetType(); t != null && typeof(MonoBehaviour).IsAssignableFrom(t) && t != typeof(MonoBehaviour); t = t.BaseType)
+                    foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                    {
+                        if (f.IsInitOnly || f.IsNotSerialized || !(f.IsPublic || f.IsDefined(typeof(SerializeField))) || f.GetValue(c) != null) continue;
+                        Type ft = f.FieldType;
+                        if (ft.IsArray) f.SetValue(c, Array.CreateInstance(ft.GetElementType(), 0));
+                        else if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>)) f.SetValue(c, Activator.CreateInstance(ft));
+                        else if (typeof(Component).IsAssignableFrom(ft) && !ft.IsAbstract && ft != typeof(Transform))
+                        {
+                            creatingAsset = !inScene;
+                            GameObject child;
+                            try { child = new GameObject(f.Name) { blank = true, layer = layer }; }
+                            finally { creatingAsset = false; }
+                            child.transform.SetParent(tr, false);
+                            f.SetValue(c, child.AddComponent(ft));
+                        }
+                    }
+            }
+            finally { fillDepth--; }
         }
         internal void AttachClone(Component c) { Attach(c); if (c is MonoBehaviour b && inScene) PlayerLoop.behaviours.Add(b); }
 

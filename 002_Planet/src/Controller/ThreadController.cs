@@ -223,10 +223,9 @@ namespace Planet.Controller
                         if ((worker.Input[k].Type & type) != worker.Input[k].Type)
                             saveTasks.Add(worker.Input[k]);
 
-                    // saveTasks is not cleared between workers, so every worker after the first
-                    // also gets the kept tasks of the workers before it.
                     worker.Input.Clear();
                     worker.Input.AddRange(saveTasks);
+                    saveTasks.Clear();
                 }
 
                 worker.Worker.Priority = System.Threading.ThreadPriority.Lowest;

@@ -83,6 +83,7 @@ namespace Uniject.Impl
                 if (child == null)
                 {
                     child = new GameObject(segment).transform;
+                    PlayerLoop.MarkBlank(child.gameObject);
                     child.parent = current.transform;
                 }
                 current = child.gameObject;
@@ -103,7 +104,9 @@ namespace Uniject.Impl
             if (go == null)
             {
                 string[] segments = path.Split(new[] { '/' }, 2);
-                GameObject root = GameObject.Find(segments[0]) ?? new GameObject(segments[0]);
+                GameObject root = GameObject.Find(segments[0]);
+                if (root == null)
+                    PlayerLoop.MarkBlank(root = new GameObject(segments[0]));
                 go = segments.Length == 1 ? root : Child(root, segments[1]);
             }
             return ScenePaths[path] = go;

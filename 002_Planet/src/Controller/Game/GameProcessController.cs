@@ -360,6 +360,7 @@ namespace Planet.Controller.Game
             UserInputService.DigStop -= BlockInteractionController.DigStop;
             UserInputService.DigStop -= UserInputServiceOnDigStop;
             UserInputService.Select -= BlockInteractionController.HighlightBlock;
+            UserInputService.Select -= UserInputServiceOnSelect;
             BlockInteractionController.Selected -= BlockInteractionControllerOnSelected;
             UserInputService.Build -= UserInputServiceOnBuild;
             _hudController.OptionsWindowClosed -= HUDControllerOnOptionsWindowClosed;
@@ -1487,7 +1488,6 @@ namespace Planet.Controller.Game
             UserInputService.Select += BlockInteractionController.HighlightBlock;
             UserInputService.Select += UserInputServiceOnSelect;
             UserInputService.Build += UserInputServiceOnBuild;
-            UserInputService.Select += UserInputServiceOnSelect;
             _hudController.OptionsWindowClosed += HUDControllerOnOptionsWindowClosed;
             _mainMenuController.ShownViewForcibly += MainMenuControllerOnShownViewForcibly;
             ConnectionService.ConnectingInterrupted += ConnectionServiceOnConnectingInterrupted;

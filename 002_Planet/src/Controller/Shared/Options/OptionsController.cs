@@ -215,9 +215,8 @@ namespace Planet.Controller.Shared.Options
             switch (sliderOptionsItemType)
             {
                 case SliderOptionsItemType.ViewDistance:
-                    // Slider 0 to 1 maps to radius 2 up to Max+1, e.g. Max 8 with value 0.5 gives
-                    // floor(5.5) = 5.
-                    _optionsService.SetChunkletLookRadius(MathU.FloorToInt(value * (_optionsService.Options.MaxChunkletRadius - 1) + 2));
+                    // Slider 0 to 1 maps to radius 2 up to Max, e.g. Max 8 with value 0.5 gives 5.
+                    _optionsService.SetChunkletLookRadius(MathU.FloorToInt(value * (_optionsService.Options.MaxChunkletRadius - 2) + 2));
                     break;
                 case SliderOptionsItemType.DarkAreaBrightness:
                     // Slider 0 to 1 maps brightness linearly from 0.845 to about 0.88.

@@ -609,10 +609,8 @@ namespace Planet.Model.Map.Item
 		}
 		public ItemArmor CreateIronBoots ()
 		{
-			// The iron boots take the LeatherBoots key name while every other iron piece uses an
-			// Iron key. That makes them show the leather boots name.
 			return (ItemArmor) new ItemArmor(309, ArmorType.Boots, ArmorMaterial.Iron)
-				.SetKeyName (LangResources.Items.LeatherBoots)
+				.SetKeyName (LangResources.Items.IronBoots)
 				.SetDontAddToPalette (true)
 				.SetTextureName ("iron_boots")
 				;

@@ -35,11 +35,10 @@ namespace Planet.Model.Map.Block.Data {
         }
 
         /// <summary>
-        /// The loop stops at _textures.Length - 1, so it loads textures "potatoes_0" to
-        /// "potatoes_2".
+        /// Loads textures "potatoes_0" to "potatoes_3".
         /// </summary>
         public override void RegisterTexture(IAtlasResources atlasResources) {
-            for (var i = 0; i < _textures.Length - 1; i++) {
+            for (var i = 0; i < _textures.Length; i++) {
                 Textures[i] = atlasResources.GetBlockTextureRect("potatoes_" + i);
             }
         }

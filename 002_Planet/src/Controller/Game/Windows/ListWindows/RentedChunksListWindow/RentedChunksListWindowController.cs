@@ -161,8 +161,8 @@ namespace Planet.Controller.Game.Windows.ListWindows.RentedChunksListWindow
 
             if (PlatformDependentConstants.StoreEnabled)
             {
-                var itemCount = _viewModel.Items.Count;
-                // The cost counts every listed plot, even when only one is being renewed. For
+                var itemCount = _eventToBeFired == RentedChunksListWindowActionType.RenewChunkRent ? 1 : _viewModel.Items.Count;
+                // Renewing one plot counts one plot; renting all counts every listed plot. For
                 // example, a price of 10, 4 plots and 30 days gives 1200.
                 var totalPrice = _setupProtocolSettings.ChunkRentPrice * itemCount * daysAmount;
 
