@@ -91,6 +91,16 @@ public class UIWidget : UIRect
 
     protected override void OnLayout() { if (onChange != null) onChange(); }
 
+    // The blank-placeholder rule: a widget of a blank placeholder has no laid-out size from its prefab, and takes the
+    // UI screen's (the UIRoot's height by the screen's aspect), as a widget stretched over the screen would.
+    protected void Awake()
+    {
+        if (!PlayerLoop.IsBlank(gameObject)) return;
+        UIRoot root = NGUITools.FindInParents<UIRoot>(gameObject);
+        mHeight = root != null ? root.manualHeight : Screen.height;
+        mWidth = mHeight * Screen.width / Mathf.Max(1, Screen.height);
+    }
+
     protected void SetDimensions(int w, int h)
     {
         w = Mathf.Max(w, 2);

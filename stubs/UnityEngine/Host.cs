@@ -56,6 +56,7 @@ namespace UnityEngine
 
         // Uniject's stand-in marks the objects it creates for paths a blank placeholder lacks (see GameObject.FillBlanks).
         public static void MarkBlank(GameObject go) { go.blank = true; }
+        public static bool IsBlank(GameObject go) { return go.blank; }
         public static void SetScreen(int width, int height, float dpi) { Screen.width = width; Screen.height = height; Screen.dpi = dpi; }
         public static void SetKey(KeyCode key, bool down) { Input.Set(key, down); }
         public static void SetAxis(string axis, float value) { Input.axes[axis] = value; }

@@ -166,8 +166,8 @@ namespace UnityEngine
         }
         // The blank-placeholder rule: a real prefab's scripts come with their serialized references set; on a blank
         // placeholder a script's serialized field (public or [SerializeField]) of a Component type that is still null
-        // gets a blank child named after the field carrying that component, and a null array or List gets an empty
-        // one (as deserialisation gives), before Awake runs. Nested at most 3 deep.
+        // gets a blank child named after the field (the one already there, if any) carrying that component, and a null
+        // array or List gets an empty one (as deserialisation gives), before Awake runs. Nested at most 3 deep.
         void FillBlanks(Component c)
         {
             if (fillDepth >= 3) return;
@@ -177,18 +177,21 @@ namespace UnityEngine
                 for (Type t = c.GetType(); t != null && typeof(MonoBehaviour).IsAssignableFrom(t) && t != typeof(MonoBehaviour); t = t.BaseType)
                     foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                     {
-                        if (f.IsInitOnly || f.IsNotSerialized || !(f.IsPublic || f.IsDefined(typeof(SerializeField))) || f.GetValue(c) != null) continue;
+                        if (f.IsInitOnly || (f.Attributes & FieldAttributes.NotSerialized) != 0 || !(f.IsPublic || f.IsDefined(typeof(SerializeField))) || f.GetValue(c) != null) continue;
                         Type ft = f.FieldType;
                         if (ft.IsArray) f.SetValue(c, Array.CreateInstance(ft.GetElementType(), 0));
                         else if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>)) f.SetValue(c, Activator.CreateInstance(ft));
                         else if (typeof(Component).IsAssignableFrom(ft) && !ft.IsAbstract && ft != typeof(Transform))
                         {
-                            creatingAsset = !inScene;
-                            GameObject child;
-                            try { child = new GameObject(f.Name) { blank = true, layer = layer }; }
-                            finally { creatingAsset = false; }
-                            child.transform.SetParent(tr, false);
-                            f.SetValue(c, child.AddComponent(ft));
+                            GameObject child = tr.Find(f.Name)?.gameObject;
+                            if (child == null)
+                            {
+                                creatingAsset = !inScene;
+                                try { child = new GameObject(f.Name) { blank = true, layer = layer }; }
+                                finally { creatingAsset = false; }
+                                child.transform.SetParent(tr, false);
+                            }
+                            f.SetValue(c, child.GetComponent(ft) ?? child.AddComponent(ft));
                         }
                     }
             }
@@ -303,7 +306,8 @@ namespace UnityEngine
         public Transform transform { get { return go?.transform; } }
         public override string name { get { return go != null ? go.name : base.name; } set { if (go != null) go.name = value; else base.name = value; } }
         public string tag { get { return go.tag; } set { go.tag = value; } }
-        public Collider collider { get { return GetComponent<Collider>(); } }
+        // The blank-placeholder rule: the collider a prefab's touchable object carries is, on a blank placeholder, a box one.
+        public Collider collider { get { return GetComponent<Collider>() ?? (go.blank ? go.AddComponent<BoxCollider>() : null); } }
         public Renderer renderer { get { return GetComponent<Renderer>(); } }
         public Camera camera { get { return GetComponent<Camera>(); } }
         public AudioSource audio { get { return GetComponent<AudioSource>(); } }

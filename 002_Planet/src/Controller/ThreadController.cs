@@ -190,7 +190,8 @@ namespace Planet.Controller
 
                 // Workers are dropped to Lowest here; a worker restores lower-priority threads to
                 // Normal only after finishing a task of its own.
-                worker.Worker.Priority = System.Threading.ThreadPriority.Lowest;
+                if (!_isTerminated)
+                    worker.Worker.Priority = System.Threading.ThreadPriority.Lowest;
             }
         }
 
@@ -228,7 +229,8 @@ namespace Planet.Controller
                     saveTasks.Clear();
                 }
 
-                worker.Worker.Priority = System.Threading.ThreadPriority.Lowest;
+                if (!_isTerminated)
+                    worker.Worker.Priority = System.Threading.ThreadPriority.Lowest;
             }
         }
 
@@ -328,6 +330,9 @@ namespace Planet.Controller
                 {
                     Logger.LogError("ThreadProcessor task exception: " + e);
                 }
+
+                if (_isTerminated)
+                    return;
 
                 if (thread.Priority != Planet.Enums.Thread.Priority.MainThread)
                 {

@@ -211,7 +211,7 @@ namespace Planet.Controller.Map
 		{
 			lock (_markToBuildChunkletList)
 			{
-				if (!chunklet.IsDisposed && chunklet.Dirty == Enums.DirtyStatus.Dirty)
+				if (!chunklet.IsDisposed && chunklet.Dirty == Enums.DirtyStatus.None)
 				{
 					_markToBuildChunkletList.Add(chunklet);
 				}
