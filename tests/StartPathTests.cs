@@ -11,15 +11,29 @@ public class StartPathTests : IDisposable
 {
     private static readonly string Root = Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../.."));
     private readonly Process _server;
-    private readonly Process _player;
-    private readonly BlockingCollection<string> _playerLines = new BlockingCollection<string>();
+    private readonly string _prefs = Path.GetTempFileName();
+    private Process _player;
+    private BlockingCollection<string> _playerLines;
     private readonly StringBuilder _serverLog = new StringBuilder();
 
     public StartPathTests()
     {
         _server = Start("stubs/GameServer/bin/Debug/net10.0/GameServer.dll", null, line => { lock (_serverLog) _serverLog.AppendLine(line); });
         WaitUntil(() => ServerLog.Contains("listening on 127.0.0.1:443"), 20);
-        _player = Start("stubs/Player/bin/Debug/net10.0/Player.dll", Path.GetTempFileName(), _playerLines.Add);
+        StartPlayer();
+    }
+
+    private void StartPlayer()
+    {
+        var lines = _playerLines = new BlockingCollection<string>();
+        _player = Start("stubs/Player/bin/Debug/net10.0/Player.dll", _prefs, lines.Add);
+    }
+
+    private void QuitPlayer()
+    {
+        Send("quit");
+        Assert.True(_player.WaitForExit(20000));
+        Assert.Equal(0, _player.ExitCode);
     }
 
     private string ServerLog { get { lock (_serverLog) return _serverLog.ToString(); } }
@@ -101,9 +115,27 @@ public class StartPathTests : IDisposable
         WaitUntil(() => ServerLog.Contains("<- PLAYER_ACTIVATED_ACTION"), 30);
     }
 
+    [Fact]
+    public void ASavedGuestLogsInAgainWithoutRegistering()
+    {
+        ScreenShowing("UI Root/MainMenu/Account/GuestButton");
+        Send("click UI Root/MainMenu/Account/GuestButton");
+        ScreenShowing("UI Root/MainMenu/MainMenu/Buttons/0.PlayButton");
+        QuitPlayer();
+
+        StartPlayer();
+        ScreenShowing("UI Root/MainMenu/Account/GuestButton");
+        Send("click UI Root/MainMenu/Account/GuestButton");
+        ScreenShowing("UI Root/MainMenu/MainMenu/Buttons/0.PlayButton");
+        Assert.Contains("Guest1000", File.ReadAllText(_prefs));
+        var log = ServerLog;
+        Assert.Equal(2, log.Split("-> LOGIN_SUCCEEDED_EVENT").Length - 1);
+        Assert.Equal(1, log.Split("<- REGISTER_ACTION").Length - 1);
+    }
+
     public void Dispose()
     {
-        try { Send("quit"); _player.WaitForExit(20000); } catch (Exception) { }
+        try { QuitPlayer(); } catch (Exception) { }
         foreach (var process in new[] { _player, _server })
             if (!process.HasExited) process.Kill(true);
     }
