@@ -1,4 +1,4 @@
-// Stand-in for FingerGestures: the event, gesture and detector types and the static events the game subscribes to. There is no touch screen, so nothing raises them by itself; FireEvent hands an event to the subscribers.
+// Stand-in for FingerGestures: the event, gesture and detector types and the static events the game subscribes to. There is no touch screen, so nothing raises them.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -13,9 +13,6 @@ public class FingerGestures : MonoBehaviour
 
     public static event Action<FingerEvent> OnFingerEvent;
     public static event Action<Gesture> OnGestureEvent;
-
-    public static void FireEvent(FingerEvent eventData) { OnFingerEvent?.Invoke(eventData); }
-    public static void FireEvent(Gesture gesture) { OnGestureEvent?.Invoke(gesture); }
 }
 
 /// <summary>Base of the finger event detector components.</summary>

@@ -65,12 +65,12 @@ namespace GameServer
         /// Three planes of Blocks bytes: block ids, block data, light (sky light in the low nibble,
         /// block light in the high one), each ordered x, then z, then y.
         /// </summary>
-        private byte[] Planes(int chunkX, int chunkZ)
+        private static byte[] Planes(Dictionary<int, (byte Id, byte Data)> changes)
         {
             var planes = new byte[Blocks * 3];
             for (var i = 0; i < Blocks; i++)
                 planes[i] = GroundBlock(i % Height);
-            if (_changes.TryGetValue((chunkX, chunkZ), out var changes))
+            if (changes != null)
                 foreach (var change in changes)
                 {
                     planes[change.Key] = change.Value.Id;
@@ -83,20 +83,27 @@ namespace GameServer
             return planes;
         }
 
-        public pChunkDataEvent ChunkData(int chunkX, int chunkZ)
+        private static byte[] Compress(byte[] planes)
         {
-            var planes = Planes(chunkX, chunkZ);
             using (var output = new MemoryStream())
             {
                 using (var gzip = new GZipStream(output, CompressionLevel.Fastest))
                     gzip.Write(planes, 0, planes.Length);
-                return new pChunkDataEvent
-                {
-                    chunk_position = new pChunkPosition { x = chunkX, z = chunkZ },
-                    is_spawn = false,
-                    packed_tdls = output.ToArray()
-                };
+                return output.ToArray();
             }
+        }
+
+        // The ground is the same in every chunk: a chunk nobody changed is sent this, compressed once.
+        private static readonly byte[] FlatChunk = Compress(Planes(null));
+
+        public pChunkDataEvent ChunkData(int chunkX, int chunkZ)
+        {
+            return new pChunkDataEvent
+            {
+                chunk_position = new pChunkPosition { x = chunkX, z = chunkZ },
+                is_spawn = false,
+                packed_tdls = _changes.TryGetValue((chunkX, chunkZ), out var changes) ? Compress(Planes(changes)) : FlatChunk
+            };
         }
     }
 

@@ -138,25 +138,15 @@ namespace Holoville.HOTween
             return Convert.ToSingle(a) + Convert.ToSingle(b);
         }
 
-        private static float L(float a, float b, float t) { return a + (b - a) * t; }
-
         private static object Lerp(object a, object b, float t)
         {
-            if (a is Vector3 v) { var u = (Vector3)b; return new Vector3(L(v.x, u.x, t), L(v.y, u.y, t), L(v.z, u.z, t)); }
-            if (a is Vector2 w) { var u = (Vector2)b; return new Vector2(L(w.x, u.x, t), L(w.y, u.y, t)); }
-            if (a is Color c) { var d = (Color)b; return new Color(L(c.r, d.r, t), L(c.g, d.g, t), L(c.b, d.b, t), L(c.a, d.a, t)); }
-            if (a is Quaternion q) return Nlerp(q, (Quaternion)b, t);
-            if (a is int i) return (int)Math.Round(L(i, (int)b, t));
-            return L(Convert.ToSingle(a), Convert.ToSingle(b), t);
-        }
-
-        private static Quaternion Nlerp(Quaternion a, Quaternion b, float t)
-        {
-            // Shortest path: flip b when the two rotations lie in opposite hemispheres.
-            float s = a.x * b.x + a.y * b.y + a.z * b.z + a.w * b.w < 0f ? -1f : 1f;
-            float x = L(a.x, s * b.x, t), y = L(a.y, s * b.y, t), z = L(a.z, s * b.z, t), qw = L(a.w, s * b.w, t);
-            float n = (float)Math.Sqrt(x * x + y * y + z * z + qw * qw);
-            return n > 0f ? new Quaternion(x / n, y / n, z / n, qw / n) : b;
+            if (a is Vector3 v) return Vector3.Lerp(v, (Vector3)b, t);
+            if (a is Vector2 w) return Vector2.Lerp(w, (Vector2)b, t);
+            if (a is Color c) return Color.Lerp(c, (Color)b, t);
+            // Shortest path, normalised: Quaternion.Lerp flips b when the two rotations lie in opposite hemispheres.
+            if (a is Quaternion q) return Quaternion.Lerp(q, (Quaternion)b, t);
+            if (a is int i) return (int)Math.Round(Mathf.Lerp(i, (int)b, t));
+            return Mathf.Lerp(Convert.ToSingle(a), Convert.ToSingle(b), t);
         }
     }
 

@@ -10,7 +10,6 @@ public class EventDelegate
     public bool oneShot;
 
     public EventDelegate(Callback call) { mCallback = call; }
-    public bool isValid { get { return mCallback != null; } }
     public void Execute() { if (mCallback != null) mCallback(); }
 
     public override bool Equals(object obj)
@@ -96,7 +95,7 @@ public class UICamera : MonoBehaviour
     }
 
     // The helpers below stand in for UICamera's touch dispatch: they send the touched object the
-    // messages NGUI sends (OnPress true/false, OnClick, OnDoubleClick, OnDrag, OnScroll, OnSelect).
+    // messages NGUI sends (OnPress true/false, OnClick, OnSelect).
     public static void Notify(GameObject go, string funcName, object obj)
     {
         if (go == null || !go.activeInHierarchy) return;
@@ -120,24 +119,6 @@ public class UICamera : MonoBehaviour
         Notify(go, "OnPress", false);
         Notify(go, "OnClick", null);
     }
-
-    public static void DoubleClick(GameObject go)
-    {
-        Click(go);
-        Notify(go, "OnDoubleClick", null);
-    }
-
-    // delta is in the UI's local units; scroll views move by it along the axes they allow.
-    public static void Drag(GameObject go, Vector2 delta)
-    {
-        Touch(lastEventPosition + delta);
-        currentDelta = delta;
-        Notify(go, "OnPress", true);
-        Notify(go, "OnDrag", delta);
-        Notify(go, "OnPress", false);
-    }
-
-    public static void Scroll(GameObject go, float delta) { Notify(go, "OnScroll", delta); }
 
     // Selects the object, types text into its UIInput (through onValidate and characterLimit) and, if asked, submits it as Return would.
     public static void Type(GameObject go, string text, bool submit)

@@ -12,8 +12,6 @@ public abstract class UITweener : MonoBehaviour
     public List<EventDelegate> onFinished = new List<EventDelegate>();
     float mFactor, mDirection = 1f;
 
-    public float tweenFactor { get { return mFactor; } set { mFactor = Mathf.Clamp01(value); } }
-
     // Playing only enables the tween; it moves on the next Update (a zero duration ends there at once).
     public void Play(bool forward)
     {

@@ -1,4 +1,4 @@
-// Stand-in for Unibill (in-app purchases): no store is reachable, so it answers "unpaid": Initialise reports the products it was given, every purchase fails (PurchasingUnavailable). Only a test's own call to SimulatePurchaseForTest completes one.
+// Stand-in for Unibill (in-app purchases): no store is reachable, so it answers "unpaid": Initialise reports the products it was given, every purchase fails (PurchasingUnavailable).
 using System;
 using System.Collections.Generic;
 using Unibill;
@@ -55,12 +55,6 @@ public static class Unibiller
             return;
         }
         onPurchaseFailed?.Invoke(new PurchaseFailedEvent(item, PurchaseFailureReason.PurchasingUnavailable, "No billing platform is available"));
-    }
-
-    /// <summary>Test hook only (never called by the game): completes a purchase of a registered product with the given receipt.</summary>
-    public static void SimulatePurchaseForTest(string productId, string receipt)
-    {
-        onPurchaseCompleteEvent?.Invoke(new PurchaseEvent(items.Find(i => i.Id == productId), receipt));
     }
 }
 

@@ -143,23 +143,24 @@ namespace UnityEngine
         }
         // The host's part: a prefab is a blank placeholder, except that one named after a MonoBehaviour
         // (an SDK's agent prefab such as "FlurryAdAgent", or "Prefabs/Downloader") carries that script, as the prefab built around it does.
+        // The name → script map is built on first use and takes in the assemblies loaded since (an SDK's loads when first called).
+        static readonly Dictionary<string, Type> scripts = new Dictionary<string, Type>();
+        static readonly HashSet<Assembly> scanned = new HashSet<Assembly>();
         static Type ScriptNamed(string name)
         {
             foreach (Assembly a in AppDomain.CurrentDomain.GetAssemblies())
             {
+                if (!scanned.Add(a)) continue;
                 Type[] types;
                 try { types = a.GetTypes(); }
                 catch (ReflectionTypeLoadException e) { types = e.Types; }
                 foreach (Type t in types)
-                    if (t != null && t.Name == name && typeof(MonoBehaviour).IsAssignableFrom(t) && !t.IsAbstract && !t.ContainsGenericParameters) return t;
+                    if (t != null && typeof(MonoBehaviour).IsAssignableFrom(t) && !t.IsAbstract && !t.ContainsGenericParameters) scripts.TryAdd(t.Name, t);
             }
-            return null;
+            Type script;
+            return scripts.TryGetValue(name, out script) ? script : null;
         }
-        public static Object[] LoadAll(string path) { return new Object[0]; }
-        public static Object[] LoadAll(string path, Type systemTypeInstance) { return (Object[])Array.CreateInstance(systemTypeInstance, 0); }
-        public static T[] LoadAll<T>(string path) where T : Object { return new T[0]; }
         public static AsyncOperation UnloadUnusedAssets() { return new AsyncOperation(); }
-        public static void UnloadAsset(Object assetToUnload) { }
     }
 
     public class Font : Object
@@ -179,7 +180,6 @@ namespace UnityEngine
     public class Shader : Object
     {
         public static Shader Find(string name) { return new Shader { name = name }; }
-        public static int PropertyToID(string name) { return name.GetHashCode(); }
         public bool isSupported { get { return true; } }
         public int renderQueue { get; set; } = 2000;
     }
@@ -197,7 +197,6 @@ namespace UnityEngine
         public Vector2 mainTextureOffset { get { return GetTextureOffset("_MainTex"); } set { SetTextureOffset("_MainTex", value); } }
         public Vector2 mainTextureScale { get { return GetTextureScale("_MainTex"); } set { SetTextureScale("_MainTex", value); } }
         T Get<T>(string n, T def) { object v; return props.TryGetValue(n, out v) && v is T t ? t : def; }
-        public bool HasProperty(string n) { return props.ContainsKey(n); }
         public Color GetColor(string n) { return Get(n, Color.white); }
         public void SetColor(string n, Color c) { props[n] = c; }
         public Texture GetTexture(string n) { return Get<Texture>(n, null); }
@@ -212,12 +211,6 @@ namespace UnityEngine
         public void SetTextureOffset(string n, Vector2 v) { props[n + "_ST_offset"] = v; }
         public Vector2 GetTextureScale(string n) { return Get(n + "_ST_scale", Vector2.one); }
         public void SetTextureScale(string n, Vector2 v) { props[n + "_ST_scale"] = v; }
-        public void SetMatrix(string n, Matrix4x4 m) { props[n] = m; }
-        public void CopyPropertiesFromMaterial(Material m) { foreach (var kv in m.props) props[kv.Key] = kv.Value; }
-        public void EnableKeyword(string k) { }
-        public void DisableKeyword(string k) { }
-        public bool SetPass(int pass) { return true; }
-        public int passCount { get { return 1; } }
     }
 
     public enum TextureFormat { Alpha8 = 1, ARGB4444 = 2, RGB24 = 3, RGBA32 = 4, ARGB32 = 5, RGB565 = 7, DXT1 = 10, DXT5 = 12, BGRA32 = 14 }
@@ -226,8 +219,6 @@ namespace UnityEngine
     {
         public virtual int width { get; set; }
         public virtual int height { get; set; }
-        public int anisoLevel { get; set; } = 1;
-        public Vector2 texelSize { get { return new Vector2(width > 0 ? 1f / width : 0, height > 0 ? 1f / height : 0); } }
     }
 
     public class Texture2D : Texture
@@ -241,10 +232,8 @@ namespace UnityEngine
         }
         internal Texture2D() : this(2, 2) { }
         public TextureFormat format { get; private set; }
-        public int mipmapCount { get { return 1; } }
         public Color GetPixel(int x, int y) { return pixels[Mathf.Clamp(y, 0, height - 1) * width + Mathf.Clamp(x, 0, width - 1)]; }
         public void SetPixel(int x, int y, Color c) { if (x >= 0 && y >= 0 && x < width && y < height) pixels[y * width + x] = c; }
-        public Color GetPixelBilinear(float u, float v) { return GetPixel((int)(u * width), (int)(v * height)); }
         public Color[] GetPixels() { return (Color[])pixels.Clone(); }
         public Color[] GetPixels(int x, int y, int blockWidth, int blockHeight)
         {
@@ -257,8 +246,6 @@ namespace UnityEngine
         {
             for (int j = 0; j < blockHeight; j++) for (int i = 0; i < blockWidth; i++) SetPixel(x + i, y + j, colors[j * blockWidth + i]);
         }
-        public Color32[] GetPixels32() { return pixels.Select(c => (Color32)c).ToArray(); }
-        public void SetPixels32(Color32[] colors) { for (int i = 0; i < Math.Min(colors.Length, pixels.Length); i++) pixels[i] = colors[i]; }
         public void Apply() { }
         public void Apply(bool updateMipmaps, bool makeNoLongerReadable = false) { }
         public bool Resize(int w, int h) { width = w; height = h; pixels = new Color[w * h]; return true; }
@@ -298,8 +285,6 @@ namespace UnityEngine
             }
             WriteBE(s, crc ^ 0xffffffff);
         }
-        public static Texture2D whiteTexture { get { var t = new Texture2D(4, 4); t.SetPixels(Enumerable.Repeat(Color.white, 16).ToArray()); return t; } }
-        public static Texture2D blackTexture { get { var t = new Texture2D(4, 4); t.SetPixels(Enumerable.Repeat(Color.black, 16).ToArray()); return t; } }
     }
 
     public struct CombineInstance
@@ -316,10 +301,7 @@ namespace UnityEngine
         public Mesh() { }
         public Vector3[] vertices { get { return (Vector3[])verts.Clone(); } set { verts = (Vector3[])(value ?? new Vector3[0]).Clone(); } }
         public int vertexCount { get { return verts.Length; } }
-        public Vector3[] normals { get; set; } = new Vector3[0];
-        public Vector4[] tangents { get; set; } = new Vector4[0];
         public Vector2[] uv { get; set; } = new Vector2[0];
-        public Vector2[] uv2 { get; set; } = new Vector2[0];
         public Color[] colors { get { return colors32.Select(c => (Color)c).ToArray(); } set { colors32 = value.Select(c => (Color32)c).ToArray(); } }
         public Color32[] colors32 { get; set; } = new Color32[0];
         public Bounds bounds { get; set; }
@@ -335,7 +317,7 @@ namespace UnityEngine
         public void Clear() { Clear(true); }
         public void Clear(bool keepVertexLayout)
         {
-            verts = new Vector3[0]; normals = new Vector3[0]; tangents = new Vector4[0]; uv = new Vector2[0]; uv2 = new Vector2[0]; colors32 = new Color32[0];
+            verts = new Vector3[0]; uv = new Vector2[0]; colors32 = new Color32[0];
             subMeshes = new List<int[]> { new int[0] };
         }
         public void RecalculateBounds()
@@ -345,9 +327,6 @@ namespace UnityEngine
             foreach (Vector3 v in verts) b.Encapsulate(v);
             bounds = b;
         }
-        public void RecalculateNormals() { normals = new Vector3[verts.Length]; }
-        public void Optimize() { }
-        public void MarkDynamic() { }
         public void CombineMeshes(CombineInstance[] combine) { CombineMeshes(combine, true, true); }
         public void CombineMeshes(CombineInstance[] combine, bool mergeSubMeshes, bool useMatrices = true)
         {

@@ -1,6 +1,5 @@
 // Stand-in for the Unity engine's built-in components (UnityEngine): renderers, colliders, camera, animation, audio, particles, physics, attributes.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 
@@ -15,19 +14,12 @@ namespace UnityEngine
         Material shared;
         bool instanced;
         public bool enabled { get; set; } = true;
-        public bool isVisible { get { return false; } }
-        public bool castShadows { get; set; }
-        public bool receiveShadows { get; set; }
-        public int sortingOrder { get; set; }
-        public string sortingLayerName { get; set; } = "Default";
-        public int lightmapIndex { get; set; } = -1;
         public Material sharedMaterial { get { return shared; } set { shared = value; instanced = false; } }
         public Material material
         {
             get { if (!instanced && shared != null) { shared = Object.Instantiate(shared); instanced = true; } return shared; }
             set { shared = value; instanced = true; }
         }
-        public Material[] sharedMaterials { get { return shared != null ? new[] { shared } : new Material[0]; } set { sharedMaterial = value != null && value.Length > 0 ? value[0] : null; } }
         public Material[] materials { get { return material != null ? new[] { material } : new Material[0]; } set { material = value != null && value.Length > 0 ? value[0] : null; } }
         public virtual Bounds bounds
         {
@@ -51,8 +43,6 @@ namespace UnityEngine
     public class SkinnedMeshRenderer : Renderer
     {
         public Mesh sharedMesh { get; set; }
-        public Transform[] bones { get; set; } = new Transform[0];
-        public bool updateWhenOffscreen { get; set; }
     }
     public class MeshFilter : Component
     {
@@ -69,8 +59,6 @@ namespace UnityEngine
     public class Collider : Component
     {
         public bool enabled { get; set; } = true;
-        public bool isTrigger { get; set; }
-        public virtual Bounds bounds { get { return new Bounds(transform.position, Vector3.zero); } }
         public bool Raycast(Ray ray, out RaycastHit hitInfo, float distance)
         {
             hitInfo = new RaycastHit();
@@ -86,13 +74,11 @@ namespace UnityEngine
             hitInfo = new RaycastHit { point = world, distance = dist, collider = this, normal = -ray.direction };
             return true;
         }
-        public Vector3 ClosestPointOnBounds(Vector3 position) { Bounds b = bounds; return Vector3.Max(b.min, Vector3.Min(b.max, position)); }
     }
     public class BoxCollider : Collider
     {
         public Vector3 center { get; set; }
         public Vector3 size { get; set; } = Vector3.one;
-        public override Bounds bounds { get { return Renderer.WorldBounds(transform, new Bounds(center, size)); } }
     }
     public struct LayerMask
     {
@@ -117,26 +103,15 @@ namespace UnityEngine
                 return null;
             }
         }
-        public static Camera current { get { return null; } }
-        public static Camera[] allCameras { get { return FindObjectsOfType<Camera>(); } }
-        public static int allCamerasCount { get { return allCameras.Length; } }
         public float fieldOfView { get; set; } = 60f;
         public float nearClipPlane { get; set; } = 0.3f;
         public float farClipPlane { get; set; } = 1000f;
         public bool orthographic { get; set; }
         public float orthographicSize { get; set; } = 5f;
-        public float depth { get; set; }
-        public int cullingMask { get; set; } = -1;
-        public int eventMask { get; set; } = -1;
         public Color backgroundColor { get; set; } = new Color(0.192f, 0.302f, 0.475f, 0f);
         public Rect rect { get; set; } = new Rect(0, 0, 1, 1);
-        public bool useOcclusionCulling { get; set; } = true;
-        public Rect pixelRect { get { Rect r = rect; return new Rect(r.x * Screen.width, r.y * Screen.height, r.width * Screen.width, r.height * Screen.height); } set { rect = new Rect(value.x / Screen.width, value.y / Screen.height, value.width / Screen.width, value.height / Screen.height); } }
-        public float pixelWidth { get { return pixelRect.width; } }
-        public float pixelHeight { get { return pixelRect.height; } }
-        public float aspect { get { Rect p = pixelRect; return p.height > 0 ? p.width / p.height : 1f; } set { } }
-        public Matrix4x4 worldToCameraMatrix { get { return transform.worldToLocalMatrix; } }
-        public Matrix4x4 cameraToWorldMatrix { get { return transform.localToWorldMatrix; } }
+        public Rect pixelRect { get { Rect r = rect; return new Rect(r.x * Screen.width, r.y * Screen.height, r.width * Screen.width, r.height * Screen.height); } }
+        public float aspect { get { Rect p = pixelRect; return p.height > 0 ? p.width / p.height : 1f; } }
         float HalfH(float z) { return orthographic ? orthographicSize : z * (float)Math.Tan(fieldOfView * Mathf.Deg2Rad / 2f); }
         public Vector3 WorldToViewportPoint(Vector3 p)
         {
@@ -159,90 +134,46 @@ namespace UnityEngine
             return new Ray(o, orthographic ? transform.forward : o - transform.position);
         }
         public Ray ScreenPointToRay(Vector3 s) { return ViewportPointToRay(ScreenToViewportPoint(s)); }
-        public void Render() { }
     }
 
     public enum WrapMode { Once = 1, Loop = 2, PingPong = 4, Default = 0, ClampForever = 8, Clamp = 1 }
     public enum PlayMode { StopSameLayer = 0, StopAll = 4 }
-    public class AnimationClip : Object
-    {
-        public float length { get; set; }
-        public WrapMode wrapMode { get; set; }
-        public float frameRate { get; set; } = 60f;
-    }
     public class AnimationState
     {
         internal bool playing;
-        internal float startTime;
-        public string name { get; set; }
-        public AnimationClip clip { get; set; }
         public WrapMode wrapMode { get; set; }
         public int layer { get; set; }
-        public float speed { get; set; } = 1f;
-        public float weight { get; set; }
-        public bool enabled { get { return playing; } set { playing = value; } }
-        public float length { get { return clip != null ? clip.length : 0f; } }
-        public float time { get { return playing ? (Time.time - startTime) * speed : 0f; } set { startTime = Time.time - value / (speed == 0 ? 1 : speed); } }
-        public float normalizedTime { get { return length > 0 ? time / length : 0f; } set { time = value * length; } }
-        internal bool running { get { return playing && (wrapMode == WrapMode.Loop || wrapMode == WrapMode.PingPong || wrapMode == WrapMode.ClampForever || time < length); } }
     }
-    public class Animation : Behaviour, IEnumerable
+    public class Animation : Behaviour
     {
         readonly Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
-        public AnimationClip clip { get; set; }
-        public bool playAutomatically { get; set; } = true;
-        public WrapMode wrapMode { get; set; }
-        public bool animatePhysics { get; set; }
         public AnimationState this[string name]
         {
             get
             {
                 AnimationState s;
-                if (!states.TryGetValue(name, out s)) states[name] = s = new AnimationState { name = name, wrapMode = wrapMode, clip = new AnimationClip { name = name } };
+                if (!states.TryGetValue(name, out s)) states[name] = s = new AnimationState();
                 return s;
             }
         }
-        public bool isPlaying { get { return states.Values.Any(s => s.running); } }
-        public bool IsPlaying(string name) { AnimationState s; return states.TryGetValue(name, out s) && s.running; }
-        public bool Play() { return clip != null && Play(clip.name); }
-        public bool Play(PlayMode mode) { return Play(); }
         public bool Play(string animation, PlayMode mode = PlayMode.StopSameLayer)
         {
             AnimationState s = this[animation];
             foreach (AnimationState o in states.Values) if (o != s && (mode == PlayMode.StopAll || o.layer == s.layer)) o.playing = false;
-            s.playing = true; s.startTime = Time.time; s.weight = 1f;
+            s.playing = true;
             return true;
         }
         public void CrossFade(string animation, float fadeLength = 0.3f, PlayMode mode = PlayMode.StopSameLayer) { Play(animation, mode); }
-        public void Blend(string animation, float targetWeight = 1f, float fadeLength = 0.3f) { this[animation].weight = targetWeight; }
-        public AnimationState PlayQueued(string animation) { Play(animation); return this[animation]; }
-        public void Stop() { foreach (AnimationState s in states.Values) s.playing = false; }
         public void Stop(string name) { AnimationState s; if (states.TryGetValue(name, out s)) s.playing = false; }
-        public void Rewind() { foreach (AnimationState s in states.Values) s.startTime = Time.time; }
-        public void Sample() { }
-        public void AddClip(AnimationClip clip, string newName) { this[newName].clip = clip; }
-        public void RemoveClip(string clipName) { states.Remove(clipName); }
-        public int GetClipCount() { return states.Count; }
-        public IEnumerator GetEnumerator() { return states.Values.ToList().GetEnumerator(); }
     }
 
     public class Animator : Behaviour
     {
         readonly Dictionary<string, object> parameters = new Dictionary<string, object>();
         public float speed { get; set; } = 1f;
-        public bool applyRootMotion { get; set; }
         internal string state;
         public void Play(string stateName, int layer = -1, float normalizedTime = float.NegativeInfinity) { state = stateName; }
-        public void CrossFade(string stateName, float transitionDuration, int layer = -1) { state = stateName; }
-        T Get<T>(string n) { object v; return parameters.TryGetValue(n, out v) && v is T t ? t : default(T); }
         public void SetBool(string name, bool value) { parameters[name] = value; }
-        public bool GetBool(string name) { return Get<bool>(name); }
-        public void SetFloat(string name, float value) { parameters[name] = value; }
-        public float GetFloat(string name) { return Get<float>(name); }
-        public void SetInteger(string name, int value) { parameters[name] = value; }
-        public int GetInteger(string name) { return Get<int>(name); }
-        public void SetTrigger(string name) { parameters[name] = true; }
-        public void ResetTrigger(string name) { parameters.Remove(name); }
     }
 
     public class AudioSource : Behaviour
@@ -253,95 +184,47 @@ namespace UnityEngine
         public bool loop { get; set; }
         public float volume { get; set; } = 1f;
         public float pitch { get; set; } = 1f;
-        public bool mute { get; set; }
-        public bool playOnAwake { get; set; } = true;
-        public int priority { get; set; } = 128;
-        public float minDistance { get; set; } = 1f;
-        public float maxDistance { get; set; } = 500f;
-        public float panStereo { get; set; }
-        public bool ignoreListenerPause { get; set; }
-        public float time { get { return playing ? (Time.time - startTime) * pitch : 0f; } set { startTime = Time.time - value; } }
+        public float time { get { return playing ? (Time.time - startTime) * pitch : 0f; } }
         public bool isPlaying { get { return playing && clip != null && (loop || time < clip.length); } }
         public void Play() { playing = true; startTime = Time.time; }
-        public void Play(ulong delay) { Play(); }
-        public void PlayDelayed(float delay) { Play(); startTime += delay; }
         public void Stop() { playing = false; }
-        public void Pause() { playing = false; }
-        public void UnPause() { playing = true; }
-        public void PlayOneShot(AudioClip clip, float volumeScale = 1f) { }
-        public static void PlayClipAtPoint(AudioClip clip, Vector3 position, float volume = 1f) { }
     }
     public class AudioListener : Behaviour
     {
         public static bool pause { get; set; }
-        public static float volume { get; set; } = 1f;
     }
 
     public class ParticleSystem : Component
     {
         bool playing;
-        float startTime;
         public float duration { get; set; } = 5f;
-        public bool loop { get; set; } = true;
-        public bool playOnAwake { get; set; } = true;
         public Color startColor { get; set; } = Color.white;
-        public float startSize { get; set; } = 1f;
-        public float startSpeed { get; set; } = 5f;
-        public float startLifetime { get; set; } = 5f;
-        public float startDelay { get; set; }
-        public float startRotation { get; set; }
-        public float emissionRate { get; set; } = 10f;
-        public bool enableEmission { get; set; } = true;
-        public float playbackSpeed { get; set; } = 1f;
-        public float gravityModifier { get; set; }
-        public int maxParticles { get; set; } = 1000;
-        public int particleCount { get { return 0; } }
-        public float time { get { return playing ? Time.time - startTime : 0f; } set { startTime = Time.time - value; } }
-        public bool isPlaying { get { return playing && (loop || time < duration); } }
-        public bool isStopped { get { return !isPlaying; } }
-        public bool isPaused { get { return false; } }
         public void Play() { Play(true); }
-        public void Play(bool withChildren) { playing = true; startTime = Time.time; if (withChildren) foreach (var c in Children()) c.Play(false); }
+        public void Play(bool withChildren) { playing = true; if (withChildren) foreach (var c in Children()) c.Play(false); }
         public void Stop() { Stop(true); }
         public void Stop(bool withChildren) { playing = false; if (withChildren) foreach (var c in Children()) c.Stop(false); }
-        public void Pause(bool withChildren = true) { playing = false; }
         public void Clear(bool withChildren = true) { }
         public void Emit(int count) { }
-        public void Simulate(float t, bool withChildren = true, bool restart = true) { }
         IEnumerable<ParticleSystem> Children() { return GetComponentsInChildren<ParticleSystem>(true).Where(p => p != this); }
     }
     public class ParticleEmitter : Component
     {
         public bool emit { get; set; } = true;
-        public bool enabled { get; set; } = true;
-        public float minEmission { get; set; }
-        public float maxEmission { get; set; }
-        public int particleCount { get { return 0; } }
-        public void Emit() { }
-        public void Emit(int count) { }
-        public void ClearParticles() { }
     }
 
     public static class RenderSettings
     {
         public static bool fog { get; set; }
         public static Color fogColor { get; set; } = Color.gray;
-        public static float fogDensity { get; set; } = 0.01f;
         public static float fogStartDistance { get; set; }
         public static float fogEndDistance { get; set; } = 300f;
-        public static Color ambientLight { get; set; } = new Color(0.2f, 0.2f, 0.2f, 1f);
-        public static Material skybox { get; set; }
     }
 
     public static class Profiler
     {
-        public static bool enabled { get; set; }
         public static uint GetTotalAllocatedMemory() { return (uint)Math.Min(uint.MaxValue, GC.GetTotalMemory(false)); }
         public static uint GetTotalReservedMemory() { return (uint)Math.Min(uint.MaxValue, Math.Max(GC.GetGCMemoryInfo().HeapSizeBytes, GC.GetTotalMemory(false))); }
         public static uint GetTotalUnusedReservedMemory() { return GetTotalReservedMemory() - Math.Min(GetTotalReservedMemory(), GetTotalAllocatedMemory()); }
-        public static uint usedHeapSize { get { return GetTotalAllocatedMemory(); } }
-        public static void BeginSample(string name) { }
-        public static void EndSample() { }
     }
 
     public struct NetworkPlayer

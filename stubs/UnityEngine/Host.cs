@@ -9,7 +9,7 @@ using System.Runtime.InteropServices;
 
 namespace UnityEngine
 {
-    // The host's part, not Unity API: the player stand-in drives frames, quit/focus/pause and the input feed through this class.
+    // The host's part, not Unity API: the player stand-in drives frames, quit/focus and the key feed through this class.
     public static class PlayerLoop
     {
         internal sealed class Invocation { public MonoBehaviour target; public string method; public float at, repeat; }
@@ -17,14 +17,10 @@ namespace UnityEngine
         internal static readonly List<Coroutine> coroutines = new List<Coroutine>();
         internal static readonly List<Invocation> invokes = new List<Invocation>();
         static readonly List<KeyValuePair<Object, float>> destroys = new List<KeyValuePair<Object, float>>();
-        static readonly System.Diagnostics.Stopwatch clock = System.Diagnostics.Stopwatch.StartNew();
         public static volatile bool quitRequested;
-        public static int mainThreadId { get; private set; } = Environment.CurrentManagedThreadId;
-        internal static float realtime { get { return (float)clock.Elapsed.TotalSeconds; } }
 
         public static void Frame(float deltaTime)
         {
-            mainThreadId = Environment.CurrentManagedThreadId;
             Time.Advance(deltaTime);
             foreach (MonoBehaviour b in behaviours.ToArray())
                 if (!b.started && b.awoken && b.enabled && !b.destroyed && b.gameObject.live) { b.started = true; b.Message("Start"); }
@@ -51,17 +47,12 @@ namespace UnityEngine
             foreach (GameObject go in GameObject.scene.ToArray()) if (go.transform.parent == null) go.DestroyNow();
         }
         public static void Focus(bool focused) { Broadcast("OnApplicationFocus", focused); }
-        public static void Pause(bool paused) { Broadcast("OnApplicationPause", paused); }
         static void Broadcast(string message, object arg) { foreach (MonoBehaviour b in behaviours.ToArray()) if (!b.destroyed && b.gameObject.live) b.Message(message, arg, true); }
 
         // Uniject's stand-in marks the objects it creates for paths a blank placeholder lacks (see GameObject.FillBlanks).
         public static void MarkBlank(GameObject go) { go.blank = true; }
         public static bool IsBlank(GameObject go) { return go.blank; }
-        public static void SetScreen(int width, int height, float dpi) { Screen.width = width; Screen.height = height; Screen.dpi = dpi; }
         public static void SetKey(KeyCode key, bool down) { Input.Set(key, down); }
-        public static void SetAxis(string axis, float value) { Input.axes[axis] = value; }
-        public static void SetMousePosition(Vector3 position) { Input.mousePosition = position; }
-        public static void SetMouseButton(int button, bool down) { Input.Set(KeyCode.Mouse0 + button, down); }
 
         internal static void ScheduleDestroy(Object o, float at) { destroys.Add(new KeyValuePair<Object, float>(o, at)); }
         static void RunCoroutines(bool endOfFrame)
@@ -112,21 +103,15 @@ namespace UnityEngine
     {
         public static float time { get; private set; }
         public static float deltaTime { get; private set; }
-        public static float unscaledTime { get; private set; }
         public static float unscaledDeltaTime { get; private set; }
         public static float smoothDeltaTime { get; private set; }
-        public static float timeSinceLevelLoad { get { return time; } }
-        public static float realtimeSinceStartup { get { return PlayerLoop.realtime; } }
         public static int frameCount { get; private set; }
         public static float timeScale { get; set; } = 1f;
-        public static float fixedDeltaTime { get; set; } = 0.02f;
         public static float maximumDeltaTime { get; set; } = 0.3333333f;
-        public static float fixedTime { get { return time; } }
         internal static void Advance(float dt)
         {
             frameCount++;
             unscaledDeltaTime = dt;
-            unscaledTime += dt;
             deltaTime = Math.Min(dt, maximumDeltaTime) * timeScale;
             time += deltaTime;
             smoothDeltaTime = frameCount == 1 ? deltaTime : smoothDeltaTime + (deltaTime - smoothDeltaTime) * 0.2f;
@@ -157,63 +142,37 @@ namespace UnityEngine
             else if (held.Remove(k)) up.Add(k);
         }
         internal static void EndFrame() { down.Clear(); up.Clear(); }
-        public static Vector3 mousePosition { get; internal set; }
-        public static bool mousePresent { get { return true; } }
-        public static bool anyKey { get { return held.Count > 0; } }
-        public static bool anyKeyDown { get { return down.Count > 0; } }
-        public static bool GetKey(KeyCode k) { return held.Contains(k); }
+        public static Vector3 mousePosition { get; }
         public static bool GetKeyDown(KeyCode k) { return down.Contains(k); }
         public static bool GetKeyUp(KeyCode k) { return up.Contains(k); }
-        static KeyCode Parse(string name) { KeyCode k; return Enum.TryParse(name.Replace(" ", ""), true, out k) ? k : KeyCode.None; }
-        public static bool GetKey(string name) { return GetKey(Parse(name)); }
-        public static bool GetKeyDown(string name) { return GetKeyDown(Parse(name)); }
-        public static bool GetKeyUp(string name) { return GetKeyUp(Parse(name)); }
         public static bool GetMouseButton(int button) { return held.Contains(KeyCode.Mouse0 + button); }
-        public static bool GetMouseButtonDown(int button) { return down.Contains(KeyCode.Mouse0 + button); }
-        public static bool GetMouseButtonUp(int button) { return up.Contains(KeyCode.Mouse0 + button); }
         public static float GetAxis(string axisName) { float v; return axes.TryGetValue(axisName, out v) ? v : 0f; }
-        public static float GetAxisRaw(string axisName) { return GetAxis(axisName); }
-        public static bool GetButton(string buttonName) { return GetAxis(buttonName) != 0; }
-        public static bool GetButtonDown(string buttonName) { return false; }
-        public static bool GetButtonUp(string buttonName) { return false; }
     }
 
     public static class SleepTimeout { public const int NeverSleep = -1; public const int SystemSetting = -2; }
     public static class Screen
     {
-        public static int width { get; internal set; } = 1280;
-        public static int height { get; internal set; } = 720;
-        public static float dpi { get; internal set; } = 96f;
+        public static int width { get; } = 1280;
+        public static int height { get; } = 720;
+        public static float dpi { get; } = 96f;
         public static int sleepTimeout { get; set; } = SleepTimeout.SystemSetting;
-        public static bool fullScreen { get; set; }
-        public static bool showCursor { get; set; } = true;
-        public static void SetResolution(int w, int h, bool full) { width = w; height = h; fullScreen = full; }
     }
 
     public enum LogType { Error, Assert, Warning, Log, Exception }
     public static class Debug
     {
         public static bool isDebugBuild { get { return false; } }
-        public static bool developerConsoleVisible { get; set; }
         public static void Log(object message) { Write(message, LogType.Log, null); }
-        public static void Log(object message, Object context) { Write(message, LogType.Log, null); }
-        public static void LogFormat(string format, params object[] args) { Write(string.Format(format, args), LogType.Log, null); }
         public static void LogWarning(object message) { Write(message, LogType.Warning, null); }
-        public static void LogWarning(object message, Object context) { Write(message, LogType.Warning, null); }
-        public static void LogWarningFormat(string format, params object[] args) { Write(string.Format(format, args), LogType.Warning, null); }
         public static void LogError(object message) { Write(message, LogType.Error, null); }
-        public static void LogError(object message, Object context) { Write(message, LogType.Error, null); }
-        public static void LogErrorFormat(string format, params object[] args) { Write(string.Format(format, args), LogType.Error, null); }
         public static void LogException(Exception exception) { LogException(exception, null); }
         public static void LogException(Exception exception, Object context) { Write(exception.GetType().Name + ": " + exception.Message, LogType.Exception, exception.StackTrace ?? ""); }
-        public static void DrawLine(Vector3 start, Vector3 end, Color color = default(Color), float duration = 0f) { }
-        public static void DrawRay(Vector3 start, Vector3 dir, Color color = default(Color), float duration = 0f) { }
-        public static void Break() { }
         static void Write(object message, LogType type, string stack)
         {
             string text = message == null ? "Null" : message.ToString();
             (type == LogType.Log || type == LogType.Warning ? Console.Out : Console.Error).WriteLine(type == LogType.Exception && !Application.HasLogCallbacks ? text + "\n" + stack : text);
-            if (Application.HasLogCallbacks) Application.Dispatch(text, stack ?? new System.Diagnostics.StackTrace(2, true).ToString(), type);
+            // The game's callback reads the trace only for exceptions, which bring their own.
+            if (Application.HasLogCallbacks) Application.Dispatch(text, stack ?? "", type);
         }
     }
 
@@ -230,39 +189,22 @@ namespace UnityEngine
         ChineseSimplified, ChineseTraditional, Unknown
     }
     public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
-    public enum ThreadPriority { Low, BelowNormal, Normal, High = 4 }
 
     public static class Application
     {
         public delegate void LogCallback(string condition, string stackTrace, LogType type);
-        static LogCallback callback, threadedCallback;
-        public static event LogCallback logMessageReceived;
-        internal static bool HasLogCallbacks { get { return callback != null || threadedCallback != null || logMessageReceived != null; } }
-        internal static void Dispatch(string condition, string stack, LogType type)
-        {
-            if (Environment.CurrentManagedThreadId == PlayerLoop.mainThreadId) { callback?.Invoke(condition, stack, type); logMessageReceived?.Invoke(condition, stack, type); }
-            threadedCallback?.Invoke(condition, stack, type);
-        }
-        public static void RegisterLogCallback(LogCallback handler) { callback = handler; }
+        static LogCallback threadedCallback;
+        internal static bool HasLogCallbacks { get { return threadedCallback != null; } }
+        internal static void Dispatch(string condition, string stack, LogType type) { threadedCallback?.Invoke(condition, stack, type); }
         public static void RegisterLogCallbackThreaded(LogCallback handler) { threadedCallback = handler; }
 
         public static RuntimePlatform platform
         {
             get { return OperatingSystem.IsWindows() ? RuntimePlatform.WindowsPlayer : OperatingSystem.IsMacOS() ? RuntimePlatform.OSXPlayer : RuntimePlatform.LinuxPlayer; }
         }
-        public static bool isEditor { get { return false; } }
-        public static bool isPlaying { get { return true; } }
-        public static bool isMobilePlatform { get { return false; } }
-        public static bool runInBackground { get; set; }
         public static int targetFrameRate { get; set; } = -1;
-        public static ThreadPriority backgroundLoadingPriority { get; set; } = ThreadPriority.Normal;
-        public static string unityVersion { get { return "4.6.9f1"; } }
         public static string productName { get { return System.Reflection.Assembly.GetEntryAssembly()?.GetName().Name ?? "Player"; } }
         public static string companyName { get { return "DefaultCompany"; } }
-        public static string version { get { return System.Reflection.Assembly.GetEntryAssembly()?.GetName().Version?.ToString(2) ?? "1.0"; } }
-        public static string bundleIdentifier { get { return "com." + companyName + "." + productName; } }
-        public static string dataPath { get { return AppContext.BaseDirectory; } }
-        public static string streamingAssetsPath { get { return Path.Combine(dataPath, "StreamingAssets"); } }
         public static string persistentDataPath
         {
             get
@@ -272,7 +214,6 @@ namespace UnityEngine
                 return p;
             }
         }
-        public static string temporaryCachePath { get { string p = Path.Combine(Path.GetTempPath(), companyName, productName); Directory.CreateDirectory(p); return p; } }
         public static SystemLanguage systemLanguage
         {
             get
@@ -292,10 +233,6 @@ namespace UnityEngine
         }
         public static void OpenURL(string url) { Console.WriteLine("OpenURL: " + url); }
         public static void Quit() { PlayerLoop.quitRequested = true; }
-        public static void LoadLevel(int index) { }
-        public static void LoadLevel(string name) { }
-        public static int loadedLevel { get { return 0; } }
-        public static string loadedLevelName { get { return ""; } }
     }
 
     public static class SystemInfo
@@ -304,9 +241,7 @@ namespace UnityEngine
         public static int processorCount { get { return Environment.ProcessorCount; } }
         public static int systemMemorySize { get { return (int)(GC.GetGCMemoryInfo().TotalAvailableMemoryBytes / (1024 * 1024)); } }
         public static string operatingSystem { get { return RuntimeInformation.OSDescription; } }
-        public static string processorType { get { return RuntimeInformation.ProcessArchitecture.ToString(); } }
         public static string deviceModel { get { return Read("/sys/devices/virtual/dmi/id/product_name") ?? RuntimeInformation.OSArchitecture + " PC"; } }
-        public static string deviceName { get { return Environment.MachineName; } }
         public static string deviceUniqueIdentifier
         {
             get
@@ -315,10 +250,6 @@ namespace UnityEngine
                 return Convert.ToHexString(System.Security.Cryptography.SHA1.HashData(System.Text.Encoding.UTF8.GetBytes(seed))).ToLowerInvariant();
             }
         }
-        public static int graphicsMemorySize { get { return 0; } }
-        public static string graphicsDeviceName { get { return "Null Device"; } }
-        public static int maxTextureSize { get { return 4096; } }
-        public static bool supportsImageEffects { get { return false; } }
     }
 
     public static class PlayerPrefs

@@ -69,7 +69,6 @@ namespace UnityEngine
         public static Vector3 Lerp(Vector3 a, Vector3 b, float t) { t = Mathf.Clamp01(t); return a + (b - a) * t; }
         public static Vector3 Min(Vector3 a, Vector3 b) { return new Vector3(Math.Min(a.x, b.x), Math.Min(a.y, b.y), Math.Min(a.z, b.z)); }
         public static Vector3 Max(Vector3 a, Vector3 b) { return new Vector3(Math.Max(a.x, b.x), Math.Max(a.y, b.y), Math.Max(a.z, b.z)); }
-        public static Vector3 Project(Vector3 v, Vector3 n) { float d = Dot(n, n); return d < 1e-12f ? zero : n * (Dot(v, n) / d); }
         public static Vector3 MoveTowards(Vector3 a, Vector3 b, float step) { Vector3 d = b - a; float m = d.magnitude; return m <= step || m == 0 ? b : a + d / m * step; }
         public static Vector3 operator +(Vector3 a, Vector3 b) { return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z); }
         public static Vector3 operator -(Vector3 a, Vector3 b) { return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z); }
@@ -186,23 +185,12 @@ namespace UnityEngine
             return new Quaternion((m02 + m20) / s, (m12 + m21) / s, 0.25f * s, (m10 - m01) / s);
         }
         static Quaternion Normalize(Quaternion q) { float m = (float)Math.Sqrt(Dot(q, q)); return m < 1e-12f ? identity : new Quaternion(q.x / m, q.y / m, q.z / m, q.w / m); }
-        public static float Angle(Quaternion a, Quaternion b) { float d = Math.Min(Math.Abs(Dot(a, b)), 1f); return d > 0.999999f ? 0 : (float)Math.Acos(d) * 2f * Mathf.Rad2Deg; }
         public static Quaternion Lerp(Quaternion a, Quaternion b, float t)
         {
             t = Mathf.Clamp01(t);
             if (Dot(a, b) < 0) b = new Quaternion(-b.x, -b.y, -b.z, -b.w);
             return Normalize(new Quaternion(a.x + (b.x - a.x) * t, a.y + (b.y - a.y) * t, a.z + (b.z - a.z) * t, a.w + (b.w - a.w) * t));
         }
-        public static Quaternion Slerp(Quaternion a, Quaternion b, float t)
-        {
-            t = Mathf.Clamp01(t);
-            float d = Dot(a, b);
-            if (d < 0) { b = new Quaternion(-b.x, -b.y, -b.z, -b.w); d = -d; }
-            if (d > 0.9995f) return Lerp(a, b, t);
-            float th = (float)Math.Acos(d), s = (float)Math.Sin(th), wa = (float)Math.Sin((1 - t) * th) / s, wb = (float)Math.Sin(t * th) / s;
-            return new Quaternion(a.x * wa + b.x * wb, a.y * wa + b.y * wb, a.z * wa + b.z * wb, a.w * wa + b.w * wb);
-        }
-        public static Quaternion RotateTowards(Quaternion a, Quaternion b, float maxDegrees) { float ang = Angle(a, b); return ang == 0 ? b : Slerp(a, b, Math.Min(1f, maxDegrees / ang)); }
         public override bool Equals(object o) { return o is Quaternion q && x.Equals(q.x) && y.Equals(q.y) && z.Equals(q.z) && w.Equals(q.w); }
         public override int GetHashCode() { return x.GetHashCode() ^ (y.GetHashCode() << 2) ^ (z.GetHashCode() >> 2) ^ (w.GetHashCode() >> 1); }
         public override string ToString() { return string.Format("({0:F1}, {1:F1}, {2:F1}, {3:F1})", x, y, z, w); }
@@ -247,11 +235,6 @@ namespace UnityEngine
         public Vector3 MultiplyPoint(Vector3 p) { Vector4 v = this * new Vector4(p.x, p.y, p.z, 1); return v.w == 0 || v.w == 1 ? (Vector3)v : (Vector3)v / v.w; }
         public Vector3 MultiplyPoint3x4(Vector3 p) { return this * new Vector4(p.x, p.y, p.z, 1); }
         public Vector3 MultiplyVector(Vector3 p) { return this * new Vector4(p.x, p.y, p.z, 0); }
-        public Vector4 GetColumn(int i) { return new Vector4(this[0, i], this[1, i], this[2, i], this[3, i]); }
-        public Vector4 GetRow(int i) { return new Vector4(this[i, 0], this[i, 1], this[i, 2], this[i, 3]); }
-        public void SetColumn(int i, Vector4 v) { for (int r = 0; r < 4; r++) this[r, i] = v[r]; }
-        public void SetRow(int i, Vector4 v) { for (int c = 0; c < 4; c++) this[i, c] = v[c]; }
-        public Matrix4x4 transpose { get { var r = new Matrix4x4(); for (int i = 0; i < 4; i++) for (int j = 0; j < 4; j++) r[i, j] = this[j, i]; return r; } }
         public Matrix4x4 inverse
         {
             get
@@ -285,13 +268,9 @@ namespace UnityEngine
         public static Color white { get { return new Color(1, 1, 1, 1); } }
         public static Color red { get { return new Color(1, 0, 0, 1); } }
         public static Color green { get { return new Color(0, 1, 0, 1); } }
-        public static Color blue { get { return new Color(0, 0, 1, 1); } }
         public static Color yellow { get { return new Color(1, 0.92156863f, 0.015686275f, 1); } }
-        public static Color cyan { get { return new Color(0, 1, 1, 1); } }
-        public static Color magenta { get { return new Color(1, 0, 1, 1); } }
         public static Color gray { get { return new Color(0.5f, 0.5f, 0.5f, 1); } }
         public static Color grey { get { return gray; } }
-        public static Color clear { get { return new Color(0, 0, 0, 0); } }
         public float grayscale { get { return 0.299f * r + 0.587f * g + 0.114f * b; } }
         public float this[int i] { get { return i == 0 ? r : i == 1 ? g : i == 2 ? b : a; } set { if (i == 0) r = value; else if (i == 1) g = value; else if (i == 2) b = value; else a = value; } }
         public static Color Lerp(Color x, Color y, float t) { t = Mathf.Clamp01(t); return new Color(x.r + (y.r - x.r) * t, x.g + (y.g - x.g) * t, x.b + (y.b - x.b) * t, x.a + (y.a - x.a) * t); }
@@ -344,7 +323,6 @@ namespace UnityEngine
             if (!allowInverse) return Contains(p);
             return (width < 0 ? p.x <= xMin && p.x > xMax : p.x >= xMin && p.x < xMax) && (height < 0 ? p.y <= yMin && p.y > yMax : p.y >= yMin && p.y < yMax);
         }
-        public bool Overlaps(Rect o) { return o.xMax > xMin && o.xMin < xMax && o.yMax > yMin && o.yMin < yMax; }
         public static bool operator ==(Rect a, Rect b) { return a.x == b.x && a.y == b.y && a.width == b.width && a.height == b.height; }
         public static bool operator !=(Rect a, Rect b) { return !(a == b); }
         public override bool Equals(object o) { return o is Rect r && r == this; }
@@ -364,7 +342,6 @@ namespace UnityEngine
         public void Encapsulate(Bounds b) { Encapsulate(b.min); Encapsulate(b.max); }
         public void Expand(float amount) { extents += new Vector3(amount, amount, amount) * 0.5f; }
         public bool Contains(Vector3 p) { Vector3 a = min, b = max; return p.x >= a.x && p.y >= a.y && p.z >= a.z && p.x <= b.x && p.y <= b.y && p.z <= b.z; }
-        public bool Intersects(Bounds o) { Vector3 a = min, b = max, c = o.min, d = o.max; return a.x <= d.x && b.x >= c.x && a.y <= d.y && b.y >= c.y && a.z <= d.z && b.z >= c.z; }
         public bool IntersectRay(Ray ray) { float d; return IntersectRay(ray, out d); }
         public bool IntersectRay(Ray ray, out float distance)
         {
@@ -427,7 +404,6 @@ namespace UnityEngine
         public static float Log10(float f) { return (float)Math.Log10(f); }
         public static float Exp(float f) { return (float)Math.Exp(f); }
         public static float Floor(float f) { return (float)Math.Floor(f); }
-        public static float Ceil(float f) { return (float)Math.Ceiling(f); }
         public static float Round(float f) { return (float)Math.Round(f, MidpointRounding.ToEven); }
         public static int FloorToInt(float f) { return (int)Math.Floor(f); }
         public static int CeilToInt(float f) { return (int)Math.Ceiling(f); }
@@ -447,12 +423,8 @@ namespace UnityEngine
         public static float MoveTowards(float c, float t, float d) { return Math.Abs(t - c) <= d ? t : c + Sign(t - c) * d; }
         public static float Repeat(float t, float length) { return t - Floor(t / length) * length; }
         public static float PingPong(float t, float length) { t = Repeat(t, length * 2f); return length - Math.Abs(t - length); }
-        public static float SmoothStep(float from, float to, float t) { t = Clamp01(t); t = -2f * t * t * t + 3f * t * t; return to * t + from * (1f - t); }
         public static float DeltaAngle(float c, float t) { float d = Repeat(t - c, 360f); return d > 180f ? d - 360f : d; }
-        public static float LerpAngle(float a, float b, float t) { return a + DeltaAngle(a, b) * Clamp01(t); }
         public static bool Approximately(float a, float b) { return Math.Abs(b - a) < Math.Max(1E-06f * Math.Max(Math.Abs(a), Math.Abs(b)), float.Epsilon * 8f); }
-        public static bool IsPowerOfTwo(int v) { return v > 0 && (v & (v - 1)) == 0; }
-        public static int NextPowerOfTwo(int v) { int r = 1; while (r < v) r <<= 1; return r; }
     }
 
     public static class Random
@@ -461,7 +433,6 @@ namespace UnityEngine
         public static float value { get { return (float)rng.NextDouble(); } }
         public static float Range(float min, float max) { return min + (float)rng.NextDouble() * (max - min); }
         public static int Range(int min, int max) { return max <= min ? min : rng.Next(min, max); }
-        public static Vector2 insideUnitCircle { get { double a = rng.NextDouble() * Math.PI * 2, r = Math.Sqrt(rng.NextDouble()); return new Vector2((float)(Math.Cos(a) * r), (float)(Math.Sin(a) * r)); } }
         public static int seed { set { } }
     }
 }

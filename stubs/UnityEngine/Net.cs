@@ -53,20 +53,14 @@ namespace UnityEngine
         public string url { get; private set; }
         public bool isDone { get { return done; } }
         public float progress { get { return done ? 1f : 0f; } }
-        public float uploadProgress { get { return done ? 1f : 0f; } }
         public string error { get; private set; }
         public Dictionary<string, string> responseHeaders { get; private set; }
         public byte[] bytes { get { return done ? data : new byte[0]; } }
-        public int bytesDownloaded { get { return bytes.Length; } }
         public string text { get { return done ? Encoding.UTF8.GetString(data) : ""; } }
         public Texture2D texture { get { var t = new Texture2D(2, 2); t.LoadImage(bytes); return t; } }
-        public AudioClip audioClip { get { return new AudioClip(); } }
-        public void LoadImageIntoTexture(Texture2D tex) { tex.LoadImage(bytes); }
         public void Dispose() { }
         public static string EscapeURL(string s) { return EscapeURL(s, Encoding.UTF8); }
         public static string EscapeURL(string s, Encoding e) { return System.Web.HttpUtility.UrlEncode(s, e); }
-        public static string UnEscapeURL(string s) { return UnEscapeURL(s, Encoding.UTF8); }
-        public static string UnEscapeURL(string s, Encoding e) { return System.Web.HttpUtility.UrlDecode(s, e); }
     }
 
     public sealed class WWWForm

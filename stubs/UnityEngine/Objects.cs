@@ -17,7 +17,6 @@ namespace UnityEngine
         string objName = "";
         internal bool destroyed, destroyPending, dontDestroyOnLoad;
         public virtual string name { get { return objName; } set { objName = value; } }
-        public int GetInstanceID() { return id; }
         public override int GetHashCode() { return id; }
         public override bool Equals(object o) { return (o == null || o is Object) && CompareBaseObjects(this, o as Object); }
         static bool CompareBaseObjects(Object a, Object b)
@@ -124,7 +123,6 @@ namespace UnityEngine
             ActiveChanged(was);
         }
         internal void SetActiveSilently(bool value) { activeFlag = value; }
-        public void SetActiveRecursively(bool value) { foreach (Transform t in tr.GetComponentsInChildren<Transform>(true)) t.gameObject.SetActive(value); }
         internal void ActiveChanged(bool was)
         {
             if (was == live) return;
@@ -231,18 +229,6 @@ namespace UnityEngine
         }
         public T[] GetComponentsInChildren<T>() { return GetComponentsInChildren<T>(false); }
         public T[] GetComponentsInChildren<T>(bool includeInactive) { return GetComponentsInChildren(typeof(T), includeInactive).Cast<T>().ToArray(); }
-        public Component GetComponentInParent(Type type)
-        {
-            for (Transform t = tr; t != null; t = t.parent) { Component c = t.gameObject.GetComponent(type); if (c != null) return c; }
-            return null;
-        }
-        public T GetComponentInParent<T>() { return (T)(object)GetComponentInParent(typeof(T)); }
-        public T[] GetComponentsInParent<T>(bool includeInactive = false)
-        {
-            var r = new List<T>();
-            for (Transform t = tr; t != null; t = t.parent) if (includeInactive || t.gameObject.activeInHierarchy) r.AddRange(t.gameObject.GetComponents<T>());
-            return r.ToArray();
-        }
         public bool CompareTag(string t) { return tag == t; }
 
         public void SendMessage(string methodName) { SendMessage(methodName, null, SendMessageOptions.RequireReceiver); }
@@ -253,19 +239,6 @@ namespace UnityEngine
             bool any = false;
             foreach (Component c in comps.ToArray()) if (c is MonoBehaviour b && !b.destroyed) any |= b.Message(methodName, value, true);
             if (!any && options == SendMessageOptions.RequireReceiver) Debug.LogError("SendMessage " + methodName + " has no receiver!");
-        }
-        public void BroadcastMessage(string methodName) { BroadcastMessage(methodName, null, SendMessageOptions.RequireReceiver); }
-        public void BroadcastMessage(string methodName, object parameter) { BroadcastMessage(methodName, parameter, SendMessageOptions.RequireReceiver); }
-        public void BroadcastMessage(string methodName, SendMessageOptions options) { BroadcastMessage(methodName, null, options); }
-        public void BroadcastMessage(string methodName, object parameter, SendMessageOptions options)
-        {
-            if (!activeInHierarchy) return;
-            SendMessage(methodName, parameter, SendMessageOptions.DontRequireReceiver);
-            foreach (Transform child in tr.children.ToArray()) child.gameObject.BroadcastMessage(methodName, parameter, SendMessageOptions.DontRequireReceiver);
-        }
-        public void SendMessageUpwards(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
-        {
-            for (Transform t = tr; t != null; t = t.parent) t.gameObject.SendMessage(methodName, value, SendMessageOptions.DontRequireReceiver);
         }
 
         public static GameObject Find(string name)
@@ -282,9 +255,6 @@ namespace UnityEngine
             }
             return null;
         }
-        public static GameObject FindWithTag(string tag) { return FindGameObjectWithTag(tag); }
-        public static GameObject FindGameObjectWithTag(string tag) { return FindGameObjectsWithTag(tag).FirstOrDefault(); }
-        public static GameObject[] FindGameObjectsWithTag(string tag) { return scene.Where(g => !g.destroyed && g.tag == tag && g.activeInHierarchy).ToArray(); }
 
         internal override void DestroyNow()
         {
@@ -308,11 +278,6 @@ namespace UnityEngine
         public string tag { get { return go.tag; } set { go.tag = value; } }
         // The blank-placeholder rule: the collider a prefab's touchable object carries is, on a blank placeholder, a box one.
         public Collider collider { get { return GetComponent<Collider>() ?? (go.blank ? go.AddComponent<BoxCollider>() : null); } }
-        public Renderer renderer { get { return GetComponent<Renderer>(); } }
-        public Camera camera { get { return GetComponent<Camera>(); } }
-        public AudioSource audio { get { return GetComponent<AudioSource>(); } }
-        public Animation animation { get { return GetComponent<Animation>(); } }
-        public ParticleSystem particleSystem { get { return GetComponent<ParticleSystem>(); } }
         public Component GetComponent(Type type) { return go.GetComponent(type); }
         public T GetComponent<T>() { return go.GetComponent<T>(); }
         public Component GetComponent(string type) { return go.GetComponent(type); }
@@ -325,15 +290,9 @@ namespace UnityEngine
         public Component[] GetComponentsInChildren(Type t, bool includeInactive = false) { return go.GetComponentsInChildren(t, includeInactive); }
         public T[] GetComponentsInChildren<T>() { return go.GetComponentsInChildren<T>(); }
         public T[] GetComponentsInChildren<T>(bool includeInactive) { return go.GetComponentsInChildren<T>(includeInactive); }
-        public Component GetComponentInParent(Type t) { return go.GetComponentInParent(t); }
-        public T GetComponentInParent<T>() { return go.GetComponentInParent<T>(); }
-        public T[] GetComponentsInParent<T>(bool includeInactive = false) { return go.GetComponentsInParent<T>(includeInactive); }
         public bool CompareTag(string t) { return go.CompareTag(t); }
         public void SendMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) { go.SendMessage(methodName, value, options); }
         public void SendMessage(string methodName, SendMessageOptions options) { go.SendMessage(methodName, null, options); }
-        public void BroadcastMessage(string methodName, object parameter = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) { go.BroadcastMessage(methodName, parameter, options); }
-        public void BroadcastMessage(string methodName, SendMessageOptions options) { go.BroadcastMessage(methodName, null, options); }
-        public void SendMessageUpwards(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) { go.SendMessageUpwards(methodName, value, options); }
         internal override void DestroyNow()
         {
             if (destroyed) return;
@@ -364,7 +323,6 @@ namespace UnityEngine
             }
         }
         internal void SetEnabledSilently(bool value) { on = value; }
-        public bool isActiveAndEnabled { get { return on && go != null && go.activeInHierarchy; } }
     }
 
     public sealed class Coroutine : YieldInstruction
@@ -383,7 +341,6 @@ namespace UnityEngine
     {
         internal bool awoken, started;
         internal readonly List<Coroutine> routines = new List<Coroutine>();
-        public bool useGUILayout { get; set; } = true;
 
         internal void Wake()
         {
@@ -424,7 +381,6 @@ namespace UnityEngine
             co.method = methodName;
             return co;
         }
-        public Coroutine StartCoroutine_Auto(IEnumerator routine) { return StartCoroutine(routine); }
         public void StopCoroutine(IEnumerator routine) { foreach (Coroutine c in routines.ToArray()) if (c.root == routine) Stop(c); }
         public void StopCoroutine(Coroutine routine) { if (routine != null) Stop(routine); }
         public void StopCoroutine(string methodName) { foreach (Coroutine c in routines.ToArray()) if (c.method == methodName) Stop(c); }
@@ -435,8 +391,6 @@ namespace UnityEngine
         public void InvokeRepeating(string methodName, float time, float repeatRate) { PlayerLoop.invokes.Add(new PlayerLoop.Invocation { target = this, method = methodName, at = Time.time + time, repeat = repeatRate }); }
         public void CancelInvoke() { PlayerLoop.invokes.RemoveAll(i => i.target == this); }
         public void CancelInvoke(string methodName) { PlayerLoop.invokes.RemoveAll(i => i.target == this && i.method == methodName); }
-        public bool IsInvoking(string methodName) { return PlayerLoop.invokes.Exists(i => i.target == this && i.method == methodName); }
-        public static void print(object message) { Debug.Log(message); }
     }
 
     static class Messages
@@ -462,10 +416,8 @@ namespace UnityEngine
         Transform par;
         internal readonly List<Transform> children = new List<Transform>();
         internal Transform() { }
-        public bool hasChanged { get; set; }
 
         public Transform parent { get { return par; } set { SetParent(value, true); } }
-        public void SetParent(Transform p) { SetParent(p, true); }
         public void SetParent(Transform p, bool worldPositionStays)
         {
             if (p == par) return;
@@ -494,12 +446,6 @@ namespace UnityEngine
         public int childCount { get { return children.Count; } }
         public Transform GetChild(int index) { return children[index]; }
         public IEnumerator GetEnumerator() { return children.ToArray().GetEnumerator(); }
-        public bool IsChildOf(Transform p) { for (Transform t = this; t != null; t = t.par) if (t == p) return true; return false; }
-        public void DetachChildren() { foreach (Transform c in children.ToArray()) c.parent = null; }
-        public int GetSiblingIndex() { return par != null ? par.children.IndexOf(this) : GameObject.scene.Where(g => g.transform.par == null).ToList().IndexOf(go); }
-        public void SetSiblingIndex(int i) { if (par == null) return; par.children.Remove(this); par.children.Insert(Mathf.Clamp(i, 0, par.children.Count), this); }
-        public void SetAsFirstSibling() { SetSiblingIndex(0); }
-        public void SetAsLastSibling() { SetSiblingIndex(int.MaxValue); }
         public Transform Find(string name)
         {
             Transform t = this;
@@ -515,10 +461,9 @@ namespace UnityEngine
         }
         public Transform FindChild(string name) { return Find(name); }
 
-        public Vector3 localPosition { get { return lp; } set { lp = value; hasChanged = true; } }
-        public Quaternion localRotation { get { return lr; } set { lr = value; hasChanged = true; } }
-        public Vector3 localScale { get { return ls; } set { ls = value; hasChanged = true; } }
-        public Vector3 localEulerAngles { get { return lr.eulerAngles; } set { localRotation = Quaternion.Euler(value); } }
+        public Vector3 localPosition { get { return lp; } set { lp = value; } }
+        public Quaternion localRotation { get { return lr; } set { lr = value; } }
+        public Vector3 localScale { get { return ls; } set { ls = value; } }
         public Matrix4x4 localToWorldMatrix { get { Matrix4x4 m = Matrix4x4.TRS(lp, lr, ls); return par != null ? par.localToWorldMatrix * m : m; } }
         public Matrix4x4 worldToLocalMatrix { get { return localToWorldMatrix.inverse; } }
         public Vector3 position
@@ -533,37 +478,16 @@ namespace UnityEngine
         }
         public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
         public Vector3 lossyScale { get { return par != null ? Vector3.Scale(par.lossyScale, ls) : ls; } }
-        public Vector3 right { get { return rotation * Vector3.right; } set { rotation = Quaternion.FromToRotation(Vector3.right, value); } }
-        public Vector3 up { get { return rotation * Vector3.up; } set { rotation = Quaternion.FromToRotation(Vector3.up, value); } }
-        public Vector3 forward { get { return rotation * Vector3.forward; } set { rotation = Quaternion.LookRotation(value); } }
+        public Vector3 up { get { return rotation * Vector3.up; } }
+        public Vector3 forward { get { return rotation * Vector3.forward; } }
         public Vector3 TransformPoint(Vector3 p) { return localToWorldMatrix.MultiplyPoint3x4(p); }
-        public Vector3 TransformPoint(float x, float y, float z) { return TransformPoint(new Vector3(x, y, z)); }
         public Vector3 InverseTransformPoint(Vector3 p) { return worldToLocalMatrix.MultiplyPoint3x4(p); }
-        public Vector3 InverseTransformPoint(float x, float y, float z) { return InverseTransformPoint(new Vector3(x, y, z)); }
-        public Vector3 TransformDirection(Vector3 d) { return rotation * d; }
-        public Vector3 InverseTransformDirection(Vector3 d) { return Quaternion.Inverse(rotation) * d; }
-        public Vector3 TransformVector(Vector3 v) { return localToWorldMatrix.MultiplyVector(v); }
-        public Vector3 InverseTransformVector(Vector3 v) { return worldToLocalMatrix.MultiplyVector(v); }
-        public void Translate(Vector3 t, Space relativeTo = Space.Self) { position += relativeTo == Space.World ? t : TransformDirection(t); }
-        public void Translate(float x, float y, float z, Space relativeTo = Space.Self) { Translate(new Vector3(x, y, z), relativeTo); }
-        public void Rotate(Vector3 euler, Space relativeTo = Space.Self) { Rotate(euler.x, euler.y, euler.z, relativeTo); }
         public void Rotate(float x, float y, float z, Space relativeTo = Space.Self)
         {
             Quaternion q = Quaternion.Euler(x, y, z);
             if (relativeTo == Space.Self) localRotation = lr * q; else rotation = q * rotation;
         }
-        public void Rotate(Vector3 axis, float angle, Space relativeTo = Space.Self)
-        {
-            if (relativeTo == Space.Self) localRotation = lr * Quaternion.AngleAxis(angle, axis); else rotation = Quaternion.AngleAxis(angle, axis) * rotation;
-        }
-        public void RotateAround(Vector3 point, Vector3 axis, float angle)
-        {
-            Quaternion q = Quaternion.AngleAxis(angle, axis);
-            position = point + q * (position - point);
-            rotation = q * rotation;
-        }
         public void LookAt(Transform target) { LookAt(target.position, Vector3.up); }
-        public void LookAt(Transform target, Vector3 worldUp) { LookAt(target.position, worldUp); }
         public void LookAt(Vector3 worldPosition) { LookAt(worldPosition, Vector3.up); }
         public void LookAt(Vector3 worldPosition, Vector3 worldUp) { Vector3 d = worldPosition - position; if (d.sqrMagnitude > 1e-12f) rotation = Quaternion.LookRotation(d, worldUp); }
     }

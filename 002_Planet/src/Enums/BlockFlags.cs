@@ -1,3 +1,5 @@
+using Planet.Model.Map.Block;
+
 namespace Planet.Enums
 {
     /// <summary>
@@ -6,9 +8,8 @@ namespace Planet.Enums
     public static class BlockFlags
     {
         /// <summary>
-        /// The visible bit (BlockDataFactory.VisibleBlockMask): the chunklet builder looks at the
-        /// block again on its next rebuild.
+        /// The visible bit: the chunklet builder looks at the block again on its next rebuild.
         /// </summary>
-        public const byte DamageToUpdate = 0x40;
+        public const byte DamageToUpdate = BlockDataFactory.VisibleBlockMask;
     }
 }

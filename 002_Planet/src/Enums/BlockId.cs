@@ -1,23 +1,25 @@
+using Planet.Model.Map.Block;
+
 namespace Planet.Enums
 {
     /// <summary>
-    /// Block ids, the same numbers as BlockFactory's id constants.
+    /// Block ids, taken from BlockFactory's id constants.
     /// </summary>
     public enum BlockId : byte
     {
-        Lava = 10,
-        StillLava = 11,
-        Torch = 50,
-        Chest = 54,
-        Workbench = 58,
-        FurnaceOff = 61,
-        FurnaceOn = 62,
-        GlowStone = 89,
-        Portal = 90,
-        Jackolantern = 91,
+        Lava = BlockFactory.LavaId,
+        StillLava = BlockFactory.StillLavaId,
+        Torch = BlockFactory.TorchId,
+        Chest = BlockFactory.ChestId,
+        Workbench = BlockFactory.WorkBenchId,
+        FurnaceOff = BlockFactory.FurnaceId,
+        FurnaceOn = BlockFactory.FurnaceActiveId,
+        GlowStone = BlockFactory.GlowStoneId,
+        Portal = BlockFactory.NetherPortalId,
+        Jackolantern = BlockFactory.JackOLanternId,
         /// <summary>
-        /// No block of this kind is registered; the id is BlockFactory.EndPortalId.
+        /// No block of this kind is registered.
         /// </summary>
-        GlobToXtown = 119
+        GlobToXtown = BlockFactory.EndPortalId
     }
 }

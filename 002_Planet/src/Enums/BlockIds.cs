@@ -1,3 +1,5 @@
+using Planet.Model.Map.Block;
+
 namespace Planet.Enums
 {
     /// <summary>
@@ -5,9 +7,9 @@ namespace Planet.Enums
     /// </summary>
     public enum BlockIds : byte
     {
-        Air = 0,
-        Door = 64,
-        TrapDoor = 96,
-        Void = 255
+        Air = BlockFactory.AirId,
+        Door = BlockFactory.WoodDoorId,
+        TrapDoor = BlockFactory.TrapDoorId,
+        Void = BlockFactory.StubBlockId
     }
 }

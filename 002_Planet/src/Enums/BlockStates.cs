@@ -1,10 +1,10 @@
 namespace Planet.Enums
 {
     /// <summary>
-    /// Metadata bits; OPEN_CLOSE is BlocksDataValue.DoorOpen and TrapDoorOpen.
+    /// Metadata bits; OPEN_CLOSE is also BlocksDataValue.TrapDoorOpen.
     /// </summary>
     public enum BlockStates
     {
-        OPEN_CLOSE = 4
+        OPEN_CLOSE = BlocksDataValue.DoorOpen
     }
 }

@@ -7,6 +7,7 @@ namespace Uniject.Impl
     {
         public readonly GameObject obj;
         private bool _destroyed;
+        private UnityTransform _transform;
 
         public UnityGameObject(GameObject obj)
         {
@@ -15,7 +16,7 @@ namespace Uniject.Impl
 
         public override ITransform Transform
         {
-            get { return new UnityTransform(obj); }
+            get { return _transform ?? (_transform = new UnityTransform(obj)); }
         }
 
         public override string name
