@@ -1,0 +1,122 @@
+using System;
+using System.Collections.Concurrent;
+using System.Diagnostics;
+using System.IO;
+using System.Text;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+// Starts the game-server stand-in and the game through the Unity player stand-in, as start.sh does; the tests
+// walk the game with the player's commands. Tests run one at a time: they share the server's ports. Needs the
+// server host names pointed at 127.0.0.1 (.ci/hosts).
+public abstract class PlayerTest : IDisposable
+{
+    protected static readonly string Root = Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../.."));
+    protected readonly Process _server;
+    protected readonly string _prefs = Path.GetTempFileName();
+    protected Process _player;
+    protected BlockingCollection<string> _playerLines;
+    protected readonly StringBuilder _serverLog = new StringBuilder();
+
+    protected PlayerTest()
+    {
+        _server = Start("stubs/GameServer/bin/Debug/net10.0/GameServer.dll", null, line => { lock (_serverLog) _serverLog.AppendLine(line); });
+        WaitUntil(() => ServerLog.Contains("listening on 127.0.0.1:443"), 20);
+        StartPlayer();
+    }
+
+    protected void StartPlayer()
+    {
+        var lines = _playerLines = new BlockingCollection<string>();
+        _player = Start("stubs/Player/bin/Debug/net10.0/Player.dll", _prefs, lines.Add);
+    }
+
+    protected void QuitPlayer()
+    {
+        Send("quit");
+        Assert.True(_player.WaitForExit(20000));
+        Assert.Equal(0, _player.ExitCode);
+    }
+
+    protected string ServerLog { get { lock (_serverLog) return _serverLog.ToString(); } }
+
+    protected static Process Start(string dll, string prefs, Action<string> output)
+    {
+        var info = new ProcessStartInfo("dotnet", Path.Combine(Root, dll))
+        {
+            WorkingDirectory = Root, RedirectStandardInput = true, RedirectStandardOutput = true, RedirectStandardError = true
+        };
+        if (prefs != null) info.Environment["PLANET_PREFS"] = prefs;
+        var process = new Process { StartInfo = info };
+        process.OutputDataReceived += (s, e) => { if (e.Data != null) output(e.Data); };
+        process.ErrorDataReceived += (s, e) => { };
+        process.Start();
+        process.BeginOutputReadLine();
+        process.BeginErrorReadLine();
+        return process;
+    }
+
+    protected static void WaitUntil(Func<bool> condition, int seconds)
+    {
+        var clock = Stopwatch.StartNew();
+        while (!condition())
+        {
+            Assert.True(clock.Elapsed.TotalSeconds < seconds, "timed out");
+            System.Threading.Thread.Sleep(200);
+        }
+    }
+
+    protected void Send(string command)
+    {
+        _player.StandardInput.WriteLine(command);
+        _player.StandardInput.Flush();
+    }
+
+    protected string Screen()
+    {
+        Send("screen");
+        var screen = new StringBuilder();
+        string line;
+        while (_playerLines.TryTake(out line, TimeSpan.FromSeconds(60)) && line != "--") screen.AppendLine(line);
+        return screen.ToString();
+    }
+
+    // Takes screens a second apart until one shows every given line.
+    protected string ScreenShowing(params string[] lines)
+    {
+        for (int i = 0; i < 60; i++)
+        {
+            string screen = Screen();
+            if (Array.TrueForAll(lines, l => screen.Contains(l + Environment.NewLine))) return screen;
+            Send("wait 1");
+        }
+        throw new Xunit.Sdk.XunitException("no screen showed " + string.Join(", ", lines));
+    }
+
+    // A new guest registers and logs in: the main menu shows Play.
+    protected void LogInAsGuest()
+    {
+        ScreenShowing("UI Root/MainMenu/Account/GuestButton");
+        Send("click UI Root/MainMenu/Account/GuestButton");
+        ScreenShowing("UI Root/MainMenu/MainMenu/Buttons/0.PlayButton");
+    }
+
+    // Play, then the map window's teleport to that chunk ("x:z"); returns once the HUD shows it.
+    protected string JoinCreativeMap(int x, int z)
+    {
+        Send("click UI Root/MainMenu/MainMenu/Buttons/0.PlayButton");
+        ScreenShowing("UI Root/Shared/MapWindow/BackgroundInner/TeleportButton");
+        Send($"type UI Root/Shared/MapWindow/BackgroundInner/CoordinatesInput {x}:{z}");
+        Send("click UI Root/Shared/MapWindow/BackgroundInner/TeleportButton");
+        return ScreenShowing($"UI Root/Game/HUD/PositionInfo/Position/LabelX label \"{x}\"",
+            $"UI Root/Game/HUD/PositionInfo/Position/LabelZ label \"{z}\"", "UI Root/Game/Toolbox/Hotbar sprite ");
+    }
+
+    public virtual void Dispose()
+    {
+        try { QuitPlayer(); } catch (Exception) { }
+        foreach (var process in new[] { _player, _server })
+            if (!process.HasExited) process.Kill(true);
+    }
+}
