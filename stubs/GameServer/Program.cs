@@ -73,7 +73,7 @@ namespace GameServer
     /// One client socket: reads length-prefixed pMessages, handles each under the global lock and
     /// writes the answers back in the same framing.
     /// </summary>
-    public class Connection
+    public partial class Connection
     {
         private readonly TcpClient _client;
         private readonly NetworkStream _stream;
