@@ -18,6 +18,8 @@ namespace GameServer
         public string AuthKey;
         public string Nickname;
         public long Coins;
+        public string FacebookId; // null for a guest
+        public DateTime NextRegularBonus; // UTC; unset until the first login
     }
 
     /// <summary>
@@ -148,14 +150,16 @@ namespace GameServer
                     var login = action.login_action;
                     var id = login.guest_login_credentials?.id ?? login.facebook_login_credentials?.id ?? -1;
                     var key = login.guest_login_credentials?.auth_key ?? login.facebook_login_credentials?.auth_key;
-                    if (!Program.Accounts.TryGetValue(id, out var account) || account.AuthKey != key)
+                    if (!Program.Accounts.TryGetValue(id, out var account) || account.AuthKey != key || !CredentialsFit(login, account))
                     {
                         events.Add(new pMessage { type = pMessage.Type.LOGIN_FAILED_EVENT, login_failed_event = new pLoginFailedEvent { error_code = ActionError.BAD_CREDENTIALS } });
                         break;
                     }
                     _account = account;
                     _session = _world.Sessions[account.Id] = new Session { Secret = Random.Shared.NextInt64(1, long.MaxValue) };
+                    var bonuses = GrantBonuses();
                     events.Add(new pMessage { type = pMessage.Type.LOGIN_SUCCEEDED_EVENT, login_succeeded_event = new pLoginSucceededEvent { user_account_info = AccountInfo(), session_secret = _session.Secret } });
+                    events.AddRange(bonuses);
                     break;
 
                 case pMessage.Type.RESTORE_USER_SESSION_ACTION:
@@ -275,6 +279,7 @@ namespace GameServer
                 daily_chunk_rent_price = 10,
                 max_subscribed_chunks = 169,
                 facebook_app_id = "",
+                connect_to_facebook_bonus = FacebookRegistrationBonus,
                 purchase_retry_interval = 60000,
                 chunk_height = World.Height
             };
@@ -290,10 +295,12 @@ namespace GameServer
 
         /// <summary>
         /// Guest registration: an empty nickname gets a generated one, a taken one fails with
-        /// suggestions. Facebook registration is not served.
+        /// suggestions. Facebook registration is in Accounts.cs.
         /// </summary>
         private static pMessage Register(pRegisterAction register)
         {
+            if (register.type == pCredentialsType.FACEBOOK)
+                return FacebookRegister(register.facebook_register_credentials);
             var guest = register.guest_register_credentials;
             if (register.type != pCredentialsType.GUEST || guest == null)
                 return new pMessage { type = pMessage.Type.REGISTER_FAILED_EVENT, register_failed_event = new pRegisterFailedEvent { error_code = ActionError.ACTION_UNSUPPORTED } };
@@ -332,6 +339,7 @@ namespace GameServer
                 user_id = _account.Id,
                 coins = _account.Coins,
                 nickname = _account.Nickname,
+                regular_bonus_time_left = RegularBonusTimeLeft(),
                 last_position = new pChunkPosition { x = last?.x ?? 0, z = last?.z ?? 0 }
             };
         }
