@@ -16,10 +16,10 @@ namespace GameServer
     {
         public long Id;
         public string AuthKey;
-        public string Nickname;
-        public long Coins;
         public string FacebookId; // null for a guest
         public DateTime NextRegularBonus; // UTC; unset until the first login
+        public string Nickname;
+        public long Coins;
     }
 
     /// <summary>
