@@ -1,4 +1,4 @@
-// Stand-in for the Facebook Unity SDK: signs in a local stand-in user, whose id and token are made at the first login and kept in PlayerPrefs and whose name comes from PLANET_FACEBOOK_NAME (else "Facebook Player"); Logout signs out. API answers "/me" with that user and "me/photos" by writing the posted picture into PLANET_FACEBOOK_PHOTOS (else <persistentDataPath>/facebook-photos); AppRequest answers a request id and the recipients it was given; Feed logs what it would post. Callbacks come on a later frame, as the SDK's do; Json parses plain JSON.
+// Stand-in for the Facebook Unity SDK: signs in a local stand-in user, whose id and token are made at the first login and kept in PlayerPrefs, signed in until Logout (across runs, as the SDK's cached session), and whose name comes from PLANET_FACEBOOK_NAME (else "Facebook Player"); Logout signs out. API answers "/me" with that user and "me/photos" by writing the posted picture into PLANET_FACEBOOK_PHOTOS (else <persistentDataPath>/facebook-photos); AppRequest answers a request id and the recipients it was given; Feed logs what it would post. Callbacks come on a later frame, as the SDK's do; Json parses plain JSON.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -22,6 +22,7 @@ public static class FB
 {
     private const string UserIdKey = "FacebookStandIn.UserId";
     private const string TokenKey = "FacebookStandIn.AccessToken";
+    private const string SignedInKey = "FacebookStandIn.SignedIn";
     private static string _userId;
     private static string _accessToken;
     private static Dispatcher _dispatcher;
@@ -40,9 +41,15 @@ public static class FB
         }
     }
 
+    /// <summary>A sign-in kept from an earlier run holds on, as the SDK's cached session does.</summary>
     public static void Init(Action onInitComplete, string authResponse = null, Action<bool> onHideUnity = null)
     {
         IsInitialized = true;
+        if (PlayerPrefs.GetInt(SignedInKey) == 1)
+        {
+            _userId = PlayerPrefs.GetString(UserIdKey);
+            _accessToken = PlayerPrefs.GetString(TokenKey);
+        }
         Later(onInitComplete);
     }
 
@@ -53,8 +60,9 @@ public static class FB
         {
             PlayerPrefs.SetString(UserIdKey, "10" + System.Random.Shared.NextInt64(1000000000000, 10000000000000));
             PlayerPrefs.SetString(TokenKey, "EAA" + Guid.NewGuid().ToString("N"));
-            PlayerPrefs.Save();
         }
+        PlayerPrefs.SetInt(SignedInKey, 1);
+        PlayerPrefs.Save();
         _userId = PlayerPrefs.GetString(UserIdKey);
         _accessToken = PlayerPrefs.GetString(TokenKey);
         Debug.Log("FB.Login: signed in " + _userId + " (" + UserName + "), scope " + scope);
@@ -66,6 +74,8 @@ public static class FB
         Debug.Log("FB.Logout: signed out " + _userId);
         _userId = null;
         _accessToken = null;
+        PlayerPrefs.SetInt(SignedInKey, 0);
+        PlayerPrefs.Save();
     }
 
     public static void AppRequest(string message, string[] to = null, List<object> filters = null, string[] excludeIds = null,
