@@ -102,10 +102,13 @@ public abstract class PlayerTest : IDisposable
         ScreenShowing("UI Root/MainMenu/MainMenu/Buttons/0.PlayButton");
     }
 
-    // Play, then the map window's teleport to that chunk ("x:z"); returns once the HUD shows it.
+    // Play, Creative in the game-mode window, then the map window's teleport to that chunk ("x:z"); returns once
+    // the HUD shows it.
     protected string JoinCreativeMap(int x, int z)
     {
         Send("click UI Root/MainMenu/MainMenu/Buttons/0.PlayButton");
+        ScreenShowing("UI Root/MainMenu/GameMode/Creative");
+        Send("click UI Root/MainMenu/GameMode/Creative");
         ScreenShowing("UI Root/Shared/MapWindow/BackgroundInner/TeleportButton");
         Send($"type UI Root/Shared/MapWindow/BackgroundInner/CoordinatesInput {x}:{z}");
         Send("click UI Root/Shared/MapWindow/BackgroundInner/TeleportButton");

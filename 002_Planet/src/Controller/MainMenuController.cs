@@ -551,8 +551,8 @@ namespace Planet.Controller
 					break;
 
 				case MainMenuButtonType.Play:
-					// Play always behaves like choosing Creative in the game mode window.
-					this.GameModeControllerOnClosed(Planet.Enums.View.GameModeButtonType.Creative);
+					// Play opens the game mode window; its pick goes on in GameModeControllerOnClosed.
+					this._gameModeController.ShowView();
 					break;
 
 				case MainMenuButtonType.RateUs:
