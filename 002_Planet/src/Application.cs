@@ -238,15 +238,15 @@ namespace Planet
 			switch (clientUpdateUrgency)
 			{
 				case ClientUpdateUrgency.UpdateAvailable:
-					_windowsService.DialogWindowController.ShowUpdateAvailableDialog(marketUrl);
 					_windowsService.DialogWindowController.ClosedWithArg += UpdateAvailableDialogOnClosed;
+					_windowsService.DialogWindowController.ShowUpdateAvailableDialog(marketUrl);
 					break;
 				case ClientUpdateUrgency.CriticalUpdateAvailable:
 					// A critical update stops the connection and the message leads only to
 					// quitting, so play cannot continue.
 					_connectionService.Stop(false);
-					_windowsService.MessageWindowController.ShowCriticalUpdateAvailableMessage(marketUrl);
 					_windowsService.MessageWindowController.ClosedWithArg += CriticalUpdateAvailableOnClosed;
+					_windowsService.MessageWindowController.ShowCriticalUpdateAvailableMessage(marketUrl);
 					break;
 				default:
 					// Any urgency other than these two throws here, after the spinner has already

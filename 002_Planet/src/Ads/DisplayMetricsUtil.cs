@@ -1,9 +1,12 @@
-// Stand-in for the ad plugins' display-metrics helper (Android dp/pixel conversion): 1 dp is Screen.dpi / 160 pixels.
 using Planet.Tools.Map;
 using UnityEngine;
 
 namespace Planet.Ads
 {
+    /// <summary>
+    /// Converts between dp and pixels for the ad banners, as Android does: 1 dp is Screen.dpi / 160
+    /// pixels.
+    /// </summary>
     public static class DisplayMetricsUtil
     {
         public static int PixelToDp(int pixels)

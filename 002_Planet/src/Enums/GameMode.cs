@@ -1,12 +1,9 @@
 namespace Planet.Enums
 {
     /// <summary>
-    /// The game types of GameType as an enum.
+    /// The type of IPlayer.GameMode. The game's code names none of its values.
     /// </summary>
     public enum GameMode
     {
-        Creative,
-        Survival,
-        Tutorial
     }
 }

@@ -31,13 +31,40 @@ namespace Planet.Tools
         private const int ReportLines = 100;
         private static readonly Queue<string> ReportQueue = new Queue<string>();
 
-        public static void Log(object message) { Debug.Log(message); }
-        public static void Log(LogComponents component, params object[] messages) { Debug.Log(Format(component, messages)); }
-        public static void LogError(object message) { Debug.LogError(message); }
-        public static void LogError(LogComponents component, params object[] messages) { Debug.LogError(Format(component, messages)); }
-        public static void LogWarning(params object[] messages) { Debug.LogWarning(string.Join(" ", messages)); }
-        public static void LogWarning(LogComponents component, params object[] messages) { Debug.LogWarning(Format(component, messages)); }
-        public static void LogException(Exception exception) { Debug.LogException(exception); }
+        public static void Log(object message)
+        {
+            Debug.Log(message);
+        }
+
+        public static void Log(LogComponents component, params object[] messages)
+        {
+            Debug.Log(Format(component, messages));
+        }
+
+        public static void LogError(object message)
+        {
+            Debug.LogError(message);
+        }
+
+        public static void LogError(LogComponents component, params object[] messages)
+        {
+            Debug.LogError(Format(component, messages));
+        }
+
+        public static void LogWarning(params object[] messages)
+        {
+            Debug.LogWarning(string.Join(" ", messages));
+        }
+
+        public static void LogWarning(LogComponents component, params object[] messages)
+        {
+            Debug.LogWarning(Format(component, messages));
+        }
+
+        public static void LogException(Exception exception)
+        {
+            Debug.LogException(exception);
+        }
 
         public static void LogException(LogComponents component, Exception exception)
         {

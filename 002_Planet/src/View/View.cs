@@ -10,11 +10,11 @@ using Object = UnityEngine.Object;
 namespace Planet.View
 {
     /// <summary>
-    /// Base view. Views start inactive at unit scale with fonts swapped, and Initialize must run
-    /// after injection, because it uses LocalizationService.
+    /// Base view. Views start inactive at unit scale with fonts swapped, and the kernel runs
+    /// Initialize (IInitializable) after injection, because it uses LocalizationService.
     /// </summary>
     public abstract class View : TestableComponent,
-        IView
+        IView, IInitializable
     {
         protected View(TestableGameObject obj)
             : base(obj)

@@ -158,7 +158,7 @@ namespace Planet.Controller.Audio
 					return;
 			AudioClip[] sounds;
 			if ((sounds = _audio.MaterialSounds[material]) != null)
-				_audioService.PlaySoundAudioClip(GetRandomSound(sounds), Vector3.zero, false, volume, speed);
+				_audioService.PlaySoundAudioClip(GetRandomSound(sounds), Vector3.zero, false, 0, speed);
 		}
 
 		private AudioClip GetRandomSound(AudioClip[] sounds)

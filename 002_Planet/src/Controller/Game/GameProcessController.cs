@@ -359,7 +359,6 @@ namespace Planet.Controller.Game
             UserInputService.Dig -= UserInputServiceOnDig;
             UserInputService.DigStop -= BlockInteractionController.DigStop;
             UserInputService.DigStop -= UserInputServiceOnDigStop;
-            UserInputService.Select -= BlockInteractionController.HighlightBlock;
             UserInputService.Select -= UserInputServiceOnSelect;
             BlockInteractionController.Selected -= BlockInteractionControllerOnSelected;
             UserInputService.Build -= UserInputServiceOnBuild;
@@ -1485,7 +1484,6 @@ namespace Planet.Controller.Game
             UserInputService.Dig += UserInputServiceOnDig;
             UserInputService.DigStop += BlockInteractionController.DigStop;
             UserInputService.DigStop += UserInputServiceOnDigStop;
-            UserInputService.Select += BlockInteractionController.HighlightBlock;
             UserInputService.Select += UserInputServiceOnSelect;
             UserInputService.Build += UserInputServiceOnBuild;
             _hudController.OptionsWindowClosed += HUDControllerOnOptionsWindowClosed;

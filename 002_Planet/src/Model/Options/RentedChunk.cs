@@ -33,7 +33,7 @@ namespace Planet.Model.Options
                 return;
             // The timer fires once only, and it fires on a thread-pool thread rather than on the
             // Unity main thread.
-            var expireTimer = new System.Timers.Timer(timeLeft)
+            var expireTimer = new Timer(timeLeft)
             {
                 AutoReset = default(bool)
             };
@@ -54,7 +54,7 @@ namespace Planet.Model.Options
                 OnExpiring(default(bool));
                 return;
             }
-            var expiringTimer = new System.Timers.Timer(timeLeft)
+            var expiringTimer = new Timer(timeLeft)
             {
                 AutoReset = default(bool)
             };

@@ -101,7 +101,10 @@ namespace Planet.Service.Options
             _options.SetNotificationIds(Split(Prefs.NotificationIds).Select(int.Parse).ToList());
         }
 
-        public void DeletePref(string key) { PlayerPrefs.DeleteKey(key); }
+        public void DeletePref(string key)
+        {
+            PlayerPrefs.DeleteKey(key);
+        }
 
         public void LogOut()
         {
@@ -122,13 +125,47 @@ namespace Planet.Service.Options
             Raise(OptionsSaved);
         }
 
-        public void SetAkkaServerAddress(string value) { _options.SetAkkaServerAddress(value); PlayerPrefs.SetString(Prefs.AkkaServerAddress, value); }
-        public void SetAkkaServerIsLoginGuest(bool value) { _options.SetAkkaServerIsLoginGuest(value); SetBool(Prefs.AkkaServerIsLoginGuest, value); }
-        public void SetApplicationIsStarted(bool value) { _options.SetApplicationIsStarted(value); SetBool(Prefs.ApplicationIsStarted, value); }
-        public void SetAutoJump(bool value) { _options.SetAutoJump(value); SetBool(Prefs.Autojump, value); }
-        public void SetChatMessageColor(string value) { _options.SetChatMessageColor(value); PlayerPrefs.SetString(Prefs.ChatMessageColor, value); }
-        public void SetChunkletLookRadius(int value) { _options.SetChunkletLookRadius(value); PlayerPrefs.SetInt(Prefs.ChunkLoadRadiusPref, value); }
-        public void SetDarkAreaBrightness(float value) { _options.SetDarkAreaBrightness(value); PlayerPrefs.SetFloat(Prefs.DarkAreaBrightness, value); }
+        public void SetAkkaServerAddress(string value)
+        {
+            _options.SetAkkaServerAddress(value);
+            PlayerPrefs.SetString(Prefs.AkkaServerAddress, value);
+        }
+
+        public void SetAkkaServerIsLoginGuest(bool value)
+        {
+            _options.SetAkkaServerIsLoginGuest(value);
+            SetBool(Prefs.AkkaServerIsLoginGuest, value);
+        }
+
+        public void SetApplicationIsStarted(bool value)
+        {
+            _options.SetApplicationIsStarted(value);
+            SetBool(Prefs.ApplicationIsStarted, value);
+        }
+
+        public void SetAutoJump(bool value)
+        {
+            _options.SetAutoJump(value);
+            SetBool(Prefs.Autojump, value);
+        }
+
+        public void SetChatMessageColor(string value)
+        {
+            _options.SetChatMessageColor(value);
+            PlayerPrefs.SetString(Prefs.ChatMessageColor, value);
+        }
+
+        public void SetChunkletLookRadius(int value)
+        {
+            _options.SetChunkletLookRadius(value);
+            PlayerPrefs.SetInt(Prefs.ChunkLoadRadiusPref, value);
+        }
+
+        public void SetDarkAreaBrightness(float value)
+        {
+            _options.SetDarkAreaBrightness(value);
+            PlayerPrefs.SetFloat(Prefs.DarkAreaBrightness, value);
+        }
 
         public void SetDeferredPurchases(Dictionary<string, string> value)
         {
@@ -136,24 +173,113 @@ namespace Planet.Service.Options
             PlayerPrefs.SetString(Prefs.DeferredPurchasesPref, string.Join("\n", value.Select(p => p.Key + "\t" + p.Value)));
         }
 
-        public void SetDisableNight(bool value) { _options.SetDisableNight(value); SetBool(Prefs.DisableNight, value); }
-        public void SetEnableClouds(bool value) { _options.SetEnableClouds(value); SetBool(Prefs.EnableSkies, value); }
-        public void SetFacebookId(string facebookId) { _options.SetFacebookId(facebookId); PlayerPrefs.SetString(Prefs.FacebookIdKey, facebookId); }
-        public void SetFacebookName(string facebookName) { _options.SetFacebookName(facebookName); PlayerPrefs.SetString(Prefs.FacebookNameKey, facebookName); }
-        public void SetIsNotificationEnabled(bool value) { _options.SetIsNotificationEnabled(value); SetBool(Prefs.NotificationEnabled, value); }
-        public void SetGamesStarted(int value) { _options.SetGamesStarted(value); PlayerPrefs.SetInt(Prefs.GamesStarted, value); }
-        public void SetBannerAdsCallsCount(int value) { _options.SetBannerAdsCallsCount(value); PlayerPrefs.SetInt(Prefs.BannerAdsCallsCount, value); }
-        public void SetFullscreenAdsCallsCount(int value) { _options.SetFullscreenAdsCallsCount(value); PlayerPrefs.SetInt(Prefs.FullscreenAdsCallsCount, value); }
-        public void SetRewardedAdsCallsCount(int value) { _options.SetRewardedAdsCallsCount(value); PlayerPrefs.SetInt(Prefs.RewardedAdsCallsCount, value); }
-        public void SetHideMovePad(bool value) { _options.SetHideMovePad(value); SetBool(Prefs.HideMovePad, value); }
-        public void SetInvertYAxis(bool value) { _options.SetInvertYAxis(value); SetBool(Prefs.InvertYAxisPref, value); }
-        public void SetIOSDeferredPurchases(List<string> value) { _options.SetIOSDeferredPurchases(value); PlayerPrefs.SetString(Prefs.IOSDeferredPurchasesPref, string.Join("\n", value)); }
-        public void SetIsApplicationStartedFirstTime(bool value) { _options.SetIsApplicationStartedFirstTime(value); SetBool(Prefs.IsStartedFirstTime, _options.IsApplicationStartedFirstTime); }
-        public void SetIsFlying(bool value) { _options.SetIsFlying(value); SetBool(Prefs.IsFlying, value); }
-        public void SetIsLeftHandedMode(bool value) { _options.SetIsLeftHandedMode(value); SetBool(Prefs.LeftHandedMode, value); }
-        public void SetIsRated(bool value) { _options.SetIsRated(value); SetBool(Prefs.Rated, value); }
-        public void SetIsSplitControlMode(bool value) { _options.SetIsSplitControlMode(value); SetBool(Prefs.SplitControlsMode, value); }
-        public void SetLanguage(string value) { _options.SetLanguage(value); PlayerPrefs.SetString(Prefs.Language, value); }
+        public void SetDisableNight(bool value)
+        {
+            _options.SetDisableNight(value);
+            SetBool(Prefs.DisableNight, value);
+        }
+
+        public void SetEnableClouds(bool value)
+        {
+            _options.SetEnableClouds(value);
+            SetBool(Prefs.EnableSkies, value);
+        }
+
+        public void SetFacebookId(string facebookId)
+        {
+            _options.SetFacebookId(facebookId);
+            PlayerPrefs.SetString(Prefs.FacebookIdKey, facebookId);
+        }
+
+        public void SetFacebookName(string facebookName)
+        {
+            _options.SetFacebookName(facebookName);
+            PlayerPrefs.SetString(Prefs.FacebookNameKey, facebookName);
+        }
+
+        public void SetIsNotificationEnabled(bool value)
+        {
+            _options.SetIsNotificationEnabled(value);
+            SetBool(Prefs.NotificationEnabled, value);
+        }
+
+        public void SetGamesStarted(int value)
+        {
+            _options.SetGamesStarted(value);
+            PlayerPrefs.SetInt(Prefs.GamesStarted, value);
+        }
+
+        public void SetBannerAdsCallsCount(int value)
+        {
+            _options.SetBannerAdsCallsCount(value);
+            PlayerPrefs.SetInt(Prefs.BannerAdsCallsCount, value);
+        }
+
+        public void SetFullscreenAdsCallsCount(int value)
+        {
+            _options.SetFullscreenAdsCallsCount(value);
+            PlayerPrefs.SetInt(Prefs.FullscreenAdsCallsCount, value);
+        }
+
+        public void SetRewardedAdsCallsCount(int value)
+        {
+            _options.SetRewardedAdsCallsCount(value);
+            PlayerPrefs.SetInt(Prefs.RewardedAdsCallsCount, value);
+        }
+
+        public void SetHideMovePad(bool value)
+        {
+            _options.SetHideMovePad(value);
+            SetBool(Prefs.HideMovePad, value);
+        }
+
+        public void SetInvertYAxis(bool value)
+        {
+            _options.SetInvertYAxis(value);
+            SetBool(Prefs.InvertYAxisPref, value);
+        }
+
+        public void SetIOSDeferredPurchases(List<string> value)
+        {
+            _options.SetIOSDeferredPurchases(value);
+            PlayerPrefs.SetString(Prefs.IOSDeferredPurchasesPref, string.Join("\n", value));
+        }
+
+        public void SetIsApplicationStartedFirstTime(bool value)
+        {
+            _options.SetIsApplicationStartedFirstTime(value);
+            SetBool(Prefs.IsStartedFirstTime, _options.IsApplicationStartedFirstTime);
+        }
+
+        public void SetIsFlying(bool value)
+        {
+            _options.SetIsFlying(value);
+            SetBool(Prefs.IsFlying, value);
+        }
+
+        public void SetIsLeftHandedMode(bool value)
+        {
+            _options.SetIsLeftHandedMode(value);
+            SetBool(Prefs.LeftHandedMode, value);
+        }
+
+        public void SetIsRated(bool value)
+        {
+            _options.SetIsRated(value);
+            SetBool(Prefs.Rated, value);
+        }
+
+        public void SetIsSplitControlMode(bool value)
+        {
+            _options.SetIsSplitControlMode(value);
+            SetBool(Prefs.SplitControlsMode, value);
+        }
+
+        public void SetLanguage(string value)
+        {
+            _options.SetLanguage(value);
+            PlayerPrefs.SetString(Prefs.Language, value);
+        }
 
         public void SetLastMapPosition(Vector3i position)
         {
@@ -169,8 +295,17 @@ namespace Planet.Service.Options
             PlayerPrefs.SetInt(Prefs.LastPositionZ, position.Z);
         }
 
-        public void SetLastSessionType(SessionType sessionType) { _options.SetLastSessionType(sessionType); PlayerPrefs.SetInt(Prefs.LastSessionType, (int)sessionType); }
-        public void SetLastShownTip(int value) { _options.SetLastShownTip(value); PlayerPrefs.SetInt(Prefs.LastShownTip, value); }
+        public void SetLastSessionType(SessionType sessionType)
+        {
+            _options.SetLastSessionType(sessionType);
+            PlayerPrefs.SetInt(Prefs.LastSessionType, (int)sessionType);
+        }
+
+        public void SetLastShownTip(int value)
+        {
+            _options.SetLastShownTip(value);
+            PlayerPrefs.SetInt(Prefs.LastShownTip, value);
+        }
 
         public void SetHighlightRentedChunks(int value)
         {
@@ -179,20 +314,60 @@ namespace Planet.Service.Options
             Raise(ChangeTimeAutoHideMyChunks);
         }
 
-        public void SetMusicVolume(float value) { _options.SetMusicVolume(value); PlayerPrefs.SetFloat(Prefs.MusicValuePref, value); }
-        public void SetNickname(string value) { _options.SetNickname(value); PlayerPrefs.SetString(Prefs.PlayerNamePref, value); }
-        public void SetPersistentDataPath(string value) { _options.SetPersistentDataPath(value); }
-        public void SetRateUsPeriod(int value) { _options.SetRateUsPeriod(value); PlayerPrefs.SetInt(Prefs.RateUsPeriod, value); }
+        public void SetMusicVolume(float value)
+        {
+            _options.SetMusicVolume(value);
+            PlayerPrefs.SetFloat(Prefs.MusicValuePref, value);
+        }
+
+        public void SetNickname(string value)
+        {
+            _options.SetNickname(value);
+            PlayerPrefs.SetString(Prefs.PlayerNamePref, value);
+        }
+
+        public void SetPersistentDataPath(string value)
+        {
+            _options.SetPersistentDataPath(value);
+        }
+
+        public void SetRateUsPeriod(int value)
+        {
+            _options.SetRateUsPeriod(value);
+            PlayerPrefs.SetInt(Prefs.RateUsPeriod, value);
+        }
 
         /// <summary>
         /// Takes the skin of the signed-in account.
         /// </summary>
-        public void SetSkin() { _options.SetSkin(_account.Skin); PlayerPrefs.SetInt(Prefs.SkinPref, _account.Skin); }
+        public void SetSkin()
+        {
+            _options.SetSkin(_account.Skin);
+            PlayerPrefs.SetInt(Prefs.SkinPref, _account.Skin);
+        }
 
-        public void SetSoundVolume(float value) { _options.SetSoundVolume(value); PlayerPrefs.SetFloat(Prefs.SoundValuePref, value); }
-        public void SetUserAuthId(long value) { _options.SetUserAuthId(value); PlayerPrefs.SetString(Prefs.AkkaServerAuthId, value.ToString(CultureInfo.InvariantCulture)); }
-        public void SetUserAuthKey(string value) { _options.SetUserAuthKey(value); PlayerPrefs.SetString(Prefs.AkkaServerAuthKey, value); }
-        public void ChangeSkin(int skinId) { _processActionService.ChangeSkinAction(skinId); }
+        public void SetSoundVolume(float value)
+        {
+            _options.SetSoundVolume(value);
+            PlayerPrefs.SetFloat(Prefs.SoundValuePref, value);
+        }
+
+        public void SetUserAuthId(long value)
+        {
+            _options.SetUserAuthId(value);
+            PlayerPrefs.SetString(Prefs.AkkaServerAuthId, value.ToString(CultureInfo.InvariantCulture));
+        }
+
+        public void SetUserAuthKey(string value)
+        {
+            _options.SetUserAuthKey(value);
+            PlayerPrefs.SetString(Prefs.AkkaServerAuthKey, value);
+        }
+
+        public void ChangeSkin(int skinId)
+        {
+            _processActionService.ChangeSkinAction(skinId);
+        }
 
         public void UpdateUserInfo(pUserAccountInfo userAccountInfo)
         {
@@ -201,15 +376,58 @@ namespace Planet.Service.Options
             PlayerPrefs.SetInt(Prefs.SkinPref, userAccountInfo.skin);
         }
 
-        public void ChangeNickname(string username) { _processActionService.ChangeNicknameAction(username); }
-        public void SetLastGameType(string gameType) { _options.SetLastGameType(gameType); PlayerPrefs.SetString(Prefs.LastGameType, gameType); }
-        public void SetSpawnZoneWarningAlwaysShow(bool value) { _options.SetSpawnZoneWarningAlwaysShow(value); SetBool(Prefs.SpawnZoneWarningAlwaysShow, value); }
-        public void SetTutorialEnabled(bool value) { _options.SetTutorialEnabled(value); SetBool(Prefs.TutorialEnabled, value); }
-        public void SetTexturePack(TexturePack texturePack) { _options.SetTexturePack(texturePack); PlayerPrefs.SetInt(Prefs.TexturePack, (int)texturePack); }
-        public void SetNotificationIds(List<int> value) { _options.SetNotificationIds(value); PlayerPrefs.SetString(Prefs.NotificationIds, string.Join("\n", value)); }
-        public void SetCreativeSpawnZoneWarningAlwaysShow(bool value) { _options.SetCreativeSpawnZoneWarningAlwaysShow(value); SetBool(Prefs.CreativeSpawnZoneWarningAlwaysShow, value); }
-        public void SetClosestAvailableChunkAlertShow(bool value) { _options.SetClosestAvailableChunkAlertShow(value); SetBool(Prefs.ClosestAvailableChunkAlertShow, value); }
-        public void SetChangesRollbackWarningAlwaysShow(bool value) { _options.SetChangesRollbackWarningAlwaysShow(value); SetBool(Prefs.ChangesRollbackWarningAlwaysShow, value); }
+        public void ChangeNickname(string username)
+        {
+            _processActionService.ChangeNicknameAction(username);
+        }
+
+        public void SetLastGameType(string gameType)
+        {
+            _options.SetLastGameType(gameType);
+            PlayerPrefs.SetString(Prefs.LastGameType, gameType);
+        }
+
+        public void SetSpawnZoneWarningAlwaysShow(bool value)
+        {
+            _options.SetSpawnZoneWarningAlwaysShow(value);
+            SetBool(Prefs.SpawnZoneWarningAlwaysShow, value);
+        }
+
+        public void SetTutorialEnabled(bool value)
+        {
+            _options.SetTutorialEnabled(value);
+            SetBool(Prefs.TutorialEnabled, value);
+        }
+
+        public void SetTexturePack(TexturePack texturePack)
+        {
+            _options.SetTexturePack(texturePack);
+            PlayerPrefs.SetInt(Prefs.TexturePack, (int)texturePack);
+        }
+
+        public void SetNotificationIds(List<int> value)
+        {
+            _options.SetNotificationIds(value);
+            PlayerPrefs.SetString(Prefs.NotificationIds, string.Join("\n", value));
+        }
+
+        public void SetCreativeSpawnZoneWarningAlwaysShow(bool value)
+        {
+            _options.SetCreativeSpawnZoneWarningAlwaysShow(value);
+            SetBool(Prefs.CreativeSpawnZoneWarningAlwaysShow, value);
+        }
+
+        public void SetClosestAvailableChunkAlertShow(bool value)
+        {
+            _options.SetClosestAvailableChunkAlertShow(value);
+            SetBool(Prefs.ClosestAvailableChunkAlertShow, value);
+        }
+
+        public void SetChangesRollbackWarningAlwaysShow(bool value)
+        {
+            _options.SetChangesRollbackWarningAlwaysShow(value);
+            SetBool(Prefs.ChangesRollbackWarningAlwaysShow, value);
+        }
 
         public void SetEnableAutoHighlightMyChunks(bool value)
         {
@@ -218,10 +436,21 @@ namespace Planet.Service.Options
             Raise(ChangeEnableAutoHighlightMyChunks);
         }
 
-        public void SetHorizontalMovementMode(bool value) { _options.SetHorizontalMovementMode(value); SetBool(Prefs.HorizontalMovementMode, value); }
+        public void SetHorizontalMovementMode(bool value)
+        {
+            _options.SetHorizontalMovementMode(value);
+            SetBool(Prefs.HorizontalMovementMode, value);
+        }
 
-        private static bool GetBool(string key, bool defaultValue) { return PlayerPrefs.GetInt(key, defaultValue ? 1 : 0) != 0; }
-        private static void SetBool(string key, bool value) { PlayerPrefs.SetInt(key, value ? 1 : 0); }
+        private static bool GetBool(string key, bool defaultValue)
+        {
+            return PlayerPrefs.GetInt(key, defaultValue ? 1 : 0) != 0;
+        }
+
+        private static void SetBool(string key, bool value)
+        {
+            PlayerPrefs.SetInt(key, value ? 1 : 0);
+        }
 
         /// <summary>
         /// The lines of a list pref; an absent or empty pref gives none.

@@ -27,7 +27,6 @@ using IChunk = Planet.Model.Map.IChunk;
 using protocol;
 using Random = System.Random;
 using Uniject.Interface;
-using Timer = Planet.Model.Timer.Timer;
 
 namespace Planet.Service.Tutorial
 {

@@ -58,26 +58,82 @@ namespace Planet.Tools.Map
             return new Vector2i((int)Math.Floor(position.x), (int)Math.Floor(position.y));
         }
 
-        public static Vector2i operator +(Vector2i a, Vector2i b) { return new Vector2i(a.X + b.X, a.Z + b.Z); }
-        public static Vector2i operator -(Vector2i a, Vector2i b) { return new Vector2i(a.X - b.X, a.Z - b.Z); }
-        public static Vector2i operator -(Vector2i a) { return new Vector2i(-a.X, -a.Z); }
-        public static Vector2i operator *(Vector2i a, int k) { return new Vector2i(a.X * k, a.Z * k); }
-        public static Vector2i operator /(Vector2i a, int k) { return new Vector2i(a.X / k, a.Z / k); }
-        public static bool operator ==(Vector2i a, Vector2i b) { return a.X == b.X && a.Z == b.Z; }
-        public static bool operator !=(Vector2i a, Vector2i b) { return !(a == b); }
+        public static Vector2i operator +(Vector2i a, Vector2i b)
+        {
+            return new Vector2i(a.X + b.X, a.Z + b.Z);
+        }
 
-        public static explicit operator Vector2i(Vector3i v) { return new Vector2i(v.X, v.Z); }
-        public static explicit operator Vector2(Vector2i v) { return new Vector2(v.X, v.Z); }
-        public static implicit operator Vector2i(pChunkPosition p) { return new Vector2i(p.x, p.z); }
+        public static Vector2i operator -(Vector2i a, Vector2i b)
+        {
+            return new Vector2i(a.X - b.X, a.Z - b.Z);
+        }
 
-        public bool Equals(Vector2i other) { return this == other; }
-        public override bool Equals(object obj) { return obj is Vector2i && this == (Vector2i)obj; }
-        public override int GetHashCode() { return (X * 397) ^ Z; }
-        public override string ToString() { return "(" + X + ", " + Z + ")"; }
+        public static Vector2i operator -(Vector2i a)
+        {
+            return new Vector2i(-a.X, -a.Z);
+        }
+
+        public static Vector2i operator *(Vector2i a, int k)
+        {
+            return new Vector2i(a.X * k, a.Z * k);
+        }
+
+        public static Vector2i operator /(Vector2i a, int k)
+        {
+            return new Vector2i(a.X / k, a.Z / k);
+        }
+
+        public static bool operator ==(Vector2i a, Vector2i b)
+        {
+            return a.X == b.X && a.Z == b.Z;
+        }
+
+        public static bool operator !=(Vector2i a, Vector2i b)
+        {
+            return !(a == b);
+        }
+
+        public static explicit operator Vector2i(Vector3i v)
+        {
+            return new Vector2i(v.X, v.Z);
+        }
+
+        public static explicit operator Vector2(Vector2i v)
+        {
+            return new Vector2(v.X, v.Z);
+        }
+
+        public static implicit operator Vector2i(pChunkPosition p)
+        {
+            return new Vector2i(p.x, p.z);
+        }
+
+        public bool Equals(Vector2i other)
+        {
+            return this == other;
+        }
+
+        public override bool Equals(object obj)
+        {
+            return obj is Vector2i && this == (Vector2i)obj;
+        }
+
+        public override int GetHashCode()
+        {
+            return (X * 397) ^ Z;
+        }
+
+        public override string ToString()
+        {
+            return "(" + X + ", " + Z + ")";
+        }
 
         /// <summary>
         /// A composite format with X as {0} and Z as {1}, e.g. "{0}-{1}".
         /// </summary>
-        public string ToString(string format) { return string.Format(format, X, Z); }
+        public string ToString(string format)
+        {
+            return string.Format(format, X, Z);
+        }
     }
 }

@@ -65,17 +65,55 @@ namespace Planet.Tools.Map
             return new Vector3(position.X, position.Y, position.Z);
         }
 
-        public static Vector3i operator +(Vector3i a, Vector3i b) { return new Vector3i(a.X + b.X, a.Y + b.Y, a.Z + b.Z); }
-        public static Vector3i operator +(Vector3i a, Vector2i b) { return new Vector3i(a.X + b.X, a.Y, a.Z + b.Z); }
-        public static Vector3i operator +(Vector3i a, CardinalDirections b) { return a + (Vector3i)b; }
-        public static Vector3i operator -(Vector3i a, Vector3i b) { return new Vector3i(a.X - b.X, a.Y - b.Y, a.Z - b.Z); }
-        public static Vector3i operator -(Vector3i a) { return new Vector3i(-a.X, -a.Y, -a.Z); }
-        public static Vector3i operator *(Vector3i a, int k) { return new Vector3i(a.X * k, a.Y * k, a.Z * k); }
-        public static bool operator ==(Vector3i a, Vector3i b) { return a.X == b.X && a.Y == b.Y && a.Z == b.Z; }
-        public static bool operator !=(Vector3i a, Vector3i b) { return !(a == b); }
+        public static Vector3i operator +(Vector3i a, Vector3i b)
+        {
+            return new Vector3i(a.X + b.X, a.Y + b.Y, a.Z + b.Z);
+        }
 
-        public static implicit operator Vector3(Vector3i v) { return new Vector3(v.X, v.Y, v.Z); }
-        public static explicit operator Vector3i(Vector3 v) { return Unity2MapPosition(v); }
+        public static Vector3i operator +(Vector3i a, Vector2i b)
+        {
+            return new Vector3i(a.X + b.X, a.Y, a.Z + b.Z);
+        }
+
+        public static Vector3i operator +(Vector3i a, CardinalDirections b)
+        {
+            return a + (Vector3i)b;
+        }
+
+        public static Vector3i operator -(Vector3i a, Vector3i b)
+        {
+            return new Vector3i(a.X - b.X, a.Y - b.Y, a.Z - b.Z);
+        }
+
+        public static Vector3i operator -(Vector3i a)
+        {
+            return new Vector3i(-a.X, -a.Y, -a.Z);
+        }
+
+        public static Vector3i operator *(Vector3i a, int k)
+        {
+            return new Vector3i(a.X * k, a.Y * k, a.Z * k);
+        }
+
+        public static bool operator ==(Vector3i a, Vector3i b)
+        {
+            return a.X == b.X && a.Y == b.Y && a.Z == b.Z;
+        }
+
+        public static bool operator !=(Vector3i a, Vector3i b)
+        {
+            return !(a == b);
+        }
+
+        public static implicit operator Vector3(Vector3i v)
+        {
+            return new Vector3(v.X, v.Y, v.Z);
+        }
+
+        public static explicit operator Vector3i(Vector3 v)
+        {
+            return Unity2MapPosition(v);
+        }
 
         /// <summary>
         /// North is +Z, East +X, Top +Y; None is zero.
@@ -94,9 +132,24 @@ namespace Planet.Tools.Map
             }
         }
 
-        public bool Equals(Vector3i other) { return this == other; }
-        public override bool Equals(object obj) { return obj is Vector3i && this == (Vector3i)obj; }
-        public override int GetHashCode() { return (((X * 397) ^ Y) * 397) ^ Z; }
-        public override string ToString() { return "(" + X + ", " + Y + ", " + Z + ")"; }
+        public bool Equals(Vector3i other)
+        {
+            return this == other;
+        }
+
+        public override bool Equals(object obj)
+        {
+            return obj is Vector3i && this == (Vector3i)obj;
+        }
+
+        public override int GetHashCode()
+        {
+            return (((X * 397) ^ Y) * 397) ^ Z;
+        }
+
+        public override string ToString()
+        {
+            return "(" + X + ", " + Y + ", " + Z + ")";
+        }
     }
 }

@@ -42,6 +42,7 @@ namespace Planet.Model.Network.Protobuf
             _eventsMapping.Add(pMessage.Type.HAND_ACTION_FAILED_EVENT, new HandActionFailedEvent());
             _eventsMapping.Add(pMessage.Type.USER_ACCOUNT_UPDATED_EVENT, new UserAccountUpdatedEvent());
             _eventsMapping.Add(pMessage.Type.MAP_LEFT_EVENT, new MapLeftEvent());
+            _eventsMapping.Add(pMessage.Type.LEAVE_MAP_FAILED_EVENT, new LeaveMapFailedEvent());
             _eventsMapping.Add(pMessage.Type.SUBSCRIBE_CHUNKS_FAILED_EVENT, new SubscribeChunksFailedEvent());
             _eventsMapping.Add(pMessage.Type.UNSUBSCRIBE_CHUNKS_FAILED_EVENT, new UnsubscribeChunksFailedEvent());
             _eventsMapping.Add(pMessage.Type.RESTORE_USER_SESSION_FAILED_EVENT, new RestoreSessionFailedEvent());
@@ -93,8 +94,9 @@ namespace Planet.Model.Network.Protobuf
         }
 
         /// <summary>
-        /// Reads one message framed by a 4-byte big-endian length. It returns null for an empty
-        /// read, an unmapped type, or an undecodable payload, so callers must handle null.
+        /// Reads one message framed by a 4-byte big-endian length. It returns null for an unmapped
+        /// type or an undecodable payload, so callers must handle null; the end of the stream
+        /// throws IOException.
         /// </summary>
         public ProtoEvent Parse(Stream stream)
         {
@@ -124,7 +126,7 @@ namespace Planet.Model.Network.Protobuf
                 }
                 else
                 {
-                    Logger.LogError("Failed to deserialize proto event (event is null).");
+                    throw new IOException("End of stream");
                 }
 
                 return null;
