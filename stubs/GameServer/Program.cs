@@ -18,6 +18,8 @@ namespace GameServer
         public string AuthKey;
         public string Nickname;
         public long Coins;
+        public int Skin;
+        public List<int> Owned = new List<int>(); // exchange ids bought (Store.cs)
     }
 
     /// <summary>
@@ -42,6 +44,7 @@ namespace GameServer
             var host = Setting(args, 0, "GAME_SERVER_HOST", "127.0.0.1");
             var creative = Listen(host, int.Parse(Setting(args, 1, "GAME_SERVER_CREATIVE_PORT", "443")), new World("creative"));
             var survival = Listen(host, int.Parse(Setting(args, 2, "GAME_SERVER_SURVIVAL_PORT", "25566")), new World("survival"));
+            ProblemReports.Start(host);
             creative.Join();
             survival.Join();
         }
@@ -242,6 +245,18 @@ namespace GameServer
                         _world.PutBlock(put.chunk_position.x, put.chunk_position.z, put.block_index, (byte)put.block_tdl, (byte)(put.block_tdl >> 16));
                     break;
 
+                case pMessage.Type.EXCHANGE_ACTION:
+                    events.AddRange(Exchange(action.exchange_action));
+                    break;
+
+                case pMessage.Type.CHANGE_NICKNAME_ACTION:
+                    events.Add(ChangeNickname(action.change_nickname_action));
+                    break;
+
+                case pMessage.Type.CHANGE_SKIN_ACTION:
+                    events.Add(ChangeSkin(action.change_skin_action));
+                    break;
+
                 case pMessage.Type.PING_ACTION:
                     events.Add(new pMessage { type = pMessage.Type.PING_EVENT, ping_event = new pPingEvent() });
                     break;
@@ -280,6 +295,8 @@ namespace GameServer
             };
             // Every block id may be placed, except bedrock (7), the floor of the world.
             settings.valid_block_types.AddRange(Enumerable.Range(1, 254).Where(id => id != 7));
+            settings.exchanges.AddRange(Catalogue.Exchanges);
+            settings.products.AddRange(Catalogue.Products);
             return settings;
         }
 
@@ -327,13 +344,16 @@ namespace GameServer
         private pUserAccountInfo AccountInfo()
         {
             var last = Player().Position?.chunk_position;
-            return new pUserAccountInfo
+            var info = new pUserAccountInfo
             {
                 user_id = _account.Id,
                 coins = _account.Coins,
+                skin = _account.Skin,
                 nickname = _account.Nickname,
                 last_position = new pChunkPosition { x = last?.x ?? 0, z = last?.z ?? 0 }
             };
+            info.exchanged_items.AddRange(ExchangedItems());
+            return info;
         }
 
         /// <summary>Full health, hand on slot 0, an empty inventory (creative builds its own palette).</summary>
