@@ -5,6 +5,57 @@ public class StoreTests : PlayerTest
 {
     private const string Username = "UI Root/Shared/Options/ProfileGroup/Username";
     private const string Input = "UI Root/ModalWindowsPanel/InputWindow/TextInput";
+    private const string SkinList = "UI Root/Shared/SkinList";
+
+    [Fact]
+    public void TheStoreListsTheCatalogueABoughtPackIsOwnedAndTooFewCoinsShowTheFundsMessage()
+    {
+        LogInAsGuest();
+        Send("click UI Root/MainMenu/MainMenu/StoreButton");
+        ScreenShowing("UI Root/Shared/Store/Header/Coins/Background/CountLabel label \"100\"",
+            "UI Root/Shared/Store/Items/Grid/100/NameLabel label \"Knights\"",
+            "UI Root/Shared/Store/Items/Grid/110/NameLabel label \"Monsters\"");
+
+        Send("click UI Root/Shared/Store/Items/Grid/100");
+        ScreenShowing(SkinList + "/BuyButton/Price/Label label \"60\"");
+        Send($"click {SkinList}/BuyButton");
+        ScreenShowing("UI Root/ModalWindowsPanel/BuyStoreItemWindow/PositiveButton");
+        Send("click UI Root/ModalWindowsPanel/BuyStoreItemWindow/PositiveButton");
+        string owned = ScreenShowing(SkinList + "/Header/Coins/Background/CountLabel label \"40\"");
+        Assert.DoesNotContain(SkinList + "/BuyButton", owned);
+        Assert.Contains("bought Knights (100) for 60, 40 coins left", ServerLog);
+
+        Send($"click {SkinList}/BackButton");
+        ScreenShowing("UI Root/Shared/Store/Items/Grid/110/NameLabel label \"Monsters\"");
+        Send("click UI Root/Shared/Store/Items/Grid/110");
+        ScreenShowing(SkinList + "/BuyButton/Price/Label label \"80\"");
+        Send($"click {SkinList}/BuyButton");
+        ScreenShowing("UI Root/ModalWindowsPanel/BuyStoreItemWindow/PositiveButton");
+        Send("click UI Root/ModalWindowsPanel/BuyStoreItemWindow/PositiveButton");
+        ScreenShowing("UI Root/ModalWindowsPanel/DialogWindow/MessageLabel label \"InsufficientFunds\"");
+    }
+
+    [Fact]
+    public void ABoughtSkinIsChosenAndStaysChosenInTheNextRun()
+    {
+        LogInAsGuest();
+        Send("click UI Root/MainMenu/MainMenu/StoreButton");
+        ScreenShowing("UI Root/Shared/Store/Items/Grid/110/NameLabel label \"Monsters\"");
+        Send("click UI Root/Shared/Store/Items/Grid/110");
+        ScreenShowing(SkinList + "/ListBackground/Items/111/NameLabel label \"Goblin\"");
+        Send($"click {SkinList}/ListBackground/Items/111");
+        ScreenShowing("UI Root/ModalWindowsPanel/BuySkinItemWindow/PositiveButton");
+        Send("click UI Root/ModalWindowsPanel/BuySkinItemWindow/PositiveButton");
+        ScreenShowing(SkinList + "/Header/Coins/Background/CountLabel label \"65\"");
+        Send($"click {SkinList}/BackButton");
+        WaitUntil(() => ServerLog.Contains("-> CHANGE_SKIN_SUCCEEDED_EVENT"), 20);
+        QuitPlayer();
+
+        StartPlayer();
+        LogInAsGuest();
+        Send("click UI Root/MainMenu/MainMenu/Buttons/3.SkinButton");
+        ScreenShowing(SkinList + "/Header/DropDown/_label label \"Monsters\"");
+    }
 
     [Fact]
     public void TheNicknameChangesInOptionsAndAnEmptyOneShowsItsError()
