@@ -77,7 +77,8 @@ public class UIWidget : UIRect
     public Pivot pivot = Pivot.Center;
     public int depth;
     public float aspectRatio = 1f;
-    protected int mWidth = 100, mHeight = 100;
+    [SerializeField] protected int mWidth = 100, mHeight = 100;
+    [SerializeField] bool mSized;
     AspectRatioSource mKeep;
     Material mMat;
     Texture mTex;
@@ -91,20 +92,18 @@ public class UIWidget : UIRect
 
     protected override void OnLayout() { if (onChange != null) onChange(); }
 
-    // The blank-placeholder rule: a widget of a blank placeholder has no laid-out size from its prefab, and takes the
-    // UI screen's (the UIRoot's height by the screen's aspect), as a widget stretched over the screen would.
+    // The blank-placeholder rule: a widget of a blank placeholder has no laid-out size from its prefab; it has the size
+    // that the code (or the player's prefab set-up) gives it, else none.
     protected void Awake()
     {
-        if (!PlayerLoop.IsBlank(gameObject)) return;
-        UIRoot root = NGUITools.FindInParents<UIRoot>(gameObject);
-        mHeight = root != null ? root.manualHeight : Screen.height;
-        mWidth = mHeight * Screen.width / Mathf.Max(1, Screen.height);
+        if (PlayerLoop.IsBlank(gameObject) && !mSized) mWidth = mHeight = 0;
     }
 
     protected void SetDimensions(int w, int h)
     {
         w = Mathf.Max(w, 2);
         h = Mathf.Max(h, 2);
+        mSized = true;
         if (w == mWidth && h == mHeight) return;
         mWidth = w;
         mHeight = h;

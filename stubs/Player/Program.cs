@@ -35,6 +35,14 @@ static class Program
         camera.AddComponent<Camera>();
         camera.AddComponent<UICamera>();
         ((GameObject)Resources.Load("Prefabs/SoundSource")).AddComponent<AudioSource>();
+        // "Entity/Player" holds its head ("Camera") at the eye height that PlayerController applies on respawn.
+        var head = (GameObject)Resources.Load("Prefabs/Entity/Player/Camera");
+        head.transform.parent = ((GameObject)Resources.Load("Prefabs/Entity/Player")).transform;
+        head.transform.localPosition = new Vector3(0f, 1.6f, 0f);
+        // "Toolbox/Hotbar" has an inner background as wide as the nine buttons and the inventory button it holds.
+        var inner = (GameObject)Resources.Load("Prefabs/View/Game/Toolbox/Hotbar/InnerBackground");
+        inner.transform.parent = ((GameObject)Resources.Load("Prefabs/View/Game/Toolbox/Hotbar")).transform;
+        inner.AddComponent<UISprite>().width = 660;
         // The start scene: the object carrying InjectionRoot.
         new GameObject("InjectionRoot").AddComponent<Planet.InjectionRoot>();
 
