@@ -1,6 +1,7 @@
 // Stand-in for NGUI 3.x scrolling and layout (UIScrollView, UIDragScrollView, SpringPanel, UIGrid): content moves by shifting the transform against the panel's clip offset.
 using UnityEngine;
 
+[RequireComponent(typeof(UIPanel))]
 public class UIScrollView : MonoBehaviour
 {
     public enum Movement { Horizontal, Vertical, Unrestricted, Custom }

@@ -43,6 +43,16 @@ static class Program
         var inner = (GameObject)Resources.Load("Prefabs/View/Game/Toolbox/Hotbar/InnerBackground");
         inner.transform.parent = ((GameObject)Resources.Load("Prefabs/View/Game/Toolbox/Hotbar")).transform;
         inner.AddComponent<UISprite>().width = 660;
+        // "HUD/Stats/LivesStats" and "ArmorStats" hold the ten icons that StatsView reads by their names 0 to 9.
+        foreach (string stats in new[] { "LivesStats", "ArmorStats" })
+            for (int i = 0; i < 10; i++)
+            {
+                var icon = (GameObject)Resources.Load("Prefabs/View/Game/HUD/Stats/" + stats + "/" + i);
+                icon.transform.parent = ((GameObject)Resources.Load("Prefabs/View/Game/HUD/Stats/" + stats)).transform;
+                icon.AddComponent<UISprite>();
+            }
+        // The game's scripts: on a blank placeholder they find the components they fetch.
+        PlayerLoop.gameAssembly = typeof(Planet.InjectionRoot).Assembly;
         // The start scene: the object carrying InjectionRoot.
         new GameObject("InjectionRoot").AddComponent<Planet.InjectionRoot>();
 

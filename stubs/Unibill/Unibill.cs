@@ -1,4 +1,4 @@
-// Stand-in for Unibill (in-app purchases): no store is reachable, so it answers "unpaid": Initialise reports the products it was given, every purchase fails (PurchasingUnavailable).
+// Stand-in for Unibill (in-app purchases): no store is reachable, so it answers "unpaid": Initialise reports the products it was given, every purchase fails (PurchasingUnavailable) on a later frame, as a store answers.
 using System;
 using System.Collections.Generic;
 using Unibill;
@@ -45,7 +45,7 @@ public static class Unibiller
         onBillerReady?.Invoke(UnibillState.SUCCESS);
     }
 
-    /// <summary>There is no billing platform: the purchase fails at once.</summary>
+    /// <summary>There is no billing platform: the purchase fails, reported on the next frame as a store's answer is.</summary>
     public static void initiatePurchase(string productId, string developerPayload = "")
     {
         var item = items.Find(i => i.Id == productId);
@@ -54,7 +54,28 @@ public static class Unibiller
             UnityEngine.Debug.LogError("Unibill: unknown product " + productId);
             return;
         }
-        onPurchaseFailed?.Invoke(new PurchaseFailedEvent(item, PurchaseFailureReason.PurchasingUnavailable, "No billing platform is available"));
+        var failure = new PurchaseFailedEvent(item, PurchaseFailureReason.PurchasingUnavailable, "No billing platform is available");
+        if (callbacks == null)
+        {
+            var go = new UnityEngine.GameObject("UnibillCallbacks");
+            UnityEngine.Object.DontDestroyOnLoad(go);
+            callbacks = go.AddComponent<UnibillCallbacks>();
+        }
+        callbacks.pending.Enqueue(() => onPurchaseFailed?.Invoke(failure));
+    }
+
+    private static UnibillCallbacks callbacks;
+}
+
+/// <summary>Delivers the store's answers in the frame loop, on the frame after the call that asked.</summary>
+public class UnibillCallbacks : UnityEngine.MonoBehaviour
+{
+    internal readonly Queue<Action> pending = new Queue<Action>();
+
+    private void Update()
+    {
+        for (int n = pending.Count; n > 0; n--)
+            pending.Dequeue()();
     }
 }
 

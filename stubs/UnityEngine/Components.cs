@@ -14,10 +14,16 @@ namespace UnityEngine
         Material shared;
         bool instanced;
         public bool enabled { get; set; } = true;
-        public Material sharedMaterial { get { return shared; } set { shared = value; instanced = false; } }
+        // The blank-placeholder rule: a blank placeholder's renderer carries a blank material, as a prefab's renderer
+        // carries its own; reading `material` gives the renderer its own copy, not the shared one.
+        public Material sharedMaterial
+        {
+            get { if (shared == null && !instanced && go != null && go.blank) shared = new Material { name = "Default-Material" }; return shared; }
+            set { shared = value; instanced = false; }
+        }
         public Material material
         {
-            get { if (!instanced && shared != null) { shared = Object.Instantiate(shared); instanced = true; } return shared; }
+            get { if (!instanced && sharedMaterial != null) { shared = Object.Instantiate(shared); instanced = true; } return shared; }
             set { shared = value; instanced = true; }
         }
         public Material[] materials { get { return material != null ? new[] { material } : new Material[0]; } set { material = value != null && value.Length > 0 ? value[0] : null; } }

@@ -52,6 +52,8 @@ namespace UnityEngine
         // Uniject's stand-in marks the objects it creates for paths a blank placeholder lacks (see GameObject.FillBlanks).
         public static void MarkBlank(GameObject go) { go.blank = true; }
         public static bool IsBlank(GameObject go) { return go.blank; }
+        // The game's scripts (the start scene's assembly): what they fetch from a blank placeholder is there (GameObject.Fetch).
+        public static System.Reflection.Assembly gameAssembly;
         public static void SetKey(KeyCode key, bool down) { Input.Set(key, down); }
 
         internal static void ScheduleDestroy(Object o, float at) { destroys.Add(new KeyValuePair<Object, float>(o, at)); }
@@ -161,7 +163,8 @@ namespace UnityEngine
     public enum LogType { Error, Assert, Warning, Log, Exception }
     public static class Debug
     {
-        public static bool isDebugBuild { get { return false; } }
+        // A release build unless PLANET_DEVELOPMENT_BUILD=1 runs the player as a development build.
+        public static bool isDebugBuild { get; } = Environment.GetEnvironmentVariable("PLANET_DEVELOPMENT_BUILD") == "1";
         public static void Log(object message) { Write(message, LogType.Log, null); }
         public static void LogWarning(object message) { Write(message, LogType.Warning, null); }
         public static void LogError(object message) { Write(message, LogType.Error, null); }

@@ -4,6 +4,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 
 namespace UnityEngine
 {
@@ -198,7 +199,16 @@ namespace UnityEngine
         internal void AttachClone(Component c) { Attach(c); if (c is MonoBehaviour b && inScene) PlayerLoop.behaviours.Add(b); }
 
         public Component GetComponent(Type type) { foreach (Component c in comps) if (type.IsInstanceOfType(c) && !c.destroyed) return c; return null; }
-        public T GetComponent<T>() { return (T)(object)GetComponent(typeof(T)); }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public T GetComponent<T>() { return Fetch<T>(Assembly.GetCallingAssembly()); }
+        // The blank-placeholder rule: a prefab's object carries the components that the game's scripts fetch from it, so on
+        // a blank placeholder a component the game's code (not a stand-in's own check) asks for is added when missing.
+        internal T Fetch<T>(Assembly caller)
+        {
+            Component c = GetComponent(typeof(T));
+            if (c == null && blank && caller == PlayerLoop.gameAssembly && typeof(Component).IsAssignableFrom(typeof(T)) && !typeof(T).IsAbstract) c = AddComponent(typeof(T));
+            return (T)(object)c;
+        }
         public Component GetComponent(string type) { foreach (Component c in comps) if (c.GetType().Name == type) return c; return null; }
         public Component[] GetComponents(Type type) { return comps.Where(c => type.IsInstanceOfType(c) && !c.destroyed).ToArray(); }
         public T[] GetComponents<T>() { return GetComponents(typeof(T)).Cast<T>().ToArray(); }
@@ -279,7 +289,8 @@ namespace UnityEngine
         // The blank-placeholder rule: the collider a prefab's touchable object carries is, on a blank placeholder, a box one.
         public Collider collider { get { return GetComponent<Collider>() ?? (go.blank ? go.AddComponent<BoxCollider>() : null); } }
         public Component GetComponent(Type type) { return go.GetComponent(type); }
-        public T GetComponent<T>() { return go.GetComponent<T>(); }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public T GetComponent<T>() { return go.Fetch<T>(Assembly.GetCallingAssembly()); }
         public Component GetComponent(string type) { return go.GetComponent(type); }
         public Component[] GetComponents(Type type) { return go.GetComponents(type); }
         public T[] GetComponents<T>() { return go.GetComponents<T>(); }
