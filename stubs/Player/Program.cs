@@ -35,6 +35,24 @@ static class Program
         camera.AddComponent<Camera>();
         camera.AddComponent<UICamera>();
         ((GameObject)Resources.Load("Prefabs/SoundSource")).AddComponent<AudioSource>();
+        // "Entity/Player" holds its head ("Camera") at the eye height that PlayerController applies on respawn.
+        var head = (GameObject)Resources.Load("Prefabs/Entity/Player/Camera");
+        head.transform.parent = ((GameObject)Resources.Load("Prefabs/Entity/Player")).transform;
+        head.transform.localPosition = new Vector3(0f, 1.6f, 0f);
+        // "Toolbox/Hotbar" has an inner background as wide as the nine buttons and the inventory button it holds.
+        var inner = (GameObject)Resources.Load("Prefabs/View/Game/Toolbox/Hotbar/InnerBackground");
+        inner.transform.parent = ((GameObject)Resources.Load("Prefabs/View/Game/Toolbox/Hotbar")).transform;
+        inner.AddComponent<UISprite>().width = 660;
+        // "HUD/Stats/LivesStats" and "ArmorStats" hold the ten icons that StatsView reads by their names 0 to 9.
+        foreach (string stats in new[] { "LivesStats", "ArmorStats" })
+            for (int i = 0; i < 10; i++)
+            {
+                var icon = (GameObject)Resources.Load("Prefabs/View/Game/HUD/Stats/" + stats + "/" + i);
+                icon.transform.parent = ((GameObject)Resources.Load("Prefabs/View/Game/HUD/Stats/" + stats)).transform;
+                icon.AddComponent<UISprite>();
+            }
+        // The game's scripts: on a blank placeholder they find the components they fetch.
+        PlayerLoop.gameAssembly = typeof(Planet.InjectionRoot).Assembly;
         // The start scene: the object carrying InjectionRoot.
         new GameObject("InjectionRoot").AddComponent<Planet.InjectionRoot>();
 
