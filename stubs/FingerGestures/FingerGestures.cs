@@ -1,4 +1,4 @@
-// Stand-in for FingerGestures: the event, gesture and detector types and the static events the game subscribes to. There is no touch screen, so nothing raises them.
+// Stand-in for FingerGestures: the event, gesture and detector types and the static events the game subscribes to. The Unity player stand-in's touch commands (tap, hold, drag) raise them through FireEvent.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -13,6 +13,9 @@ public class FingerGestures : MonoBehaviour
 
     public static event Action<FingerEvent> OnFingerEvent;
     public static event Action<Gesture> OnGestureEvent;
+
+    public static void FireEvent(FingerEvent eventData) { if (OnFingerEvent != null) OnFingerEvent(eventData); }
+    public static void FireEvent(Gesture gesture) { if (OnGestureEvent != null) OnGestureEvent(gesture); }
 }
 
 /// <summary>Base of the finger event detector components.</summary>

@@ -1,5 +1,6 @@
 // Stand-in for the Unity player: loads the start scene (InjectionRoot, main camera), runs the frame loop, and reads screen/input commands from stdin.
 using System;
+using System.Collections;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -10,16 +11,29 @@ using UnityEngine;
 
 // Commands, one per line, run between frames:
 //   click <scene path>            NGUI click (OnPress true/false, OnClick) on that object
+//   press <scene path> <seconds>  NGUI OnPress true, held over the frames for that long, then OnPress false and OnClick
+//   slide <scene path> <value>    sets the UISlider there to value (0 to 1) as a drag would: OnPress true, value, OnPress false
 //   type <scene path> <text>      fills and submits the UIInput there (the path is the longest prefix that names an object)
 //   key <KeyCode>                 the key is down for one frame and up the next
+//   tap <x> <y>                   touch screen: finger down, finger up and a TapGesture at that point, in one frame
+//   hold <x> <y> <seconds>        finger down, OnFingerStationary Started, Updated each frame, Ended, then finger up
+//   drag <x> <y> <dx> <dy> <seconds>  finger down, a DragGesture Started, moved by dx dy over the frames (Updated with
+//                                 DeltaMove each frame), Ended, finger up
 //   wait <seconds>                runs frames for that long before the next command
 //   screen                        active objects, one a line: path [label "text"] [sprite name], then "--"
 //   quit
+// Touch points are screen pixels from the bottom-left corner (Screen is 1280x720). press, hold and drag run over the
+// frames while the next commands go on (so a press and a drag can overlap); follow them with a wait to see the end.
+// Each touch takes the lowest finger index that is free. A path segment Name[n] names the n-th (from 0) of the active
+// siblings called Name; screen numbers such siblings when they hold something touchable (button, listener, input).
 // End of input quits once the queued commands are done.
 static class Program
 {
     static readonly ConcurrentQueue<string> Commands = new ConcurrentQueue<string>();
     static volatile bool inputEnded;
+    // The commands that run over frames (press, hold, drag), stepped once a frame; the fingers their touches hold.
+    static readonly List<IEnumerator> Running = new List<IEnumerator>();
+    static readonly List<int> Fingers = new List<int>();
 
     static void Main()
     {
@@ -53,6 +67,7 @@ static class Program
 
             foreach (KeyCode k in keysUp) PlayerLoop.SetKey(k, false);
             keysUp.Clear();
+            Running.RemoveAll(command => !Step(command));
             string line;
             if (clock.Elapsed.TotalSeconds >= waitUntil)
             {
@@ -96,12 +111,36 @@ static class Program
             case "click":
                 if ((go = Find(rest)) != null) UICamera.Click(go);
                 return false;
+            case "press":
+            case "slide":
+                // The path may hold spaces, so the number is the last word.
+                int last = rest.LastIndexOf(' ');
+                if ((go = Find(last < 0 ? rest : rest.Substring(0, last))) == null) return false;
+                float number = float.Parse(rest.Substring(last + 1), CultureInfo.InvariantCulture);
+                if (verb == "press") Start(Press(go, number));
+                else if (go.GetComponent<UIProgressBar>() == null) Console.WriteLine("no slider at " + rest);
+                else
+                {
+                    UICamera.Notify(go, "OnPress", true);
+                    go.GetComponent<UIProgressBar>().value = number;
+                    UICamera.Notify(go, "OnPress", false);
+                }
+                return false;
+            case "tap":
+            case "hold":
+            case "drag":
+                float[] n = rest.Split(' ', StringSplitOptions.RemoveEmptyEntries).Select(w => float.Parse(w, CultureInfo.InvariantCulture)).ToArray();
+                var at = new Vector2(n[0], n[1]);
+                if (verb == "tap") Start(Tap(at));
+                else if (verb == "hold") Start(Hold(at, n[2]));
+                else Start(Drag(at, new Vector2(n[2], n[3]), n[4]));
+                return false;
             case "type":
                 // The scene path may hold spaces ("UI Root/..."), so it is the longest prefix that names an active object.
                 int cut = rest.Length;
-                while (cut > 0 && GameObject.Find(rest.Substring(0, cut)) == null) cut = rest.LastIndexOf(' ', cut - 1);
+                while (cut > 0 && Resolve(rest.Substring(0, cut)) == null) cut = rest.LastIndexOf(' ', cut - 1);
                 if (cut <= 0) Console.WriteLine("no object at " + rest);
-                else UICamera.Type(GameObject.Find(rest.Substring(0, cut)), cut < rest.Length ? rest.Substring(cut + 1) : "", true);
+                else UICamera.Type(Resolve(rest.Substring(0, cut)), cut < rest.Length ? rest.Substring(cut + 1) : "", true);
                 return false;
             case "key":
                 KeyCode key;
@@ -115,7 +154,7 @@ static class Program
             case "screen":
                 // Repeated lines (pooled copies such as map chunklets) are printed once, with their count.
                 var lines = new List<string>();
-                foreach (Transform root in UnityEngine.Object.FindObjectsOfType<Transform>().Where(t => t.parent == null)) List(root, root.name, lines);
+                List(null, null, lines);
                 foreach (var g in lines.GroupBy(l => l)) Console.WriteLine(g.Key + (g.Count() > 1 ? " x" + g.Count() : ""));
                 Console.WriteLine("--");
                 return false;
@@ -127,17 +166,145 @@ static class Program
 
     static GameObject Find(string path)
     {
-        GameObject go = GameObject.Find(path);
+        GameObject go = Resolve(path);
         if (go == null) Console.WriteLine("no object at " + path);
         return go;
     }
 
+    // Walks the path from the active roots through active children; a segment Name[n] takes the n-th called Name.
+    static GameObject Resolve(string path)
+    {
+        Transform found = null;
+        foreach (string segment in path.Split('/'))
+        {
+            string name = segment;
+            int open = segment.LastIndexOf('['), index = 0;
+            if (open > 0 && segment.EndsWith("]") && int.TryParse(segment.Substring(open + 1, segment.Length - open - 2), out index))
+                name = segment.Substring(0, open);
+            found = Children(found).Where(c => c.name == name).ElementAtOrDefault(index);
+            if (found == null) return null;
+        }
+        return found.gameObject;
+    }
+
+    // The active children of t, or the active roots when t is null.
+    static List<Transform> Children(Transform t)
+    {
+        if (t == null) return UnityEngine.Object.FindObjectsOfType<Transform>().Where(r => r.parent == null).ToList();
+        return Enumerable.Range(0, t.childCount).Select(t.GetChild).Where(c => c.gameObject.activeSelf).ToList();
+    }
+
+    // Lists t's line (unless t is null: the roots) and its children's; same-named siblings that hold something
+    // touchable get their number, so that Resolve reaches each.
     static void List(Transform t, string path, List<string> lines)
     {
-        UILabel label = t.GetComponent<UILabel>();
-        UISprite sprite = t.GetComponent<UISprite>();
-        lines.Add(path + (label != null ? " label \"" + label.text.Replace("\n", "\\n") + "\"" : "") + (sprite != null ? " sprite " + sprite.spriteName : ""));
-        for (int i = 0; i < t.childCount; i++)
-            if (t.GetChild(i).gameObject.activeSelf) List(t.GetChild(i), path + "/" + t.GetChild(i).name, lines);
+        if (t != null)
+        {
+            UILabel label = t.GetComponent<UILabel>();
+            UISprite sprite = t.GetComponent<UISprite>();
+            lines.Add(path + (label != null ? " label \"" + label.text.Replace("\n", "\\n") + "\"" : "") + (sprite != null ? " sprite " + sprite.spriteName : ""));
+        }
+        List<Transform> children = Children(t);
+        var named = children.GroupBy(c => c.name).ToDictionary(g => g.Key, g => g.ToList());
+        foreach (Transform child in children)
+        {
+            List<Transform> same = named[child.name];
+            bool touchable = child.GetComponentInChildren<UIWidgetContainer>() != null || child.GetComponentInChildren<UIEventListener>() != null
+                || child.GetComponentInChildren<UIInput>() != null;
+            string name = same.Count > 1 && touchable ? child.name + "[" + same.IndexOf(child) + "]" : child.name;
+            List(child, t == null ? name : path + "/" + name, lines);
+        }
+    }
+
+    // Runs a command's first frame now and the rest in the frames that follow.
+    static void Start(IEnumerator command)
+    {
+        if (Step(command)) Running.Add(command);
+    }
+
+    static bool Step(IEnumerator command)
+    {
+        try { return command.MoveNext(); }
+        catch (Exception e) { Console.WriteLine("command failed: " + e); return false; }
+    }
+
+    static IEnumerator Press(GameObject go, float seconds)
+    {
+        UICamera.Notify(go, "OnPress", true);
+        for (float start = Time.time; Time.time - start < seconds;) yield return null;
+        UICamera.Notify(go, "OnPress", false);
+        UICamera.Notify(go, "OnClick", null);
+    }
+
+    static readonly FingerDownDetector Down = new FingerDownDetector();
+    static readonly FingerUpDetector Up = new FingerUpDetector();
+    static readonly FingerMotionDetector Motion = new FingerMotionDetector();
+
+    // A finger touching the screen at a point, with the lowest free index.
+    static FingerGestures.Finger Touch(Vector2 at)
+    {
+        int index = 0;
+        while (Fingers.Contains(index)) index++;
+        Fingers.Add(index);
+        var finger = new FingerGestures.Finger { Index = index, Position = at };
+        FingerGestures.FireEvent(new FingerEvent { Detector = Down, Finger = finger, Name = "OnFingerDown", Position = at });
+        return finger;
+    }
+
+    static void Lift(FingerGestures.Finger finger)
+    {
+        Fingers.Remove(finger.Index);
+        FingerGestures.FireEvent(new FingerEvent { Detector = Up, Finger = finger, Name = "OnFingerUp", Position = finger.Position });
+    }
+
+    static IEnumerator Tap(Vector2 at)
+    {
+        FingerGestures.Finger finger = Touch(at);
+        Lift(finger);
+        var tap = new TapGesture { Position = at };
+        tap.Fingers.Add(finger);
+        FingerGestures.FireEvent(tap);
+        yield break;
+    }
+
+    static IEnumerator Hold(Vector2 at, float seconds)
+    {
+        FingerGestures.Finger finger = Touch(at);
+        float start = Time.time;
+        var phase = FingerMotionPhase.Started;
+        while (true)
+        {
+            FingerGestures.FireEvent(new FingerMotionEvent
+            {
+                Detector = Motion, Finger = finger, Name = "OnFingerStationary", Position = at, Phase = phase, ElapsedTime = Time.time - start
+            });
+            if (phase == FingerMotionPhase.Ended) break;
+            phase = Time.time - start < seconds ? FingerMotionPhase.Updated : FingerMotionPhase.Ended;
+            if (phase == FingerMotionPhase.Updated) yield return null;
+        }
+        Lift(finger);
+    }
+
+    static IEnumerator Drag(Vector2 at, Vector2 move, float seconds)
+    {
+        FingerGestures.Finger finger = Touch(at);
+        var drag = new DragGesture { Position = at, Phase = ContinuousGesturePhase.Started };
+        drag.Fingers.Add(finger);
+        FingerGestures.FireEvent(drag);
+        for (float start = Time.time, done = 0; done < 1;)
+        {
+            yield return null;
+            done = seconds > 0 ? Mathf.Min(1, (Time.time - start) / seconds) : 1;
+            Vector2 to = at + move * done;
+            drag.DeltaMove = to - finger.Position;
+            drag.Position = finger.Position = to;
+            drag.Phase = ContinuousGesturePhase.Updated;
+            FingerGestures.FireEvent(new FingerMotionEvent { Detector = Motion, Finger = finger, Name = "OnFingerMove", Position = to });
+            FingerGestures.FireEvent(drag);
+        }
+        drag.DeltaMove = Vector2.zero;
+        drag.Phase = ContinuousGesturePhase.Ended;
+        FingerGestures.FireEvent(drag);
+        Lift(finger);
     }
 }
