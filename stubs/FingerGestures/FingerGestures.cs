@@ -14,8 +14,18 @@ public class FingerGestures : MonoBehaviour
     public static event Action<FingerEvent> OnFingerEvent;
     public static event Action<Gesture> OnGestureEvent;
 
-    public static void FireEvent(FingerEvent eventData) { if (OnFingerEvent != null) OnFingerEvent(eventData); }
-    public static void FireEvent(Gesture gesture) { if (OnGestureEvent != null) OnGestureEvent(gesture); }
+    // Raised from FingerGestures' frame update: a handler's exception is logged as Unity logs one out of an Update.
+    public static void FireEvent(FingerEvent eventData)
+    {
+        try { if (OnFingerEvent != null) OnFingerEvent(eventData); }
+        catch (Exception e) { Debug.LogException(e); }
+    }
+
+    public static void FireEvent(Gesture gesture)
+    {
+        try { if (OnGestureEvent != null) OnGestureEvent(gesture); }
+        catch (Exception e) { Debug.LogException(e); }
+    }
 }
 
 /// <summary>Base of the finger event detector components.</summary>
