@@ -1,4 +1,4 @@
-// Stand-in for FingerGestures: the event, gesture and detector types and the static events the game subscribes to. There is no touch screen, so nothing raises them.
+// Stand-in for FingerGestures: the event, gesture and detector types and the static events the game subscribes to. The Unity player stand-in's touch commands (tap, hold, drag) raise them through FireEvent.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -13,6 +13,19 @@ public class FingerGestures : MonoBehaviour
 
     public static event Action<FingerEvent> OnFingerEvent;
     public static event Action<Gesture> OnGestureEvent;
+
+    // Raised from FingerGestures' frame update: a handler's exception is logged as Unity logs one out of an Update.
+    public static void FireEvent(FingerEvent eventData)
+    {
+        try { if (OnFingerEvent != null) OnFingerEvent(eventData); }
+        catch (Exception e) { Debug.LogException(e); }
+    }
+
+    public static void FireEvent(Gesture gesture)
+    {
+        try { if (OnGestureEvent != null) OnGestureEvent(gesture); }
+        catch (Exception e) { Debug.LogException(e); }
+    }
 }
 
 /// <summary>Base of the finger event detector components.</summary>
