@@ -6,7 +6,9 @@ cd "$(dirname "$0")"
 bash .ci/hosts
 dotnet build stubs/GameServer/GameServer.csproj -v q -nologo -clp:ErrorsOnly >&2
 dotnet build stubs/Player/Player.csproj -v q -nologo -clp:ErrorsOnly >&2
-dotnet stubs/GameServer/bin/Debug/net10.0/GameServer.dll > "${SERVER_LOG:-server.log}" 2>&1 &
+log="${SERVER_LOG:-server.log}"
+# The server keeps accounts, sessions and worlds beside its log, so they outlast a restart.
+GAME_SERVER_STATE="${GAME_SERVER_STATE:-${log%.log}.state.json}" dotnet stubs/GameServer/bin/Debug/net10.0/GameServer.dll > "$log" 2>&1 &
 server=$!
 trap 'kill $server 2>/dev/null' EXIT
 sleep 1

@@ -1,4 +1,4 @@
-// Stand-in for the game's server: answers the client's actions over TCP (creative and survival ports) with the events it expects.
+// Stand-in for the game's server: answers the client's actions over TCP (creative and survival ports) with the events it expects, and keeps its state in a file.
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -6,6 +6,8 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Text.Json;
+using System.Text.Json.Serialization;
 using System.Threading;
 using protocol;
 using ProtoBuf;
@@ -23,27 +25,95 @@ namespace GameServer
     /// <summary>
     /// Usage: GameServer [host] [creativePort] [survivalPort]; missing arguments come from
     /// GAME_SERVER_HOST, GAME_SERVER_CREATIVE_PORT, GAME_SERVER_SURVIVAL_PORT, else 127.0.0.1, 443, 25566.
+    /// GAME_SERVER_STATE names the file that keeps accounts, sessions and worlds across restarts
+    /// (unset: nothing is kept); GAME_SERVER_RENT_DAY_SECONDS shortens a rent day (default 86400).
     /// </summary>
     public static class Program
     {
         public const int ProtocolVersion = 0x17; // what the client's ConnectionService sends
+        public const int TickSeconds = 30; // how often the players on a map get the server's time
         public static readonly LorleTix Serializer = new LorleTix();
         public static readonly object Gate = new object(); // guards all state below and in the worlds
-        public static readonly Dictionary<long, Account> Accounts = new Dictionary<long, Account>();
+        public static Dictionary<long, Account> Accounts = new Dictionary<long, Account>();
         public static long NextUserId = 1000;
-        private static readonly Stopwatch Clock = Stopwatch.StartNew();
+        public static Dictionary<string, World> Worlds = new Dictionary<string, World>();
+        public static readonly long DayMillis = long.Parse(Environment.GetEnvironmentVariable("GAME_SERVER_RENT_DAY_SECONDS") ?? "86400") * 1000;
+        private static readonly string StatePath = Environment.GetEnvironmentVariable("GAME_SERVER_STATE");
+        private static readonly JsonSerializerOptions StateOptions = new JsonSerializerOptions
+        {
+            IncludeFields = true, PreferredObjectCreationHandling = JsonObjectCreationHandling.Populate
+        };
         private static int _connections;
 
+        // The server's clock for rents and changes: milliseconds since 1970, so it runs on across restarts.
+        public static long Now => DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
+        // When the server first started (kept), for the world's time.
+        public static long Epoch = Now;
+
         // World time in the client's ticks (20 a second, 24000 a day), starting in the morning.
-        public static long Tick => 1000 + Clock.ElapsedMilliseconds / 50;
+        public static long Tick => 1000 + (Now - Epoch) / 50;
 
         public static void Main(string[] args)
         {
+            Load();
             var host = Setting(args, 0, "GAME_SERVER_HOST", "127.0.0.1");
-            var creative = Listen(host, int.Parse(Setting(args, 1, "GAME_SERVER_CREATIVE_PORT", "443")), new World("creative"));
-            var survival = Listen(host, int.Parse(Setting(args, 2, "GAME_SERVER_SURVIVAL_PORT", "25566")), new World("survival"));
+            var creative = Listen(host, int.Parse(Setting(args, 1, "GAME_SERVER_CREATIVE_PORT", "443")), World("creative", true));
+            var survival = Listen(host, int.Parse(Setting(args, 2, "GAME_SERVER_SURVIVAL_PORT", "25566")), World("survival", false));
+            new Thread(SendTicks) { IsBackground = true }.Start();
             creative.Join();
             survival.Join();
+        }
+
+        /// <summary>The kept world of that name, or a new one.</summary>
+        private static World World(string name, bool rentable)
+        {
+            if (!Worlds.TryGetValue(name, out var world))
+                Worlds[name] = world = new World(name, rentable);
+            return world;
+        }
+
+        /// <summary>What the state file keeps: accounts, the next user id and the worlds.</summary>
+        private class State
+        {
+            public Dictionary<long, Account> Accounts;
+            public long NextUserId;
+            public long Epoch;
+            public Dictionary<string, World> Worlds;
+        }
+
+        private static void Load()
+        {
+            if (string.IsNullOrEmpty(StatePath) || !File.Exists(StatePath))
+                return;
+            var state = JsonSerializer.Deserialize<State>(File.ReadAllText(StatePath), StateOptions);
+            Accounts = state.Accounts;
+            NextUserId = state.NextUserId;
+            Epoch = state.Epoch;
+            Worlds = state.Worlds;
+            Console.WriteLine($"state: {Accounts.Count} accounts from {StatePath}");
+        }
+
+        /// <summary>Writes the state file (under Gate), through a temporary file so a kill leaves the last whole one.</summary>
+        public static void Save()
+        {
+            if (string.IsNullOrEmpty(StatePath))
+                return;
+            var state = new State { Accounts = Accounts, NextUserId = NextUserId, Epoch = Epoch, Worlds = Worlds };
+            File.WriteAllText(StatePath + ".tmp", JsonSerializer.Serialize(state, StateOptions));
+            File.Move(StatePath + ".tmp", StatePath, true);
+        }
+
+        /// <summary>Now and then every player on a map gets the server's time of day.</summary>
+        private static void SendTicks()
+        {
+            while (true)
+            {
+                Thread.Sleep(TickSeconds * 1000);
+                lock (Gate)
+                    foreach (var world in Worlds.Values)
+                        foreach (var connection in world.Present.Values)
+                            connection.Send(new pMessage { type = pMessage.Type.UPDATE_TICK_EVENT, update_tick_event = new pUpdateTickEvent { tick = Tick } });
+            }
         }
 
         private static string Setting(string[] args, int index, string variable, string fallback)
@@ -79,6 +149,7 @@ namespace GameServer
         private readonly NetworkStream _stream;
         private readonly World _world;
         private readonly string _tag;
+        private readonly object _writing = new object(); // other players' connections send here too
         private Account _account;
         private Session _session;
 
@@ -105,7 +176,11 @@ namespace GameServer
                         break;
                     List<pMessage> events;
                     lock (Program.Gate)
+                    {
                         events = Handle(action);
+                        if (action.type != pMessage.Type.PING_ACTION)
+                            Program.Save();
+                    }
                     foreach (var ev in events)
                         Send(ev);
                 }
@@ -114,16 +189,28 @@ namespace GameServer
             {
                 Console.WriteLine($"{_tag} dropped: {e.GetType().Name}: {e.Message}");
             }
-            // The session stays, so the client can restore it after reconnecting.
+            // The session stays, so the client can restore it after reconnecting; the others see the player go.
+            lock (Program.Gate)
+                Deactivate();
             _client.Close();
             Console.WriteLine($"{_tag} disconnected");
         }
 
-        private void Send(pMessage ev)
+        /// <summary>Sends one event; a failed write to another player's connection is left to its own reader.</summary>
+        public void Send(pMessage ev)
         {
             var buffer = new MemoryStream();
             Program.Serializer.SerializeWithLengthPrefix(buffer, ev, typeof(pMessage), PrefixStyle.Fixed32BigEndian, 0);
-            _stream.Write(buffer.GetBuffer(), 0, (int)buffer.Length);
+            lock (_writing)
+                try
+                {
+                    _stream.Write(buffer.GetBuffer(), 0, (int)buffer.Length);
+                }
+                catch (Exception e) when (e is IOException || e is ObjectDisposedException)
+                {
+                    Console.WriteLine($"{_tag} -> {ev.type} failed: {e.Message}");
+                    return;
+                }
             Console.WriteLine($"{_tag} -> {ev.type}");
         }
 
@@ -174,6 +261,10 @@ namespace GameServer
                         var rejoined = new pMapRejoinedEvent { player_info = PlayerInfo(), tick = Program.Tick };
                         rejoined.subscribed_chunks.AddRange(session.Subscribed.Select(c => new pChunkPosition { x = c.X, z = c.Z }));
                         events.Add(new pMessage { type = pMessage.Type.MAP_REJOINED_EVENT, map_rejoined_event = rejoined });
+                        // It waits for its chunks again (AllRequestedChunksLoaded), and is back among the others.
+                        foreach (var c in session.Subscribed)
+                            events.Add(new pMessage { type = pMessage.Type.CHUNK_DATA_EVENT, chunk_data_event = _world.ChunkData(c.X, c.Z) });
+                        events.AddRange(Activate());
                     }
                     break;
 
@@ -191,6 +282,7 @@ namespace GameServer
                         var chunk = join.chunk_position ?? new pChunkPosition();
                         player.Position = new pMapPosition { chunk_position = new pChunkPosition { x = chunk.x, z = chunk.z }, x = 8.5f, y = _world.SurfaceY(chunk.x, chunk.z, 8, 8), z = 8.5f };
                     }
+                    Deactivate();
                     _session.OnMap = true;
                     _session.Subscribed.Clear();
                     events.Add(new pMessage { type = pMessage.Type.JOIN_MAP_SUCCEEDED_EVENT, join_map_succeeded_event = new pJoinMapSucceededEvent { tick = Program.Tick, player_info = PlayerInfo() } });
@@ -217,6 +309,7 @@ namespace GameServer
                 case pMessage.Type.LEAVE_MAP_ACTION:
                     if (_session == null || !_session.OnMap)
                         break;
+                    Deactivate();
                     _session.OnMap = false;
                     _session.Subscribed.Clear();
                     events.Add(new pMessage { type = pMessage.Type.MAP_LEFT_EVENT, map_left_event = new pMapLeftEvent() });
@@ -224,7 +317,10 @@ namespace GameServer
 
                 case pMessage.Type.PLAYER_MOVE_ACTION:
                     if (_session != null && _session.OnMap)
+                    {
                         Player().Position = action.player_move_action.player_position;
+                        ToOthers(new pMessage { type = pMessage.Type.PLAYER_MOVE_EVENT, player_move_event = new pPlayerMoveEvent { player_id = _account.Id, player_position = Player().Position } });
+                    }
                     break;
 
                 case pMessage.Type.UPDATE_HOTBAR_ACTION:
@@ -237,9 +333,40 @@ namespace GameServer
 
                 case pMessage.Type.PUT_BLOCK_ACTION:
                     // The client has already put the block on its side; it is kept for later chunk data.
-                    var put = action.put_block_action;
+                    PutBlock(action.put_block_action, events);
+                    break;
+
+                case pMessage.Type.USE_BLOCK_ACTION:
+                    UseBlock(action.use_block_action, events);
+                    break;
+
+                case pMessage.Type.HAND_ACTION:
+                    Hand(action.hand_action);
+                    break;
+
+                case pMessage.Type.PLAYER_ACTIVATED_ACTION:
                     if (_session != null && _session.OnMap)
-                        _world.PutBlock(put.chunk_position.x, put.chunk_position.z, put.block_index, (byte)put.block_tdl, (byte)(put.block_tdl >> 16));
+                        events.AddRange(Activate());
+                    break;
+
+                case pMessage.Type.CHAT_ACTION:
+                    Chat(action.chat_action, events);
+                    break;
+
+                case pMessage.Type.TELEPORT_ACTION:
+                    Teleport(action.teleport_action, events);
+                    break;
+
+                case pMessage.Type.RENT_CHUNKS_ACTION:
+                    RentChunks(action.rent_chunks_action, events);
+                    break;
+
+                case pMessage.Type.SET_CHUNK_TITLE_ACTION:
+                    SetChunkTitle(action.set_chunk_title_action, events);
+                    break;
+
+                case pMessage.Type.CLEANUP_RENTED_CHUNKS_ACTION:
+                    CleanupRentedChunks(action.cleanup_rented_chunks_action, events);
                     break;
 
                 case pMessage.Type.PING_ACTION:
@@ -247,6 +374,7 @@ namespace GameServer
                     break;
 
                 case pMessage.Type.LOGOUT_ACTION:
+                    Deactivate();
                     if (_account != null)
                         _world.Sessions.Remove(_account.Id);
                     _account = null;
@@ -327,13 +455,15 @@ namespace GameServer
         private pUserAccountInfo AccountInfo()
         {
             var last = Player().Position?.chunk_position;
-            return new pUserAccountInfo
+            var info = new pUserAccountInfo
             {
                 user_id = _account.Id,
                 coins = _account.Coins,
                 nickname = _account.Nickname,
                 last_position = new pChunkPosition { x = last?.x ?? 0, z = last?.z ?? 0 }
             };
+            info.rented_chunks.AddRange(RentedChunks());
+            return info;
         }
 
         /// <summary>Full health, hand on slot 0, an empty inventory (creative builds its own palette).</summary>
