@@ -1,0 +1,291 @@
+using System;
+using System.Collections.Concurrent;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net.Sockets;
+using System.Threading;
+using ProtoBuf;
+using protocol;
+using Xunit;
+
+// The creative map's actions on the game-server stand-in, through the player; a second player is a second
+// Player.dll, or a plain protocol client where the player has no command for the action (putting a block).
+// The server keeps its state in a file of the test's own (set before the base class starts it).
+public abstract class CreativeMapTest : PlayerTest
+{
+    protected readonly string _state = Setting("GAME_SERVER_STATE", Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".json"));
+    private Process _second;
+
+    protected CreativeMapTest()
+    {
+        Environment.SetEnvironmentVariable("GAME_SERVER_STATE", null);
+        Environment.SetEnvironmentVariable("GAME_SERVER_RENT_DAY_SECONDS", null);
+    }
+
+    // Runs in field initializers, before the base constructor starts the server with this process's environment.
+    protected static string Setting(string variable, string value)
+    {
+        Environment.SetEnvironmentVariable(variable, value);
+        return value;
+    }
+
+    protected void Chat(string line)
+    {
+        Send("click UI Root/Game/HUD/TopButtons/ChatButton");
+        ScreenShowing("UI Root/ModalWindowsPanel/ChatInputWindow/PositiveButton");
+        Send("type UI Root/ModalWindowsPanel/ChatInputWindow/TextInput " + line);
+        Send("click UI Root/ModalWindowsPanel/ChatInputWindow/PositiveButton");
+    }
+
+    protected void OpenGameMenu(string button)
+    {
+        Send("click UI Root/Game/HUD/TopButtons/MenuButton");
+        ScreenShowing("UI Root/Game/Windows/GameMenu/Content/" + button);
+        Send("click UI Root/Game/Windows/GameMenu/Content/" + button);
+    }
+
+    public override void Dispose()
+    {
+        base.Dispose();
+        File.WriteAllText("/tmp/h11/serverlog-" + GetType().Name, ServerLog); // DEBUG
+        foreach (var process in new[] { _second, _restarted })
+            if (process != null && !process.HasExited) process.Kill(true);
+        File.Delete(_state);
+    }
+
+    protected Process _restarted;
+
+    // Runs the commands on the second player, then switches back to the first.
+    protected void AsSecond(Action commands)
+    {
+        var first = (_player, _playerLines);
+        var lines = new BlockingCollection<string>();
+        if (_second == null)
+            _second = Start("stubs/Player/bin/Debug/net10.0/Player.dll", Path.GetTempFileName(), lines.Add);
+        _player = _second;
+        _playerLines = _secondLines ??= lines;
+        try { commands(); }
+        finally { (_player, _playerLines) = first; }
+    }
+    private BlockingCollection<string> _secondLines;
+}
+
+public class CreativeServerTests : CreativeMapTest
+{
+
+    [Fact]
+    public void ADoorPutAndUsedByAnotherShowsAndIsStillThereAfterRejoining()
+    {
+        LogInAsGuest();
+        Assert.Contains("UI Root/Game/HUD/TTL/Label label \"0‡ 0®\"", JoinCreativeMap(3, 5));
+        using (var builder = RawClient.OnMap(3, 5))
+        {
+            // A wooden door's lower half at x 8, y 50, z 12 (index y + z * 256 + x * 4096); then it is opened.
+            var index = 50 + 12 * 256 + 8 * 4096;
+            builder.Send(new pMessage { type = pMessage.Type.PUT_BLOCK_ACTION, put_block_action = new pPutBlockAction { chunk_position = new pChunkPosition { x = 3, z = 5 }, block_index = index, block_tdl = 64 } });
+            builder.Send(new pMessage { type = pMessage.Type.USE_BLOCK_ACTION, use_block_action = new pUseBlockAction { chunk_position = new pChunkPosition { x = 3, z = 5 }, block_index = index } });
+            WaitUntil(() => ServerLog.Split("creative#1 -> PUT_BLOCK_EVENT").Length - 1 == 4, 20);
+        }
+        OpenGameMenu("8.QuitButton");
+        ScreenShowing("UI Root/MainMenu/MainMenu/Buttons/0.PlayButton");
+        // Back on the map, the chunk's kept changes count down to their expiry (3 days) on the HUD.
+        Assert.Contains("UI Root/Game/HUD/TTL/Label label \"2© 23‡\"", JoinCreativeMap(3, 5));
+    }
+
+    [Fact]
+    public void AChatLineShowsInTheChatWindow()
+    {
+        LogInAsGuest();
+        JoinCreativeMap(3, 5);
+        Chat("hello there");
+        ScreenShowing("UI Root/Game/HUD/ChatMessagesWindow/ScrollView/Items/0000000/TextLabel label \"Guest1000> [FFFFFF]hello there\"");
+        Assert.Contains("-> CHAT_EVENT", ServerLog);
+    }
+
+    [Fact]
+    public void ASecondPlayerIsListedItsMovesShowAndTeleportToItMovesTheFirst()
+    {
+        LogInAsGuest();
+        JoinCreativeMap(3, 5);
+        AsSecond(() =>
+        {
+            LogInAsGuest();
+            JoinCreativeMap(-4, 7);
+        });
+        WaitUntil(() => ServerLog.Contains("creative#1 -> NEIGHBOUR_ADDED_EVENT"), 30);
+        Send("click UI Root/Game/HUD/TopButtons/PlayerTeleport");
+        Send("wait 2"); File.WriteAllText("/tmp/h11/screen5", Screen()); // DEBUG
+        ScreenShowing("UI Root/Game/Windows/PlayersList/Background/InfoLabel label \"Players (2)\"",
+            "UI Root/Game/Windows/PlayersList/ScrollView/Container/Guest1001/Label label \"Guest1001\"");
+        Send("click UI Root/Game/Windows/PlayersList/ScrollView/Container/Guest1001");
+        Send("click UI Root/Game/Windows/PlayersList/Background/ActionButton");
+        ScreenShowing("UI Root/Game/HUD/PositionInfo/Position/LabelX label \"-4\"", "UI Root/Game/HUD/PositionInfo/Position/LabelZ label \"7\"");
+        // The second's teleport reaches the first as a move.
+        AsSecond(() =>
+        {
+            OpenGameMenu("4.Map");
+            ScreenShowing("UI Root/Shared/MapWindow/BackgroundInner/TeleportButton");
+            Send("type UI Root/Shared/MapWindow/BackgroundInner/CoordinatesInput 9:9");
+            Send("click UI Root/Shared/MapWindow/BackgroundInner/TeleportButton");
+        });
+        WaitUntil(() => ServerLog.Contains("creative#1 -> PLAYER_MOVE_EVENT"), 30);
+    }
+
+    [Fact]
+    public void TeleportFromTheMapWindowMovesTheHudToTheTypedChunk()
+    {
+        LogInAsGuest();
+        JoinCreativeMap(3, 5);
+        OpenGameMenu("4.Map");
+        ScreenShowing("UI Root/Shared/MapWindow/BackgroundInner/TeleportButton");
+        Send("type UI Root/Shared/MapWindow/BackgroundInner/CoordinatesInput 10:-4");
+        Send("click UI Root/Shared/MapWindow/BackgroundInner/TeleportButton");
+        ScreenShowing("UI Root/Game/HUD/PositionInfo/Position/LabelX label \"10\"", "UI Root/Game/HUD/PositionInfo/Position/LabelZ label \"-4\"");
+        Assert.Contains("-> TELEPORT_SUCCEEDED_EVENT", ServerLog);
+    }
+
+    [Fact]
+    public void ARestartOfTheServerMidGameEndsBackOnTheMap()
+    {
+        LogInAsGuest();
+        JoinCreativeMap(3, 5);
+        WaitUntil(() => ServerLog.Contains("<- PLAYER_ACTIVATED_ACTION"), 30);
+        _server.Kill(true);
+        _server.WaitForExit();
+        Setting("GAME_SERVER_STATE", _state);
+        _restarted = Start("stubs/GameServer/bin/Debug/net10.0/GameServer.dll", null, line => { lock (_serverLog) _serverLog.AppendLine(line); });
+        Setting("GAME_SERVER_STATE", null);
+        WaitUntil(() => ServerLog.Contains("-> MAP_REJOINED_EVENT"), 60);
+        Send("wait 3");
+        ScreenShowing("UI Root/Game/HUD/PositionInfo/Position/LabelX label \"3\"", "UI Root/Game/HUD/PositionInfo/Position/LabelZ label \"5\"",
+            "UI Root/Game/HUD/TopButtons/MenuButton");
+        Assert.Contains("-> RESTORE_USER_SESSION_SUCCEEDED_EVENT", ServerLog);
+    }
+}
+
+// Rent on a short rent day (GAME_SERVER_RENT_DAY_SECONDS), so that its expiry can be seen.
+public class CreativeRentTests : CreativeMapTest
+{
+    private readonly string _day = Setting("GAME_SERVER_RENT_DAY_SECONDS", "3");
+
+    [Fact]
+    public void ARentedChunkIsListedRenamedRenewedAndOnceExpiredCleanedUp()
+    {
+        LogInAsGuest();
+        QuitPlayer();
+        // The rent window and the rented chunks' list items need blank placeholders' components (issue 8), so
+        // the player's own account rents, renames, renews and cleans up through the protocol here.
+        var prefs = File.ReadAllLines(_prefs).Select(l => l.Split('\t')).ToDictionary(f => f[1], f => f[2]);
+        using (var renter = RawClient.LoggedIn(long.Parse(prefs["AkkaServerAuthId"]), prefs["AkkaServerAuthKey"]))
+        {
+            var account = renter.Rent(3, 5);
+            Assert.Equal(90, account.coins);
+            Assert.Equal(3, account.rented_chunks.Single().position.x);
+            renter.Send(new pMessage { type = pMessage.Type.RENT_CHUNKS_ACTION, rent_chunks_action = new pRentChunksAction { days = 1, chunk_positions = { new pChunkPosition() } } });
+            Assert.Equal(ActionError.SPAWN_ZONE_RESTRICTION, renter.WaitFor(pMessage.Type.RENT_CHUNKS_FAILED_EVENT).rent_chunks_failed_event.error_code);
+            renter.Send(new pMessage { type = pMessage.Type.SET_CHUNK_TITLE_ACTION, set_chunk_title_action = new pSetChunkTitleAction { chunk_position = new pChunkPosition { x = 3, z = 5 }, title = "home" } });
+            Assert.Equal("home", renter.WaitFor(pMessage.Type.USER_ACCOUNT_UPDATED_EVENT).user_account_info().rented_chunks.Single().title);
+            // Renewed before it ends, it runs a second day from the first one's end.
+            var renewed = renter.Rent(3, 5).rented_chunks.Single();
+            Assert.InRange(renewed.rent_time_left, 3001, 6000);
+            Thread.Sleep((int)renewed.rent_time_left + 100);
+            renter.Send(new pMessage { type = pMessage.Type.CLEANUP_RENTED_CHUNKS_ACTION, cleanup_rented_chunks_action = new pCleanupRentedChunksAction { chunk_positions = { new pChunkPosition { x = 3, z = 5 } } } });
+            Assert.Empty(renter.WaitFor(pMessage.Type.USER_ACCOUNT_UPDATED_EVENT).user_account_info().rented_chunks);
+            Assert.Equal(0, renter.WaitFor(pMessage.Type.CHUNK_DATA_EVENT).chunk_data_event.renter_id);
+            renter.WaitFor(pMessage.Type.CLEANUP_RENTED_CHUNKS_SUCCEEDED_EVENT);
+            Assert.Equal(70, renter.Rent(3, 5).coins);
+        }
+        StartPlayer();
+        LogInAsGuest();
+        Send("click UI Root/MainMenu/MainMenu/Buttons/0.PlayButton");
+        ScreenShowing("UI Root/Shared/MapWindow/BackgroundInner/TeleportButton");
+        Send("type UI Root/Shared/MapWindow/BackgroundInner/CoordinatesInput 3:5");
+        Send("click UI Root/Shared/MapWindow/BackgroundInner/TeleportButton");
+        // The HUD warns of the short rent, and its Review lists the chunk.
+        ScreenShowing("UI Root/ModalWindowsPanel/DialogWindow/PositiveButton");
+        Send("click UI Root/ModalWindowsPanel/DialogWindow/PositiveButton");
+        ScreenShowing("UI Root/Game/Windows/RentedChunksList/Background/InfoLabel label \"RentedChunksCount (1)\"");
+    }
+}
+
+public static class Events
+{
+    public static pUserAccountInfo user_account_info(this pMessage message)
+    {
+        return message.user_account_updated_event.user_account_info;
+    }
+}
+
+// A plain protocol client: the game's framing, one reader thread keeping what it receives.
+public sealed class RawClient : IDisposable
+{
+    private static readonly LorleTix Model = new LorleTix();
+    private readonly TcpClient _client = new TcpClient("127.0.0.1", 443);
+    private readonly BlockingCollection<pMessage> _received = new BlockingCollection<pMessage>();
+
+    private RawClient()
+    {
+        new Thread(() =>
+        {
+            try
+            {
+                pMessage message;
+                while ((message = (pMessage)Model.DeserializeWithLengthPrefix(_client.GetStream(), null, typeof(pMessage), PrefixStyle.Fixed32BigEndian, 0)) != null)
+                    _received.Add(message);
+            }
+            catch (Exception) { }
+        }) { IsBackground = true }.Start();
+    }
+
+    public void Send(pMessage message)
+    {
+        Model.SerializeWithLengthPrefix(_client.GetStream(), message, typeof(pMessage), PrefixStyle.Fixed32BigEndian, 0);
+    }
+
+    public pMessage WaitFor(pMessage.Type type)
+    {
+        pMessage message;
+        while (_received.TryTake(out message, TimeSpan.FromSeconds(20)))
+            if (message.type == type) return message;
+        throw new Xunit.Sdk.XunitException("no " + type);
+    }
+
+    // Rents the chunk for a day; the account after it.
+    public pUserAccountInfo Rent(int x, int z)
+    {
+        Send(new pMessage { type = pMessage.Type.RENT_CHUNKS_ACTION, rent_chunks_action = new pRentChunksAction { days = 1, chunk_positions = { new pChunkPosition { x = x, z = z } } } });
+        var account = WaitFor(pMessage.Type.USER_ACCOUNT_UPDATED_EVENT).user_account_info();
+        WaitFor(pMessage.Type.RENT_CHUNKS_SUCCEEDED_EVENT);
+        return account;
+    }
+
+    public static RawClient LoggedIn(long id, string key)
+    {
+        var client = new RawClient();
+        client.Send(new pMessage { type = pMessage.Type.LOGIN_ACTION, login_action = new pLoginAction { type = pCredentialsType.GUEST, guest_login_credentials = new pGuestLoginCredentials { id = id, auth_key = key, device_id = "raw" } } });
+        client.WaitFor(pMessage.Type.LOGIN_SUCCEEDED_EVENT);
+        return client;
+    }
+
+    // A new guest, on the map in that chunk, active there.
+    public static RawClient OnMap(int x, int z)
+    {
+        var client = new RawClient();
+        client.Send(new pMessage { type = pMessage.Type.REGISTER_ACTION, register_action = new pRegisterAction { type = pCredentialsType.GUEST, guest_register_credentials = new pGuestRegisterCredentials { device_id = "raw" } } });
+        var guest = client.WaitFor(pMessage.Type.REGISTER_SUCCEEDED_EVENT).register_succeeded_event.guest_login_credentials;
+        client.Dispose();
+        client = LoggedIn(guest.id, guest.auth_key);
+        client.Send(new pMessage { type = pMessage.Type.JOIN_MAP_ACTION, join_map_action = new pJoinMapAction { chunk_position = new pChunkPosition { x = x, z = z } } });
+        client.WaitFor(pMessage.Type.JOIN_MAP_SUCCEEDED_EVENT);
+        client.Send(new pMessage { type = pMessage.Type.SUBSCRIBE_CHUNKS_ACTION, subscribe_chunks_action = new pSubscribeChunksAction { chunk_positions = { new pChunkPosition { x = x, z = z } } } });
+        client.WaitFor(pMessage.Type.CHUNK_DATA_EVENT);
+        client.Send(new pMessage { type = pMessage.Type.PLAYER_ACTIVATED_ACTION });
+        return client;
+    }
+
+    public void Dispose()
+    {
+        _client.Close();
+    }
+}
