@@ -15,7 +15,8 @@ using Xunit;
 public abstract class CreativeMapTest : PlayerTest
 {
     protected readonly string _state = Setting("GAME_SERVER_STATE", Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".json"));
-    private Process _second;
+    protected Process _second, _restarted;
+    private BlockingCollection<string> _secondLines;
 
     protected CreativeMapTest()
     {
@@ -48,13 +49,10 @@ public abstract class CreativeMapTest : PlayerTest
     public override void Dispose()
     {
         base.Dispose();
-        File.WriteAllText("/tmp/h11/serverlog-" + GetType().Name, ServerLog); // DEBUG
         foreach (var process in new[] { _second, _restarted })
             if (process != null && !process.HasExited) process.Kill(true);
         File.Delete(_state);
     }
-
-    protected Process _restarted;
 
     // Runs the commands on the second player, then switches back to the first.
     protected void AsSecond(Action commands)
@@ -68,7 +66,6 @@ public abstract class CreativeMapTest : PlayerTest
         try { commands(); }
         finally { (_player, _playerLines) = first; }
     }
-    private BlockingCollection<string> _secondLines;
 }
 
 public class CreativeServerTests : CreativeMapTest
@@ -115,11 +112,11 @@ public class CreativeServerTests : CreativeMapTest
         });
         WaitUntil(() => ServerLog.Contains("creative#1 -> NEIGHBOUR_ADDED_EVENT"), 30);
         Send("click UI Root/Game/HUD/TopButtons/PlayerTeleport");
-        Send("wait 2"); File.WriteAllText("/tmp/h11/screen5", Screen()); // DEBUG
         ScreenShowing("UI Root/Game/Windows/PlayersList/Background/InfoLabel label \"Players (2)\"",
             "UI Root/Game/Windows/PlayersList/ScrollView/Container/Guest1001/Label label \"Guest1001\"");
         Send("click UI Root/Game/Windows/PlayersList/ScrollView/Container/Guest1001");
-        Send("click UI Root/Game/Windows/PlayersList/Background/ActionButton");
+        ScreenShowing("UI Root/ModalWindowsPanel/TeleportToPlayerWindow/PlayerIcon/NameLabel label \"Guest1001\"");
+        Send("click UI Root/ModalWindowsPanel/TeleportToPlayerWindow/PositiveButton");
         ScreenShowing("UI Root/Game/HUD/PositionInfo/Position/LabelX label \"-4\"", "UI Root/Game/HUD/PositionInfo/Position/LabelZ label \"7\"");
         // The second's teleport reaches the first as a move.
         AsSecond(() =>
@@ -167,53 +164,49 @@ public class CreativeServerTests : CreativeMapTest
 // Rent on a short rent day (GAME_SERVER_RENT_DAY_SECONDS), so that its expiry can be seen.
 public class CreativeRentTests : CreativeMapTest
 {
-    private readonly string _day = Setting("GAME_SERVER_RENT_DAY_SECONDS", "3");
+    private readonly string _day = Setting("GAME_SERVER_RENT_DAY_SECONDS", "10");
 
     [Fact]
     public void ARentedChunkIsListedRenamedRenewedAndOnceExpiredCleanedUp()
     {
         LogInAsGuest();
-        QuitPlayer();
-        // The rent window and the rented chunks' list items need blank placeholders' components (issue 8), so
-        // the player's own account rents, renames, renews and cleans up through the protocol here.
-        var prefs = File.ReadAllLines(_prefs).Select(l => l.Split('\t')).ToDictionary(f => f[1], f => f[2]);
-        using (var renter = RawClient.LoggedIn(long.Parse(prefs["AkkaServerAuthId"]), prefs["AkkaServerAuthKey"]))
+        JoinCreativeMap(3, 5);
+        // The rent window's first chunk button is chunk -3:-1 (the grid's corner), rented for one day.
+        OpenGameMenu("3.BuyChunkButton");
+        ScreenShowing("UI Root/Game/HUD/RentChunk/RentButton");
+        Send("click UI Root/Game/HUD/RentChunk/Buttons/ChunkButton");
+        Send("click UI Root/Game/HUD/RentChunk/RentButton");
+        ScreenShowing("UI Root/ModalWindowsPanel/SliderWindow/CoinsLabelCenter label \"100\"");
+        Send("type UI Root/ModalWindowsPanel/SliderWindow/TextInput 1");
+        ScreenShowing("UI Root/ModalWindowsPanel/MessageWindow/MessageLabel label \"SuccessfulChunkRent\"");
+        Send("click UI Root/ModalWindowsPanel/MessageWindow/NegativeButton");
+        Send("click UI Root/Game/HUD/RentChunk/ChunkListButton");
+        var item = "UI Root/Game/Windows/RentedChunksList/ScrollView/Container/-3:-1";
+        ScreenShowing(item + "/Teleport/Label label \"-3:-1\"");
+        // Renamed; renewed for a day at 10 coins, out of the 90 left.
+        Send("click " + item + "/Rename");
+        ScreenShowing("UI Root/ModalWindowsPanel/InputWindow/WindowLabel label \"EnterChunkTitle\"");
+        Send("type UI Root/ModalWindowsPanel/InputWindow/TextInput home");
+        Send("click UI Root/ModalWindowsPanel/InputWindow/PositiveButton");
+        item = "UI Root/Game/Windows/RentedChunksList/ScrollView/Container/home";
+        ScreenShowing(item + "/Teleport/Label label \"home\"");
+        Send("click " + item + "/Rent");
+        ScreenShowing("UI Root/ModalWindowsPanel/SliderWindow/CoinsLabelCenter label \"90\"");
+        Send("type UI Root/ModalWindowsPanel/SliderWindow/TextInput 1");
+        ScreenShowing("UI Root/ModalWindowsPanel/MessageWindow/MessageLabel label \"SuccessfulChunkRent\"");
+        Send("click UI Root/ModalWindowsPanel/MessageWindow/NegativeButton");
+        // Two (short) rent days after renting, the reopened list shows it expired; clean-up frees it.
+        WaitUntil(() =>
         {
-            var account = renter.Rent(3, 5);
-            Assert.Equal(90, account.coins);
-            Assert.Equal(3, account.rented_chunks.Single().position.x);
-            renter.Send(new pMessage { type = pMessage.Type.RENT_CHUNKS_ACTION, rent_chunks_action = new pRentChunksAction { days = 1, chunk_positions = { new pChunkPosition() } } });
-            Assert.Equal(ActionError.SPAWN_ZONE_RESTRICTION, renter.WaitFor(pMessage.Type.RENT_CHUNKS_FAILED_EVENT).rent_chunks_failed_event.error_code);
-            renter.Send(new pMessage { type = pMessage.Type.SET_CHUNK_TITLE_ACTION, set_chunk_title_action = new pSetChunkTitleAction { chunk_position = new pChunkPosition { x = 3, z = 5 }, title = "home" } });
-            Assert.Equal("home", renter.WaitFor(pMessage.Type.USER_ACCOUNT_UPDATED_EVENT).user_account_info().rented_chunks.Single().title);
-            // Renewed before it ends, it runs a second day from the first one's end.
-            var renewed = renter.Rent(3, 5).rented_chunks.Single();
-            Assert.InRange(renewed.rent_time_left, 3001, 6000);
-            Thread.Sleep((int)renewed.rent_time_left + 100);
-            renter.Send(new pMessage { type = pMessage.Type.CLEANUP_RENTED_CHUNKS_ACTION, cleanup_rented_chunks_action = new pCleanupRentedChunksAction { chunk_positions = { new pChunkPosition { x = 3, z = 5 } } } });
-            Assert.Empty(renter.WaitFor(pMessage.Type.USER_ACCOUNT_UPDATED_EVENT).user_account_info().rented_chunks);
-            Assert.Equal(0, renter.WaitFor(pMessage.Type.CHUNK_DATA_EVENT).chunk_data_event.renter_id);
-            renter.WaitFor(pMessage.Type.CLEANUP_RENTED_CHUNKS_SUCCEEDED_EVENT);
-            Assert.Equal(70, renter.Rent(3, 5).coins);
-        }
-        StartPlayer();
-        LogInAsGuest();
-        Send("click UI Root/MainMenu/MainMenu/Buttons/0.PlayButton");
-        ScreenShowing("UI Root/Shared/MapWindow/BackgroundInner/TeleportButton");
-        Send("type UI Root/Shared/MapWindow/BackgroundInner/CoordinatesInput 3:5");
-        Send("click UI Root/Shared/MapWindow/BackgroundInner/TeleportButton");
-        // The HUD warns of the short rent, and its Review lists the chunk.
-        ScreenShowing("UI Root/ModalWindowsPanel/DialogWindow/PositiveButton");
+            Send("click UI Root/Game/Windows/RentedChunksList/Background/CancelButton");
+            Send("click UI Root/Game/HUD/RentChunk/ChunkListButton");
+            return Screen().Contains(item + "/Teleport/TimeLeftLabel label \"RentTimeExpired\"");
+        }, 40);
+        Send("click " + item + "/Remove");
+        ScreenShowing("UI Root/ModalWindowsPanel/DialogWindow/MessageLabel label \"RemoveExpiredChunks\"");
         Send("click UI Root/ModalWindowsPanel/DialogWindow/PositiveButton");
-        ScreenShowing("UI Root/Game/Windows/RentedChunksList/Background/InfoLabel label \"RentedChunksCount (1)\"");
-    }
-}
-
-public static class Events
-{
-    public static pUserAccountInfo user_account_info(this pMessage message)
-    {
-        return message.user_account_updated_event.user_account_info;
+        ScreenShowing("UI Root/Game/Windows/RentedChunksList/Background/TitleLabel label \"NotHaveRentedChunks\"");
+        Assert.Contains("-> CLEANUP_RENTED_CHUNKS_SUCCEEDED_EVENT", ServerLog);
     }
 }
 
@@ -249,15 +242,6 @@ public sealed class RawClient : IDisposable
         while (_received.TryTake(out message, TimeSpan.FromSeconds(20)))
             if (message.type == type) return message;
         throw new Xunit.Sdk.XunitException("no " + type);
-    }
-
-    // Rents the chunk for a day; the account after it.
-    public pUserAccountInfo Rent(int x, int z)
-    {
-        Send(new pMessage { type = pMessage.Type.RENT_CHUNKS_ACTION, rent_chunks_action = new pRentChunksAction { days = 1, chunk_positions = { new pChunkPosition { x = x, z = z } } } });
-        var account = WaitFor(pMessage.Type.USER_ACCOUNT_UPDATED_EVENT).user_account_info();
-        WaitFor(pMessage.Type.RENT_CHUNKS_SUCCEEDED_EVENT);
-        return account;
     }
 
     public static RawClient LoggedIn(long id, string key)

@@ -232,6 +232,7 @@ namespace GameServer
                 return;
             }
             _account.Coins -= price;
+            Console.WriteLine($"{_tag} rents {chunks.Count} chunks for {rent.days} days: {price} coins, {_account.Coins} left");
             foreach (var c in chunks)
             {
                 var kept = _world.RentOf(c.x, c.z);
