@@ -1,7 +1,6 @@
 // Stand-in for the game's server: answers the client's actions over TCP (creative and survival ports) with the events it expects, and keeps its state in a file.
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
