@@ -130,6 +130,8 @@ namespace GameServer
         private List<pMessage> Handle(pMessage action)
         {
             var events = new List<pMessage>();
+            if (_world.Name == "survival" && _session != null && _session.OnMap && Survive(action, events))
+                return events;
             switch (action.type)
             {
                 case pMessage.Type.SETUP_PROTOCOL_ACTION:
@@ -336,11 +338,13 @@ namespace GameServer
             };
         }
 
-        /// <summary>Full health, hand on slot 0, an empty inventory (creative builds its own palette).</summary>
+        /// <summary>Full health, hand on slot 0, an empty inventory (creative builds its own palette); survival's own.</summary>
         private pPlayerInfo PlayerInfo()
         {
             var player = Player();
             var info = new pPlayerInfo { position = player.Position, health = 20, hand_slot = 0, inventory = new pInventory() };
+            if (_world.Name == "survival")
+                SurvivalInfo(player, info);
             info.hotbar.AddRange(player.Hotbar);
             return info;
         }

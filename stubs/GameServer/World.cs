@@ -49,6 +49,14 @@ namespace GameServer
             changes[blockIndex] = (id, data);
         }
 
+        /// <summary>The block at a packed position: a put one, else the ground's.</summary>
+        public (byte Id, byte Data) BlockAt(int chunkX, int chunkZ, int blockIndex)
+        {
+            if (_changes.TryGetValue((chunkX, chunkZ), out var changes) && changes.TryGetValue(blockIndex, out var change))
+                return change;
+            return (GroundBlock(blockIndex % Height), 0);
+        }
+
         /// <summary>
         /// The y just above the highest non-air block of a column: where a player stands.
         /// </summary>
@@ -115,10 +123,14 @@ namespace GameServer
         public readonly HashSet<(int X, int Z)> Subscribed = new HashSet<(int, int)>();
     }
 
-    /// <summary>A user's last position and hotbar on one map.</summary>
+    /// <summary>A user's last position and hotbar on one map; on survival also health, inventory and the open block entity.</summary>
     public class Player
     {
         public pMapPosition Position;
         public readonly List<int> Hotbar = new List<int>();
+        public int Health = Connection.MaxHealth, HandSlot;
+        public readonly pItemStack[] Inventory = Connection.StarterInventory();
+        public (int X, int Z, int Index)? Opened;
+        public readonly List<pMessage> Pending = new List<pMessage>(); // events for this player from others' actions
     }
 }
