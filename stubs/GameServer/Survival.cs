@@ -23,10 +23,9 @@ namespace GameServer
         private const int MaxStack = 64, TeleportScroll = 6000, PortalDistance = 10;
         private const byte Chest = 54, Workbench = 58, FurnaceOff = 61, FurnaceOn = 62;
 
-        // Ids of items lying on a map, and the block entities' inventories, in every world.
+        // The items lying on the maps, by entity id.
         private static long _nextEntityId = 1;
         private static readonly Dictionary<long, (World World, pMapEntity Entity)> Items = new Dictionary<long, (World, pMapEntity)>();
-        private static readonly Dictionary<(World, int, int, int), pItemStack[]> BlockInventories = new Dictionary<(World, int, int, int), pItemStack[]>();
 
         // The game's own recipes (002_Planet's CraftRecipesService), over bare items that know only their id.
         private static readonly ICraftRecipesService Recipes = new CraftRecipesService(new ServerItems(), new ServerItems());
@@ -150,7 +149,7 @@ namespace GameServer
 
                 case pMessage.Type.OPEN_BLOCK_ENTITY_ACTION when alive:
                     var open = action.open_block_entity_action;
-                    var type = _world.BlockAt(open.chunk_position.x, open.chunk_position.z, open.block_index).Id;
+                    var type = _world.GetBlock(open.chunk_position.x, open.chunk_position.z, open.block_index).Id;
                     if (type != Chest && type != Workbench && type != FurnaceOff && type != FurnaceOn)
                     {
                         events.Add(new pMessage { type = pMessage.Type.OPEN_BLOCK_ENTITY_FAILED_EVENT, open_block_entity_failed_event = new pOpenBlockEntityFailedEvent { error_code = ActionError.INVALID_REQUEST } });
@@ -219,7 +218,7 @@ namespace GameServer
                 events.Add(InventoryUpdated(player.Inventory, new[] { player.HandSlot }, true));
                 return true;
             }
-            var block = _world.BlockAt(chunk.x, chunk.z, put.block_index);
+            var block = _world.GetBlock(chunk.x, chunk.z, put.block_index);
             if (block.Id == 0)
                 return true;
             var at = new pMapPosition
@@ -230,7 +229,7 @@ namespace GameServer
                 z = put.block_index / World.Height % 16 + 0.5f
             };
             events.Add(Lay(at, block.Id == FurnaceOn ? FurnaceOff : block.Id, 0, 1, 0));
-            if (BlockInventories.Remove((_world, chunk.x, chunk.z, put.block_index), out var contents))
+            if (_world.Contents.Remove($"{chunk.x},{chunk.z},{put.block_index}", out var contents))
                 foreach (var stack in contents.Where(s => s != null))
                     events.Add(Lay(at, stack.item_type, stack.metadata, stack.size, 0));
             return true;
@@ -348,7 +347,7 @@ namespace GameServer
         {
             var recipe = Recipes.GetRecipeById(recipeId);
             var error = recipe == null ? ActionError.CRAFTING_FAILED
-                : recipe.RequiresWorkbench && (player.Opened == null || _world.BlockAt(player.Opened.Value.X, player.Opened.Value.Z, player.Opened.Value.Index).Id != Workbench) ? ActionError.CRAFTING_REQUIRES_WORKBENCH
+                : recipe.RequiresWorkbench && (player.Opened == null || _world.GetBlock(player.Opened.Value.X, player.Opened.Value.Z, player.Opened.Value.Index).Id != Workbench) ? ActionError.CRAFTING_REQUIRES_WORKBENCH
                 : recipe.Components.Any(c => Count(player.Inventory, c.Item.Id, c.ItemDamage, recipe.CheckMetadata) < c.StackSize) ? ActionError.NOT_ENOUGH_INVENTORY_ITEMS
                 : (ActionError?)null;
             var inventory = (pItemStack[])player.Inventory.Clone();
@@ -406,9 +405,9 @@ namespace GameServer
 
         private pItemStack[] EntityInventory((int X, int Z, int Index) at, byte block)
         {
-            var key = (_world, at.X, at.Z, at.Index);
-            if (!BlockInventories.TryGetValue(key, out var inventory))
-                BlockInventories[key] = inventory = new pItemStack[block == Chest ? 27 : 3];
+            var key = $"{at.X},{at.Z},{at.Index}";
+            if (!_world.Contents.TryGetValue(key, out var inventory))
+                _world.Contents[key] = inventory = new pItemStack[block == Chest ? 27 : 3];
             return inventory;
         }
 
@@ -421,7 +420,7 @@ namespace GameServer
         {
             if (player.Opened == null)
                 return;
-            var block = _world.BlockAt(player.Opened.Value.X, player.Opened.Value.Z, player.Opened.Value.Index).Id;
+            var block = _world.GetBlock(player.Opened.Value.X, player.Opened.Value.Z, player.Opened.Value.Index).Id;
             if (block == Workbench)
                 return;
             var entity = EntityInventory(player.Opened.Value, block);

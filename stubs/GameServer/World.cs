@@ -2,6 +2,7 @@
 using System.Collections.Generic;
 using System.IO;
 using System.IO.Compression;
+using System.Text.Json.Serialization;
 using protocol;
 
 namespace GameServer
@@ -21,12 +22,21 @@ namespace GameServer
         public readonly string Name;
         public readonly Dictionary<long, Session> Sessions = new Dictionary<long, Session>();
         public readonly Dictionary<long, Player> Players = new Dictionary<long, Player>();
+        // Survival: the stacks in chests and furnaces, by "chunkX,chunkZ,blockIndex".
+        public Dictionary<string, pItemStack[]> Contents = new Dictionary<string, pItemStack[]>();
         // Per chunk: stream index (x * 16 * Height + z * Height + y) -> block id and data.
         private readonly Dictionary<(int, int), Dictionary<int, (byte Id, byte Data)>> _changes = new Dictionary<(int, int), Dictionary<int, (byte, byte)>>();
 
         public World(string name)
         {
             Name = name;
+        }
+
+        public (byte Id, byte Data) GetBlock(int chunkX, int chunkZ, int blockIndex)
+        {
+            if (_changes.TryGetValue((chunkX, chunkZ), out var changes) && changes.TryGetValue(blockIndex, out var block))
+                return block;
+            return (GroundBlock(blockIndex % Height), 0);
         }
 
         public static byte GroundBlock(int y)
@@ -47,14 +57,6 @@ namespace GameServer
             if (!_changes.TryGetValue((chunkX, chunkZ), out var changes))
                 _changes[(chunkX, chunkZ)] = changes = new Dictionary<int, (byte, byte)>();
             changes[blockIndex] = (id, data);
-        }
-
-        /// <summary>The block at a packed position: a put one, else the ground's.</summary>
-        public (byte Id, byte Data) BlockAt(int chunkX, int chunkZ, int blockIndex)
-        {
-            if (_changes.TryGetValue((chunkX, chunkZ), out var changes) && changes.TryGetValue(blockIndex, out var change))
-                return change;
-            return (GroundBlock(blockIndex % Height), 0);
         }
 
         /// <summary>
@@ -129,8 +131,8 @@ namespace GameServer
         public pMapPosition Position;
         public readonly List<int> Hotbar = new List<int>();
         public int Health = Connection.MaxHealth, HandSlot;
-        public readonly pItemStack[] Inventory = Connection.StarterInventory();
-        public (int X, int Z, int Index)? Opened;
-        public readonly List<pMessage> Pending = new List<pMessage>(); // events for this player from others' actions
+        public pItemStack[] Inventory = Connection.StarterInventory();
+        [JsonIgnore] public (int X, int Z, int Index)? Opened;
+        [JsonIgnore] public readonly List<pMessage> Pending = new List<pMessage>(); // events for this player from others' actions
     }
 }
