@@ -90,6 +90,26 @@ public class SurvivalTests : PlayerTest
     }
 
     [Fact]
+    public void AFallFromAPillarOfFourLogsCostsHalfAHeart()
+    {
+        JoinSurvival();
+        WalkOutOfTheSpawn();
+        // Looking down, each jump puts a log under the player's feet; then a step off the top.
+        Send("drag 640 360 0 -400 0.5");
+        Send("wait 1");
+        for (int i = 0; i < 4; i++)
+        {
+            Send("press UI Root/Game/Controls/BottomRightButtons/3.JumpButton 0.3");
+            Send("wait 0.35");
+            Send("tap 640 360");
+            Send("wait 1.2");
+        }
+        Send($"press {Forward} 0.6");
+        WaitUntil(() => ServerLog.Contains("<- FALL_DOWN_ACTION"), 30);
+        ScreenShowing(Heart(8, "full"), Heart(9, "half"));
+    }
+
+    [Fact]
     public void ADugBlocksItemIsPickedUpIntoTheInventory()
     {
         JoinSurvival();
