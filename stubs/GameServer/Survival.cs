@@ -20,7 +20,7 @@ namespace GameServer
     {
         public const int MaxHealth = 20, InventorySlots = 36, Slots = 40;
         private const float SafeFallHeight = 3; // the client's own default when the settings leave it 0
-        private const int MaxStack = 64, TeleportScroll = 6000, PortalDistance = 10;
+        private const int TeleportScroll = 6000, PortalDistance = 10;
         private const byte Chest = 54, Workbench = 58, FurnaceOff = 61, FurnaceOn = 62;
 
         // The items lying on the maps, by entity id.
@@ -29,6 +29,24 @@ namespace GameServer
 
         // The game's own recipes (002_Planet's CraftRecipesService), over bare items that know only their id.
         private static readonly ICraftRecipesService Recipes = new CraftRecipesService(new ServerItems(), new ServerItems());
+
+        // The game's own stack limits: those of the items its (internal) ItemFactory makes; a block stacks to 64.
+        private static readonly Dictionary<int, int> StackLimits = ItemStackLimits();
+
+        private static Dictionary<int, int> ItemStackLimits()
+        {
+            var factory = Activator.CreateInstance(typeof(IItemFactory).Assembly.GetType("Planet.Model.Map.Item.ItemFactory"), true);
+            return typeof(IItemFactory).GetMethods()
+                .Where(m => m.GetParameters().Length == 0 && typeof(Item).IsAssignableFrom(m.ReturnType))
+                .Select(m => (Item)m.Invoke(factory, null))
+                .GroupBy(item => (int)item.Id)
+                .ToDictionary(g => g.Key, g => (int)g.First().MaxStackSize);
+        }
+
+        private static int MaxStack(int itemType)
+        {
+            return StackLimits.TryGetValue(itemType, out var limit) ? limit : 64;
+        }
 
         private class ServerItem : Item
         {
@@ -319,7 +337,8 @@ namespace GameServer
         /// </summary>
         private static List<int> Add(pItemStack[] inventory, int itemType, int metadata, int size, int limit)
         {
-            var room = inventory.Take(limit).Sum(s => s == null ? MaxStack : s.item_type == itemType && s.metadata == metadata ? MaxStack - s.size : 0);
+            var max = MaxStack(itemType);
+            var room = inventory.Take(limit).Sum(s => s == null ? max : s.item_type == itemType && s.metadata == metadata ? max - s.size : 0);
             if (room < size)
                 return null;
             var slots = new List<int>();
@@ -327,10 +346,10 @@ namespace GameServer
                 for (var slot = 0; slot < limit && size > 0; slot++)
                 {
                     var stack = inventory[slot];
-                    if (pass == 0 ? stack == null || stack.item_type != itemType || stack.metadata != metadata || stack.size >= MaxStack : stack != null)
+                    if (pass == 0 ? stack == null || stack.item_type != itemType || stack.metadata != metadata || stack.size >= max : stack != null)
                         continue;
                     stack = inventory[slot] = stack ?? new pItemStack { item_type = itemType, metadata = metadata };
-                    var moved = Math.Min(size, MaxStack - stack.size);
+                    var moved = Math.Min(size, max - stack.size);
                     stack.size += moved;
                     size -= moved;
                     slots.Add(slot);
@@ -431,7 +450,7 @@ namespace GameServer
             List<int> slots;
             var into = !move.to_player_inventory && move.target_slot >= 0 && move.target_slot < target.Length ? target[move.target_slot] : null;
             if (!move.to_player_inventory && move.target_slot >= 0 && move.target_slot < target.Length
-                && (into == null || (into.item_type == stack.item_type && into.metadata == stack.metadata && into.size + move.count <= MaxStack)))
+                && (into == null || (into.item_type == stack.item_type && into.metadata == stack.metadata && into.size + move.count <= MaxStack(stack.item_type))))
             {
                 target[move.target_slot] = into ?? new pItemStack { item_type = stack.item_type, metadata = stack.metadata };
                 target[move.target_slot].size += move.count;
