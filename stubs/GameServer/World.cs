@@ -39,6 +39,8 @@ namespace GameServer
         public Dictionary<long, Rent> Rents = new Dictionary<long, Rent>();
         // The connections whose player is active on this map, by user id; not kept.
         [JsonIgnore] public readonly Dictionary<long, Connection> Present = new Dictionary<long, Connection>();
+        // Survival: the stacks in chests and furnaces, by "chunkX,chunkZ,blockIndex".
+        public Dictionary<string, pItemStack[]> Contents = new Dictionary<string, pItemStack[]>();
 
         public World()
         {
@@ -255,11 +257,14 @@ namespace GameServer
         public HashSet<(int X, int Z)> Subscribed = new HashSet<(int, int)>();
     }
 
-    /// <summary>A user's last position, hotbar and item in hand on one map.</summary>
+    /// <summary>A user's last position, hotbar and item in hand on one map; on survival also health, inventory and the open block entity.</summary>
     public class Player
     {
         public pMapPosition Position;
         public List<int> Hotbar = new List<int>();
         public int HandItem;
+        public int Health = Connection.MaxHealth, HandSlot;
+        public pItemStack[] Inventory = Connection.StarterInventory();
+        [JsonIgnore] public (int X, int Z, int Index)? Opened;
     }
 }
