@@ -3,15 +3,10 @@ using System.Collections.Concurrent;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Net.Sockets;
-using System.Threading;
-using ProtoBuf;
-using protocol;
 using Xunit;
 
 // The creative map's actions on the game-server stand-in, through the player; a second player is a second
-// Player.dll, or a plain protocol client where the player has no command for the action (putting a block).
-// The server keeps its state in a file of the test's own (set before the base class starts it).
+// Player.dll (AsSecond). The server keeps its state in a file of the test's own (set before the base class starts it).
 public abstract class CreativeMapTest : PlayerTest
 {
     protected readonly string _state = Setting("GAME_SERVER_STATE", Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".json"));
@@ -74,16 +69,29 @@ public class CreativeServerTests : CreativeMapTest
     [Fact]
     public void ADoorPutAndUsedByAnotherShowsAndIsStillThereAfterRejoining()
     {
+        // The ground a few blocks ahead of a player who has just joined (screen pixels from the bottom-left).
+        const string ground = "tap 640 100";
         LogInAsGuest();
         Assert.Contains("UI Root/Game/HUD/TTL/Label label \"0‡ 0®\"", JoinCreativeMap(3, 5));
-        using (var builder = RawClient.OnMap(3, 5))
+        AsSecond(() =>
         {
-            // A wooden door's lower half at x 8, y 50, z 12 (index y + z * 256 + x * 4096); then it is opened.
-            var index = 50 + 12 * 256 + 8 * 4096;
-            builder.Send(new pMessage { type = pMessage.Type.PUT_BLOCK_ACTION, put_block_action = new pPutBlockAction { chunk_position = new pChunkPosition { x = 3, z = 5 }, block_index = index, block_tdl = 64 } });
-            builder.Send(new pMessage { type = pMessage.Type.USE_BLOCK_ACTION, use_block_action = new pUseBlockAction { chunk_position = new pChunkPosition { x = 3, z = 5 }, block_index = index } });
-            WaitUntil(() => ServerLog.Split("creative#1 -> PUT_BLOCK_EVENT").Length - 1 == 4, 20);
-        }
+            LogInAsGuest();
+            JoinCreativeMap(3, 5);
+        });
+        WaitUntil(() => ServerLog.Contains("creative#1 -> NEIGHBOUR_ADDED_EVENT"), 30);
+        // The creative inventory's slot 108 is the wooden door; once the closed window gives the touches back (the
+        // touch input starts 50 ms after), a tap on the ground puts it there.
+        Send("click UI Root/Game/Toolbox/Hotbar/InnerBackground/ShowInventoryButton");
+        Send("click UI Root/Game/Toolbox/InventoryWindow/BackgroundInner/Palette/ScrollView/ItemsGrid/0108/BackgroundSprite");
+        Send("click UI Root/Game/Toolbox/InventoryWindow/BackgroundInner/TopStrip/CloseButton");
+        Send("wait 1");
+        Send(ground);
+        ScreenShowing("UI Root/ModalWindowsPanel/DialogCheckboxWindow/MessageLabel label \"ChangesRollbackMessage\"");
+        Send("click UI Root/ModalWindowsPanel/DialogCheckboxWindow/NegativeButton");
+        // The second player gets both halves, and its tap at the same point opens the door it shows.
+        WaitUntil(() => ServerLog.Split("creative#2 -> PUT_BLOCK_EVENT").Length > 2, 20);
+        AsSecond(() => Send(ground));
+        WaitUntil(() => ServerLog.Contains("creative#2 <- USE_BLOCK_ACTION") && ServerLog.Split("creative#1 -> PUT_BLOCK_EVENT").Length > 2, 20);
         OpenGameMenu("8.QuitButton");
         ScreenShowing("UI Root/MainMenu/MainMenu/Buttons/0.PlayButton");
         // Back on the map, the chunk's kept changes count down to their expiry (3 days) on the HUD.
@@ -207,69 +215,5 @@ public class CreativeRentTests : CreativeMapTest
         Send("click UI Root/ModalWindowsPanel/DialogWindow/PositiveButton");
         ScreenShowing("UI Root/Game/Windows/RentedChunksList/Background/TitleLabel label \"NotHaveRentedChunks\"");
         Assert.Contains("-> CLEANUP_RENTED_CHUNKS_SUCCEEDED_EVENT", ServerLog);
-    }
-}
-
-// A plain protocol client: the game's framing, one reader thread keeping what it receives.
-public sealed class RawClient : IDisposable
-{
-    private static readonly LorleTix Model = new LorleTix();
-    private readonly TcpClient _client = new TcpClient("127.0.0.1", 443);
-    private readonly BlockingCollection<pMessage> _received = new BlockingCollection<pMessage>();
-
-    private RawClient()
-    {
-        new Thread(() =>
-        {
-            try
-            {
-                pMessage message;
-                while ((message = (pMessage)Model.DeserializeWithLengthPrefix(_client.GetStream(), null, typeof(pMessage), PrefixStyle.Fixed32BigEndian, 0)) != null)
-                    _received.Add(message);
-            }
-            catch (Exception) { }
-        }) { IsBackground = true }.Start();
-    }
-
-    public void Send(pMessage message)
-    {
-        Model.SerializeWithLengthPrefix(_client.GetStream(), message, typeof(pMessage), PrefixStyle.Fixed32BigEndian, 0);
-    }
-
-    public pMessage WaitFor(pMessage.Type type)
-    {
-        pMessage message;
-        while (_received.TryTake(out message, TimeSpan.FromSeconds(20)))
-            if (message.type == type) return message;
-        throw new Xunit.Sdk.XunitException("no " + type);
-    }
-
-    public static RawClient LoggedIn(long id, string key)
-    {
-        var client = new RawClient();
-        client.Send(new pMessage { type = pMessage.Type.LOGIN_ACTION, login_action = new pLoginAction { type = pCredentialsType.GUEST, guest_login_credentials = new pGuestLoginCredentials { id = id, auth_key = key, device_id = "raw" } } });
-        client.WaitFor(pMessage.Type.LOGIN_SUCCEEDED_EVENT);
-        return client;
-    }
-
-    // A new guest, on the map in that chunk, active there.
-    public static RawClient OnMap(int x, int z)
-    {
-        var client = new RawClient();
-        client.Send(new pMessage { type = pMessage.Type.REGISTER_ACTION, register_action = new pRegisterAction { type = pCredentialsType.GUEST, guest_register_credentials = new pGuestRegisterCredentials { device_id = "raw" } } });
-        var guest = client.WaitFor(pMessage.Type.REGISTER_SUCCEEDED_EVENT).register_succeeded_event.guest_login_credentials;
-        client.Dispose();
-        client = LoggedIn(guest.id, guest.auth_key);
-        client.Send(new pMessage { type = pMessage.Type.JOIN_MAP_ACTION, join_map_action = new pJoinMapAction { chunk_position = new pChunkPosition { x = x, z = z } } });
-        client.WaitFor(pMessage.Type.JOIN_MAP_SUCCEEDED_EVENT);
-        client.Send(new pMessage { type = pMessage.Type.SUBSCRIBE_CHUNKS_ACTION, subscribe_chunks_action = new pSubscribeChunksAction { chunk_positions = { new pChunkPosition { x = x, z = z } } } });
-        client.WaitFor(pMessage.Type.CHUNK_DATA_EVENT);
-        client.Send(new pMessage { type = pMessage.Type.PLAYER_ACTIVATED_ACTION });
-        return client;
-    }
-
-    public void Dispose()
-    {
-        _client.Close();
     }
 }
