@@ -2,7 +2,6 @@ using System;
 using System.Collections.Concurrent;
 using System.Diagnostics;
 using System.IO;
-using System.Linq;
 using Xunit;
 
 // The creative map's actions on the game-server stand-in, through the player; a second player is a second
