@@ -67,8 +67,9 @@ namespace Planet.Service.Tutorial
         private int _initialLoadRadius;
 
         /// <summary>
-        /// Packed block data sent for every chunk in the load radius that has no entry in
-        /// _chunksData. Such chunks are sent with is_spawn false.
+        /// Packed block data for every chunk in the load radius that has no entry in _chunksData.
+        /// It inflates to 186,288 of 196,608 bytes and fails its CRC, so it can't be parsed:
+        /// LoadChunks sends TutorialChunksData.FlatChunk in its place, with is_spawn false.
         /// </summary>
         private readonly byte[] _chunkData = new byte[]
         {
@@ -166,8 +167,8 @@ namespace Planet.Service.Tutorial
             _tutorialProcessActionService.Sent += TutorialProcessActionServiceOnSent;
 
             // Spawn chunks cover rows |z| 2..3 for x from -1 to 1, and every z from -3 to 3 for
-            // |x| 2..3. The 3x3 center around the origin is left out, so it is streamed from
-            // _chunkData and the player can move there. Dictionary.Add throws on a duplicate key,
+            // |x| 2..3. The 3x3 center around the origin is left out, so it is streamed as
+            // non-spawn chunks and the player can move there. Dictionary.Add throws on a duplicate key,
             // so each position may be listed only once.
             _chunksData.Add(new Vector2i(0, 2), TutorialChunksData.chunk02);
             _chunksData.Add(new Vector2i(0, 3), TutorialChunksData.chunk03);
@@ -975,7 +976,7 @@ namespace Planet.Service.Tutorial
                         // data rather than the loop variables.
                         var x1 = x;
                         var z1 = z;
-                        var chunk = _chunkData;
+                        var chunk = TutorialChunksData.FlatChunk;
                         var spawn = false;
                         var chunkPosition = new Vector2i(x, z);
 

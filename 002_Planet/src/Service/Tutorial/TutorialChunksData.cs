@@ -19,11 +19,12 @@ public partial class TutorialChunksData  {
 	private const int GroundHeight = 50;
 
 	/// <summary>
-	/// The spawn-ring chunks are all the same flat ground, packed as pChunkDataEvent.packed_tdls:
+	/// The spawn-ring chunks, and the centre chunks that LocalServer streams in place of its
+	/// unreadable _chunkData, are all the same flat ground, packed as pChunkDataEvent.packed_tdls:
 	/// GZip of three planes of Chunk.BLOCKS_COUNT bytes (block ids, block data, light with sky
 	/// light in the low nibble), each ordered x, then z, then y (index x * 16 * SIZE_Y + z * SIZE_Y + y).
 	/// </summary>
-	private static readonly byte[] FlatChunk = CreateFlatChunk();
+	internal static readonly byte[] FlatChunk = CreateFlatChunk();
 
 	public static readonly byte[] chunk02 = FlatChunk, chunk03 = FlatChunk, chunk0_2 = FlatChunk, chunk0_3 = FlatChunk,
 		chunk12 = FlatChunk, chunk13 = FlatChunk, chunk1_2 = FlatChunk, chunk1_3 = FlatChunk,
