@@ -1,0 +1,37 @@
+using System;
+using Xunit;
+
+// The tutorial: Play → Survival reconnects to the survival server and, with the TutorialEnabled option on (its
+// default), plays the tutorial on the client's offline LocalServer.
+public class TutorialTests : PlayerTest
+{
+    [Fact]
+    public void SurvivalStartsTheTutorialItsWorldShowsAndTheFirstGoalAdvances()
+    {
+        LogInAsGuest();
+        Send("click UI Root/MainMenu/MainMenu/Buttons/0.PlayButton");
+        ScreenShowing("UI Root/MainMenu/GameMode/Survival");
+        Send("click UI Root/MainMenu/GameMode/Survival");
+        ScreenShowing("UI Root/ModalWindowsPanel/MessageWindow/NegativeButton");
+        Assert.Contains("survival#2 -> LOGIN_SUCCEEDED_EVENT", ServerLog);
+
+        Send("click UI Root/ModalWindowsPanel/MessageWindow/NegativeButton");
+        string screen = ScreenContaining("GOAL 1/10");
+        Assert.Contains("Map/ChunkletGO x", screen);
+
+        Send("press UI Root/Game/Controls/Joystick/Buttons/2.ForwardButton 3");
+        ScreenContaining("GOAL 2/10");
+    }
+
+    // Takes screens a second apart until one holds the text.
+    private string ScreenContaining(string text)
+    {
+        for (int i = 0; i < 60; i++)
+        {
+            string screen = Screen();
+            if (screen.Contains(text)) return screen;
+            Send("wait 1");
+        }
+        throw new Xunit.Sdk.XunitException("no screen held " + text);
+    }
+}
