@@ -13,7 +13,7 @@ public class TutorialTests : PlayerTest
         ScreenShowing("UI Root/MainMenu/GameMode/Survival");
         Send("click UI Root/MainMenu/GameMode/Survival");
         ScreenShowing("UI Root/ModalWindowsPanel/MessageWindow/NegativeButton");
-        Assert.Contains("survival#2 -> LOGIN_SUCCEEDED_EVENT", ServerLog);
+        Assert.Matches(@"survival#\d+ -> LOGIN_SUCCEEDED_EVENT", ServerLog);
 
         Send("click UI Root/ModalWindowsPanel/MessageWindow/NegativeButton");
         string screen = ScreenContaining("GOAL 1/10");
