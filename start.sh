@@ -1,6 +1,6 @@
 #!/usr/bin/env bash
 # Starts the game-server stand-in and the game against it, through the Unity player stand-in.
-# The player reads its commands (click, type, key, wait, screen, quit) from standard input.
+# The player reads its commands (click, press, slide, type, key, tap, hold, drag, wait, screen, quit) from standard input.
 set -euo pipefail
 cd "$(dirname "$0")"
 bash .ci/hosts
