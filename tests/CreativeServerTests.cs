@@ -160,7 +160,13 @@ public class CreativeServerTests : CreativeMapTest
         Setting("GAME_SERVER_STATE", _state);
         _restarted = Start("stubs/GameServer/bin/Debug/net10.0/GameServer.dll", null, line => { lock (_serverLog) _serverLog.AppendLine(line); });
         Setting("GAME_SERVER_STATE", null);
-        WaitUntil(() => ServerLog.Contains("-> MAP_REJOINED_EVENT"), 60);
+        // The client retries for about 8 s; where the server took longer to come back, the user presses Reconnect.
+        WaitUntil(() =>
+        {
+            if (ServerLog.Split("listening on 127.0.0.1:443").Length > 2 && Screen().Contains("UI Root/ModalWindowsPanel/DialogWindow/PositiveButton"))
+                Send("click UI Root/ModalWindowsPanel/DialogWindow/PositiveButton");
+            return ServerLog.Contains("-> MAP_REJOINED_EVENT");
+        }, 60);
         Send("wait 3");
         ScreenShowing("UI Root/Game/HUD/PositionInfo/Position/LabelX label \"3\"", "UI Root/Game/HUD/PositionInfo/Position/LabelZ label \"5\"",
             "UI Root/Game/HUD/TopButtons/MenuButton");
