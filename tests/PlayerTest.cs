@@ -78,8 +78,12 @@ public abstract class PlayerTest : IDisposable
         Send("screen");
         var screen = new StringBuilder();
         string line;
-        while (_playerLines.TryTake(out line, TimeSpan.FromSeconds(60)) && line != "--") screen.AppendLine(line);
-        return screen.ToString();
+        while (true)
+        {
+            Assert.True(_playerLines.TryTake(out line, TimeSpan.FromSeconds(60)), "the player printed no screen");
+            if (line == "--") return screen.ToString();
+            screen.AppendLine(line);
+        }
     }
 
     // Takes screens a second apart until one shows every given line.
