@@ -89,13 +89,19 @@ public abstract class PlayerTest : IDisposable
     // Takes screens a second apart until one shows every given line.
     protected string ScreenShowing(params string[] lines)
     {
+        return ScreenWhere(screen => Array.TrueForAll(lines, l => screen.Contains(l + Environment.NewLine)), "no screen showed " + string.Join(", ", lines));
+    }
+
+    // Takes screens a second apart until one satisfies the condition.
+    protected string ScreenWhere(Predicate<string> shows, string failure)
+    {
         for (int i = 0; i < 60; i++)
         {
             string screen = Screen();
-            if (Array.TrueForAll(lines, l => screen.Contains(l + Environment.NewLine))) return screen;
+            if (shows(screen)) return screen;
             Send("wait 1");
         }
-        throw new Xunit.Sdk.XunitException("no screen showed " + string.Join(", ", lines));
+        throw new Xunit.Sdk.XunitException(failure);
     }
 
     // A new guest registers and logs in: the main menu shows Play.

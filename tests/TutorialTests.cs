@@ -26,12 +26,6 @@ public class TutorialTests : PlayerTest
     // Takes screens a second apart until one holds the text.
     private string ScreenContaining(string text)
     {
-        for (int i = 0; i < 60; i++)
-        {
-            string screen = Screen();
-            if (screen.Contains(text)) return screen;
-            Send("wait 1");
-        }
-        throw new Xunit.Sdk.XunitException("no screen held " + text);
+        return ScreenWhere(screen => screen.Contains(text), "no screen held " + text);
     }
 }

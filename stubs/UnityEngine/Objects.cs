@@ -200,14 +200,13 @@ namespace UnityEngine
 
         public Component GetComponent(Type type) { foreach (Component c in comps) if (type.IsInstanceOfType(c) && !c.destroyed) return c; return null; }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public T GetComponent<T>() { return Fetch<T>(Assembly.GetCallingAssembly()); }
+        public T GetComponent<T>() { Component c = GetComponent(typeof(T)); return (T)(object)(c != null || !blank ? c : Fetch(typeof(T), Assembly.GetCallingAssembly())); }
         // The blank-placeholder rule: a prefab's object carries the components that the game's scripts fetch from it, so on
-        // a blank placeholder a component the game's code (not a stand-in's own check) asks for is added when missing.
-        internal T Fetch<T>(Assembly caller)
+        // a blank placeholder a component the game's code (not a stand-in's own check) asks for is added when missing. The
+        // caller is looked up only then: it takes a walk of the stack.
+        internal Component Fetch(Type type, Assembly caller)
         {
-            Component c = GetComponent(typeof(T));
-            if (c == null && blank && caller == PlayerLoop.gameAssembly && typeof(Component).IsAssignableFrom(typeof(T)) && !typeof(T).IsAbstract) c = AddComponent(typeof(T));
-            return (T)(object)c;
+            return caller == PlayerLoop.gameAssembly && typeof(Component).IsAssignableFrom(type) && !type.IsAbstract ? AddComponent(type) : null;
         }
         public Component GetComponent(string type) { foreach (Component c in comps) if (c.GetType().Name == type) return c; return null; }
         public Component[] GetComponents(Type type) { return comps.Where(c => type.IsInstanceOfType(c) && !c.destroyed).ToArray(); }
@@ -290,7 +289,7 @@ namespace UnityEngine
         public Collider collider { get { return GetComponent<Collider>() ?? (go.blank ? go.AddComponent<BoxCollider>() : null); } }
         public Component GetComponent(Type type) { return go.GetComponent(type); }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public T GetComponent<T>() { return go.Fetch<T>(Assembly.GetCallingAssembly()); }
+        public T GetComponent<T>() { Component c = go.GetComponent(typeof(T)); return (T)(object)(c != null || !go.blank ? c : go.Fetch(typeof(T), Assembly.GetCallingAssembly())); }
         public Component GetComponent(string type) { return go.GetComponent(type); }
         public Component[] GetComponents(Type type) { return go.GetComponents(type); }
         public T[] GetComponents<T>() { return go.GetComponents<T>(); }
