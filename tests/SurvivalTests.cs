@@ -1,4 +1,5 @@
 using System.IO;
+using System.Linq;
 using Xunit;
 
 // Survival through the player: the HUD's hearts, death and respawn, a dug block's item picked up, a craft at a
@@ -163,5 +164,63 @@ public class SurvivalTests : PlayerTest
         WaitUntil(() => Count("-> BLOCK_ENTITY_CLOSED_EVENT") == 2, 20);
         Assert.DoesNotContain("ChestWindow/", Screen());
         Assert.Equal(2, Count("-> INVENTORY_UPDATED_EVENT", "<- MOVE_INVENTORY_ITEM_ACTION"));
+    }
+}
+
+// Armour through the armour window: the guest's saved survival player (in the server's state file) holds an iron
+// helmet, chestplate and boots; the HUD's armour row follows what is worn.
+public class SurvivalArmorTests : PlayerTest
+{
+    const string Armor = "UI Root/Game/Toolbox/ArmorWindow/BackgroundInner/";
+    readonly string _state = Seed();
+
+    // Runs in a field initializer, before the base constructor starts the server with this process's environment.
+    static string Seed()
+    {
+        var state = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+        File.WriteAllText(state, $$$"""
+            {"Accounts": {"1000": {"Id": 1000, "AuthKey": "key", "Nickname": "Guest1000", "Coins": 100}}, "NextUserId": 1001,
+             "Epoch": {{{System.DateTimeOffset.UtcNow.ToUnixTimeMilliseconds()}}}, "Worlds": {"survival": {"Name": "survival", "Players": {"1000": {
+             "Position": {"chunk_position": {"x": 0, "z": 0}, "x": 8.5, "y": 50, "z": 8.5},
+             "Inventory": [{"item_type": 306, "size": 1}, {"item_type": 307, "size": 1}, {"item_type": 309, "size": 1}, {{{string.Join(", ", new string[37].Select(_ => "null"))}}}]} }} }}
+            """);
+        System.Environment.SetEnvironmentVariable("GAME_SERVER_STATE", state);
+        return state;
+    }
+
+    public SurvivalArmorTests()
+    {
+        System.Environment.SetEnvironmentVariable("GAME_SERVER_STATE", null);
+        QuitPlayer();
+        File.WriteAllText(_prefs, "i\tTutorialEnabled\t0\ni\tLastSessionType\t1\ns\tAkkaServerAuthId\t1000\ns\tAkkaServerAuthKey\tkey\n");
+        StartPlayer();
+    }
+
+    static string Stat(int i, string state)
+    {
+        return $"UI Root/Game/HUD/ArmorStats/{i} sprite armor-{state}";
+    }
+
+    [Fact]
+    public void WornArmourFillsTheArmourRowAndTakingItOffEmptiesIt()
+    {
+        LogInAsGuest();
+        Send("click UI Root/MainMenu/MainMenu/Buttons/0.PlayButton");
+        ScreenShowing("UI Root/MainMenu/GameMode/Survival");
+        Send("click UI Root/MainMenu/GameMode/Survival");
+        ScreenShowing("UI Root/Game/Toolbox/Hotbar/InnerBackground/ShowInventoryButton");
+        Send("click UI Root/Game/Toolbox/Hotbar/InnerBackground/ShowInventoryButton");
+        Send("click UI Root/Game/Toolbox/SurvivalInventoryWindow/BackgroundInner/Buttons/ArmorButton");
+        for (int i = 1; i <= 3; i++)
+        {
+            ScreenShowing(Armor + "Palette/ScrollView/ItemsGrid/0000/BackgroundSprite sprite ");
+            Send($"click {Armor}Palette/ScrollView/ItemsGrid/0000/BackgroundSprite");
+            WaitUntil(() => ServerLog.Split("<- CHANGE_ARMOR_ACTION").Length == i + 1, 20);
+            Send("wait 1");
+        }
+        // Iron: helmet 2, chestplate 6, boots 2 points, a full icon for each two.
+        ScreenShowing(Stat(4, "full"), Stat(5, "empty"));
+        Send($"click {Armor}Icons/Table/0/BackgroundSprite");
+        ScreenShowing(Stat(3, "full"), Stat(4, "empty"));
     }
 }

@@ -716,7 +716,7 @@ namespace Planet.Controller.Game
         }
 
         /// <summary>
-        /// Each newly filled slot that is not yet on the hotbar takes the first hotbar position
+        /// Each newly filled slot, armor slots aside, that is not yet on the hotbar takes the first hotbar position
         /// whose slot is empty. Every change sends the whole hotbar to the server. Slots that were
         /// emptied are left on the hotbar.
         /// </summary>
@@ -724,7 +724,7 @@ namespace Planet.Controller.Game
         {
             for (int i = 0; i < slots.Count; i++)
             {
-                if (pItemStacks[i].item_type != 0)
+                if (pItemStacks[i].item_type != 0 && !PlayerController.InventoryController.IsArmorSlot(slots[i]))
                 {
                     int nullSlot = -1;
                     bool alreadyHave = false;

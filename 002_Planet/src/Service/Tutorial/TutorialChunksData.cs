@@ -14,9 +14,10 @@ public partial class TutorialChunksData  {
 	}
 
 	/// <summary>
-	/// Blocks below this height are ground; the player joins the tutorial at y 51.
+	/// Blocks below this height are ground, so its top is y 50; the player joins the tutorial at y 51
+	/// and the tutorial builds its log wall and ramp at y 51, on that top.
 	/// </summary>
-	private const int GroundHeight = 50;
+	private const int GroundHeight = 51;
 
 	/// <summary>
 	/// The spawn-ring chunks, and the centre chunks that LocalServer streams in place of its
