@@ -19,9 +19,10 @@ public abstract class PlayerTest : IDisposable
     protected BlockingCollection<string> _playerLines;
     protected readonly StringBuilder _serverLog = new StringBuilder();
 
-    protected PlayerTest()
+    // serverSettings: the server's environment settings, "NAME=value".
+    protected PlayerTest(params string[] serverSettings)
     {
-        _server = Start("stubs/GameServer/bin/Debug/net10.0/GameServer.dll", null, line => { lock (_serverLog) _serverLog.AppendLine(line); });
+        _server = Start("stubs/GameServer/bin/Debug/net10.0/GameServer.dll", null, line => { lock (_serverLog) _serverLog.AppendLine(line); }, serverSettings);
         WaitUntil(() => ServerLog.Contains("listening on 127.0.0.1:443"), 20);
         StartPlayer();
     }
@@ -41,13 +42,14 @@ public abstract class PlayerTest : IDisposable
 
     protected string ServerLog { get { lock (_serverLog) return _serverLog.ToString(); } }
 
-    protected static Process Start(string dll, string prefs, Action<string> output)
+    protected static Process Start(string dll, string prefs, Action<string> output, params string[] environment)
     {
         var info = new ProcessStartInfo("dotnet", Path.Combine(Root, dll))
         {
             WorkingDirectory = Root, RedirectStandardInput = true, RedirectStandardOutput = true, RedirectStandardError = true
         };
         if (prefs != null) info.Environment["PLANET_PREFS"] = prefs;
+        foreach (var setting in environment) info.Environment[setting.Split('=')[0]] = setting.Split('=', 2)[1];
         var process = new Process { StartInfo = info };
         process.OutputDataReceived += (s, e) => { if (e.Data != null) output(e.Data); };
         process.ErrorDataReceived += (s, e) => { };

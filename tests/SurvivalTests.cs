@@ -2,7 +2,7 @@ using System.IO;
 using Xunit;
 
 // Survival through the player: the HUD's hearts, death and respawn, a dug block's item picked up, a craft at a
-// workbench, a chest that takes an item. The guest has the tutorial behind it (TutorialEnabled off in its settings).
+// workbench, a chest that takes an item, a teleport scroll bought at the portal. The guest has the tutorial behind it (TutorialEnabled off in its settings).
 public class SurvivalTests : PlayerTest
 {
     const string Forward = "UI Root/Game/Controls/Joystick/Buttons/2.ForwardButton";
@@ -163,5 +163,22 @@ public class SurvivalTests : PlayerTest
         WaitUntil(() => Count("-> BLOCK_ENTITY_CLOSED_EVENT") == 2, 20);
         Assert.DoesNotContain("ChestWindow/", Screen());
         Assert.Equal(2, Count("-> INVENTORY_UPDATED_EVENT", "<- MOVE_INVENTORY_ITEM_ACTION"));
+    }
+
+    [Fact]
+    public void AScrollBoughtFromThePortalsDialogTeleportsThePlayerTenChunksOn()
+    {
+        JoinSurvival();
+        // The portal stands four blocks to the right (east) of the spawn and leads east.
+        Send("press UI Root/Game/Controls/Joystick/Buttons/5.RightButton 2");
+        ScreenShowing("UI Root/ModalWindowsPanel/DialogWindow/MessageLabel label \"InsufficientTeleportScroll\"");
+        Send("click UI Root/ModalWindowsPanel/DialogWindow/PositiveButton");
+        ScreenShowing("UI Root/ModalWindowsPanel/BuyQuantitativeStoreItemWindow/WindowLabel label \"TeleportScroll\"");
+        Send("click UI Root/ModalWindowsPanel/BuyQuantitativeStoreItemWindow/PositiveButton");
+        ScreenShowing("UI Root/Shared/Store/Items/Grid/120/PurchasedAmount label \"1\"");
+        Send("click UI Root/Shared/Store/BackButton");
+        ScreenShowing("UI Root/ModalWindowsPanel/DialogWindow/MessageLabel label \"PortalUse\"");
+        Send("click UI Root/ModalWindowsPanel/DialogWindow/PositiveButton");
+        ScreenShowing("UI Root/Game/HUD/PositionInfo/Position/LabelX label \"10\"", "UI Root/Game/HUD/PositionInfo/Position/LabelZ label \"0\"");
     }
 }

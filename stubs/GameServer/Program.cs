@@ -30,6 +30,8 @@ namespace GameServer
     /// GAME_SERVER_HOST, GAME_SERVER_CREATIVE_PORT, GAME_SERVER_SURVIVAL_PORT, else 127.0.0.1, 443, 25566.
     /// GAME_SERVER_STATE names the file that keeps accounts, sessions and worlds across restarts
     /// (unset: nothing is kept); GAME_SERVER_RENT_DAY_SECONDS shortens a rent day (default 86400).
+    /// A client's app_version older than GAME_SERVER_LATEST_VERSION is offered an update (by the
+    /// creative server), older than GAME_SERVER_REQUIRED_VERSION must update (unset: neither).
     /// </summary>
     public static class Program
     {
@@ -42,6 +44,8 @@ namespace GameServer
         public static Dictionary<string, World> Worlds = new Dictionary<string, World>();
         public static readonly long DayMillis = long.Parse(Environment.GetEnvironmentVariable("GAME_SERVER_RENT_DAY_SECONDS") ?? "86400") * 1000;
         private static readonly string StatePath = Environment.GetEnvironmentVariable("GAME_SERVER_STATE");
+        public static readonly string LatestVersion = Environment.GetEnvironmentVariable("GAME_SERVER_LATEST_VERSION");
+        public static readonly string RequiredVersion = Environment.GetEnvironmentVariable("GAME_SERVER_REQUIRED_VERSION");
         private static readonly JsonSerializerOptions StateOptions = new JsonSerializerOptions
         {
             IncludeFields = true, PreferredObjectCreationHandling = JsonObjectCreationHandling.Populate
@@ -73,6 +77,8 @@ namespace GameServer
         {
             if (!Worlds.TryGetValue(name, out var world))
                 Worlds[name] = world = new World(name, rentable);
+            if (name == "survival")
+                world.PutPortal(); // a kept world gets it too
             return world;
         }
 
@@ -118,6 +124,12 @@ namespace GameServer
                         foreach (var connection in world.Present.Values)
                             connection.Send(new pMessage { type = pMessage.Type.UPDATE_TICK_EVENT, update_tick_event = new pUpdateTickEvent { tick = Tick } });
             }
+        }
+
+        /// <summary>Whether a client's version (e.g. "2.1.5") is older than a set one; unset: no.</summary>
+        public static bool Older(string version, string than)
+        {
+            return !string.IsNullOrEmpty(than) && Version.TryParse(version, out var v) && v < Version.Parse(than);
         }
 
         private static string Setting(string[] args, int index, string variable, string fallback)
@@ -227,10 +239,18 @@ namespace GameServer
             {
                 case pMessage.Type.SETUP_PROTOCOL_ACTION:
                     var setup = action.setup_protocol_action;
-                    if (setup.protocol_version != Program.ProtocolVersion)
-                        events.Add(new pMessage { type = pMessage.Type.SETUP_PROTOCOL_FAILED_EVENT, setup_protocol_failed_event = new pSetupProtocolFailedEvent { error_code = ActionError.UPDATE_REQUIRED, market_url = "market://details?id=" + setup.bundle_id } });
+                    var market = "market://details?id=" + setup.bundle_id;
+                    if (setup.protocol_version != Program.ProtocolVersion || Program.Older(setup.app_version, Program.RequiredVersion))
+                        events.Add(new pMessage { type = pMessage.Type.SETUP_PROTOCOL_FAILED_EVENT, setup_protocol_failed_event = new pSetupProtocolFailedEvent { error_code = ActionError.UPDATE_REQUIRED, market_url = market } });
                     else
-                        events.Add(new pMessage { type = pMessage.Type.SETUP_PROTOCOL_SUCCEEDED_EVENT, setup_protocol_succeeded_event = new pSetupProtocolSucceededEvent { protocol_settings = Settings() } });
+                    {
+                        var settings = Settings();
+                        // Offered where the game connects first: after the dialog the client goes on as a new
+                        // connection, so an offer at the survival server would turn it back to the main menu.
+                        settings.is_update_needed = _world.Name == "creative" && Program.Older(setup.app_version, Program.LatestVersion);
+                        settings.market_url = market;
+                        events.Add(new pMessage { type = pMessage.Type.SETUP_PROTOCOL_SUCCEEDED_EVENT, setup_protocol_succeeded_event = new pSetupProtocolSucceededEvent { protocol_settings = settings } });
+                    }
                     break;
 
                 case pMessage.Type.REGISTER_ACTION:
@@ -271,7 +291,10 @@ namespace GameServer
                         events.Add(new pMessage { type = pMessage.Type.MAP_REJOINED_EVENT, map_rejoined_event = rejoined });
                         // It waits for its chunks again (AllRequestedChunksLoaded), and is back among the others.
                         foreach (var c in session.Subscribed)
+                        {
                             events.Add(new pMessage { type = pMessage.Type.CHUNK_DATA_EVENT, chunk_data_event = _world.ChunkData(c.X, c.Z) });
+                            events.AddRange(ItemsIn(c.X, c.Z));
+                        }
                         events.AddRange(Activate());
                     }
                     break;
@@ -306,6 +329,7 @@ namespace GameServer
                     {
                         _session.Subscribed.Add((c.x, c.z));
                         events.Add(new pMessage { type = pMessage.Type.CHUNK_DATA_EVENT, chunk_data_event = _world.ChunkData(c.x, c.z) });
+                        events.AddRange(ItemsIn(c.x, c.z));
                     }
                     break;
 

@@ -8,9 +8,9 @@ namespace GameServer
 {
     /// <summary>
     /// The stand-in's own small catalogue, not the game's: two skin packs of three skins each, sold
-    /// as a pack or one skin at a time, and three coin packs (which the Unibill stand-in never
-    /// sells). Exchange ids start at 100, clear of the client's built-in items (-1, -2 and the
-    /// standard skins 0 to 23, which are free).
+    /// as a pack or one skin at a time, teleport scrolls, and three coin packs (which the Unibill
+    /// stand-in never sells). Exchange ids start at 100, clear of the client's built-in items (-1,
+    /// -2 and the standard skins 0 to 23, which are free).
     /// </summary>
     public static class Catalogue
     {
@@ -25,7 +25,9 @@ namespace GameServer
             new pExchange { id = 110, key = "Monsters", price = 80, type = ExchangeType.SKIN_PACK },
             new pExchange { id = 111, key = "Goblin", price = 35, type = ExchangeType.SKIN, parent_id = 110 },
             new pExchange { id = 112, key = "Troll", price = 35, type = ExchangeType.SKIN, parent_id = 110 },
-            new pExchange { id = 113, key = "Ghost", price = 35, type = ExchangeType.SKIN, parent_id = 110 }
+            new pExchange { id = 113, key = "Ghost", price = 35, type = ExchangeType.SKIN, parent_id = 110 },
+            // The price of one scroll (item 6000); only the survival store sells them.
+            new pExchange { id = 120, key = "TeleportScroll", price = 5, type = ExchangeType.TELEPORT_SCROLL }
         };
 
         public static readonly pProduct[] Products =
@@ -54,25 +56,35 @@ namespace GameServer
         /// <summary>
         /// Takes the price from the coins and keeps the item. The account update goes first: the
         /// client recomputes ownership from exact ids on an update, and its success handler then
-        /// marks the pack's skins as owned too.
+        /// marks the pack's skins as owned too. Teleport scrolls, as many as asked, go into the
+        /// player's survival inventory instead (only on the survival map).
         /// </summary>
         private List<pMessage> Exchange(pExchangeAction action)
         {
             var exchange = Catalogue.Exchanges.FirstOrDefault(e => e.id == action.exchange_id);
+            var scrolls = exchange?.type == ExchangeType.TELEPORT_SCROLL ? Math.Max(1, action.amount) : 0;
+            var price = (exchange?.price ?? 0) * Math.Max(1, scrolls);
             var error = _account == null ? ActionError.USER_NOT_LOGGED_IN
-                : exchange == null || Owns(exchange) ? ActionError.INVALID_REQUEST
-                : _account.Coins < exchange.price ? ActionError.INSUFFICIENT_FUNDS
+                : exchange == null || (scrolls == 0 ? Owns(exchange) : _world.Name != "survival" || _session?.OnMap != true) ? ActionError.INVALID_REQUEST
+                : _account.Coins < price ? ActionError.INSUFFICIENT_FUNDS
                 : (ActionError)0;
+            List<int> slots = null;
+            if (error == 0 && scrolls > 0 && (slots = Add(Player().Inventory, TeleportScroll, 0, scrolls, InventorySlots)) == null)
+                error = ActionError.NOT_ENOUGH_INVENTORY_SPACE;
             if (error != 0)
-                return new List<pMessage> { new pMessage { type = pMessage.Type.EXCHANGE_FAILED_EVENT, exchange_failed_event = new pExchangeFailedEvent { error_code = error, exchange_id = action.exchange_id } } };
-            _account.Coins -= exchange.price;
-            _account.Owned.Add(exchange.id);
-            Console.WriteLine($"{_tag} account {_account.Id} bought {exchange.key} ({exchange.id}) for {exchange.price}, {_account.Coins} coins left");
-            return new List<pMessage>
             {
-                new pMessage { type = pMessage.Type.USER_ACCOUNT_UPDATED_EVENT, user_account_updated_event = new pUserAccountUpdatedEvent { user_account_info = AccountInfo() } },
-                new pMessage { type = pMessage.Type.EXCHANGE_SUCCEEDED_EVENT, exchange_succeeded_event = new pExchangeSucceededEvent { exchange_id = exchange.id } }
-            };
+                var room = error == ActionError.NOT_ENOUGH_INVENTORY_SPACE ? Player().Inventory.Take(InventorySlots).Sum(s => s == null ? MaxStack(TeleportScroll) : s.item_type == TeleportScroll ? MaxStack(TeleportScroll) - s.size : 0) : 0;
+                return new List<pMessage> { new pMessage { type = pMessage.Type.EXCHANGE_FAILED_EVENT, exchange_failed_event = new pExchangeFailedEvent { error_code = error, exchange_id = action.exchange_id, available_inventory_space = room } } };
+            }
+            _account.Coins -= price;
+            if (scrolls == 0)
+                _account.Owned.Add(exchange.id);
+            Console.WriteLine($"{_tag} account {_account.Id} bought {(scrolls > 0 ? scrolls + " " : "")}{exchange.key} ({exchange.id}) for {price}, {_account.Coins} coins left");
+            var events = new List<pMessage> { new pMessage { type = pMessage.Type.USER_ACCOUNT_UPDATED_EVENT, user_account_updated_event = new pUserAccountUpdatedEvent { user_account_info = AccountInfo() } } };
+            if (slots != null)
+                events.Add(InventoryUpdated(Player().Inventory, slots, true));
+            events.Add(new pMessage { type = pMessage.Type.EXCHANGE_SUCCEEDED_EVENT, exchange_succeeded_event = new pExchangeSucceededEvent { exchange_id = exchange.id } });
+            return events;
         }
 
         /// <summary>

@@ -140,7 +140,9 @@ namespace GameServer
                     }
                     Items.Remove(pick.entity_id);
                     events.Add(InventoryUpdated(player.Inventory, slots, true));
-                    events.Add(new pMessage { type = pMessage.Type.MAP_ENTITY_REMOVED_EVENT, map_entity_removed_event = new pMapEntityRemovedEvent { id = pick.entity_id, player_id = _account.Id } });
+                    var removed = new pMessage { type = pMessage.Type.MAP_ENTITY_REMOVED_EVENT, map_entity_removed_event = new pMapEntityRemovedEvent { id = pick.entity_id, player_id = _account.Id } };
+                    events.Add(removed);
+                    ToOthersWith(lying.Entity.position.chunk_position.x, lying.Entity.position.chunk_position.z, removed);
                     return true;
 
                 case pMessage.Type.DROP_ITEM_ACTION when alive:
@@ -251,7 +253,10 @@ namespace GameServer
             return true;
         }
 
-        /// <summary>An item entity laid on the map (thrown by thrower, else dropped); its MAP_ENTITY_UPDATED_EVENT.</summary>
+        /// <summary>
+        /// An item entity laid on the map (thrown by thrower, else dropped); its MAP_ENTITY_UPDATED_EVENT,
+        /// which the other players who have that chunk get at once.
+        /// </summary>
         private pMessage Lay(pMapPosition at, int itemType, int metadata, int size, long thrower)
         {
             var entity = new pMapEntity
@@ -263,7 +268,16 @@ namespace GameServer
                 item_entity = new pItemEntity { item_stack = new pItemStack { item_type = itemType, metadata = metadata, size = size } }
             };
             Items[entity.entity_id] = (_world, entity);
-            return new pMessage { type = pMessage.Type.MAP_ENTITY_UPDATED_EVENT, map_entity_updated_event = new pMapEntityUpdatedEvent { entity = entity, source_entity_id = thrower } };
+            var laid = new pMessage { type = pMessage.Type.MAP_ENTITY_UPDATED_EVENT, map_entity_updated_event = new pMapEntityUpdatedEvent { entity = entity, source_entity_id = thrower } };
+            ToOthersWith(at.chunk_position.x, at.chunk_position.z, laid);
+            return laid;
+        }
+
+        /// <summary>The items lying in a chunk of this map, sent after its chunk data.</summary>
+        private IEnumerable<pMessage> ItemsIn(int chunkX, int chunkZ)
+        {
+            return Items.Values.Where(i => i.World == _world && i.Entity.position.chunk_position.x == chunkX && i.Entity.position.chunk_position.z == chunkZ)
+                .Select(i => new pMessage { type = pMessage.Type.MAP_ENTITY_UPDATED_EVENT, map_entity_updated_event = new pMapEntityUpdatedEvent { entity = i.Entity } });
         }
 
         /// <summary>
@@ -490,12 +504,13 @@ namespace GameServer
 
         /// <summary>
         /// HIT_ENTITY_ACTION on another player on this map: a heart off its health; both get
-        /// ENTITY_DAMAGED_EVENT, the target its new health too.
+        /// ENTITY_DAMAGED_EVENT, the target its new health too. The damage is the target's
+        /// connection's, so that its drops at death reach every other player with that chunk.
         /// </summary>
         private void Hit(long target, List<pMessage> events)
         {
             if (target == _account.Id || !_world.Players.TryGetValue(target, out var struck) || struck.Health <= 0
-                || !_world.Sessions.TryGetValue(target, out var session) || !session.OnMap)
+                || !_world.Present.TryGetValue(target, out var connection))
             {
                 events.Add(new pMessage { type = pMessage.Type.ACTION_FAILED_EVENT, action_failed_event = new pActionFailedEvent { error_code = ActionError.INVALID_REQUEST } });
                 return;
@@ -503,9 +518,8 @@ namespace GameServer
             var damaged = new pMessage { type = pMessage.Type.ENTITY_DAMAGED_EVENT, entity_damaged_event = new pEntityDamagedEvent { target_id = target, source_id = _account.Id } };
             events.Add(damaged);
             var toTarget = new List<pMessage>();
-            Damage(struck, target, 2, _account.Id, toTarget);
-            if (_world.Present.TryGetValue(target, out var connection))
-                toTarget.ForEach(connection.Send);
+            connection.Damage(struck, target, 2, _account.Id, toTarget);
+            toTarget.ForEach(connection.Send);
         }
     }
 }

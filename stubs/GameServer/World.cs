@@ -152,6 +152,17 @@ namespace GameServer
         }
 
         /// <summary>
+        /// Survival's portal: two portal blocks (90) on the ground of the spawn chunk 0,0, four
+        /// blocks east of where a player appears (x 12, z 8); their metadata, 3, is the way they
+        /// lead, east (the client's PortalActivationService).
+        /// </summary>
+        public void PutPortal()
+        {
+            for (var y = GroundHeight; y < GroundHeight + 2; y++)
+                PutBlock(0, 0, 12 * 16 * Height + 8 * Height + y, 90, 3);
+        }
+
+        /// <summary>
         /// The y just above the highest non-air block of a column: where a player stands.
         /// </summary>
         public float SurfaceY(int chunkX, int chunkZ, int x, int z)
