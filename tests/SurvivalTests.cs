@@ -189,9 +189,7 @@ public class SurvivalTests : PlayerTest
 public class SurvivalArmorTests : PlayerTest
 {
     const string Armor = "UI Root/Game/Toolbox/ArmorWindow/BackgroundInner/";
-    readonly string _state = Seed();
-
-    // Runs in a field initializer, before the base constructor starts the server with this process's environment.
+    // The state file for the server, written before the base constructor starts it.
     static string Seed()
     {
         var state = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
@@ -201,13 +199,11 @@ public class SurvivalArmorTests : PlayerTest
              "Position": {"chunk_position": {"x": 0, "z": 0}, "x": 8.5, "y": 50, "z": 8.5},
              "Inventory": [{"item_type": 306, "size": 1}, {"item_type": 307, "size": 1}, {"item_type": 309, "size": 1}, {{{string.Join(", ", new string[37].Select(_ => "null"))}}}]} }} }}
             """);
-        System.Environment.SetEnvironmentVariable("GAME_SERVER_STATE", state);
         return state;
     }
 
-    public SurvivalArmorTests()
+    public SurvivalArmorTests() : base("GAME_SERVER_STATE=" + Seed())
     {
-        System.Environment.SetEnvironmentVariable("GAME_SERVER_STATE", null);
         QuitPlayer();
         File.WriteAllText(_prefs, "i\tTutorialEnabled\t0\ni\tLastSessionType\t1\ns\tAkkaServerAuthId\t1000\ns\tAkkaServerAuthKey\tkey\n");
         StartPlayer();
