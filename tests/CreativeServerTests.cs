@@ -98,13 +98,17 @@ public class CreativeServerTests : CreativeMapTest
     }
 
     [Fact]
-    public void AChatLineShowsInTheChatWindow()
+    public void AChatLineShowsInTheChatWindowUntilTheChatIsCleared()
     {
         LogInAsGuest();
         JoinCreativeMap(3, 5);
         Chat("hello there");
         ScreenShowing("UI Root/Game/HUD/ChatMessagesWindow/ScrollView/Items/0000000/TextLabel label \"Guest1000> [FFFFFF]hello there\"");
         Assert.Contains("-> CHAT_EVENT", ServerLog);
+        // The chat toggle list's Clear empties the window.
+        Send("click UI Root/Game/HUD/TopButtons/ToggleChatButton");
+        Send("click UI Root/Game/HUD/TopButtons/ToggleChatButton/Items/Background/Grey/LightGrey/List/Clear");
+        ScreenWhere(screen => !screen.Contains("ChatMessagesWindow/ScrollView/Items/"), "the cleared chat still shows its line");
     }
 
     [Fact]

@@ -25,7 +25,7 @@ public class GameTests : PlayerTest
         Send("key Escape");
         ScreenShowing(Menu + "StoreButton/_label label \"Shop\"");
         Send("click " + Menu + "StoreButton");
-        ScreenShowing("UI Root/Shared/Store/Header/Label label \"Store\"", "UI Root/Shared/Store/RemoveAdsLabel label \"RemoveAdsMessage\"");
+        ScreenShowing("UI Root/Shared/Store/Header/Label label \"Store\"", "UI Root/Shared/Store/BackButton/_label label \"Back\"");
         Send("key Escape");
         ScreenShowing(Menu + "DropDown/_label label \"en\"");
         Send("click " + Menu + "DropDown");

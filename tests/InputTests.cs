@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using Xunit;
 
 // The player's input on the creative map: a held joystick button walks, a tap on the ground places the hand's block,
@@ -44,5 +45,24 @@ public class InputTests : PlayerTest
         PlayerPrints("HAND_ACTION: [gesture:FINISHED_DIGGING");
         PlayerPrints("chunkPosition: (3, 5); blockType: 0");
         WaitUntil(() => ServerLog.Contains("<- PUT_BLOCK_ACTION"), 20);
+    }
+}
+
+// A development build's debug panel: a double-click hides it, and the choice is kept in the saved settings.
+public class DebugPanelTests : PlayerTest
+{
+    protected override bool DevelopmentBuild => true;
+
+    [Fact]
+    public void ADoubleClickHidesTheDebugPanelAndTheChoiceIsSaved()
+    {
+        const string panel = "UI Root/Game/Toolbox/DebugPanel/ColliderWidget";
+        LogInAsGuest();
+        JoinCreativeMap(3, 5);
+        ScreenShowing(panel);
+        Send("click " + panel);
+        Send("click " + panel);
+        QuitPlayer();
+        Assert.Contains("i\tDEBUG_INFO\t0", File.ReadAllText(_prefs));
     }
 }

@@ -26,10 +26,13 @@ public abstract class PlayerTest : IDisposable
         StartPlayer();
     }
 
+    // A test class that overrides this runs its player as a development build (PLANET_DEVELOPMENT_BUILD=1).
+    protected virtual bool DevelopmentBuild => false;
+
     protected void StartPlayer()
     {
         var lines = _playerLines = new BlockingCollection<string>();
-        _player = Start("stubs/Player/bin/Debug/net10.0/Player.dll", _prefs, lines.Add);
+        _player = Start("stubs/Player/bin/Debug/net10.0/Player.dll", _prefs, lines.Add, DevelopmentBuild);
     }
 
     protected void QuitPlayer()
@@ -41,13 +44,14 @@ public abstract class PlayerTest : IDisposable
 
     protected string ServerLog { get { lock (_serverLog) return _serverLog.ToString(); } }
 
-    protected static Process Start(string dll, string prefs, Action<string> output)
+    protected static Process Start(string dll, string prefs, Action<string> output, bool developmentBuild = false)
     {
         var info = new ProcessStartInfo("dotnet", Path.Combine(Root, dll))
         {
             WorkingDirectory = Root, RedirectStandardInput = true, RedirectStandardOutput = true, RedirectStandardError = true
         };
         if (prefs != null) info.Environment["PLANET_PREFS"] = prefs;
+        if (developmentBuild) info.Environment["PLANET_DEVELOPMENT_BUILD"] = "1";
         var process = new Process { StartInfo = info };
         process.OutputDataReceived += (s, e) => { if (e.Data != null) output(e.Data); };
         process.ErrorDataReceived += (s, e) => { };

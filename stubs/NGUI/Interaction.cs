@@ -112,12 +112,20 @@ public class UICamera : MonoBehaviour
 
     public static void Click(GameObject go) { Click(go, lastEventPosition); }
 
+    static GameObject lastClicked;
+    static long lastClickTime;
+
+    // A second click on the same object within a quarter second is also a double click.
     public static void Click(GameObject go, Vector2 screenPos)
     {
         Touch(screenPos);
         Notify(go, "OnPress", true);
         Notify(go, "OnPress", false);
         Notify(go, "OnClick", null);
+        long now = System.Environment.TickCount64;
+        if (go == lastClicked && now - lastClickTime < 250) Notify(go, "OnDoubleClick", null);
+        lastClicked = go;
+        lastClickTime = now;
     }
 
     // Selects the object, types text into its UIInput (through onValidate and characterLimit) and, if asked, submits it as Return would.

@@ -10,7 +10,7 @@ using System.Threading;
 using UnityEngine;
 
 // Commands, one per line, run between frames:
-//   click <scene path>            NGUI click (OnPress true/false, OnClick) on that object
+//   click <scene path>            NGUI click (OnPress true/false, OnClick) on that object; a second within 0.25 s also OnDoubleClick
 //   press <scene path> <seconds>  NGUI OnPress true, held over the frames for that long, then OnPress false and OnClick
 //   slide <scene path> <value>    sets the UISlider there to value (0 to 1) as a drag would: OnPress true, value, OnPress false
 //   type <scene path> <text>      fills and submits the UIInput there (the path is the longest prefix that names an object)
@@ -20,7 +20,7 @@ using UnityEngine;
 //   drag <x> <y> <dx> <dy> <seconds>  finger down, a DragGesture Started, moved by dx dy over the frames (Updated with
 //                                 DeltaMove each frame), Ended, finger up
 //   wait <seconds>                runs frames for that long before the next command
-//   screen                        active objects, one a line: path [label "text"] [sprite name], then "--"
+//   screen                        active objects, one a line: path [label "text"] [sprite name] (widgets that are on), then "--"
 //   quit
 // Touch points are screen pixels from the bottom-left corner (Screen is 1280x720). press, hold and drag run over the
 // frames while the next commands go on (so a press and a drag can overlap); follow them with a wait to see the end.
@@ -220,7 +220,9 @@ static class Program
         {
             UILabel label = t.GetComponent<UILabel>();
             UISprite sprite = t.GetComponent<UISprite>();
-            lines.Add(path + (label != null ? " label \"" + label.text.Replace("\n", "\\n") + "\"" : "") + (sprite != null ? " sprite " + sprite.spriteName : ""));
+            // A widget the game switched off shows nothing.
+            lines.Add(path + (label != null && label.enabled ? " label \"" + label.text.Replace("\n", "\\n") + "\"" : "")
+                + (sprite != null && sprite.enabled ? " sprite " + sprite.spriteName : ""));
         }
         List<Transform> children = Children(t);
         var named = children.GroupBy(c => c.name).ToDictionary(g => g.Key, g => g.ToList());

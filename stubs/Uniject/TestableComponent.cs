@@ -19,10 +19,11 @@ namespace Uniject
         /// <summary>Update is forwarded only while this is set.</summary>
         public bool enabled { get; set; } = true;
 
+        /// <summary>Also shows or hides the GameObject, as the game hides its pooled views with it.</summary>
         public bool Enabled
         {
             get { return enabled; }
-            set { enabled = value; }
+            set { enabled = value; Obj.SetActive(value); }
         }
 
         public virtual void Update() { }
