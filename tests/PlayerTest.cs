@@ -27,10 +27,13 @@ public abstract class PlayerTest : IDisposable
         StartPlayer();
     }
 
+    // A test class that overrides this runs its player as a development build (PLANET_DEVELOPMENT_BUILD=1).
+    protected virtual bool DevelopmentBuild => false;
+
     protected void StartPlayer()
     {
         var lines = _playerLines = new BlockingCollection<string>();
-        _player = Start("stubs/Player/bin/Debug/net10.0/Player.dll", _prefs, lines.Add);
+        _player = Start("stubs/Player/bin/Debug/net10.0/Player.dll", _prefs, lines.Add, DevelopmentBuild ? "PLANET_DEVELOPMENT_BUILD=1" : "PLANET_DEVELOPMENT_BUILD=0");
     }
 
     protected void QuitPlayer()
