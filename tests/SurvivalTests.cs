@@ -3,7 +3,7 @@ using Xunit;
 
 // Survival through the player: the HUD's hearts, death and respawn, a dug block's item picked up, a craft at a
 // workbench, a chest that takes an item. The guest has the tutorial behind it (TutorialEnabled off in its settings).
-public class SurvivalTests : PlayerTest
+public partial class SurvivalTests : PlayerTest
 {
     const string Forward = "UI Root/Game/Controls/Joystick/Buttons/2.ForwardButton";
     const string Hotbar = "UI Root/Game/Toolbox/Hotbar/InnerBackground/";

@@ -2,10 +2,14 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading.Tasks;
 using Planet.Controller;
 using Planet.Enums;
+using Planet.Model.Atlas;
 using Planet.Model.Craft;
+using Planet.Model.Map.Block;
 using Planet.Model.Map.Item;
+using Planet.Model.Map.Item.Data;
 using protocol;
 
 namespace GameServer
@@ -21,26 +25,33 @@ namespace GameServer
         public const int MaxHealth = 20, InventorySlots = 36, Slots = 40;
         private const float SafeFallHeight = 3; // the client's own default when the settings leave it 0
         private const int TeleportScroll = 6000, PortalDistance = 10;
-        private const byte Chest = 54, Workbench = 58, FurnaceOff = 61, FurnaceOn = 62;
+        private const byte Chest = 54, Workbench = 58, FurnaceOff = 61, FurnaceOn = 62, Stone = 1, Cobblestone = 4;
+        private const int SmeltTicks = 200; // an item's time in the furnace, as the client's LocalServer takes it
 
         // The items lying on the maps, by entity id.
         private static long _nextEntityId = 1;
         private static readonly Dictionary<long, (World World, pMapEntity Entity)> Items = new Dictionary<long, (World, pMapEntity)>();
 
-        // The game's own recipes (002_Planet's CraftRecipesService), over bare items that know only their id.
+        // The game's own items and blocks by id: those its (internal) ItemFactory and its BlockFactory make.
+        private static readonly Dictionary<int, Item> GameItems = Made<Item>(typeof(IItemFactory), Activator.CreateInstance(typeof(IItemFactory).Assembly.GetType("Planet.Model.Map.Item.ItemFactory"), true), item => item.Id);
+        private static readonly Dictionary<int, Block> GameBlocks = Made<Block>(typeof(IBlockFactory), new BlockFactory(), block => block.Id);
+
+        // The game's own recipes (002_Planet's CraftRecipesService), over its own items (ServerItems).
         private static readonly ICraftRecipesService Recipes = new CraftRecipesService(new ServerItems(), new ServerItems());
 
-        // The game's own stack limits: those of the items its (internal) ItemFactory makes; a block stacks to 64.
-        private static readonly Dictionary<int, int> StackLimits = ItemStackLimits();
+        // The game's own stack limits: those of its items; a block stacks to 64.
+        private static readonly Dictionary<int, int> StackLimits = GameItems.ToDictionary(p => p.Key, p => (int)p.Value.MaxStackSize);
 
-        private static Dictionary<int, int> ItemStackLimits()
+        // The game's own furnace recipes and burn times (002_Planet's FurnaceRecipesService).
+        private static readonly FurnaceRecipesService FurnaceRecipes = new FurnaceRecipesService(new ServerItems(), new ServerItems(), new ServerItems());
+
+        private static Dictionary<int, T> Made<T>(Type factoryType, object factory, Func<T, int> id)
         {
-            var factory = Activator.CreateInstance(typeof(IItemFactory).Assembly.GetType("Planet.Model.Map.Item.ItemFactory"), true);
-            return typeof(IItemFactory).GetMethods()
-                .Where(m => m.GetParameters().Length == 0 && typeof(Item).IsAssignableFrom(m.ReturnType))
-                .Select(m => (Item)m.Invoke(factory, null))
-                .GroupBy(item => (int)item.Id)
-                .ToDictionary(g => g.Key, g => (int)g.First().MaxStackSize);
+            return factoryType.GetMethods()
+                .Where(m => m.GetParameters().Length == 0 && typeof(T).IsAssignableFrom(m.ReturnType))
+                .Select(m => (T)m.Invoke(factory, null))
+                .GroupBy(id)
+                .ToDictionary(g => g.Key, g => g.First());
         }
 
         private static int MaxStack(int itemType)
@@ -53,12 +64,20 @@ namespace GameServer
             public ServerItem(short id) : base(id) { }
         }
 
-        private class ServerItems : IItemStackFactory, IRecipeFactory
+        /// <summary>The game's own items (a block's item knows its block, as burn times ask), else bare ones.</summary>
+        private class ServerItems : IItemStackFactory, IRecipeFactory, IBlockSet
         {
             public ItemStack CreateItemStack(int itemId, byte stackSize = 1, int itemDamage = 0)
             {
-                return new ItemStack(new ServerItem((short)itemId), stackSize, itemDamage);
+                var item = GameItems.TryGetValue(itemId, out var made) ? made : GameBlocks.ContainsKey(itemId) ? new ItemBlock((short)itemId, this) : new ServerItem((short)itemId);
+                return new ItemStack(item, stackSize, itemDamage);
             }
+
+            public Block this[int id] => GameBlocks.TryGetValue(id, out var block) ? block : null;
+            public Block this[string name] => null;
+            public int BlocksCount => 256;
+            public bool IsPresent(int id) => GameBlocks.ContainsKey(id);
+            public IAtlasResources AtlasResources => null;
 
             public IRecipe CreateSimpleRecipe(ItemStack result, CraftGroup craftGroup, int recipeId, bool checkMetadata, params ItemStack[] components)
             {
@@ -171,6 +190,8 @@ namespace GameServer
                         events.Add(new pMessage { type = pMessage.Type.OPEN_BLOCK_ENTITY_FAILED_EVENT, open_block_entity_failed_event = new pOpenBlockEntityFailedEvent { error_code = ActionError.INVALID_REQUEST } });
                         return true;
                     }
+                    if (type != Chest && type != Workbench)
+                        Smelt((open.chunk_position.x, open.chunk_position.z, open.block_index), events);
                     player.Opened = (open.chunk_position.x, open.chunk_position.z, open.block_index);
                     events.Add(new pMessage { type = pMessage.Type.BLOCK_ENTITY_OPENED_EVENT, block_entity_opened_event = new pBlockEntityOpenedEvent { block_entity = BlockEntity(player.Opened.Value, type) } });
                     return true;
@@ -217,12 +238,16 @@ namespace GameServer
 
         /// <summary>
         /// A put takes one item from the hand slot (false: none there, the put fails); a dig
-        /// (air) drops the block's item where the block was, and a dug chest or furnace drops its
-        /// contents too.
+        /// (air) drops the block's item where the block was (a stone's is cobblestone), and a dug
+        /// chest or furnace drops its contents too. False too for the dig a client sends back for
+        /// a furnace the server lit or put out (_echoes).
         /// </summary>
         private bool PutOrDig(Player player, pPutBlockAction put, List<pMessage> events)
         {
             var chunk = put.chunk_position;
+            var key = $"{chunk.x},{chunk.z},{put.block_index}";
+            if ((byte)put.block_tdl == 0 && _echoes.Remove(key, out var sent) && Program.Now - sent < 5000)
+                return false;
             if ((byte)put.block_tdl != 0)
             {
                 if (player.Inventory[player.HandSlot] == null)
@@ -244,8 +269,9 @@ namespace GameServer
                 y = put.block_index % World.Height + 0.5f,
                 z = put.block_index / World.Height % 16 + 0.5f
             };
-            events.Add(Lay(at, block.Id == FurnaceOn ? FurnaceOff : block.Id, 0, 1, 0));
-            if (_world.Contents.Remove($"{chunk.x},{chunk.z},{put.block_index}", out var contents))
+            events.Add(Lay(at, block.Id == FurnaceOn ? FurnaceOff : block.Id == Stone ? Cobblestone : block.Id, 0, 1, 0));
+            _world.Furnaces.Remove(key);
+            if (_world.Contents.Remove(key, out var contents))
                 foreach (var stack in contents.Where(s => s != null))
                     events.Add(Lay(at, stack.item_type, stack.metadata, stack.size, 0));
             return true;
@@ -402,7 +428,7 @@ namespace GameServer
 
         /// <summary>
         /// The open block entity as the client reads it: a chest's 27 stacks, a furnace's 3 and its
-        /// two (idle) processes, a workbench with none.
+        /// two processes (fuel and item burning), a workbench with none.
         /// </summary>
         private pBlockEntity BlockEntity((int X, int Z, int Index) at, byte block)
         {
@@ -416,7 +442,7 @@ namespace GameServer
             if (block != Workbench)
                 entity.inventory.item_stacks.AddRange(EntityInventory(at, block).Select(s => s ?? new pItemStack()));
             if (entity.type == pBlockEntityType.FURNACE)
-                entity.furnace = new pFurnace { fuel_burning_process = new pProcess(), item_burning_process = new pProcess() };
+                entity.furnace = _world.Furnaces.TryGetValue($"{at.X},{at.Z},{at.Index}", out var furnace) ? furnace : new pFurnace { fuel_burning_process = new pProcess(), item_burning_process = new pProcess() };
             return entity;
         }
 
@@ -430,8 +456,8 @@ namespace GameServer
 
         /// <summary>
         /// MOVE_INVENTORY_ITEM_ACTION between the player and the open chest or furnace: count items
-        /// leave the source slot and join the target (the given slot, else where they fit); an
-        /// INVENTORY_UPDATED_EVENT for each side.
+        /// leave the source slot and join the target (the given slot, else in a chest where they
+        /// fit); an INVENTORY_UPDATED_EVENT for each side. The furnace then smelts on (Smelt).
         /// </summary>
         private void MoveItem(Player player, pMoveInventoryItemAction move, List<pMessage> events)
         {
@@ -454,11 +480,125 @@ namespace GameServer
                 target[move.target_slot].size += move.count;
                 slots = new List<int> { move.target_slot };
             }
-            else if ((slots = Add(target, stack.item_type, stack.metadata, move.count, move.to_player_inventory ? InventorySlots : target.Length)) == null)
+            else if ((block != Chest && !move.to_player_inventory) || (slots = Add(target, stack.item_type, stack.metadata, move.count, move.to_player_inventory ? InventorySlots : target.Length)) == null)
                 return;
             Take(source, move.source_slot, move.count);
             events.Add(InventoryUpdated(player.Inventory, move.to_player_inventory ? slots : new List<int> { move.source_slot }, true));
             events.Add(InventoryUpdated(entity, move.to_player_inventory ? new List<int> { move.source_slot } : slots, false));
+            if (block != Chest)
+                Smelt(player.Opened.Value, events);
+        }
+
+        // Furnaces this player's client was told were lit or put out, and when: its client sends
+        // back a dig for each (BlocksProcessService breaks the block it replaces), which is no dig.
+        private readonly Dictionary<string, long> _echoes = new Dictionary<string, long>();
+
+        /// <summary>
+        /// Runs the furnace there on to now, with the game's recipes and burn times: an item whose
+        /// time is up leaves the source slot (0) and its result joins the output (2); a fuel whose
+        /// time is up goes out, and the next fuel item (1) is lit while there is something to
+        /// smelt; an item burns while the fuel does. Whoever has it open gets its slots and
+        /// processes; everyone with its chunk sees it lit (62) while the fuel burns, else 61.
+        /// This player's events go into events (from a timer, null: sent at once). Runs again,
+        /// from a timer, when the next fuel or item is due.
+        /// </summary>
+        private void Smelt((int X, int Z, int Index) at, List<pMessage> events)
+        {
+            var key = $"{at.X},{at.Z},{at.Index}";
+            var block = _world.GetBlock(at.X, at.Z, at.Index);
+            if ((block.Id != FurnaceOff && block.Id != FurnaceOn) || !_world.Contents.TryGetValue(key, out var slots))
+                return;
+            if (!_world.Furnaces.TryGetValue(key, out var furnace))
+                _world.Furnaces[key] = furnace = new pFurnace { fuel_burning_process = new pProcess(), item_burning_process = new pProcess() };
+            var fuel = furnace.fuel_burning_process;
+            var item = furnace.item_burning_process;
+            var now = Program.Tick;
+            var changed = false;
+            while (true)
+            {
+                if (item.is_active && item.end_time <= now && item.end_time <= fuel.end_time)
+                {
+                    item.is_active = false;
+                    if (Smeltable(slots))
+                    {
+                        var result = FurnaceRecipes.GetSmeltingResult(Stack(slots[0]));
+                        Take(slots, 0, 1);
+                        slots[2] = slots[2] ?? new pItemStack { item_type = result.Item.Id, metadata = result.ItemDamage };
+                        slots[2].size += result.StackSize;
+                    }
+                }
+                else if (fuel.is_active && fuel.end_time <= now)
+                {
+                    fuel.is_active = false;
+                    if (item.is_active)
+                        item.is_active = Smeltable(slots) && Burn(slots, fuel, fuel.end_time);
+                }
+                else
+                    break;
+                changed = true;
+            }
+            var smeltable = Smeltable(slots);
+            if (!fuel.is_active && smeltable)
+                changed |= Burn(slots, fuel, now);
+            if (item.is_active != (fuel.is_active && smeltable))
+            {
+                (item.is_active, item.start_time, item.end_time) = (!item.is_active, now, now + SmeltTicks);
+                changed = true;
+            }
+            if (!changed)
+                return;
+            var updated = new pMessage { type = pMessage.Type.BLOCK_ENTITY_UPDATED_EVENT, block_entity_updated_event = new pBlockEntityUpdatedEvent { entity = BlockEntity(at, block.Id) } };
+            var lit = fuel.is_active ? FurnaceOn : FurnaceOff;
+            if (lit != block.Id)
+                _world.PutBlock(at.X, at.Z, at.Index, lit, block.Data);
+            foreach (var (id, connection) in _world.Present.ToList())
+            {
+                var send = connection == this && events != null ? events.Add : (Action<pMessage>)connection.Send;
+                if (_world.Players[id].Opened == at)
+                {
+                    send(InventoryUpdated(slots, new[] { 0, 1, 2 }, false));
+                    send(updated);
+                }
+                if (lit != block.Id && connection._session.Subscribed.Contains((at.X, at.Z)))
+                {
+                    connection._echoes[key] = Program.Now;
+                    send(Message(pMessage.Type.PUT_BLOCK_EVENT, m => m.put_block_event = new pPutBlockEvent { chunk_position = new pChunkPosition { x = at.X, z = at.Z }, block_index = at.Index, block_tdl = lit | block.Data << 16 }));
+                }
+            }
+            if (fuel.is_active)
+                Task.Delay((int)Math.Max(0, (Math.Min(fuel.end_time, item.is_active ? item.end_time : long.MaxValue) - Program.Tick) * 50) + 50).ContinueWith(_ =>
+                {
+                    lock (Program.Gate)
+                    {
+                        Smelt(at, null);
+                        Program.Save();
+                    }
+                });
+        }
+
+        /// <summary>Whether the source slot holds something the game smelts, and the output has room for its result.</summary>
+        private static bool Smeltable(pItemStack[] slots)
+        {
+            if (slots[0] == null || !FurnaceRecipes.ItemIsSource(Stack(slots[0])))
+                return false;
+            var result = FurnaceRecipes.GetSmeltingResult(Stack(slots[0]));
+            return slots[2] == null || (slots[2].item_type == result.Item.Id && slots[2].metadata == result.ItemDamage && slots[2].size + result.StackSize <= MaxStack(result.Item.Id));
+        }
+
+        /// <summary>Lights the next fuel item from the fuel slot (1) at that tick, for the game's burn time; false when it holds none.</summary>
+        private static bool Burn(pItemStack[] slots, pProcess fuel, long from)
+        {
+            var time = slots[1] == null ? 0 : FurnaceRecipes.GetItemBurnTime(Stack(slots[1]));
+            if (time <= 0)
+                return false;
+            Take(slots, 1, 1);
+            (fuel.is_active, fuel.start_time, fuel.end_time) = (true, from, from + time);
+            return true;
+        }
+
+        private static ItemStack Stack(pItemStack stack)
+        {
+            return new ServerItems().CreateItemStack(stack.item_type, (byte)stack.size, stack.metadata);
         }
 
         /// <summary>

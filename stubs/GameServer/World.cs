@@ -21,7 +21,7 @@ namespace GameServer
         public const int Blocks = 16 * Height * 16;
         public const int GroundHeight = 50; // blocks below this y are ground
         // Block ids as the client's block table numbers them.
-        private const byte Air = 0, Stone = 1, Grass = 2, Dirt = 3, Bedrock = 7;
+        private const byte Air = 0, Stone = 1, Grass = 2, Dirt = 3, Bedrock = 7, IronOre = 15;
         // Doors (two halves, 0x08 marks the upper one), trapdoors and fence gates: using one flips
         // its open bit 0x04 (DoorBlock, TrapDoorBlock and FenceGateBlock.OnBlockActivated).
         private static readonly byte[] Doors = { 64, 71, 193, 194, 195 };
@@ -41,6 +41,8 @@ namespace GameServer
         [JsonIgnore] public readonly Dictionary<long, Connection> Present = new Dictionary<long, Connection>();
         // Survival: the stacks in chests and furnaces, by "chunkX,chunkZ,blockIndex".
         public Dictionary<string, pItemStack[]> Contents = new Dictionary<string, pItemStack[]>();
+        // Survival: the furnaces' fuel and item burning, by the same key.
+        public Dictionary<string, pFurnace> Furnaces = new Dictionary<string, pFurnace>();
 
         public World()
         {
@@ -90,6 +92,7 @@ namespace GameServer
         public static byte GroundBlock(int y)
         {
             if (y == 0) return Bedrock;
+            if (y == GroundHeight - 6) return IronOre; // a layer of iron ore just under the stone's top
             if (y < GroundHeight - 4) return Stone;
             if (y < GroundHeight - 1) return Dirt;
             return y == GroundHeight - 1 ? Grass : Air;
