@@ -241,15 +241,12 @@ namespace GameServer
         /// <summary>
         /// A put takes one item from the hand slot (false: none there, the put fails); a dig
         /// (air) drops the block's item where the block was (a stone's is cobblestone), and a dug
-        /// chest or furnace drops its contents too. False too for the dig a client sends back for
-        /// a furnace the server lit or put out (_echoes).
+        /// chest or furnace drops its contents too.
         /// </summary>
         private bool PutOrDig(Player player, pPutBlockAction put, List<pMessage> events)
         {
             var chunk = put.chunk_position;
             var key = $"{chunk.x},{chunk.z},{put.block_index}";
-            if ((byte)put.block_tdl == 0 && _echoes.Remove(key, out var sent) && Program.Now - sent < 5000)
-                return false;
             if ((byte)put.block_tdl != 0)
             {
                 if (player.Inventory[player.HandSlot] == null)
@@ -503,10 +500,6 @@ namespace GameServer
                 Smelt(player.Opened.Value, events);
         }
 
-        // Furnaces this player's client was told were lit or put out, and when: its client sends
-        // back a dig for each (BlocksProcessService breaks the block it replaces), which is no dig.
-        private readonly Dictionary<string, long> _echoes = new Dictionary<string, long>();
-
         /// <summary>
         /// Runs the furnace there on to now, with the game's recipes and burn times: an item whose
         /// time is up leaves the source slot (0) and its result joins the output (2); a fuel whose
@@ -574,10 +567,7 @@ namespace GameServer
                     send(updated);
                 }
                 if (lit != block.Id && connection._session.Subscribed.Contains((at.X, at.Z)))
-                {
-                    connection._echoes[key] = Program.Now;
                     send(Message(pMessage.Type.PUT_BLOCK_EVENT, m => m.put_block_event = new pPutBlockEvent { chunk_position = new pChunkPosition { x = at.X, z = at.Z }, block_index = at.Index, block_tdl = lit | block.Data << 16 }));
-                }
             }
             if (fuel.is_active)
                 Task.Delay((int)Math.Max(0, (Math.Min(fuel.end_time, item.is_active ? item.end_time : long.MaxValue) - Program.Tick) * 50) + 50).ContinueWith(_ =>

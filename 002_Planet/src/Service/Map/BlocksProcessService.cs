@@ -72,9 +72,9 @@ namespace Planet.Service.Map
                     return;
 
                 // A block that cannot be replaced is broken first, so its own break logic runs
-                // before it is overwritten.
+                // before it is overwritten; like the put below, the break is not sent back out.
                 if (sourceBlock != null && !sourceBlock.Material.Replaceable)
-                    sourceBlock.BreakBlock(_map, this, posGlobal);
+                    sourceBlock.BreakBlock(_map, this, posGlobal, null, false);
 
                 // sendEvent is false because this change came in from outside and must not be sent
                 // back out.
@@ -83,7 +83,7 @@ namespace Planet.Service.Map
             else
             {
                 if (sourceBlock != null)
-                    sourceBlock.BreakBlock(_map, this, posGlobal);
+                    sourceBlock.BreakBlock(_map, this, posGlobal, null, false);
             }
         }
 
