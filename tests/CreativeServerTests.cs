@@ -102,6 +102,9 @@ public class CreativeServerTests : CreativeMapTest
     {
         LogInAsGuest();
         JoinCreativeMap(3, 5);
+        // A line that comes before the chat window's first layout is dropped (ChatMessagesWindowView.Add), as a user's
+        // first words the moment the map shows would be.
+        Send("wait 1");
         Chat("hello there");
         ScreenShowing("UI Root/Game/HUD/ChatMessagesWindow/ScrollView/Items/0000000/TextLabel label \"Guest1000> [FFFFFF]hello there\"");
         Assert.Contains("-> CHAT_EVENT", ServerLog);
