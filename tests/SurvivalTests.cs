@@ -221,8 +221,9 @@ public class SurvivalArmorTests : PlayerTest
         Send("click UI Root/MainMenu/MainMenu/Buttons/0.PlayButton");
         ScreenShowing("UI Root/MainMenu/GameMode/Survival");
         Send("click UI Root/MainMenu/GameMode/Survival");
-        ScreenShowing("UI Root/Game/Toolbox/Hotbar/InnerBackground/ShowInventoryButton");
+        ScreenShowing("UI Root/Game/HUD/LivesStats/9 sprite life-full");
         Send("click UI Root/Game/Toolbox/Hotbar/InnerBackground/ShowInventoryButton");
+        ScreenShowing("UI Root/Game/Toolbox/SurvivalInventoryWindow/BackgroundInner/Buttons/ArmorButton");
         Send("click UI Root/Game/Toolbox/SurvivalInventoryWindow/BackgroundInner/Buttons/ArmorButton");
         for (int i = 1; i <= 3; i++)
         {
