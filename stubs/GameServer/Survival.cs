@@ -246,7 +246,7 @@ namespace GameServer
         private bool PutOrDig(Player player, pPutBlockAction put, List<pMessage> events)
         {
             var chunk = put.chunk_position;
-            var key = $"{chunk.x},{chunk.z},{put.block_index}";
+            var key = EntityKey((chunk.x, chunk.z, put.block_index));
             if ((byte)put.block_tdl != 0)
             {
                 if (player.Inventory[player.HandSlot] == null)
@@ -453,13 +453,19 @@ namespace GameServer
             if (block != Workbench)
                 entity.inventory.item_stacks.AddRange(EntityInventory(at, block).Select(s => s ?? new pItemStack()));
             if (entity.type == pBlockEntityType.FURNACE)
-                entity.furnace = _world.Furnaces.TryGetValue($"{at.X},{at.Z},{at.Index}", out var furnace) ? furnace : new pFurnace { fuel_burning_process = new pProcess(), item_burning_process = new pProcess() };
+                entity.furnace = _world.Furnaces.TryGetValue(EntityKey(at), out var furnace) ? furnace : new pFurnace { fuel_burning_process = new pProcess(), item_burning_process = new pProcess() };
             return entity;
+        }
+
+        /// <summary>A block entity's key in the world's Contents and Furnaces: "chunkX,chunkZ,blockIndex".</summary>
+        private static string EntityKey((int X, int Z, int Index) at)
+        {
+            return $"{at.X},{at.Z},{at.Index}";
         }
 
         private pItemStack[] EntityInventory((int X, int Z, int Index) at, byte block)
         {
-            var key = $"{at.X},{at.Z},{at.Index}";
+            var key = EntityKey(at);
             if (!_world.Contents.TryGetValue(key, out var inventory))
                 _world.Contents[key] = inventory = new pItemStack[block == Chest ? 27 : 3];
             return inventory;
@@ -511,7 +517,7 @@ namespace GameServer
         /// </summary>
         private void Smelt((int X, int Z, int Index) at, List<pMessage> events)
         {
-            var key = $"{at.X},{at.Z},{at.Index}";
+            var key = EntityKey(at);
             var block = _world.GetBlock(at.X, at.Z, at.Index);
             if ((block.Id != FurnaceOff && block.Id != FurnaceOn) || !_world.Contents.TryGetValue(key, out var slots))
                 return;
