@@ -2,27 +2,24 @@ using System;
 using System.Collections.Concurrent;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using Xunit;
 
 // The creative map's actions on the game-server stand-in, through the player; a second player is a second
-// Player.dll (AsSecond). The server keeps its state in a file of the test's own (set before the base class starts it).
+// Player.dll (AsSecond). The server keeps its state in a file of the test's own.
 public abstract class CreativeMapTest : PlayerTest
 {
-    protected readonly string _state = Setting("GAME_SERVER_STATE", Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".json"));
+    protected readonly string _state;
     protected Process _second, _restarted;
     private BlockingCollection<string> _secondLines;
 
-    protected CreativeMapTest()
+    protected CreativeMapTest(params string[] serverSettings) : this(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".json"), serverSettings)
     {
-        Environment.SetEnvironmentVariable("GAME_SERVER_STATE", null);
-        Environment.SetEnvironmentVariable("GAME_SERVER_RENT_DAY_SECONDS", null);
     }
 
-    // Runs in field initializers, before the base constructor starts the server with this process's environment.
-    protected static string Setting(string variable, string value)
+    private CreativeMapTest(string state, string[] serverSettings) : base(serverSettings.Append("GAME_SERVER_STATE=" + state).ToArray())
     {
-        Environment.SetEnvironmentVariable(variable, value);
-        return value;
+        _state = state;
     }
 
     protected void Chat(string line)
@@ -164,9 +161,7 @@ public class CreativeServerTests : CreativeMapTest
         WaitUntil(() => ServerLog.Contains("<- PLAYER_ACTIVATED_ACTION"), 30);
         _server.Kill(true);
         _server.WaitForExit();
-        Setting("GAME_SERVER_STATE", _state);
-        _restarted = Start("stubs/GameServer/bin/Debug/net10.0/GameServer.dll", null, line => { lock (_serverLog) _serverLog.AppendLine(line); });
-        Setting("GAME_SERVER_STATE", null);
+        _restarted = StartServer("GAME_SERVER_STATE=" + _state);
         // The client retries for about 8 s; where the server took longer to come back, the user presses Reconnect.
         WaitUntil(() =>
         {
@@ -184,7 +179,9 @@ public class CreativeServerTests : CreativeMapTest
 // Rent on a short rent day (GAME_SERVER_RENT_DAY_SECONDS), so that its expiry can be seen.
 public class CreativeRentTests : CreativeMapTest
 {
-    private readonly string _day = Setting("GAME_SERVER_RENT_DAY_SECONDS", "10");
+    public CreativeRentTests() : base("GAME_SERVER_RENT_DAY_SECONDS=10")
+    {
+    }
 
     [Fact]
     public void ARentedChunkIsListedRenamedRenewedAndOnceExpiredCleanedUp()

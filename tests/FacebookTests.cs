@@ -1,4 +1,3 @@
-using System;
 using System.IO;
 using Xunit;
 
@@ -7,11 +6,7 @@ public class FacebookTests : PlayerTest
 {
     private static readonly string Photos = Directory.CreateTempSubdirectory("facebook-photos").FullName;
 
-    // Set before the base class starts the player, which reads it.
-    static FacebookTests()
-    {
-        Environment.SetEnvironmentVariable("PLANET_FACEBOOK_PHOTOS", Photos);
-    }
+    protected override string[] PlayerSettings => new[] { "PLANET_FACEBOOK_PHOTOS=" + Photos };
 
     // The Facebook button: a new Facebook account, its registration bonus shown and counted in the coins.
     private void LogInWithFacebook()

@@ -1,33 +1,17 @@
-using System;
-using System.Diagnostics;
-using System.IO;
-using System.Linq;
 using Xunit;
 
-// The furnace through the player. Four logs and a furnace are the guest's from the start: the server is started
-// again on a state file that gives them to the first guest (id 1000).
-public partial class SurvivalTests
+// The furnace through the player: the guest holds four logs and a furnace.
+public class FurnaceTests : SurvivalTest
 {
     const string Furnace = "UI Root/Game/Toolbox/FurnaceWindow/BackgroundInner/";
-    Process _seeded;
 
-    public override void Dispose()
+    public FurnaceTests() : base(Seeded("{\"item_type\": 17, \"size\": 4}", "{\"item_type\": 61, \"size\": 1}"))
     {
-        base.Dispose();
-        if (_seeded != null && !_seeded.HasExited) _seeded.Kill(true);
     }
 
     [Fact]
     public void AFurnaceGivenFuelAndALogYieldsCharcoal()
     {
-        var state = Path.GetTempFileName();
-        File.WriteAllText(state, "{\"Accounts\":{},\"NextUserId\":1000,\"Epoch\":" + DateTimeOffset.UtcNow.ToUnixTimeMilliseconds()
-            + ",\"Worlds\":{\"survival\":{\"Name\":\"survival\",\"Players\":{\"1000\":{\"Inventory\":[{\"item_type\":17,\"size\":4},{\"item_type\":61,\"size\":1}"
-            + string.Concat(Enumerable.Repeat(",null", 38)) + "]}}}}}");
-        _server.Kill(true);
-        _server.WaitForExit();
-        _seeded = Start("stubs/GameServer/bin/Debug/net10.0/GameServer.dll", null, line => { lock (_serverLog) _serverLog.AppendLine(line); }, "GAME_SERVER_STATE=" + state);
-        WaitUntil(() => ServerLog.Split("listening on 127.0.0.1:443").Length > 2, 20);
         JoinSurvival();
         WalkOutOfTheSpawn();
         Send($"click {Hotbar}0001/BackgroundSprite");

@@ -51,7 +51,7 @@ public class InputTests : PlayerTest
 // A development build's debug panel: a double-click hides it, and the choice is kept in the saved settings.
 public class DebugPanelTests : PlayerTest
 {
-    protected override bool DevelopmentBuild => true;
+    protected override string[] PlayerSettings => new[] { "PLANET_DEVELOPMENT_BUILD=1" };
 
     [Fact]
     public void ADoubleClickHidesTheDebugPanelAndTheChoiceIsSaved()

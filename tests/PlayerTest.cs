@@ -2,6 +2,7 @@ using System;
 using System.Collections.Concurrent;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Text;
 using Xunit;
 
@@ -22,18 +23,24 @@ public abstract class PlayerTest : IDisposable
     // serverSettings: the server's environment settings, "NAME=value".
     protected PlayerTest(params string[] serverSettings)
     {
-        _server = Start("stubs/GameServer/bin/Debug/net10.0/GameServer.dll", null, line => { lock (_serverLog) _serverLog.AppendLine(line); }, serverSettings);
+        _server = StartServer(serverSettings);
         WaitUntil(() => ServerLog.Contains("listening on 127.0.0.1:443"), 20);
         StartPlayer();
     }
 
-    // A test class that overrides this runs its player as a development build (PLANET_DEVELOPMENT_BUILD=1).
-    protected virtual bool DevelopmentBuild => false;
+    // The player's environment settings, "NAME=value"; e.g. PLANET_DEVELOPMENT_BUILD=1 runs it as a development build.
+    protected virtual string[] PlayerSettings => Array.Empty<string>();
 
     protected void StartPlayer()
     {
         var lines = _playerLines = new BlockingCollection<string>();
-        _player = Start("stubs/Player/bin/Debug/net10.0/Player.dll", _prefs, lines.Add, DevelopmentBuild ? "PLANET_DEVELOPMENT_BUILD=1" : "PLANET_DEVELOPMENT_BUILD=0");
+        _player = Start("stubs/Player/bin/Debug/net10.0/Player.dll", _prefs, lines.Add, PlayerSettings);
+    }
+
+    // A game server whose output goes to the server log.
+    protected Process StartServer(params string[] settings)
+    {
+        return Start("stubs/GameServer/bin/Debug/net10.0/GameServer.dll", null, line => { lock (_serverLog) _serverLog.AppendLine(line); }, settings);
     }
 
     protected void QuitPlayer()
@@ -52,7 +59,7 @@ public abstract class PlayerTest : IDisposable
             WorkingDirectory = Root, RedirectStandardInput = true, RedirectStandardOutput = true, RedirectStandardError = true
         };
         if (prefs != null) info.Environment["PLANET_PREFS"] = prefs;
-        foreach (var setting in environment) info.Environment[setting.Split('=')[0]] = setting.Split('=', 2)[1];
+        foreach (var setting in environment.Select(s => s.Split('=', 2))) info.Environment[setting[0]] = setting[1];
         var process = new Process { StartInfo = info };
         process.OutputDataReceived += (s, e) => { if (e.Data != null) output(e.Data); };
         process.ErrorDataReceived += (s, e) => { };

@@ -1,24 +1,39 @@
+using System;
 using System.IO;
 using System.Linq;
 using Xunit;
 
-// Survival through the player: the HUD's hearts, death and respawn, a dug block's item picked up, a craft at a
-// workbench, a chest that takes an item, a teleport scroll bought at the portal. The guest has the tutorial behind it (TutorialEnabled off in its settings).
-public partial class SurvivalTests : PlayerTest
+// Survival through the player: the helpers the survival tests share. The guest has the tutorial behind it
+// (TutorialEnabled off in its settings).
+public abstract class SurvivalTest : PlayerTest
 {
-    const string Forward = "UI Root/Game/Controls/Joystick/Buttons/2.ForwardButton";
-    const string Hotbar = "UI Root/Game/Toolbox/Hotbar/InnerBackground/";
-    const string Craft = "UI Root/Game/Toolbox/CraftWindow/BackgroundInner/";
+    protected const string Forward = "UI Root/Game/Controls/Joystick/Buttons/2.ForwardButton";
+    protected const string Hotbar = "UI Root/Game/Toolbox/Hotbar/InnerBackground/";
     // The ground a few blocks ahead of the player, and a little to its right (screen pixels from the bottom-left).
-    const string Ground = "640 100", GroundRight = "800 100";
+    protected const string Ground = "640 100", GroundRight = "800 100";
 
-    static string Heart(int i, string state)
+    protected SurvivalTest(params string[] serverSettings) : base(serverSettings)
+    {
+    }
+
+    // The server setting for a state file in which the first guest to register (id 1000) holds these stacks (JSON
+    // pItemStacks, from slot 0) on the survival map.
+    protected static string Seeded(params string[] stacks)
+    {
+        var state = Path.GetTempFileName();
+        File.WriteAllText(state, "{\"Accounts\": {}, \"NextUserId\": 1000, \"Epoch\": " + DateTimeOffset.UtcNow.ToUnixTimeMilliseconds()
+            + ", \"Worlds\": {\"survival\": {\"Name\": \"survival\", \"Players\": {\"1000\": {\"Inventory\": ["
+            + string.Join(", ", stacks.Concat(Enumerable.Repeat("null", 40 - stacks.Length))) + "]}}}}}");
+        return "GAME_SERVER_STATE=" + state;
+    }
+
+    protected static string Heart(int i, string state)
     {
         return $"UI Root/Game/HUD/LivesStats/{i} sprite life-{state}";
     }
 
     // A guest whose saved settings say the tutorial is done: Play, Survival; returns once the HUD shows full hearts.
-    void JoinSurvival()
+    protected void JoinSurvival()
     {
         ScreenShowing("UI Root/MainMenu/Account/GuestButton");
         QuitPlayer();
@@ -32,7 +47,7 @@ public partial class SurvivalTests : PlayerTest
     }
 
     // Out of the spawn area (no digging or building there): north into chunk 0:2.
-    void WalkOutOfTheSpawn()
+    protected void WalkOutOfTheSpawn()
     {
         Send($"press {Forward} 7");
         Send("wait 7.5");
@@ -40,11 +55,18 @@ public partial class SurvivalTests : PlayerTest
     }
 
     // How often the server log holds text (after the first line holding from, if given).
-    int Count(string text, string from = null)
+    protected int Count(string text, string from = null)
     {
         var log = ServerLog;
         return log.Substring(from == null ? 0 : log.IndexOf(from)).Split(text).Length - 1;
     }
+}
+
+// The HUD's hearts, death and respawn, a dug block's item picked up, a craft at a workbench, a chest that takes an
+// item, a teleport scroll bought at the portal.
+public class SurvivalTests : SurvivalTest
+{
+    const string Craft = "UI Root/Game/Toolbox/CraftWindow/BackgroundInner/";
 
     // The starter logs become planks and a workbench, which is put down and opened; returns with its craft window open.
     void PutDownAWorkbenchAndOpenIt()
@@ -184,29 +206,14 @@ public partial class SurvivalTests : PlayerTest
     }
 }
 
-// Armour through the armour window: the guest's saved survival player (in the server's state file) holds an iron
-// helmet, chestplate and boots; the HUD's armour row follows what is worn.
-public class SurvivalArmorTests : PlayerTest
+// Armour through the armour window: the guest holds an iron helmet, chestplate and boots; the HUD's armour row
+// follows what is worn.
+public class SurvivalArmorTests : SurvivalTest
 {
     const string Armor = "UI Root/Game/Toolbox/ArmorWindow/BackgroundInner/";
-    // The state file for the server, written before the base constructor starts it.
-    static string Seed()
-    {
-        var state = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-        File.WriteAllText(state, $$$"""
-            {"Accounts": {"1000": {"Id": 1000, "AuthKey": "key", "Nickname": "Guest1000", "Coins": 100}}, "NextUserId": 1001,
-             "Epoch": {{{System.DateTimeOffset.UtcNow.ToUnixTimeMilliseconds()}}}, "Worlds": {"survival": {"Name": "survival", "Players": {"1000": {
-             "Position": {"chunk_position": {"x": 0, "z": 0}, "x": 8.5, "y": 50, "z": 8.5},
-             "Inventory": [{"item_type": 306, "size": 1}, {"item_type": 307, "size": 1}, {"item_type": 309, "size": 1}, {{{string.Join(", ", new string[37].Select(_ => "null"))}}}]} }} }}
-            """);
-        return state;
-    }
 
-    public SurvivalArmorTests() : base("GAME_SERVER_STATE=" + Seed())
+    public SurvivalArmorTests() : base(Seeded("{\"item_type\": 306, \"size\": 1}", "{\"item_type\": 307, \"size\": 1}", "{\"item_type\": 309, \"size\": 1}"))
     {
-        QuitPlayer();
-        File.WriteAllText(_prefs, "i\tTutorialEnabled\t0\ni\tLastSessionType\t1\ns\tAkkaServerAuthId\t1000\ns\tAkkaServerAuthKey\tkey\n");
-        StartPlayer();
     }
 
     static string Stat(int i, string state)
@@ -217,19 +224,15 @@ public class SurvivalArmorTests : PlayerTest
     [Fact]
     public void WornArmourFillsTheArmourRowAndTakingItOffEmptiesIt()
     {
-        LogInAsGuest();
-        Send("click UI Root/MainMenu/MainMenu/Buttons/0.PlayButton");
-        ScreenShowing("UI Root/MainMenu/GameMode/Survival");
-        Send("click UI Root/MainMenu/GameMode/Survival");
-        ScreenShowing("UI Root/Game/HUD/LivesStats/9 sprite life-full");
-        Send("click UI Root/Game/Toolbox/Hotbar/InnerBackground/ShowInventoryButton");
+        JoinSurvival();
+        Send($"click {Hotbar}ShowInventoryButton");
         ScreenShowing("UI Root/Game/Toolbox/SurvivalInventoryWindow/BackgroundInner/Buttons/ArmorButton");
         Send("click UI Root/Game/Toolbox/SurvivalInventoryWindow/BackgroundInner/Buttons/ArmorButton");
         for (int i = 1; i <= 3; i++)
         {
             ScreenShowing(Armor + "Palette/ScrollView/ItemsGrid/0000/BackgroundSprite sprite ");
             Send($"click {Armor}Palette/ScrollView/ItemsGrid/0000/BackgroundSprite");
-            WaitUntil(() => ServerLog.Split("<- CHANGE_ARMOR_ACTION").Length == i + 1, 20);
+            WaitUntil(() => Count("<- CHANGE_ARMOR_ACTION") == i, 20);
             Send("wait 1");
         }
         // Iron: helmet 2, chestplate 6, boots 2 points, a full icon for each two.
