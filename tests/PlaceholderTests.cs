@@ -26,4 +26,26 @@ public class PlaceholderTests : PlayerTest
         string screen = ScreenShowing("UI Root/Game/HUD/RentChunk/RentButton", "UI Root/Game/HUD/RentChunk/Camera");
         Assert.Contains("UI Root/Game/HUD/RentChunk/Buttons/ChunkButton", screen);
     }
+
+    [Fact]
+    public void TorchesAroundThePlayerGiveOffParticles()
+    {
+        const string inventory = "UI Root/Game/Toolbox/InventoryWindow/BackgroundInner";
+        LogInAsGuest();
+        JoinCreativeMap(3, 5);
+        // The creative palette's slot 94 is the torch; the first put asks whether to keep the changes.
+        Send("click UI Root/Game/Toolbox/Hotbar/InnerBackground/ShowInventoryButton");
+        Send($"click {inventory}/Palette/ScrollView/ItemsGrid/0094/BackgroundSprite");
+        Send($"click {inventory}/TopStrip/CloseButton");
+        Send("wait 1");
+        Send("tap 640 100");
+        ScreenShowing("UI Root/ModalWindowsPanel/DialogCheckboxWindow/NegativeButton");
+        Send("click UI Root/ModalWindowsPanel/DialogCheckboxWindow/NegativeButton");
+        Send("wait 1");
+        foreach (int x in new[] { 200, 420, 860, 1080 }) Send($"tap {x} 100");
+        WaitUntil(() => ServerLog.Split("<- PUT_BLOCK_ACTION").Length > 5, 20);
+        var output = new System.Text.StringBuilder();
+        ScreenWhere(screen => output.Append(screen).ToString().Contains("ParticlePoolContainer/Torch/TorchParticle"), "no torch particle showed");
+        Assert.DoesNotContain("IndexOutOfRangeException", output.ToString());
+    }
 }

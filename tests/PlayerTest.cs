@@ -61,8 +61,10 @@ public abstract class PlayerTest : IDisposable
         if (prefs != null) info.Environment["PLANET_PREFS"] = prefs;
         foreach (var setting in environment.Select(s => s.Split('=', 2))) info.Environment[setting[0]] = setting[1];
         var process = new Process { StartInfo = info };
-        process.OutputDataReceived += (s, e) => { if (e.Data != null) output(e.Data); };
-        process.ErrorDataReceived += (s, e) => { };
+        // Both streams go to output: the player writes the game's errors and exceptions to stderr.
+        DataReceivedEventHandler lines = (s, e) => { if (e.Data != null) output(e.Data); };
+        process.OutputDataReceived += lines;
+        process.ErrorDataReceived += lines;
         process.Start();
         process.BeginOutputReadLine();
         process.BeginErrorReadLine();

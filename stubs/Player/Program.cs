@@ -65,6 +65,23 @@ static class Program
                 icon.transform.parent = ((GameObject)Resources.Load("Prefabs/View/Game/HUD/Stats/" + stats)).transform;
                 icon.AddComponent<UISprite>();
             }
+        // The particles hold the ParticleSystem that Particle plays.
+        foreach (string particle in new[] { "TorchParticle", "FurnaceParticle", "LavaParticle" })
+            ((GameObject)Resources.Load("Prefabs/Particles/" + particle)).AddComponent<ParticleSystem>();
+        // The drop-downs' lists ("prefab:path to Items") start closed, and DropDown opens them on the first click.
+        foreach (string list in new[] { "Game/HUD/TopButtons:ToggleChatButton/Items", "Game/HUD/TTL:Button/Items",
+                     "MainMenu/MainMenu:DropDown/Items", "Store/SkinList/SkinList:Header/DropDown/Items" })
+        {
+            string path = "Prefabs/View/" + list.Split(':')[0];
+            var go = (GameObject)Resources.Load(path);
+            foreach (string segment in list.Split(':')[1].Split('/'))
+            {
+                var child = (GameObject)Resources.Load(path += "/" + segment);
+                child.transform.parent = go.transform;
+                go = child;
+            }
+            go.SetActive(false);
+        }
         // The game's scripts: on a blank placeholder they find the components they fetch.
         PlayerLoop.gameAssembly = typeof(Planet.InjectionRoot).Assembly;
         // The start scene: the object carrying InjectionRoot.
