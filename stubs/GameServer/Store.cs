@@ -73,7 +73,7 @@ namespace GameServer
                 error = ActionError.NOT_ENOUGH_INVENTORY_SPACE;
             if (error != 0)
             {
-                var room = error == ActionError.NOT_ENOUGH_INVENTORY_SPACE ? Player().Inventory.Take(InventorySlots).Sum(s => s == null ? MaxStack(TeleportScroll) : s.item_type == TeleportScroll ? MaxStack(TeleportScroll) - s.size : 0) : 0;
+                var room = error == ActionError.NOT_ENOUGH_INVENTORY_SPACE ? Room(Player().Inventory, TeleportScroll, 0, InventorySlots) : 0;
                 return new List<pMessage> { new pMessage { type = pMessage.Type.EXCHANGE_FAILED_EVENT, exchange_failed_event = new pExchangeFailedEvent { error_code = error, exchange_id = action.exchange_id, available_inventory_space = room } } };
             }
             _account.Coins -= price;

@@ -366,6 +366,13 @@ namespace GameServer
                 inventory[slot] = null;
         }
 
+        /// <summary>How many of that item the first `limit` slots still take: empty slots and its stacks' room.</summary>
+        private static int Room(pItemStack[] inventory, int itemType, int metadata, int limit)
+        {
+            var max = MaxStack(itemType);
+            return inventory.Take(limit).Sum(s => s == null ? max : s.item_type == itemType && s.metadata == metadata ? max - s.size : 0);
+        }
+
         /// <summary>
         /// Puts size items into the first `limit` slots, onto stacks of the same item first, then
         /// into empty slots; returns the slots changed, or null (nothing changed) when they don't fit.
@@ -373,8 +380,7 @@ namespace GameServer
         private static List<int> Add(pItemStack[] inventory, int itemType, int metadata, int size, int limit)
         {
             var max = MaxStack(itemType);
-            var room = inventory.Take(limit).Sum(s => s == null ? max : s.item_type == itemType && s.metadata == metadata ? max - s.size : 0);
-            if (room < size)
+            if (Room(inventory, itemType, metadata, limit) < size)
                 return null;
             var slots = new List<int>();
             for (var pass = 0; pass < 2 && size > 0; pass++)

@@ -68,13 +68,13 @@ static class Program
         // The particles hold the ParticleSystem that Particle plays.
         foreach (string particle in new[] { "TorchParticle", "FurnaceParticle", "LavaParticle" })
             ((GameObject)Resources.Load("Prefabs/Particles/" + particle)).AddComponent<ParticleSystem>();
-        // The drop-downs' lists ("prefab:path to Items") start closed, and DropDown opens them on the first click.
-        foreach (string list in new[] { "Game/HUD/TopButtons:ToggleChatButton/Items", "Game/HUD/TTL:Button/Items",
-                     "MainMenu/MainMenu:DropDown/Items", "Store/SkinList/SkinList:Header/DropDown/Items" })
+        // The drop-downs' lists (prefab, path to its Items) start closed, and DropDown opens them on the first click.
+        foreach (var (prefab, list) in new[] { ("Game/HUD/TopButtons", "ToggleChatButton/Items"), ("Game/HUD/TTL", "Button/Items"),
+                     ("MainMenu/MainMenu", "DropDown/Items"), ("Store/SkinList/SkinList", "Header/DropDown/Items") })
         {
-            string path = "Prefabs/View/" + list.Split(':')[0];
+            string path = "Prefabs/View/" + prefab;
             var go = (GameObject)Resources.Load(path);
-            foreach (string segment in list.Split(':')[1].Split('/'))
+            foreach (string segment in list.Split('/'))
             {
                 var child = (GameObject)Resources.Load(path += "/" + segment);
                 child.transform.parent = go.transform;
