@@ -78,6 +78,7 @@ public class CreativeServerTests : CreativeMapTest
         // The creative inventory's slot 108 is the wooden door; once the closed window gives the touches back (the
         // touch input starts 50 ms after), a tap on the ground puts it there.
         Send("click UI Root/Game/Toolbox/Hotbar/InnerBackground/ShowInventoryButton");
+        ScreenShowing("UI Root/Game/Toolbox/InventoryWindow/BackgroundInner/Palette/ScrollView/ItemsGrid/0108/BackgroundSprite sprite ");
         Send("click UI Root/Game/Toolbox/InventoryWindow/BackgroundInner/Palette/ScrollView/ItemsGrid/0108/BackgroundSprite");
         Send("click UI Root/Game/Toolbox/InventoryWindow/BackgroundInner/TopStrip/CloseButton");
         Send("wait 1");

@@ -35,6 +35,7 @@ public class PlaceholderTests : PlayerTest
         JoinCreativeMap(3, 5);
         // The creative palette's slot 94 is the torch; the first put asks whether to keep the changes.
         Send("click UI Root/Game/Toolbox/Hotbar/InnerBackground/ShowInventoryButton");
+        ScreenShowing($"{inventory}/Palette/ScrollView/ItemsGrid/0094/BackgroundSprite sprite ");
         Send($"click {inventory}/Palette/ScrollView/ItemsGrid/0094/BackgroundSprite");
         Send($"click {inventory}/TopStrip/CloseButton");
         Send("wait 1");
