@@ -51,17 +51,19 @@ public abstract class UIRect : MonoBehaviour
     static void Set(AnchorPoint a, Transform t, float relative, int absolute) { a.target = t; a.relative = relative; a.absolute = absolute; }
 
     // Anchors are kept as data only, with no layout engine; what is kept is when a layout pass runs: at the end of the
-    // frame after the rect is enabled or its anchors are reset. A widget then reports the pass through onChange.
-    bool mLayoutPending = true;
-    protected void OnEnable() { mLayoutPending = true; }
-    public void ResetAnchors() { mLayoutPending = true; }
+    // frame after the rect is enabled or its anchors are reset, one pass for each (an enable and a reset in one slow
+    // frame are two passes, as they are two frames apart in a fast one). A widget then reports each pass through onChange.
+    int mLayoutsPending;
+    protected void OnEnable() { mLayoutsPending++; }
+    public void ResetAnchors() { mLayoutsPending++; }
     public void ResetAndUpdateAnchors() { ResetAnchors(); }
     public void Update() { }
     protected void LateUpdate()
     {
-        if (!mLayoutPending) return;
-        mLayoutPending = false;
-        OnLayout();
+        int passes = mLayoutsPending;
+        mLayoutsPending = 0;
+        // A reset during these passes is laid out in the next frame.
+        for (; passes > 0; passes--) OnLayout();
     }
     protected virtual void OnLayout() { }
 }
