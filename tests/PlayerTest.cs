@@ -106,6 +106,19 @@ public abstract class PlayerTest : IDisposable
         return ScreenWhere(screen => Array.TrueForAll(lines, l => screen.Contains(l + Environment.NewLine)), "no screen showed " + string.Join(", ", lines));
     }
 
+    // Takes screens a second apart until one shows every given line and the loading bar has gone, then waits a tenth
+    // of a second: what a player sees before acting in a map. The game shows its HUD (labels, hearts, hotbar) a frame
+    // or more before the HUD is ready; only then does it close the loading bar and set up the toolbox's windows (an
+    // armour window opened before that never fills its palette). It takes touches 50 ms after the HUD shows
+    // (TouchInputController.Enable), which can be after the bar has gone.
+    protected string ScreenLoadedShowing(params string[] lines)
+    {
+        string screen = ScreenWhere(s => !s.Contains("UI Root/Shared/ProgressBar" + Environment.NewLine) && Array.TrueForAll(lines, l => s.Contains(l + Environment.NewLine)),
+            "no screen without the loading bar showed " + string.Join(", ", lines));
+        Send("wait 0.1");
+        return screen;
+    }
+
     // Takes screens a second apart until one satisfies the condition.
     protected string ScreenWhere(Predicate<string> shows, string failure)
     {
@@ -136,7 +149,7 @@ public abstract class PlayerTest : IDisposable
         ScreenShowing("UI Root/Shared/MapWindow/BackgroundInner/TeleportButton");
         Send($"type UI Root/Shared/MapWindow/BackgroundInner/CoordinatesInput {x}:{z}");
         Send("click UI Root/Shared/MapWindow/BackgroundInner/TeleportButton");
-        return ScreenShowing($"UI Root/Game/HUD/PositionInfo/Position/LabelX label \"{x}\"",
+        return ScreenLoadedShowing($"UI Root/Game/HUD/PositionInfo/Position/LabelX label \"{x}\"",
             $"UI Root/Game/HUD/PositionInfo/Position/LabelZ label \"{z}\"", "UI Root/Game/Toolbox/Hotbar sprite ");
     }
 

@@ -43,7 +43,7 @@ public abstract class SurvivalTest : PlayerTest
         Send("click UI Root/MainMenu/MainMenu/Buttons/0.PlayButton");
         ScreenShowing("UI Root/MainMenu/GameMode/Survival");
         Send("click UI Root/MainMenu/GameMode/Survival");
-        ScreenShowing(Heart(0, "full"), Heart(9, "full"));
+        ScreenLoadedShowing(Heart(0, "full"), Heart(9, "full"));
     }
 
     // Out of the spawn area (no digging or building there): north into chunk 0:2.
