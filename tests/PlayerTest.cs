@@ -103,7 +103,12 @@ public abstract class PlayerTest : IDisposable
     // Takes screens a second apart until one shows every given line.
     protected string ScreenShowing(params string[] lines)
     {
-        return ScreenWhere(screen => Array.TrueForAll(lines, l => screen.Contains(l + Environment.NewLine)), "no screen showed " + string.Join(", ", lines));
+        return ScreenWhere(screen => ShowsAll(screen, lines), "no screen showed " + string.Join(", ", lines));
+    }
+
+    static bool ShowsAll(string screen, string[] lines)
+    {
+        return Array.TrueForAll(lines, l => screen.Contains(l + Environment.NewLine));
     }
 
     // Takes screens a second apart until one shows every given line and the loading bar has gone, then waits a tenth
@@ -113,7 +118,7 @@ public abstract class PlayerTest : IDisposable
     // (TouchInputController.Enable), which can be after the bar has gone.
     protected string ScreenLoadedShowing(params string[] lines)
     {
-        string screen = ScreenWhere(s => !s.Contains("UI Root/Shared/ProgressBar" + Environment.NewLine) && Array.TrueForAll(lines, l => s.Contains(l + Environment.NewLine)),
+        string screen = ScreenWhere(s => !s.Contains("UI Root/Shared/ProgressBar" + Environment.NewLine) && ShowsAll(s, lines),
             "no screen without the loading bar showed " + string.Join(", ", lines));
         Send("wait 0.1");
         return screen;
