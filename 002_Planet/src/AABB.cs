@@ -351,12 +351,12 @@ public class AABB
 
     public bool IntersectWithRay(Ray ray)
     {
-        float xa = ray.origin.x - MinX * 0.5f;
-        float ya = ray.origin.y - MinY * 0.5f;
-        float za = ray.origin.z - MinZ * 0.5f;
-        float xb = ray.origin.x + MaxX * 0.5f;
-        float yb = ray.origin.y + MaxY * 0.5f;
-        float zb = ray.origin.z + MaxZ * 0.5f;
+        float xa = MinX;
+        float ya = MinY;
+        float za = MinZ;
+        float xb = MaxX;
+        float yb = MaxY;
+        float zb = MaxZ;
         float ra = 0f;
         float rb = 0f;
         float sa = 0f;
