@@ -110,6 +110,8 @@ namespace UnityEngine
         public static int frameCount { get; private set; }
         public static float timeScale { get; set; } = 1f;
         public static float maximumDeltaTime { get; set; } = 0.3333333f;
+        private static readonly System.Diagnostics.Stopwatch Clock = System.Diagnostics.Stopwatch.StartNew();
+        public static float realtimeSinceStartup { get { return (float)Clock.Elapsed.TotalSeconds; } }
         internal static void Advance(float dt)
         {
             frameCount++;

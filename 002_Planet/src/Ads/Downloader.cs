@@ -71,14 +71,13 @@ namespace Planet.Ads
                 yield break;
             }
 
-            // The budget drops by 200 per frame, so it runs out after 250 frames whatever the real
-            // frame time. That is about 4 s at 60 fps, not 50 s.
+            // The budget is in milliseconds of real time, measured from when the wait starts.
             const int waitTime = 50000;
             var timeout = waitTime;
+            var startTime = Time.realtimeSinceStartup;
             while (!result.isDone)
             {
-                timeout -= 200;
-                if (timeout <= 0)
+                if ((Time.realtimeSinceStartup - startTime) * 1000f >= timeout)
                 {
                     // On null or timeout the callback is never invoked; only listeners get an
                     // empty string.
@@ -231,14 +230,13 @@ namespace Planet.Ads
             if (response == null)
                 yield break;
 
-            // Counted per frame as above: 25 frames, not 5 seconds. A timeout drops the request
-            // silently.
+            // The budget is in milliseconds of real time. A timeout drops the request silently.
             const int waitTime = 5000;
             var timeout = waitTime;
+            var startTime = Time.realtimeSinceStartup;
             while (!response.isDone)
             {
-                timeout -= 200;
-                if (timeout <= 0)
+                if ((Time.realtimeSinceStartup - startTime) * 1000f >= timeout)
                     yield break;
 
                 yield return null;
