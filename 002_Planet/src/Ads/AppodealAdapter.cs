@@ -81,6 +81,7 @@ namespace Planet.Ads
             if (GameObject.Find("AppodealAdAgent") == null)
             {
                 UnityEngine.Object obj = UnityEngine.Object.Instantiate(Resources.Load("AppodealAdAgent"));
+                obj.name = "AppodealAdAgent";
             }
 
             // Initialization uses FullscreenId, which always equals BannerId here.

@@ -113,6 +113,7 @@ namespace Planet.Ads
                 // Settings are written before EnableAd so the new agent starts with the current
                 // ids and test flag.
                 var obj = Object.Instantiate(Resources.Load("FlurryAdAgent"));
+                obj.name = "FlurryAdAgent";
                 (obj as GameObject).GetComponent<FlurryAdAgent>().adSpaceTopBannerAndroid = BannerId;
                 (obj as GameObject).GetComponent<FlurryAdAgent>().adSpaceFullScreenAndroid = FullscreenId;
                 (obj as GameObject).GetComponent<FlurryAdAgent>().apiKeyAndroid = "YOUR_FLURRY_API_KEY";
