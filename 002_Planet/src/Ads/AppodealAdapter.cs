@@ -86,8 +86,14 @@ namespace Planet.Ads
 
             // Initialization uses FullscreenId, which always equals BannerId here.
             AppodealAd.Instance().Initialize(FullscreenId, isTestMode);
-            // Handlers are added on every call, so calling StartSession twice makes each event
-            // fire its handler twice.
+            // Each handler is removed before it is added, so a repeated StartSession keeps one of each.
+            AppodealAd.Instance().FullscreenLoaded -= OnFullscreenLoaded;
+            AppodealAd.Instance().FullscreenFailedToLoad -= OnFullscreenFailedToLoad;
+            AppodealAd.Instance().FullscreenShown -= OnFullscreenShown;
+            AppodealAd.Instance().FullscreenClosed -= OnFullscreenClosed;
+            AppodealAd.Instance().BannerShown -= OnBannerShown;
+            AppodealAd.Instance().BannerLoaded -= OnBannerLoaded;
+            AppodealAd.Instance().BannerFailedToLoad -= AppodealOnBannerFailedToLoad;
             AppodealAd.Instance().FullscreenLoaded += OnFullscreenLoaded;
             AppodealAd.Instance().FullscreenFailedToLoad += OnFullscreenFailedToLoad;
             AppodealAd.Instance().FullscreenShown += OnFullscreenShown;

@@ -121,8 +121,12 @@ namespace Planet.Ads
             }
 
             FlurryAd.Instance().EnableAd();
-            // These are static events, so handlers stay attached across sessions and add up if
-            // StartSession runs again.
+            // These are static events, so handlers stay attached across sessions; each is removed
+            // before it is added, so a repeated StartSession keeps one of each.
+            FlurryAdAgent.OnFailedToReceiveAdInterstitial -= FlurryAdAgentOnFailedToReceiveAdInterstitial;
+            FlurryAdAgent.OnReceiveAdInterstitial -= FlurryAdAgentOnReceiveAdInterstitial;
+            FlurryAdAgent.OnPresentScreenInterstitial -= FlurryAdAgentOnPresentScreenInterstitial;
+            FlurryAdAgent.OnDismissScreenInterstitial -= FlurryAdAgentOnDismissScreenInterstitial;
             FlurryAdAgent.OnFailedToReceiveAdInterstitial += FlurryAdAgentOnFailedToReceiveAdInterstitial;
             FlurryAdAgent.OnReceiveAdInterstitial += FlurryAdAgentOnReceiveAdInterstitial;
             FlurryAdAgent.OnPresentScreenInterstitial += FlurryAdAgentOnPresentScreenInterstitial;

@@ -39,7 +39,12 @@ namespace Planet.Ads
             Logger.Log(Logger.LogComponents.Ads, "LeadboltAdapter - Starting session");
             AppTrackerAndroid.startSession(FullscreenId);
 
-            // Handlers are added on every StartSession, so repeated sessions duplicate calls.
+            // Each handler is removed before it is added, so repeated sessions keep one of each.
+            AppTrackerAndroid.onModuleCachedEvent -= LeadboltAdModuleCached;
+            AppTrackerAndroid.onModuleFailedEvent -= LeadboltAdOnModuleFailed;
+            AppTrackerAndroid.onModuleClosedEvent -= LeadboltAdOnModuleClosed;
+            AppTrackerAndroid.onModuleLoadedEvent -= LeadboltAdOnModuleLoaded;
+            AppTrackerAndroid.onMediaFinishedEvent -= AppTrackerMediaFinishedEvent;
             AppTrackerAndroid.onModuleCachedEvent += LeadboltAdModuleCached;
             AppTrackerAndroid.onModuleFailedEvent += LeadboltAdOnModuleFailed;
             AppTrackerAndroid.onModuleClosedEvent += LeadboltAdOnModuleClosed;

@@ -180,6 +180,7 @@ namespace Planet.Ads
         {
             // The banner is destroyed, not hidden, so the next display must load again.
             MmediaAd.Instance().DestroyBannerAd();
+            _bannerPreloaded = false;
             base.HideBannerAds();
         }
 
@@ -201,9 +202,20 @@ namespace Planet.Ads
             if (GameObject.Find("MmediaAdAgent") == null)
             {
                 var obj = UnityEngine.Object.Instantiate(Resources.Load("MmediaAdAgent"));
+                obj.name = "MmediaAdAgent";
                 (obj as GameObject).GetComponent<MmediaAdAgent>().bannerApIdAndroid = BannerId;
                 (obj as GameObject).GetComponent<MmediaAdAgent>().interstitialApIdAndroid = FullscreenId;
             }
+
+            MmediaAdAgent.OnReceiveAdInterstitial -= MmediaAdAgentOnOnReceiveAdInterstitial;
+            MmediaAdAgent.OnFailedToReceiveAdInterstitial -= MmediaAdAgentOnOnFailedToReceiveAdInterstitial;
+            MmediaAdAgent.OnPresentScreenInterstitial -= MmediaAdAgentOnShowFullscreenAds;
+            MmediaAdAgent.OnDismissScreenInterstitial -= MmediaAdAgentOnHideFullscreenAds;
+            MmediaAdAgent.OnAdShown -= MmediaAdAgentOnAdShown;
+            MmediaAdAgent.OnReceiveAd -= MmediaAdAgentOnReceiveAd;
+            MmediaAdAgent.OnFailedToReceiveAd -= MmediaAdAgentOnFailedToReceiveAd;
+            MmediaAdAgent.OnPresentScreen -= MmediaAdAgentOnPresentScreen;
+            MmediaAdAgent.OnDismissScreen -= MmediaAdAgentOnDismissScreen;
 
             MmediaAdAgent.OnReceiveAdInterstitial += MmediaAdAgentOnOnReceiveAdInterstitial;
             MmediaAdAgent.OnFailedToReceiveAdInterstitial += MmediaAdAgentOnOnFailedToReceiveAdInterstitial;
