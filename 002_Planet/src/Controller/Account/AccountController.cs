@@ -38,6 +38,8 @@ namespace Planet.Controller.Account
 
 		private readonly int _minMinutesBetweenNotifications = 30;
 
+		private int _lastNotificationId;
+
 		private readonly IAccount _account;
 		private readonly IAccountView _view;
 		private readonly IDelayedStartLauncher _delayedStartLauncher;
@@ -894,9 +896,12 @@ namespace Planet.Controller.Account
 		private int GenerateNotificationId()
 		{
 			// Keeps the low 32 bits of the current tick count and casts them to int, which can
-			// come out negative, so Abs makes the id non-negative. Ticks are 100 ns units, so ids
-			// taken moments apart still differ in their low bits.
+			// come out negative, so Abs makes the id non-negative. Ids taken within one clock tick
+			// would match, so each id is kept above the previous one.
 			var id = Mathf.Abs((int) (System.DateTime.Now.Ticks & 0xFFFFFFFFL));
+			if (id <= _lastNotificationId)
+				id = _lastNotificationId + 1;
+			_lastNotificationId = id;
             Logger.Log(Logger.LogComponents.Options, "Generated NotificationId: " + id);
 			return id;
 		}
