@@ -414,7 +414,7 @@ namespace Planet.Controller.Game
 			// offset.
 			var angle = (1f*direction.Z)/(1f*direction.X);
 			if ((direction.X > 0) && (direction.Z > 0))
-				return new Vector3(90, 90 - MathU.Atan(angle)*Mathf.Rad2Deg - PlayerController.HeadRotation.y, 0);
+				return new Vector3(90, 180 - MathU.Atan(angle)*Mathf.Rad2Deg - PlayerController.HeadRotation.y, 0);
 			if ((direction.X > 0) && (direction.Z < 0))
 				return new Vector3(90, 180 - MathU.Atan(angle)*Mathf.Rad2Deg - PlayerController.HeadRotation.y, 0);
 			if ((direction.X < 0) && (direction.Z > 0))
