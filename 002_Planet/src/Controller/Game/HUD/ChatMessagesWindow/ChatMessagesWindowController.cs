@@ -45,14 +45,15 @@ namespace Planet.Controller.Game.HUD.ChatMessagesWindow
         public void Add (long playerId, string name, string message)
         {
             // Adds are serialized on the view object, so callers on other threads never interleave
-            // inside the view's Add; clearing takes no lock.
+            // inside the view's Add; clearing takes the same lock.
             lock(_view)
                 _view.Add (playerId, name, message);
         }
         
         public void ClearChat ()
         {
-            _view.Clear ();
+            lock(_view)
+                _view.Clear ();
         }
 
         public void Initialize(int width, int colliderWidth, Vector2 maxSize, int maxVisibleSize, Transform bottomParent, UISprite parent)
