@@ -653,7 +653,7 @@ namespace Planet.Controller.Game.HUD
                 // offset, and Ready is not raised yet. Applying the offset clears some ready bits,
                 // so Ready is raised once those components report ready again with LastOffset no
                 // longer 0.
-                if (AdsManager.BannerConfiguration != null && LastOffset == 0)
+                if (AdsManager.Enabled && AdsManager.BannerConfiguration != null && LastOffset == 0)
 			    {
 				    SetOffset(AdsManager.BannerConfiguration.First, AdsManager.BannerConfiguration.Second);
 			    }
