@@ -210,8 +210,7 @@ namespace Planet.Controller.Game.HUD
 
         /// <summary>
         /// Returns every live outline to the pool but keeps _outlineViewDict, so ShowHudBlinking
-        /// can rebuild them. The inventory and craft fields keep references to outlines already
-        /// returned to the pool.
+        /// can rebuild them. The inventory and craft outline fields are cleared as well.
         /// </summary>
         public void HideHudBlinking()
         {
@@ -220,6 +219,9 @@ namespace Planet.Controller.Game.HUD
             foreach (IOutlineView view in _outlineViewList)
                 _outlineViewFactory.Put(view);
             _outlineViewList.Clear();
+            _inventoryOutline = null;
+            _craftOutline = null;
+            _craftButtonCraftWindowOutline = null;
         }
 
         public void ShowHudBlinking()
@@ -293,7 +295,7 @@ namespace Planet.Controller.Game.HUD
 
         /// <summary>
         /// Ends every prompt: both craft flags are cleared, all outlines go back to the pool, and
-        /// the saved anchors are forgotten. _craftOutline is not set to null here.
+        /// the saved anchors are forgotten.
         /// </summary>
         private void DisposeAllOutline()
         {
@@ -304,6 +306,7 @@ namespace Planet.Controller.Game.HUD
             _outlineViewList.Clear();
             _outlineViewDict.Clear();
             _inventoryOutline = null;
+            _craftOutline = null;
             _craftButtonCraftWindowOutline = null;
         }
 
