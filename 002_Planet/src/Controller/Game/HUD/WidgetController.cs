@@ -50,10 +50,11 @@ namespace Planet.Controller.Game.HUD
 
         private void ViewOnStateChanged(bool enabled)
         {
-            // Unsubscribes itself, so each late subscription waits for at most one state change.
+            // Unsubscribes itself on the next enable, so each late subscription is served once.
+            if (!enabled)
+                return;
             _view.StateChanged -= ViewOnStateChanged;
-            if (enabled)
-                OnReady();
+            OnReady();
         }
 
         protected void OnReady()
