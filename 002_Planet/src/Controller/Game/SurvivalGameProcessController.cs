@@ -829,7 +829,7 @@ namespace Planet.Controller.Game
                         {
                             // A zero direction means the player stands on an edge chunk of both
                             // the chosen axis and the other one.
-                            direction = FindNearestDirection(PlayerController.ChunkPosition);
+                            direction = FindNearestDirection(PlayerController.ChunkPosition) - PlayerController.ChunkPosition;
                         }
 
                         Vector3 destinationToRotate = GetRotationByDirection(direction, PlayerController.HeadRotation);
