@@ -294,6 +294,11 @@ namespace Planet.Controller.Game
 
             _delayedStartLauncher.PerformAction(() =>
                                                     {
+                                                        if (_hudController == null)
+                                                        {
+                                                            return;
+                                                        }
+
                                                         _hudController.ClearChatMessages();
 
                                                         // The service reference is null-checked because
