@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Timers;
 using Planet.Tools;
 using Planet.View;
 using Planet.View.Game.HUD.Controls;
@@ -22,12 +21,6 @@ namespace Planet.Controller.Input
         const float DigTimeDelay = 0.45f;
         readonly IControlsView _controlsView;
         readonly IDelayedStartLauncher _delayedStartLauncher;
-        /// <summary>
-        /// A one-shot timer that runs ProcessFingerUp 50 ms after a finger lifts, so a tap's build
-        /// can mark _isBuilding before the dig stops. Its Elapsed handler runs on a thread-pool
-        /// thread.
-        /// </summary>
-        readonly Timer _timer = new Timer();
         readonly List<Rect> _rects = new List<Rect>();
         readonly List<Rect> _controlsRects = new List<Rect>();
         /// <summary>
@@ -50,8 +43,6 @@ namespace Planet.Controller.Input
 
         public TouchInputController(IControlsView controlsView, IDelayedStartLauncher delayedStartLauncher)
         {
-            _timer.AutoReset = false;
-            _timer.Elapsed += (a, b) => ProcessFingerUp();
             _controlsView = controlsView;
             _controlsView.Subscribe();
             _delayedStartLauncher = delayedStartLauncher;
@@ -351,15 +342,14 @@ namespace Planet.Controller.Input
         }
 
         /// <summary>
-        /// _isCurrentBlockEqualOldBlock is reset at once; the rest of the cleanup is deferred
-        /// through the timer.
+        /// _isCurrentBlockEqualOldBlock is reset at once; the rest of the cleanup is deferred by
+        /// 50 ms through the delayed launcher, so a tap's build can mark _isBuilding first.
         /// </summary>
         void FingerGesturesWrapperFingerUp(int i, Vector2 vector2)
         {
             if (!Enabled) return;
             _isCurrentBlockEqualOldBlock = true;
-            _timer.Interval = 50;
-            _timer.Start();
+            _delayedStartLauncher.PerformAction(() => ProcessFingerUp(), 50, true);
         }
 
         void FingerGesturesWrapperOnTap(Vector2 fingerPos)
@@ -385,6 +375,7 @@ namespace Planet.Controller.Input
             {
                 _isDigging = false;
                 _isSelecting = false;
+                _isBuilding = false;
             }, 50, true);
             OnDigStop();
         }
