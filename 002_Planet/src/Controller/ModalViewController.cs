@@ -22,8 +22,8 @@ namespace Planet.Controller
 
         public override void Close()
         {
-            // Only the top modal is popped; a modal closed from below the top just hides itself
-            // and stays in the stack.
+            // Only the top modal is popped and shows the next one; a modal closed from below the top
+            // is taken out of the stack and hides itself.
             var isTop = ModalViewStack.Peek() == this;
             if (isTop)
             {
@@ -37,7 +37,10 @@ namespace Planet.Controller
             if (ViewStack.Any())
                 ViewStack.Peek().OnModalWindowClosed();
             if (!isTop)
+            {
+                ModalViewStack.Remove(this);
                 Hide();
+            }
             OnClosed();
         }
 
