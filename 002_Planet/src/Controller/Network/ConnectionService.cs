@@ -281,6 +281,8 @@ namespace Planet.Controller.Network
 
         private void LostConnectionDialogOnClosed(WindowButtonType buttonType)
         {
+            _windowsService.DialogWindowController.Closed -= LostConnectionDialogOnClosed;
+
             switch (buttonType)
             {
                 case WindowButtonType.Positive:
