@@ -88,5 +88,21 @@ public class StoreTests : PlayerTest
         Send("type UI Root/ModalWindowsPanel/ReportProblem/MessageInput The store shows no coins");
         Send("type UI Root/ModalWindowsPanel/ReportProblem/TextInput tester@example.com");
         WaitUntil(() => ServerLog.Contains("email=\"tester@example.com\" message=\"The store shows no coins\" build=\"23\""), 20);
+
+        // An incorrect email is sent as typed after Ok; a later, unrelated dialog's answer leaves the report alone.
+        Send("click UI Root/MainMenu/OnlineHelp/Items/Container/ProblemReport");
+        ScreenShowing("UI Root/ModalWindowsPanel/ReportProblem/MessageInput");
+        Send("type UI Root/ModalWindowsPanel/ReportProblem/MessageInput Chunks load slowly");
+        Send("type UI Root/ModalWindowsPanel/ReportProblem/TextInput tester");
+        ScreenShowing("UI Root/ModalWindowsPanel/DialogWindow/MessageLabel label \"SendReportWithIncorrectEmail\"");
+        Send("click UI Root/ModalWindowsPanel/DialogWindow/PositiveButton");
+        WaitUntil(() => ServerLog.Contains("email=\"tester\" message=\"Chunks load slowly\""), 20);
+        Send("click UI Root/MainMenu/OnlineHelp/CancelButton");
+        ScreenShowing("UI Root/MainMenu/MainMenu/InviteFriendsButton");
+        Send("click UI Root/MainMenu/MainMenu/InviteFriendsButton");
+        ScreenShowing("UI Root/ModalWindowsPanel/DialogWindow/MessageLabel label \"InviteFriendsWithoutLoginMessage\"");
+        Send("click UI Root/ModalWindowsPanel/DialogWindow/NegativeButton");
+        Send("wait 2");
+        Assert.DoesNotContain("UI Root/ModalWindowsPanel/ReportProblem", Screen());
     }
 }

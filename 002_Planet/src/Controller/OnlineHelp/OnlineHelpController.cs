@@ -124,6 +124,7 @@ namespace Planet.Controller.OnlineHelp
 		/// </summary>
 		private void ReportProblemIncorrectEmailDialogClosed(Planet.Enums.View.WindowButtonType windowButtonType, object reportData)
 		{
+			this._windowsService.DialogWindowController.ClosedWithArg -= new System.Action<Planet.Enums.View.WindowButtonType, object>(this.ReportProblemIncorrectEmailDialogClosed);
 			Planet.Tools.Couple<string, string> report = (Planet.Tools.Couple<string, string>)reportData;
 			switch (windowButtonType)
 			{
@@ -149,6 +150,7 @@ namespace Planet.Controller.OnlineHelp
 		/// </summary>
 		private void ConfirmationSendReportWithoutEmailDialogClosed(Planet.Enums.View.WindowButtonType windowButtonType, object reportData)
 		{
+			this._windowsService.DialogWindowController.ClosedWithArg -= new System.Action<Planet.Enums.View.WindowButtonType, object>(this.ConfirmationSendReportWithoutEmailDialogClosed);
 			Planet.Tools.Couple<string, string> report = (Planet.Tools.Couple<string, string>)reportData;
 			switch (windowButtonType)
 			{
