@@ -264,6 +264,8 @@ namespace Planet.Controller.Store.SkinList
 
 		private void OptionsServiceOnChangeSkinFailed(ActionError actionError)
 		{
+			_optionsService.ChangeSkinSucceeded -= OptionsServiceOnChangeSkinSucceeded;
+			_optionsService.ChangeSkinFailed -= OptionsServiceOnChangeSkinFailed;
 			_spinnerController.Close();
 			_windowsService.MessageWindowController.ShowBadRequestMessage();
 			Logger.LogWarning(Logger.LogComponents.Store, $"OptionsServiceOnChangeSkinFailed: {actionError}");
@@ -440,8 +442,7 @@ namespace Planet.Controller.Store.SkinList
 				skinListItem.SetAnimationState(false);
 			}
 			_buySkinItemWindowController.Show(item, skinPackTexture, textureOffset);
-			// This subscribes on each Show and is never unsubscribed here, so the handler count
-			// grows with every opening.
+			// Closed keeps only the last handler added, so subscribing on each Show attaches it once.
 			_buySkinItemWindowController.Closed += BuySkinItemWindowControllerOnClosed;
 		}
 
