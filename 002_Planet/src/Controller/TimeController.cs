@@ -22,7 +22,7 @@ namespace Planet.Controller
         /// </summary>
         private const float TickPerMillisecond = TickPerSecond / (float)MillisecondsToSecond;
         private long _initialServerTick;
-        private DateTime _initialClientTime;
+        private DateTime _initialClientTime = DateTime.Now;
 
         public TimeController([Specify(Path = "Scripts")] TestableGameObject obj) : base(obj)
         {
