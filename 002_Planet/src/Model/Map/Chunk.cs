@@ -176,10 +176,9 @@ namespace Planet.Model.Map
                     for (var lz = 0; lz < 16; lz++)
                     {
                         // Scans down from the top for the highest non-empty block; p ends one
-                        // above it. The scan reads below the column if an x/z column is entirely
-                        // empty.
+                        // above it, or at 0 if the x/z column is entirely empty.
                         var p = SIZE_Y - 1;
-                        while (_blocks[lz + ((p - 1)<< 4) + (lx << SIZE_YZ_BITS)].IsEmpty)
+                        while (p > 0 && _blocks[lz + ((p - 1)<< 4) + (lx << SIZE_YZ_BITS)].IsEmpty)
                         { p--; }
 
                         // Blocks above the top block in this chunklet's y range are all empty;
