@@ -93,7 +93,7 @@ namespace Planet.Model.Map.Item
 		private void DecreaseItemDurability(short itemDamage)
 		{
 			// The event fires before the clamp, so handlers may briefly see a negative value.
-			ItemDamage -= itemDamage;
+			ItemDamage += itemDamage;
 			DoItemChanged();
 			if (ItemDamage < 0)
 				ItemDamage = 0;
