@@ -224,13 +224,13 @@ namespace Planet.Model.Options
         }
 
         /// <summary>
-        /// One-way switch: passing true does nothing and passing false clears the flag.
+        /// Sets or clears the first-start flag.
         /// </summary>
         public void SetIsApplicationStartedFirstTime(bool value)
         {
-            if(value)
+            if(value == IsApplicationStartedFirstTime)
                 return;
-            IsApplicationStartedFirstTime = false;
+            IsApplicationStartedFirstTime = value;
         }
 
         public void SetIsFlying(bool value)
