@@ -21,6 +21,17 @@ public class TutorialTests : PlayerTest
 
         Send("press UI Root/Game/Controls/Joystick/Buttons/2.ForwardButton 3");
         ScreenContaining("GOAL 2/10");
+
+        // The look goal wants a wide turn: a nod across the horizon (pitch 0/360) is a small one.
+        Send("drag 900 360 0 15 0.3");
+        Send("wait 0.5");
+        Send("drag 900 360 0 -30 0.3");
+        Send("wait 0.5");
+        Send("drag 900 360 0 15 0.3");
+        Send("wait 2");
+        Assert.Contains("GOAL 2/10", Screen());
+        Send("drag 900 360 300 0 1");
+        ScreenContaining("GOAL 3/10");
     }
 
     // Takes screens a second apart until one holds the text.

@@ -35,13 +35,13 @@ namespace Planet.Model.Tutorial
             // only records angles; a real zero angle also skips one delta.
             if (!MathU.Approximately(_prevX, 0f, 0.000001f))
             {
-                // Adds the change in absolute Euler angle, e.g. previous 30 and new 45 add 15.
-                _diffX += MathU.Abs(MathU.Abs(_prevX) - MathU.Abs(obj.eulerAngles.x));
+                // Adds the shortest change in Euler angle, e.g. previous 30 and new 45 add 15.
+                _diffX += MathU.Abs(Mathf.DeltaAngle(_prevX, obj.eulerAngles.x));
             }
 
             if (!MathU.Approximately(_prevY, 0f, 0.000001f))
             {
-                _diffY += MathU.Abs(MathU.Abs(_prevY) - MathU.Abs(obj.eulerAngles.y));
+                _diffY += MathU.Abs(Mathf.DeltaAngle(_prevY, obj.eulerAngles.y));
             }
             _prevX = obj.eulerAngles.x;
             _prevY = obj.eulerAngles.y;
