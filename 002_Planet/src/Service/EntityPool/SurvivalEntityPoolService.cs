@@ -272,9 +272,9 @@ namespace Planet.Service.EntityPool
             var item = RemoveReferencesToDroppableItem(id);
 
             item.MovementCompleted += OnMovementCompleted;
-            // Flies to the entity with this id, falling back to the item's own position, half a
+            // Flies to the collecting entity, falling back to the item's own position, half a
             // block above it. The view is destroyed when it arrives.
-            item.MoveTo(GetLivingEntityPositionById(id, item.DroppableItem.Position) + Vector3.up / 2f, Obj.Transform.Rotation.eulerAngles);
+            item.MoveTo(GetLivingEntityPositionById(sourcePlayerId, item.DroppableItem.Position) + Vector3.up / 2f, Obj.Transform.Rotation.eulerAngles);
         }
 
         public override void CheckVisibilityEntities()
