@@ -205,10 +205,11 @@ namespace Planet.Service.Facebook
 
         private void FacebookAPICallback(FBResult result)
         {
-            // On error no event is raised, so listeners get neither success nor failure.
+            // On error the login failure event is raised.
             if (!string.IsNullOrEmpty(result.Error))
             {
                 Logger.Log("FBAPICallback: Error getting user info: + " + result.Error);
+                OnFacebookLoginFailed();
                 return;
             }
 
