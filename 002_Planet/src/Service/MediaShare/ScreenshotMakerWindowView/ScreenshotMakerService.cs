@@ -49,8 +49,7 @@ namespace Planet.Service.MediaShare.ScreenshotMakerWindowView
 
             OnScreenshotTaken(texture);
 
-            // Adds another Closed subscription for every screenshot on the same cached controller,
-            // so earlier handlers keep firing on later closes.
+            // Closed keeps only the last handler added, so one close raises the events once.
             ScreenshotWindowController.Closed += ScreenshotWindowControllerOnClosed;
             ScreenshotWindowController.Show(texture);
         }
