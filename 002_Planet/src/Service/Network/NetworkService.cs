@@ -59,6 +59,8 @@ namespace Planet.Service.Network
 
         public void Disconnect()
         {
+            _networkReader.IOFailed -= OnConnectionLost;
+            _networkWriter.IOFailed -= OnConnectionLost;
             if (ReadWriteStream != null)
                 ReadWriteStream.Close();
             //workaround system.net.socket.recv freeze
@@ -71,8 +73,8 @@ namespace Planet.Service.Network
             // Pending send tasks are dropped so nothing is written to a stream that is already
             // closed.
             ThreadController.Clear(TaskType.NetworkSend);
-            // Disconnect raises ConnectionLost itself, because StopIO has already unhooked the
-            // IOFailed handlers that would otherwise raise it.
+            // Disconnect raises ConnectionLost itself, because the IOFailed handlers that would
+            // otherwise raise it were unhooked before the stream was closed.
             OnConnectionLost();
         }
         
