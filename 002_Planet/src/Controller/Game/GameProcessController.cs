@@ -962,6 +962,7 @@ namespace Planet.Controller.Game
 
         private void NotificationMessageClosed()
         {
+            WindowsService.MessageWindowController.Closed -= NotificationMessageClosed;
             PlayerController.Enabled = true;
             EnableInputAndHud();
         }

@@ -43,14 +43,15 @@ namespace Planet.Service.Survival
             else
             {
                 _windowService.MessageWindowController.ShowRemotePortalIsDisabledMessage();
-                // This handler is never unsubscribed, so each disabled status adds another
-                // subscription and later closings raise the event once per subscription.
+                // The handler unsubscribes itself in RemotePortalIsDisabledMessageOnClosed, so
+                // each disabled status raises the event once.
                 _windowService.MessageWindowController.Closed += RemotePortalIsDisabledMessageOnClosed;
             }
         }
 
         private void RemotePortalIsDisabledMessageOnClosed()
         {
+            _windowService.MessageWindowController.Closed -= RemotePortalIsDisabledMessageOnClosed;
             OnRemotePortalIsDisabledMessageClosed();
         }
 
