@@ -723,7 +723,7 @@ namespace Planet.Service.Tutorial
 
 
 
-                                // Slot 0 loses one item. Its type is taken from the moved item,
+                                // Slot 0 loses one item. Its type is taken from the input stack,
                                 // and the slot is cleared when none are left.
                                 int itemInStackSize = furnaceTileEntity[0].StackSize - 1;
                                 _processEventService.ProcessInventoryUpdatedEvent(new List<int> { 0 },
@@ -731,7 +731,7 @@ namespace Planet.Service.Tutorial
                         {
                             new pItemStack
                             {
-                                item_type = (itemInStackSize > 0 ? moveInventoryItem.item_type : 0),
+                                item_type = (itemInStackSize > 0 ? furnaceTileEntity[0].Item.Id : 0),
                                 metadata = (itemInStackSize > 0 ? furnaceTileEntity[0].ItemDamage : 0),
                                 size = itemInStackSize > 0 ? itemInStackSize : 0
                             }
@@ -756,8 +756,8 @@ namespace Planet.Service.Tutorial
                                 inv2.item_stacks.AddRange(itemStackList2);
                                 _processEventService.ProcessBlockEntityUpdatedEvent(new pBlockEntity
                                 {
-                                    block_index = TDLBlockParser.PackPos(_activeTileEntity.BlockPosition),
-                                    chunk_position = new pChunkPosition { x = _activeTileEntity.ChunkPosition.X, z = _activeTileEntity.ChunkPosition.Z },
+                                    block_index = TDLBlockParser.PackPos(furnaceTileEntity.BlockPosition),
+                                    chunk_position = new pChunkPosition { x = furnaceTileEntity.ChunkPosition.X, z = furnaceTileEntity.ChunkPosition.Z },
                                     type = pBlockEntityType.FURNACE,
                                     furnace = new pFurnace
                                     {
@@ -810,13 +810,14 @@ namespace Planet.Service.Tutorial
                     break;
                 case pMessage.Type.DROP_ITEM_ACTION:
                     var dropItemAction = protoAction.Msg.drop_item_action;
-                    // The thrown entity appears half a unit above the player. Its metadata comes
-                    // from the slot, and the whole slot is cleared below, whatever the count.
+                    // The thrown entity appears half a unit above the player. Its type and metadata
+                    // come from the slot, and the whole slot is cleared below, whatever the count.
                     _processEventService.ProcessMapEntityThrownEvent(_mapEntityId++, _playerController.Position + new Vector3(0, 0.5f, 0),
                         new pItemEntity
                         {
                             item_stack = new pItemStack
                             {
+                                item_type = _inventorySurvival[dropItemAction.slot].Item.Id,
                                 metadata = _inventorySurvival[dropItemAction.slot].ItemDamage,
                                 size = dropItemAction.count
                             }
