@@ -84,9 +84,9 @@ namespace Planet.Tools.Light
             _lightUpdateQueue[index] = key | (light << 24);
 
             // Insertion step: the entry moves forward while it is brighter than the one before it.
-            // Equal lights keep their arrival order, and the movement stops once it reaches the
-            // cursor slot.
-            while (index > 0 && index > _index && GetLight(index) > GetLight(index - 1))
+            // Equal lights keep their arrival order, and the movement stops at the slot just after
+            // the cursor.
+            while (index > 0 && index > _index + 1 && GetLight(index) > GetLight(index - 1))
             {
                 var temp = _lightUpdateQueue[index - 1];
                 _lightUpdateQueue[index - 1] = _lightUpdateQueue[index];
