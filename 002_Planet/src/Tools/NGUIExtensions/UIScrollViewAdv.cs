@@ -9,7 +9,7 @@ namespace Planet.Tools.NGUIExtensions
         private bool _allowToProcessDrag = true;
 
         /// <summary>
-        /// Baseline for the movement checks; set only here and after each detected move.
+        /// Baseline for the movement checks; set here, after each detected move and after Reset.
         /// </summary>
         private void Start()
         {
@@ -131,6 +131,8 @@ namespace Planet.Tools.NGUIExtensions
                 }, 0.3f));
 
                 ResetPosition();
+
+                _oldPosition = transform.position;
             }
         }
 
