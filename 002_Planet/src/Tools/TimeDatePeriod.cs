@@ -82,6 +82,10 @@ namespace Planet.Tools
                 if (stopTicks < startTicks)
                 {
                     stopTicks += TimeDate.TicksPerDay;
+                    if (dateTimeTicks < startTicks)
+                    {
+                        dateTimeTicks += TimeDate.TicksPerDay;
+                    }
                 }
             }
             else
