@@ -135,7 +135,7 @@ public class UITablePositioned : UIWidgetContainer
 			else
             {
                 pos.y = posY + b.extents.y - b.center.y;
-                pos.y += (b.max.y - b.min.y - bc.max.y + bc.min.y)*0.5f - padding.y;
+                pos.y += (bc.max.y - bc.min.y - b.max.y + b.min.y)*0.5f + padding.y;
             }
 
             // Column stride is the column width plus padding on both sides.
