@@ -160,11 +160,15 @@ namespace Planet.View.Entity
 			// Nothing below runs once IsDestroyed is true.
 			if (IsDestroyed) return;
 			
+			var mesh = _modelFilter.sharedMesh;
+			var material = _modelRenderer.sharedMaterial;
+			
 			//To avoid Apple iPhone OpenGLES2 bug
 			_modelFilter.sharedMesh = null;
 			_modelRenderer.sharedMaterial = null;
 			
-			UnityEngine.Object.Destroy(_modelFilter.sharedMesh);
+			if (_droppableWeaponType.Equals(WeaponType.None))
+				UnityEngine.Object.Destroy(mesh);
 			
 			for (var i = 0; i < _modelRenderer.materials.Length; i++)
 			{
@@ -172,7 +176,8 @@ namespace Planet.View.Entity
 				
 			}
 			
-			UnityEngine.Object.Destroy(_modelRenderer.sharedMaterial);
+			if (!_droppableWeaponType.Equals(WeaponType.None))
+				UnityEngine.Object.Destroy(material);
 			
 			base.Destroy();
 		}
