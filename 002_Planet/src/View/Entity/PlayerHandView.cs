@@ -217,6 +217,7 @@ namespace Planet.View.Entity
                 _itemStack = value;
                 if (_itemStack == null)
                 {
+                    _currentWeaponType = WeaponType.None;
                     _modelRenderer.sharedMaterial = _atlasResources.TransparentAtlas.Material;
                     SetSkin();
                     return;
