@@ -84,13 +84,18 @@ namespace Planet.View.Factory.CraftListItemFactory
 
         public ICraftListItem CreateDummy(ITransform parent)
         {
-            // Adds a tool button each time without checking for a new instance.
-            ICraftListItem tCraftListItem = _listItemPool.Get();
+            // Adds a tool button only to new instances; pooled entries keep theirs.
+            bool newInstance;
 
-            IToolButton button = _toolButtonFactory.CreateToolButton<IToolButton>(tCraftListItem.Obj.Transform,
+            ICraftListItem tCraftListItem = _listItemPool.Get(out newInstance);
+
+            if (newInstance)
+            {
+                IToolButton button = _toolButtonFactory.CreateToolButton<IToolButton>(tCraftListItem.Obj.Transform,
                                                                                       "ToolButton", new InventorySlot(0), null);
 
-            tCraftListItem.SetToolButton(button);
+                tCraftListItem.SetToolButton(button);
+            }
 
             _list.Add(tCraftListItem);
 
