@@ -51,6 +51,8 @@ namespace Planet.View.Game.HUD.Controls
 		/// </summary>
 		private readonly int[] _leftHanded = new[] {6, 87, 6, 250};
 
+		private readonly int[] _leftHandedBase = new[] {6, 87, 6, 250};
+
 		private readonly int[] _rightHanded = new[] {-87, -6, 6, 250};
 
 		private bool _isSneakMode;
@@ -144,11 +146,11 @@ namespace Planet.View.Game.HUD.Controls
 			// The left-handed right edge is scaled and the left edge shifted by the same amount,
 			// so the cluster keeps its outer edge. With scale 2: right 87 becomes 43 and left 6
 			// becomes 6 - 44 = -38.
-			var xRight = _leftHanded[1];
+			var xRight = _leftHandedBase[1];
 
-			_leftHanded[1] = (int) (_leftHanded[1] / buttonsScale);
+			_leftHanded[1] = (int) (xRight / buttonsScale);
 
-			_leftHanded[0] = _leftHanded[0] - (Math.Abs(xRight) - Math.Abs(_leftHanded[1]));
+			_leftHanded[0] = _leftHandedBase[0] - (Math.Abs(xRight) - Math.Abs(_leftHanded[1]));
 		}
 
 		public virtual void Subscribe()

@@ -46,6 +46,8 @@ namespace Planet.View.Game.HUD.Controls
 		/// </summary>
 		private readonly int[] _leftHanded = new[] {-275, -1, 1, 275};
 
+		private readonly int[] _leftHandedBase = new[] {-275, -1, 1, 275};
+
 		private readonly IOptions _options;
 
 		private float _radius;
@@ -213,9 +215,9 @@ namespace Planet.View.Game.HUD.Controls
 
 			// Mirror of the buttons' adjustment: the left edge is scaled and the right edge
 			// shifted to match, so the widget keeps its width relation to the opposite edge.
-			_leftHanded[0] = (int) (_leftHanded[0] / scale);
+			_leftHanded[0] = (int) (_leftHandedBase[0] / scale);
 
-			_leftHanded[1] = _leftHanded[1] + (Math.Abs(_leftHanded[3]) - Math.Abs(_leftHanded[0]));
+			_leftHanded[1] = _leftHandedBase[1] + (Math.Abs(_leftHanded[3]) - Math.Abs(_leftHanded[0]));
 		}
 
 		public void Subscribe()
