@@ -266,6 +266,7 @@ namespace Planet.View.Game.HUD.Controls
 			// Ignore new fingers while one is already tracked.
 			if (_finger != -1) return;
 
+			var screenPos = fingerPos;
 			fingerPos = ShiftPosition(fingerPos);
 
 			// A touch starts tracking only inside the joystick's screen box, within the circle,
@@ -276,7 +277,7 @@ namespace Planet.View.Game.HUD.Controls
 				{
 					var distance = Vector2.Distance(fingerPos, _center);
 
-					var ray = UICamera.mainCamera.ScreenPointToRay(fingerPos);
+					var ray = UICamera.mainCamera.ScreenPointToRay(screenPos);
 					RaycastHit outRay;
 					// Raycast distance 10 limits the collider test to the UI camera's near range.
 					var hit = _centerButtonBoxCollider.Raycast(ray, out outRay, 10);
