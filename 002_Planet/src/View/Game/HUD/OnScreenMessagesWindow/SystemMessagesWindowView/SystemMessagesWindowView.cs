@@ -168,8 +168,9 @@ namespace Planet.View.Game.HUD.OnScreenMessagesWindow.SystemMessagesWindowView
                 if (value)
                 {
                     // Showing the window restarts the full show time for every visible message;
-                    // msg is a per-iteration copy so each callback caches its own message.
-                    _delayedStartLauncher.PerformAction(() => CacheChatMessage(msg), _showTimeInSecs * 1000, true);
+                    // the timer is held by each message itself, so each callback caches its own message.
+                    msg.StopAllDelayedInvocations();
+                    msg.Cache(CacheChatMessage, _showTimeInSecs * 1000);
                 }
             }
 
