@@ -44,6 +44,7 @@ namespace Planet.View.Game.HUD.Position
         /// compact layout.
         /// </summary>
         private bool _creativeMode = true;
+        private int _offset;
 
         public event Action PositionBarClicked;
 
@@ -81,14 +82,14 @@ namespace Planet.View.Game.HUD.Position
             {
                 _positionGO.transform.localPosition = _positionOriginalPosition;
                 _directionGO.transform.localPosition = _directionOriginalPosition;
-                Widget.SetUnifiedAnchor(Widget.bottomAnchor.target, _widgetAnchorsOriginal);
+                Widget.SetUnifiedAnchor(Widget.bottomAnchor.target, new[]{_widgetAnchorsOriginal[0], _widgetAnchorsOriginal[1], _widgetAnchorsOriginal[2] - _offset, _widgetAnchorsOriginal[3] - _offset});
             }
             else
             {
                 _positionGO.transform.localPosition = _positionPosition;
                 _directionGO.transform.localPosition = _directionPosition;
                 // Compact survival anchors: left, right, bottom, top in absolute pixels.
-                Widget.SetUnifiedAnchor(Widget.bottomAnchor.target, new []{-83, 143, -36, 0});
+                Widget.SetUnifiedAnchor(Widget.bottomAnchor.target, new []{-83, 143, -36 - _offset, 0 - _offset});
             }
             if (Debug.isDebugBuild)
             {
@@ -98,12 +99,16 @@ namespace Planet.View.Game.HUD.Position
         }
 
         /// <summary>
-        /// Moves the whole widget down by the given number of pixels from its original anchors;
+        /// Moves the whole widget down by the given number of pixels from the anchors of the active layout;
         /// calling it again does not add up offsets.
         /// </summary>
         public void SetOffset(int pixels)
         {
-            Widget.SetUnifiedAnchor(_originalAnchors.Target, new[]{_originalAnchors.LeftAbsolute, _originalAnchors.RightAbsolute, _originalAnchors.BottomAbsolute - pixels, _originalAnchors.TopAbsolute - pixels});
+            _offset = pixels;
+            if (_creativeMode)
+                Widget.SetUnifiedAnchor(_originalAnchors.Target, new[]{_originalAnchors.LeftAbsolute, _originalAnchors.RightAbsolute, _originalAnchors.BottomAbsolute - pixels, _originalAnchors.TopAbsolute - pixels});
+            else
+                Widget.SetUnifiedAnchor(_originalAnchors.Target, new[]{-83, 143, -36 - pixels, 0 - pixels});
             // Each call adds the handler again, so after repeated calls WidgetOnChange runs more
             // than once per change.
             Widget.onChange += WidgetOnChange;
