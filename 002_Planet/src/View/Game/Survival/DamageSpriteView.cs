@@ -102,6 +102,8 @@ namespace Planet.View.Game.Survival
 			if (enemyPos == Vector3.zero)
 			{
 				Obj.Transform.LocalScale *= 50f;
+				_widget.leftAnchor.relative = _widget.rightAnchor.relative = 0.5f;
+				_widget.topAnchor.relative = _widget.bottomAnchor.relative = 0.5f;
 			}
 			else if (angle >= 337.5f || angle < 22.5f)
 			{
