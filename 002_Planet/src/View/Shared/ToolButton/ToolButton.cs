@@ -310,6 +310,7 @@ namespace Planet.View.Shared.ToolButton
                 if (pressTimeout > LongPressTimeout)
                 {
                     _pressStartedTime = 0f;
+                    _currentPressedTime = 1f;
                     OnPressed(1f);
                     OnLongPress();
 
