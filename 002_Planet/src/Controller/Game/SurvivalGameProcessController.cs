@@ -605,28 +605,28 @@ namespace Planet.Controller.Game
             // position exists, the hotbar is left as it is.
             if (PlayerController.InventoryController.Inventory.MainInventory[toolButton.Index] == null)
             {
-                bool findBackToBackItem = false;
-                int notEmptyHotBarSlot = -1;
+                bool alreadyOnHotBar = false;
+                int firstEmptyHotBarSlot = -1;
                 for (int i = 0; i < PlayerController.InventoryController.Inventory.HotBar.Length; i++)
                 {
                     int index = PlayerController.InventoryController.Inventory.HotBar[i];
                     ItemStack itemStack = PlayerController.InventoryController.Inventory.MainInventory[index];
                     // The first hotbar position whose slot is empty is recorded. The search stops
                     // early if the chosen slot is already on the hotbar.
-                    if (notEmptyHotBarSlot == -1 && itemStack == null)
+                    if (firstEmptyHotBarSlot == -1 && itemStack == null)
                     {
-                        notEmptyHotBarSlot = i;
+                        firstEmptyHotBarSlot = i;
                     }
                     if (index == toolButton.Index)
                     {
-                        findBackToBackItem = true;
+                        alreadyOnHotBar = true;
                         break;
                     }
                 }
 
-                if (!findBackToBackItem && notEmptyHotBarSlot != -1)
+                if (!alreadyOnHotBar && firstEmptyHotBarSlot != -1)
                 {
-                    PlayerController.InventoryController.Inventory.HotBar[notEmptyHotBarSlot] = toolButton.Index;
+                    PlayerController.InventoryController.Inventory.HotBar[firstEmptyHotBarSlot] = toolButton.Index;
                 }
             }
             

@@ -52,8 +52,8 @@ namespace Planet.Model.Map.Block.Data
         /// </summary>
         public override Vector3 GetSize(byte metaData)
         {
-            var b = (metaData & 4) == 4;
-            if (!b)
+            var isOpen = (metaData & 4) == 4;
+            if (!isOpen)
             {
                 return new Vector3(1f, 0.1875f, 1f);
             }
@@ -100,8 +100,8 @@ namespace Planet.Model.Map.Block.Data
                     }
                     break;
             }
-            var b = (metaData & 4) == 4;
-            if (!b)
+            var isOpen = (metaData & 4) == 4;
+            if (!isOpen)
             {
                 if (face == CubeFace.Top || face == CubeFace.Bottom)
                 {
@@ -145,9 +145,8 @@ namespace Planet.Model.Map.Block.Data
         {
             var direction = GetDirection(blockData.Data);
             var trans = TransformFace(face, direction);
-            var leftIsOpen = (blockData.Data & 4) == 4;
-            // Despite the name, this flag is the open bit (bit 2).
-            if (leftIsOpen)
+            var isOpen = (blockData.Data & 4) == 4;
+            if (isOpen)
             {
                 switch (blockData.Data & 7)
                 {
@@ -259,8 +258,8 @@ namespace Planet.Model.Map.Block.Data
         /// </summary>
         public override Vector3 GetCollisionOffset(byte metaData)
         {
-            var isUpSide = (metaData & 4) == 4;
-            if (isUpSide)
+            var isOpen = (metaData & 4) == 4;
+            if (isOpen)
             {
                 switch (metaData & 3)
                 {
