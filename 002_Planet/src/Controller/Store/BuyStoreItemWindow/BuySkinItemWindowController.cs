@@ -39,11 +39,11 @@ namespace Planet.Controller.Store.BuyStoreItemWindow
         /// Model is assigned first so it is already set when the window shows. Here the view is
         /// filled after ShowView, the reverse of the other windows.
         /// </summary>
-        public void Show(IExchangeStoreItem purchaseStoreItem, Texture2D skinPackName, Vector2 textureOffset)
+        public void Show(IExchangeStoreItem purchaseStoreItem, Texture2D skinPackTexture, Vector2 textureOffset)
         {
             Model = purchaseStoreItem;
             ShowView();
-            _view.Show(purchaseStoreItem, skinPackName, textureOffset);
+            _view.Show(purchaseStoreItem, skinPackTexture, textureOffset);
         }
 
         /// <summary>

@@ -9,9 +9,6 @@ namespace Planet.Controller.Store.BuyStoreItemWindow
     {
         IExchangeStoreItem Model { get; }
 
-        /// <summary>
-        /// Despite its name, skinPackName is a Texture2D.
-        /// </summary>
-        void Show(IExchangeStoreItem purchaseStoreItem, Texture2D skinPackName, Vector2 textureOffset);
+        void Show(IExchangeStoreItem purchaseStoreItem, Texture2D skinPackTexture, Vector2 textureOffset);
     }
 }
