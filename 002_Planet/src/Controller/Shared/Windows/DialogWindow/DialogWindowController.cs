@@ -266,18 +266,18 @@ namespace Planet.Controller.Shared.Windows.DialogWindow
       /// </summary>
       protected virtual void OnClosed(WindowButtonType windowButtonType)
       {
-         var handle1 = _closed;
+         var closedHandler = _closed;
 
-         if (handle1 != null)
+         if (closedHandler != null)
          {
-            handle1(windowButtonType);
+            closedHandler(windowButtonType);
          }
 
-         var handle2 = _closedWithArg;
+         var closedWithArgHandler = _closedWithArg;
 
-         if (handle2 != null)
+         if (closedWithArgHandler != null)
          {
-            handle2(windowButtonType, _arg);
+            closedWithArgHandler(windowButtonType, _arg);
          }
       }
    }

@@ -328,18 +328,18 @@ namespace Planet.Controller.Shared.Windows.MessageWindow
       /// </summary>
       protected override void OnClosed()
       {
-         var handle1 = _closed;
+         var closedHandler = _closed;
 
-         if (handle1 != null)
+         if (closedHandler != null)
          {
-            handle1();
+            closedHandler();
          }
 
-         var handle2 = _closedWithArg;
+         var closedWithArgHandler = _closedWithArg;
 
-         if (handle2 != null)
+         if (closedWithArgHandler != null)
          {
-            handle2(_arg);
+            closedWithArgHandler(_arg);
          }
       }
    }
