@@ -64,11 +64,7 @@ namespace Planet.Service.CrashWatcher
                     SystemInfo.operatingSystem
                 }
             };
-            Dictionary<string, string> dictionary2 = parameters;
-            string key = "SystemMemory";
-            // The local variable is reused here only to hold the memory size for ToString.
-            chunkletLookRadius = SystemInfo.systemMemorySize;
-            dictionary2.Add(key, chunkletLookRadius.ToString());
+            parameters.Add("SystemMemory", SystemInfo.systemMemorySize.ToString());
             Flurry.LogEventWithParameters(eventName, parameters);
         }
 
