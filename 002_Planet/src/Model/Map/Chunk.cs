@@ -171,9 +171,9 @@ namespace Planet.Model.Map
                 var solid = 0;
 
                 int y = i << 4;
-                for (var lx = 0; lx < 16; lx++)
+                for (var lx = 0; lx < SIZE_X; lx++)
                 {
-                    for (var lz = 0; lz < 16; lz++)
+                    for (var lz = 0; lz < SIZE_Z; lz++)
                     {
                         // Scans down from the top for the highest non-empty block; p ends one
                         // above it, or at 0 if the x/z column is entirely empty.
@@ -207,8 +207,8 @@ namespace Planet.Model.Map
                 Chunklets[i].HasBlockOnHeightMap = false;
                 
             }
-            for (var lx = 0; lx < 16; lx++)
-					for (var lz = 0; lz < 16; lz++)
+            for (var lx = 0; lx < SIZE_X; lx++)
+					for (var lz = 0; lz < SIZE_Z; lz++)
 					{
 						// Marks the chunklet containing each column's highest block; >> 4 gives
 						// the 16-block chunklet index.

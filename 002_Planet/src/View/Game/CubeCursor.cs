@@ -55,7 +55,7 @@ namespace Planet.View.Game
 
 				// The break time is split across the 10 frames: a 2-second break gives a new frame
 				// every 0.2 s.
-				this.Start(breakTime / 10f);
+				this.Start(breakTime / SpriteCount);
 			}
 			else
 			{
