@@ -865,7 +865,7 @@ namespace Planet.Service.Tutorial
                     // are 0, 1, 2… in order, matching the inventory slots.
                     foreach (var itemStack in _playerController.InventoryController.Inventory.MainInventory)
                     {
-                        indexListInventory.Add((int)indexListInventory.Count);
+                        indexListInventory.Add(indexListInventory.Count);
 
                         itemStack1.Add(new pItemStack
                         {

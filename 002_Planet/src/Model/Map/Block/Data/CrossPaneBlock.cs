@@ -437,13 +437,13 @@ namespace Planet.Model.Map.Block.Data
             res |= 32;
 
             // If the block below is not transparent, bits 16 and 32 are cleared.
-            if (!map.GetBlockData((int)worldPos.X, (int)worldPos.Y - 1, (int)worldPos.Z).IsTransparent)
+            if (!map.GetBlockData(worldPos.X, worldPos.Y - 1, worldPos.Z).IsTransparent)
             {
                 res &= 239;
                 res &= 223;
             }
             // If the block above is not transparent, bits 4 and 8 are cleared.
-            if (!map.GetBlockData((int)worldPos.X, (int)worldPos.Y + 1, (int)worldPos.Z).IsTransparent)
+            if (!map.GetBlockData(worldPos.X, worldPos.Y + 1, worldPos.Z).IsTransparent)
             {
                 res &= 251;
                 res &= 247;

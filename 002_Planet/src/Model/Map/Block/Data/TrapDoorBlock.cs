@@ -324,7 +324,7 @@ namespace Planet.Model.Map.Block.Data
         {
             // Using the trapdoor flips only the open bit, so hinge direction and bit 3 survive.
             blockData.Data = (byte) (blockData.Data ^ 4);
-            blocksProcessService.PutBlock(blockData.Id, blockData.Data, (Vector3i)position, false);
+            blocksProcessService.PutBlock(blockData.Id, blockData.Data, position, false);
             return position;
         }
 

@@ -39,11 +39,11 @@ namespace Planet.Model.Network.Protobuf.Event
         {
             // The block index holds the position inside the chunk; the parser splits it into X, Y
             // and Z.
-            Planet.Tools.Map.Vector3i coords = TDLBlockParser.ExtractPosition((int)_event.block_index);
+            Planet.Tools.Map.Vector3i coords = TDLBlockParser.ExtractPosition(_event.block_index);
             // Type and data both come from the same block_tdl value and are read by separate
             // parser calls.
-            byte type = TDLBlockParser.ExtractType((int)_event.block_tdl);
-            byte data = TDLBlockParser.ExtractData((int)_event.block_tdl);
+            byte type = TDLBlockParser.ExtractType(_event.block_tdl);
+            byte data = TDLBlockParser.ExtractData(_event.block_tdl);
 
             // Coordinates and chunk position are cut down to short; values outside the short range
             // wrap.

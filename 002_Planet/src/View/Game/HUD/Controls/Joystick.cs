@@ -391,7 +391,7 @@ namespace Planet.View.Game.HUD.Controls
 			
 			_radius = diameter*0.5f;
 
-			StartLimit = Size/(float)Tools.Tools.NGUIScreenRatio;
+			StartLimit = Size/Tools.Tools.NGUIScreenRatio;
 		}
 	}
 }
