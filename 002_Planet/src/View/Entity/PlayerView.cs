@@ -429,7 +429,7 @@ namespace Planet.View.Entity
                     _player.FallDistance = 0f;
                 }
 
-                float tmp = _player.Position.y;
+                float startY = _player.Position.y;
                 MoveFlying(strafe, forward, 0.02f);
                 MoveEntity(_player.Motion.x, _player.Motion.y, _player.Motion.z);
 
@@ -444,44 +444,44 @@ namespace Planet.View.Entity
                 // Against a wall in liquid with clear space 0.6 above, the player gets an upward
                 // push of 0.3 to climb out.
                 if (_player.IsCollidedHorizontally && 
-                    IsOffsetPositionInLiquid(_player.Motion.x, _player.Motion.y + 0.6f - _player.Position.y + tmp, _player.Motion.z))
+                    IsOffsetPositionInLiquid(_player.Motion.x, _player.Motion.y + 0.6f - _player.Position.y + startY, _player.Motion.z))
                 {
                     _player.Motion = new Vector3(_player.Motion.x, 0.3f, _player.Motion.z);
                 }
             } 
             else
             {
-                float factor175 = 0.546f;
+                float friction = 0.546f;
 
                 if (_player.IsGrounded)
                 {
-                    factor175 = 0.546f;
+                    friction = 0.546f;
                     // Friction comes from the block under the feet, one block below the bounding
                     // box bottom.
-                    Block iD = _player.Map.GetBlock(MathU.FastFloor(_player.Position.x), MathU.FastFloor(_player.BoundingBox.MinY) - 1, MathU.FastFloor(_player.Position.z));
+                    Block blockBelow = _player.Map.GetBlock(MathU.FastFloor(_player.Position.x), MathU.FastFloor(_player.BoundingBox.MinY) - 1, MathU.FastFloor(_player.Position.z));
 
-                    if (iD != null)
+                    if (blockBelow != null)
                     {    
-                        factor175 = iD.Slipperiness * 0.91f;
+                        friction = blockBelow.Slipperiness * 0.91f;
                     }
                 }
 
                 // Acceleration grows as friction shrinks: at the default 0.546, 0.546 cubed is
-                // about 0.1628, so f4 is about 1.
-                var f4 = 0.16277136f / (factor175 * factor175 * factor175);
-                var f5 = _player.LandMovementFactor * f4;
-                MoveFlying(strafe, forward, f5);
+                // about 0.1628, so accelerationScale is about 1.
+                var accelerationScale = 0.16277136f / (friction * friction * friction);
+                var moveFactor = _player.LandMovementFactor * accelerationScale;
+                MoveFlying(strafe, forward, moveFactor);
                 // Friction is read again after the move, since the player may now stand on another
                 // block.
-                factor175 = 0.546f;
+                friction = 0.546f;
 
                 if (_player.IsGrounded)
                 {
-                    factor175 = 0.546f;
-                    Block iD = _player.Map.GetBlock(MathU.FastFloor(_player.Position.x), MathU.FastFloor(_player.BoundingBox.MinY) - 1, MathU.FastFloor(_player.Position.z));
-                    if (iD != null)
+                    friction = 0.546f;
+                    Block blockBelow = _player.Map.GetBlock(MathU.FastFloor(_player.Position.x), MathU.FastFloor(_player.BoundingBox.MinY) - 1, MathU.FastFloor(_player.Position.z));
+                    if (blockBelow != null)
                     {
-                        factor175 = iD.Slipperiness * 0.91f;
+                        friction = blockBelow.Slipperiness * 0.91f;
                     }
                 }
 
@@ -542,13 +542,13 @@ namespace Planet.View.Entity
                     && MathU.Approximately(forward, 0f, 1E-06f)
                     && !_player.IsGravity)
                 {
-                    factor175 = 0;
+                    friction = 0;
                 }
 
                 _player.Motion = new Vector3(
-                    _player.Motion.x * factor175, 
-                    _player.Motion.y * (!_player.IsGravity ? factor175 : 0.98f), 
-                    _player.Motion.z * factor175);
+                    _player.Motion.x * friction, 
+                    _player.Motion.y * (!_player.IsGravity ? friction : 0.98f), 
+                    _player.Motion.z * friction);
             }
         }
 
@@ -574,12 +574,12 @@ namespace Planet.View.Entity
                 if (_player.IsGravity)
                 {
                     // 0.01745329 turns degrees into radians.
-                    var newF5 = 0.01745329f*Head.Rotation.eulerAngles.y;
+                    var yawRad = 0.01745329f*Head.Rotation.eulerAngles.y;
 
-                    var f5 = MathU.Sin(newF5);
-                    var f6 = MathU.Cos(newF5);
-                    var x = strafe*f5 - forward*f6;
-                    var y = forward*f5 + strafe*f6;
+                    var sinYaw = MathU.Sin(yawRad);
+                    var cosYaw = MathU.Cos(yawRad);
+                    var x = strafe*sinYaw - forward*cosYaw;
+                    var y = forward*sinYaw + strafe*cosYaw;
                     var motion = new Vector3(x, 0f, y);
                     _player.Motion += motion;
                 } 
