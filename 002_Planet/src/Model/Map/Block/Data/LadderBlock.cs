@@ -66,12 +66,12 @@ namespace Planet.Model.Map.Block.Data {
         /// not leaves, and must not have id 60 or 44.
         /// </summary>
         public override bool CanBePlaced(IMap map, CardinalDirections side, Vector3i hitPosition) {
-            bool flag = (side != CardinalDirections.Bottom && side != CardinalDirections.Top);
+            bool isSideFace = (side != CardinalDirections.Bottom && side != CardinalDirections.Top);
 
-            var position = map.GetBlock(hitPosition.X, hitPosition.Y, hitPosition.Z);
-            var flag2 = !(position == null || position.IsTransparent || position.Material == BlockMaterial.Leaves || position.Id == 60 || position.Id == 44);
+            var hitBlock = map.GetBlock(hitPosition.X, hitPosition.Y, hitPosition.Z);
+            var hitBlockCanHold = !(hitBlock == null || hitBlock.IsTransparent || hitBlock.Material == BlockMaterial.Leaves || hitBlock.Id == 60 || hitBlock.Id == 44);
 
-            return flag && flag2 && base.CanBePlaced(map, side, hitPosition);
+            return isSideFace && hitBlockCanHold && base.CanBePlaced(map, side, hitPosition);
         }
 
         /// <summary>
@@ -239,9 +239,9 @@ namespace Planet.Model.Map.Block.Data {
             var data = map.GetBlockData(position).Metadata;
 
             var pos = position + (Vector3i)GetDirection(data);
-            var flag = map.GetBlock(pos.X, pos.Y, pos.Z) == null;
+            var supportMissing = map.GetBlock(pos.X, pos.Y, pos.Z) == null;
             // The ladder is broken only when that support cell is empty.
-            if (flag) {
+            if (supportMissing) {
                 BreakBlock(map, blockProcessService, position);
             }
         }
