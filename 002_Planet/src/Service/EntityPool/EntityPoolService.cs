@@ -81,9 +81,9 @@ namespace Planet.Service.EntityPool
             // _soulsList is always accessed under its own lock, unlike the enemy collections.
             lock (this._soulsList)
             {
-                foreach (ISoulFxView view2 in this._soulsList.Values)
+                foreach (ISoulFxView soulView in this._soulsList.Values)
                 {
-                    view2.KillTween();
+                    soulView.KillTween();
                 }
                 this._soulsList.Clear();
             }
@@ -103,9 +103,9 @@ namespace Planet.Service.EntityPool
             }
             else
             {
-                foreach (IEnemyView view2 in this._enemyPool.Values)
+                foreach (IEnemyView enemyView in this._enemyPool.Values)
                 {
-                    view2.Disable();
+                    enemyView.Disable();
                 }
             }
         }
@@ -268,9 +268,9 @@ namespace Planet.Service.EntityPool
             {
                 if (this._enemyPool.ContainsKey(strikerId))
                 {
-                    IEnemyView view2 = this._enemyPool[strikerId];
-                    view2.DigAnimation(true);
-                    this.OnPlayerHit(view2.Enemy.Name, view2.Enemy.Position);
+                    IEnemyView strikerView = this._enemyPool[strikerId];
+                    strikerView.DigAnimation(true);
+                    this.OnPlayerHit(strikerView.Enemy.Name, strikerView.Enemy.Position);
                 }
                 else
                 {

@@ -23,7 +23,7 @@ namespace Planet.View.Game
 		private readonly Material _cubeCursorMaterial;
 		private readonly Timer _timer = new Timer();
 		private readonly IThreadController _threadController;
-		private int _x;
+		private int _frame;
 
 		public CubeCursor([Resource("Prefabs/Map/CubeCursor")] TestableGameObject obj, IAtlasResources atlasResources, IThreadController threadController) : base(obj)
 		{
@@ -38,7 +38,7 @@ namespace Planet.View.Game
 		{
 			Enabled = false;
 			this.Stop();
-			this._x = 0;
+			this._frame = 0;
 		}
 
 		public void Show(bool @break, float breakTime)
@@ -47,10 +47,10 @@ namespace Planet.View.Game
 			if (@break)
 			{
 				this.Stop();
-				this._x = 0;
+				this._frame = 0;
 				this._meshRenderer.sharedMaterial = this._breakCursorMaterial;
 				// Frame 0 is shown at once; the timer then moves on from frame 1.
-				Rect textureRect = this._atlasResources.GetBlockTextureRect("break_" + this._x++);
+				Rect textureRect = this._atlasResources.GetBlockTextureRect("break_" + this._frame++);
 				this._meshRenderer.sharedMaterial.mainTextureOffset = new Vector2(textureRect.xMin, textureRect.yMin);
 
 				// The break time is split across the 10 frames: a 2-second break gives a new frame
@@ -69,13 +69,13 @@ namespace Planet.View.Game
 		/// </summary>
 		private void TimerElapsed(object sender, ElapsedEventArgs e)
 		{
-			var textureRect = this._atlasResources.GetBlockTextureRect("break_" + this._x++);
+			var textureRect = this._atlasResources.GetBlockTextureRect("break_" + this._frame++);
 			this._threadController.AddTaskToMainThread(() =>
 			{
 				this._meshRenderer.sharedMaterial.mainTextureOffset = new Vector2(textureRect.xMin, textureRect.yMin);
-				// _x goes back to 0 after frame 9, so the animation loops until Stop or Hide.
-				if (this._x > SpriteCount - 1)
-					this._x = 0;
+				// _frame goes back to 0 after frame 9, so the animation loops until Stop or Hide.
+				if (this._frame > SpriteCount - 1)
+					this._frame = 0;
 			}, false, TaskType.Default);
 		}
 

@@ -39,7 +39,7 @@ namespace Planet.View.Shared.SpinnerView
         /// </summary>
         private long _delayCancelButtonShow = 30000000;
         private long _startTimerTicks;
-        private int _x;
+        private int _step;
 
         #endregion
 
@@ -128,12 +128,12 @@ namespace Planet.View.Shared.SpinnerView
             _threadController.AddTaskToMainThread(() =>
             {
                 // Each tick turns the loader by 30 degrees; twelve steps complete a full 360
-                // degree turn before _x wraps to 0.
-                _sprite.transform.localRotation = UnityEngine.Quaternion.Euler(0f, 0f, -(_x++ * StepDegree));
+                // degree turn before _step wraps to 0.
+                _sprite.transform.localRotation = UnityEngine.Quaternion.Euler(0f, 0f, -(_step++ * StepDegree));
 
-                if (_x > SpriteCount - 1)
+                if (_step > SpriteCount - 1)
                 {
-                    _x = 0;
+                    _step = 0;
                 }
                 
                 if (_delayCancelButtonShow >= 0 && !_cancelButton.gameObject.activeSelf)

@@ -52,9 +52,9 @@ namespace Planet.View.MainMenu.Options.OptionsItem
         {
             // Expects a Couple of a name and a texture with a Vector2. The name is ignored, and
             // any other type throws on cast.
-            Couple<string, Couple<Texture2D, Vector2>> val = (Couple<string, Couple<Texture2D, Vector2>>) value;
-            Couple<Texture2D, Vector2> val2 = val.Second;
-            _value.Initialize(val2.First, val2.Second);
+            Couple<string, Couple<Texture2D, Vector2>> skinEntry = (Couple<string, Couple<Texture2D, Vector2>>) value;
+            Couple<Texture2D, Vector2> skinTexture = skinEntry.Second;
+            _value.Initialize(skinTexture.First, skinTexture.Second);
         }
     }
 }
