@@ -739,10 +739,10 @@ namespace Planet.Service.Tutorial
 
                                 // A final block update lists all three slots and marks both
                                 // processes inactive, ending the smelt on the client.
-                                var itemStackList2 = new List<pItemStack>();
+                                var furnaceStacks = new List<pItemStack>();
                                 for (var i = 0; i < 3; i++)
                                 {
-                                    itemStackList2.Add(furnaceTileEntity[i] != null
+                                    furnaceStacks.Add(furnaceTileEntity[i] != null
                                         ? new pItemStack
                                         {
                                             item_type = furnaceTileEntity[i].Item.Id,
@@ -752,8 +752,8 @@ namespace Planet.Service.Tutorial
                                         : new pItemStack());
                                 }
 
-                                var inv2 = new pInventory();
-                                inv2.item_stacks.AddRange(itemStackList2);
+                                var furnaceInventory = new pInventory();
+                                furnaceInventory.item_stacks.AddRange(furnaceStacks);
                                 _processEventService.ProcessBlockEntityUpdatedEvent(new pBlockEntity
                                 {
                                     block_index = TDLBlockParser.PackPos(furnaceTileEntity.BlockPosition),
@@ -770,7 +770,7 @@ namespace Planet.Service.Tutorial
                                             is_active = false
                                         }
                                     },
-                                    inventory = inv2
+                                    inventory = furnaceInventory
                                 });
                             }, 10000, true);
                         }
@@ -859,7 +859,7 @@ namespace Planet.Service.Tutorial
                         ((TutorialInventoryController)_playerController.InventoryController).RemoveItemStackFromInventory(clickedRecipe.Components[i].Clone());
 
                     var indexListInventory = new List<int>();
-                    var itemStack1 = new List<pItemStack>();
+                    var inventoryStacks = new List<pItemStack>();
 
                     // The full main inventory is sent after the components are removed. Indices
                     // are 0, 1, 2… in order, matching the inventory slots.
@@ -867,7 +867,7 @@ namespace Planet.Service.Tutorial
                     {
                         indexListInventory.Add(indexListInventory.Count);
 
-                        itemStack1.Add(new pItemStack
+                        inventoryStacks.Add(new pItemStack
                         {
                             item_type = itemStack != null ? itemStack.Item.Id : 0,
                             metadata = itemStack != null ? (int)itemStack.ItemDamage : 0,
@@ -875,7 +875,7 @@ namespace Planet.Service.Tutorial
                         });
                     }
 
-                    _processEventService.ProcessInventoryUpdatedEvent(indexListInventory, itemStack1, true);
+                    _processEventService.ProcessInventoryUpdatedEvent(indexListInventory, inventoryStacks, true);
 
                     // The result's slot is looked up after the removal, so a slot freed by the
                     // components can take the result.
@@ -1036,9 +1036,9 @@ namespace Planet.Service.Tutorial
                                 // above.
                                 for (var y = 0; y < Chunk.SIZE_Y; ++y)
                                 {
-                                    var blocks = chunk.GetBlockData(x, y, z);
-                                    blocks.SkyLight = 15;
-                                    chunk.SetBlockLite(blocks, x, y, z);
+                                    var blockData = chunk.GetBlockData(x, y, z);
+                                    blockData.SkyLight = 15;
+                                    chunk.SetBlockLite(blockData, x, y, z);
                                 }
                             }
                         }
