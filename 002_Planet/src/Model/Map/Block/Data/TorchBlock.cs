@@ -100,10 +100,10 @@ namespace Planet.Model.Map.Block.Data
         {
             Block block = map.GetBlock(hitPosition.X, hitPosition.Y, hitPosition.Z);
 
-            bool sandedBlocks = block != null && (!((block.IsTransparent || block.Material == BlockMaterial.Leaves ||
+            bool hitBlockCanHold = block != null && (!((block.IsTransparent || block.Material == BlockMaterial.Leaves ||
                    block.Material == BlockMaterial.Plants  || block.Id == 44) 
                    && (block.Id != 43 && block.Id != 125)) || (block.Material == BlockMaterial.Fence && side == CardinalDirections.Top));
-            return  sandedBlocks && side != CardinalDirections.Bottom && base.CanBePlaced(map, side, hitPosition);
+            return  hitBlockCanHold && side != CardinalDirections.Bottom && base.CanBePlaced(map, side, hitPosition);
         }
 
         public override bool IsPlacedRelativePlayer()

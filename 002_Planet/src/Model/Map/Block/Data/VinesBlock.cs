@@ -122,11 +122,11 @@ namespace Planet.Model.Map.Block.Data
         /// </summary>
         public override bool CanBePlaced(IMap map, CardinalDirections side, Vector3i hitPosition)
         {
-            var sided = side != CardinalDirections.Bottom && side != CardinalDirections.Top;
+            var isSideFace = side != CardinalDirections.Bottom && side != CardinalDirections.Top;
             var block = map.GetBlock(hitPosition.X, hitPosition.Y, hitPosition.Z);
-            var sandedBlock = block != null && !block.IsTransparent && block.Material != BlockMaterial.Leaves &&
+            var hitBlockCanHold = block != null && !block.IsTransparent && block.Material != BlockMaterial.Leaves &&
                               block.Id != 60;
-            return sided && sandedBlock && base.CanBePlaced(map, side, hitPosition);
+            return isSideFace && hitBlockCanHold && base.CanBePlaced(map, side, hitPosition);
         }
 
         public override bool IsPlacedRelativePlayer()
