@@ -73,11 +73,10 @@ namespace Planet.Ads
 
             // The budget is in milliseconds of real time, measured from when the wait starts.
             const int waitTime = 50000;
-            var timeout = waitTime;
             var startTime = Time.realtimeSinceStartup;
             while (!result.isDone)
             {
-                if ((Time.realtimeSinceStartup - startTime) * 1000f >= timeout)
+                if ((Time.realtimeSinceStartup - startTime) * 1000f >= waitTime)
                 {
                     // On null or timeout the callback is never invoked; only listeners get an
                     // empty string.
@@ -232,11 +231,10 @@ namespace Planet.Ads
 
             // The budget is in milliseconds of real time. A timeout drops the request silently.
             const int waitTime = 5000;
-            var timeout = waitTime;
             var startTime = Time.realtimeSinceStartup;
             while (!response.isDone)
             {
-                if ((Time.realtimeSinceStartup - startTime) * 1000f >= timeout)
+                if ((Time.realtimeSinceStartup - startTime) * 1000f >= waitTime)
                     yield break;
 
                 yield return null;
