@@ -413,9 +413,7 @@ namespace Planet.Controller.Game
 			// Slope Z/X; Atan gives the angle within the quadrant, which the branches below then
 			// offset.
 			var angle = (1f*direction.Z)/(1f*direction.X);
-			if ((direction.X > 0) && (direction.Z > 0))
-				return new Vector3(90, 180 - MathU.Atan(angle)*Mathf.Rad2Deg - PlayerController.HeadRotation.y, 0);
-			if ((direction.X > 0) && (direction.Z < 0))
+			if (direction.X > 0)
 				return new Vector3(90, 180 - MathU.Atan(angle)*Mathf.Rad2Deg - PlayerController.HeadRotation.y, 0);
 			if ((direction.X < 0) && (direction.Z > 0))
 				return new Vector3(90, 0 - MathU.Atan(angle)*Mathf.Rad2Deg - PlayerController.HeadRotation.y, 0);
