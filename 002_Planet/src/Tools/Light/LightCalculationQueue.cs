@@ -86,7 +86,7 @@ namespace Planet.Tools.Light
             // Insertion step: the entry moves forward while it is brighter than the one before it.
             // Equal lights keep their arrival order, and the movement stops at the slot just after
             // the cursor.
-            while (index > 0 && index > _index + 1 && GetLight(index) > GetLight(index - 1))
+            while (index > _index + 1 && GetLight(index) > GetLight(index - 1))
             {
                 var temp = _lightUpdateQueue[index - 1];
                 _lightUpdateQueue[index - 1] = _lightUpdateQueue[index];
