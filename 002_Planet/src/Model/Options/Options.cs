@@ -228,8 +228,6 @@ namespace Planet.Model.Options
         /// </summary>
         public void SetIsApplicationStartedFirstTime(bool value)
         {
-            if(value == IsApplicationStartedFirstTime)
-                return;
             IsApplicationStartedFirstTime = value;
         }
 
