@@ -22,7 +22,6 @@ namespace Planet.View.Game.HUD.OnScreenMessagesWindow.SystemMessagesWindowView
     {
         [Specify("Items")]
         private GameObject _items;
-        private readonly IDelayedStartLauncher _delayedStartLauncher;
         private readonly IHotbarView _hotbarView;
         private readonly IPoolableFactory<IOnScreenMessage> _onScreenMessageFactory;
         private readonly UnityTransform _systemMessagesParent;
@@ -31,11 +30,10 @@ namespace Planet.View.Game.HUD.OnScreenMessagesWindow.SystemMessagesWindowView
         private readonly object _lock = new object();
 
         public SystemMessagesWindowView([Resource("Prefabs/View/Game/HUD/SystemMessagesWindow", ScenePath = "UI Root/Game/HUD")] TestableGameObject obj,
-            IDelayedStartLauncher delayedStartLauncher, IPoolableFactory<IOnScreenMessage> onScreenMessageFactory, IHotbarView hotbarView,
+            IPoolableFactory<IOnScreenMessage> onScreenMessageFactory, IHotbarView hotbarView,
             IUIRootInheritor uiRootInheritor)
             : base(obj)
         {
-            _delayedStartLauncher = delayedStartLauncher;
             _onScreenMessageFactory = onScreenMessageFactory;
             _hotbarView = hotbarView;
             DropWidgetsAnchor = false;
