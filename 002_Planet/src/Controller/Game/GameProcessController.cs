@@ -343,6 +343,7 @@ namespace Planet.Controller.Game
             ProcessEventService.MapRejoined -= ProcessEventServiceOnMapRejoined;
             ProcessEventService.BonusGrantedEvent -= ProcessEventServiceOnBonusGrantedEvent;
             ProcessEventService.LeaveMapFailed -= ProcessEventServiceOnLeaveMapFailed;
+            ProcessEventService.NotificationMessage -= ProcessEventServiceOnNotificationMessage;
             PlayerController.TransformChanged -= PlayerControllerOnTransformChanged;
             PlayerController.HotbarChanged -= OnHotbarChanged;
             MapController.InitialBuildChunksCompleted -= MapControllerOnInitialBuildChunksCompleted;
@@ -1039,6 +1040,7 @@ namespace Planet.Controller.Game
 
         private void ProcessActionServiceOnRequiredGameStateProblem()
         {
+            _progressBarController.Closed -= ProgressBarControllerOnClosed;
             MapController.Destroy();
             QuitGame();
         }
