@@ -359,7 +359,9 @@ namespace Planet.View.Shared.ToolButton
         private void ButtonOnClick(UnityEngine.GameObject obj)
         {
             _audioController.PlayButtonClick();
-            OnClicked();
+            // A filled slot that processes presses was already clicked on press.
+            if (!_processPressedEvent || ItemStack == null)
+                OnClicked();
         }
 
         private void ButtonOnPress(UnityEngine.GameObject obj, bool isPressed)
