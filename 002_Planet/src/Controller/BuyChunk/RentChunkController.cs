@@ -69,13 +69,13 @@ namespace Planet.Controller.BuyChunk
 
 		/// <summary>
 		/// Refreshes the price legend when coins change, and reopens the slider if it is already
-		/// visible so its limits follow the new balance.
+		/// visible over this screen so its limits follow the new balance.
 		/// </summary>
 		private void AccountOnUpdated()
 		{
 			Logger.Log(Logger.LogComponents.GUI, "RentCHunk - on account updated. coins: " + _account.Coins);
 			_view.UpdateRentPriceLegend(_account.Coins, _setupProtocolSettings.ChunkRentPrice);
-			if (_windowsService.SliderWindowController.View.IsShown)
+			if (_view.IsShown && _windowsService.SliderWindowController.View.IsShown)
 				ShowSlider();
 		}
 
@@ -152,8 +152,8 @@ namespace Planet.Controller.BuyChunk
 				long price = _setupProtocolSettings.ChunkRentPrice * _view.SelectedChunks.Count * _daysRent;
 				if (price > _account.Coins)
 				{
-					// This lambda is added on every shortfall and never removed, so the dialog's
-					// Closed keeps every earlier handler.
+					// This lambda is never removed, but the next subscription replaces it,
+					// because the dialog's Closed keeps only one handler.
 					_windowsService.DialogWindowController.Closed += buttonType =>
 					{
 						switch (buttonType)
