@@ -175,11 +175,8 @@ namespace Planet.Model.Map.Block.Builder
 
 					for (var f = 0; f < _sideVertices.Length; f++)
 					{
-						// The rail faces also go through the visible-face mask, unlike the fence
-						// rails.
-						if ((faces & (1 << f)) == 0)
-							continue;
-
+						// The rail faces lie inside the block, so, as the fence rails, they skip
+						// the visible-face mask.
 						var vertices = (Vector3[])_sideVertices[f].Clone();
 						var face = Faces[f];
 
