@@ -166,6 +166,7 @@ namespace Planet.Service.UserInput
             _touchInputController.DragEnd -= TouchInputControllerOnDragEnd;
             _touchInputController.DragMove -= TouchInputControllerOnDragMove;
             _touchInputController.Ready -= TouchInputControllerOnReady;
+            _touchInputController.FlyModeSet -= OnFlyModeSet;
         }
 
         public void SetJoystickVisibility(bool isVisible)
@@ -194,7 +195,6 @@ namespace Planet.Service.UserInput
         public virtual void UnregisterKeyboardController()
         {
             KeyboardInputService.EscapePressed -= KeyboardInputServiceOnEscapePressed;
-            _touchInputController.FlyModeSet -= OnFlyModeSet;
         }
 
         private void KeyboardInputServiceOnEscapePressed()
