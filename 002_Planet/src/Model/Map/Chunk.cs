@@ -361,10 +361,10 @@ namespace Planet.Model.Map
 
         public static Vector3 ToLocalPosition(float x, float y, float z)
         {
-            // The int cast truncates toward zero, so for negative x the fraction is negative; e.g.
-            // x -0.5 gives 0 + (-0.5) = -0.5, unlike ToPlayerLocalPosition.
-            int ix = (int)x;
-            int iz = (int)z;
+            // Flooring keeps the fraction positive for negative x, as in ToPlayerLocalPosition:
+            // x -0.5 gives 15 + 0.5 = 15.5.
+            int ix = MathU.FloorToInt(x);
+            int iz = MathU.FloorToInt(z);
             int lx = ix & (SIZE_X - 1);
             int lz = iz & (SIZE_Z - 1);
 
